@@ -1,0 +1,7 @@
+using BRIDATO.SQL;
+using BRIDATO.Util;
+using ACDSECU.SQL;
+
+namespace BRIDATO.DiaClient.Gestion
+    {
+    }

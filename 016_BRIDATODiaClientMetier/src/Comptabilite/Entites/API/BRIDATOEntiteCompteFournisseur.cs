@@ -1,0 +1,23 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace BRIDATO.DiaClient.Metier.Comptabilite.Entites.API
+{
+	/// <summary>
+	/// A supplier account, with the same shape and limits as the client account.
+	/// </summary>
+	public class BRIDATOEntiteCompteFournisseur
+	{
+
+		[Required]
+		public string Code { get; set; }
+		[Required]
+		[MaxLength(50)]
+		public string Lib { get; set; }
+		public string Let { get; set; }
+		public string CptHTAssocie { get; set; }
+		public string CptCptCol { get; set; }
+		public BRIDATOEntiteTiersCompteCodeCache TiersAssocie { get; set; }
+		public string TypeTVA { get; set; } //Valeurs attendues : S, P, N
+		public bool? Analytique { get; set; }
+	}
+}

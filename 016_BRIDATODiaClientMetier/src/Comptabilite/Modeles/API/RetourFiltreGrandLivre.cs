@@ -1,0 +1,27 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace BRIDATO.DiaClient.Metier.Comptabilite.Modeles.API
+{
+    /// <summary>
+    /// The lower-case field names are the serialized names. listeErreurs stays null unless it is
+    /// assigned.
+    /// </summary>
+    [DataContract]
+    public class RetourFiltreGrandLivre
+    {
+        [DataMember]
+        public Int32 codeRetour;
+
+        [DataMember]
+        public String description;
+
+        [DataMember]
+        public List<ErreurFiltreGrandLivre> listeErreurs;
+
+        public RetourFiltreGrandLivre()
+        {
+        }
+    }
+}

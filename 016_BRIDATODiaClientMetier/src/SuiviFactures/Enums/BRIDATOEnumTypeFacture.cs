@@ -1,0 +1,21 @@
+using BRIDATO.DiaClient.Gestion;
+using System.ComponentModel;
+
+namespace BRIDATO.DiaClient.Metier.SuiviFactures.Enums;
+
+/// <summary>
+/// Type de facture
+/// </summary>
+public enum BRIDATOEnumTypeFacture
+{
+	/// <summary>
+	/// There is no member with value 0, so default(BRIDATOEnumTypeFacture) matches no named type.
+	/// The attribute ties each type to a BRIDATOEnumFamilleType.
+	/// </summary>
+	[Description("Achat")]
+	[BRIDATOAttributFamilleTypeIDepot(BRIDATOEnumFamilleType.FournAchat)]
+	Achat = 1,
+	[Description("Vente")]
+	[BRIDATOAttributFamilleTypeIDepot(BRIDATOEnumFamilleType.CliVente)]
+	Vente = 2,
+}

@@ -1,0 +1,39 @@
+using BRIDATO.DiaClient.Metier.ICompte;
+using BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta;
+using BRIDATO.ExceptionsBRIDATO;
+using BRIDATO.ICompte.Gestion.DAO.COMDAO;
+using BRIDATO.InfoExepsBRIDATO;
+using BRIDATO.ICompte.Gestion.IDAO;
+using Ical.Net.DataTypes;
+using BRIDATO.ICompte.Gestion.Entites.Dossier.D_BaseSys;
+using BRIDATO.ICompte.Gestion.Entites.API;
+using BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.TDB;
+using TALRAVEX;
+using Bridato.UtilsDivers;
+using BRIDATO.ICompte.Gestion.Entites.Enums.Facture;
+using BRIDATO.Compression;
+using Exo.Outils.Extensions;
+using BRIDATO.DiaClient.Metier.iCompte.MetierCom;
+
+namespace BRIDATO.DiaClient.Metier.iCompte
+{
+    public partial class ACDiCompteMetier: IACDiCompteMetier, IACDiCompteMetierBase, IACDIcompteMetierAPI
+    {
+
+        #region Enumerations
+
+        /// <summary>
+        /// End-date choices: today, or the end of the current, next or previous fiscal year (N,
+        /// N+1, N-1).
+        /// </summary>
+        private enum ChoixDateFin
+        {
+            DateDuJour,
+            DateFinExerciceN,
+            DateFinExerciceNP1,
+            DateFinExerciceNM1,
+        }
+        #endregion
+
+    }
+}

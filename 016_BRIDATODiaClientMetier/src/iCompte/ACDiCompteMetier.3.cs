@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+using BRIDATO.DiaClient.Gestion;
+using BRIDATO.ICompte.Gestion.Requetes;
+using BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta;
+using BRIDATO.ICompte.Gestion.Entites.API;
+
+
+namespace BRIDATO.DiaClient.Metier.iCompte
+{
+    public partial class ACDiCompteMetier : IACDiCompteMetier, IACDiCompteMetierBase, IACDIcompteMetierAPI
+    {
+        #region API Edition Journal
+
+        /// <summary>
+        /// Méthode de gestion de l'édition des journaux selon DateDebut, DateFin, JournalDebut et JournalFin. Les dates sont obligatoires. 
+        /// JournalDebut et JournalFin sont facultatifs,
+        /// </summary>
+        public APIEditionJournalEntite[] APIEditionJournal(DateTime DateDebut, DateTime DateFin, string JnlDebut, string JnlFin)
+        {
+            // Set by DateExerciceValide through the ref argument; it decides below whether the
+            // history tables or the current tables are read.
+            bool EcrAFaire = false;
+            // Both dates must pass the fiscal-year check before any table is read; otherwise the
+            // call fails with an exception and returns nothing.
+            if (!DateExerciceValide(DateDebut, DateFin, ref EcrAFaire))
+                throw new Util.BRIDATOException("Les dates sont incorrectes !");
+
+            List<APIEditionJournalEntite> I_EditionJournalEntite = new List<APIEditionJournalEntite>();
+
+            // The two branches build the same rows from different tables: history entries and
+            // lines when EcrAFaire is true, current entries and lines otherwise.
+            if (EcrAFaire)
+            {
+                // Each entry line is joined to its entry, the entry's journal and the line's
+                // account, so a line missing any of these is left out. Rows keep entries of
+                // DateDebut's year from DateDebut's month onward whose journal code sorts at or
+                // after JnlDebut under the culture-sensitive string.CompareTo. Sorting ends on the
+                // line ID, so lines that tie on every other key still come out in a stable order.
+                foreach (var row in ContexteD_Compta.TableHistoLigneEcriture.Entites
+                    .Join(ContexteD_Compta.TableHistoEcriture.Entites, lei => lei.IDEcriture, eh => eh.ID, (lei, eh) => new { lei, eh })
+                    .Join(ContexteD_Compta.TableJournal.Entites, u => u.eh.IDJournal, j => j.ID, (u, j) => new { u.lei, u.eh, j })
+                    .Join(ContexteD_Compta.TableCompte.Entites, u => u.lei.IDCompte, c => c.ID, (u, c) => new { u.lei, u.eh, u.j, c })
+                    .Where(u => u.eh.Annee == DateDebut.Year && u.eh.Mois >= DateDebut.Month && u.j.Code.CompareTo(JnlDebut) >= 0)
+                    .OrderBy(u => u.j.Code).ThenBy(u => u.eh.DateEcriture).ThenBy(u => u.lei.Num).ThenBy(u => u.c.Code).ThenBy(u => u.lei.ID)
+                    .Select(u => new
+                    {
+                        Compte = u.c.Code,
+                        LibCompte = u.c.Libelle,
+                        Journal = u.j.Code,
+                        u.eh.DateEcriture,
+                        u.eh.Piece,
+                        LibEcriture = u.eh.LibelleEcriture,
+                        u.lei.DebOrg,
+                        u.lei.CreOrg,
+                        u.eh.Annee,
+                        u.eh.Mois,
+                        u.eh.Jour,
+                    }))
+                {
+                    APIEditionJournalEntite newrow = new APIEditionJournalEntite();
+                    newrow.Cpt = row.Compte;
+                    newrow.LibCpt = row.LibCompte;
+                    newrow.Jnl = row.Journal;
+                    // The entry date goes out as text, e.g. 5 March 2024 becomes "2024-03-05".
+                    newrow.DteEcr = row.DateEcriture.ToString("yyyy-MM-dd");
+                    newrow.Piece = row.Piece;
+                    newrow.LibEcr = row.LibEcriture;
+                    newrow.DebOrg = row.DebOrg;
+                    newrow.CreOrg = row.CreOrg;
+                    // Year, month and day are sent as plain number text without padding, e.g.
+                    // month 3 becomes "3", not "03".
+                    newrow.Annee = row.Annee.ToString();
+                    newrow.Mois = row.Mois.ToString();
+                    newrow.Jour = row.Jour.ToString();
+                    I_EditionJournalEntite.Add(newrow);
+                }
+            }
+            else
+            {
+                // Same joins, filter and order as the history branch, applied to the current
+                // tables.
+                foreach (var row in ContexteD_Compta.TableLigneEcriture.Entites
+                    .Join(ContexteD_Compta.TableEcriture.Entites, lei => lei.IDEcriture, eh => eh.ID, (lei, eh) => new { lei, eh })
+                    .Join(ContexteD_Compta.TableJournal.Entites, u => u.eh.IDJournal, j => j.ID, (u, j) => new { u.lei, u.eh, j })
+                    .Join(ContexteD_Compta.TableCompte.Entites, u => u.lei.IDCompte, c => c.ID, (u, c) => new { u.lei, u.eh, u.j, c })
+                    .Where(u => u.eh.Annee == DateDebut.Year && u.eh.Mois >= DateDebut.Month && u.j.Code.CompareTo(JnlDebut) >= 0)
+                        .OrderBy(u => u.j.Code).ThenBy(u => u.eh.DateEcriture).ThenBy(u => u.lei.Num).ThenBy(u => u.c.Code).ThenBy(u => u.lei.ID)
+                        .Select(u => new
+                        {
+                            Compte = u.c.Code,
+                            LibCompte = u.c.Libelle,
+                            Journal = u.j.Code,
+                            u.eh.DateEcriture,
+                            u.eh.Piece,
+                            LibEcriture = u.eh.LibelleEcriture,
+                            u.lei.DebOrg,
+                            u.lei.CreOrg,
+                            u.eh.Annee,
+                            u.eh.Mois,
+                            u.eh.Jour,
+                        }))
+                {
+                    APIEditionJournalEntite newrow = new APIEditionJournalEntite();
+                    newrow.Cpt = row.Compte;
+                    newrow.LibCpt = row.LibCompte;
+                    newrow.Jnl = row.Journal;
+                    newrow.DteEcr = row.DateEcriture.ToString("yyyy-MM-dd");
+                    newrow.Piece = row.Piece;
+                    newrow.LibEcr = row.LibEcriture;
+                    newrow.DebOrg = row.DebOrg;
+                    newrow.CreOrg = row.CreOrg;
+                    newrow.Annee = row.Annee.ToString();
+                    newrow.Mois = row.Mois.ToString();
+                    newrow.Jour = row.Jour.ToString();
+                    I_EditionJournalEntite.Add(newrow);
+                }
+            }
+
+            // When nothing matches, an empty array is returned, not null.
+            return I_EditionJournalEntite.ToArray();
+        }
+
+        #endregion
+
+    }
+}

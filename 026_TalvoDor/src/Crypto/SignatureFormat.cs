@@ -1,0 +1,19 @@
+using TalvoDor.Internal;
+
+namespace TalvoDor.Crypto
+{
+    #region enum TalvoDor.Crypto.SignatureFormat
+    /// <summary>
+    /// Identifies a signature format.
+    /// </summary>
+    public enum SignatureFormat
+    {
+
+        /// <summary>Detached cryptographic message syntax signature.</summary>
+        AdbePkcs7Detached = 1,
+
+        /// <summary>ETSI CAdES detached signature.</summary>
+        EtsiCadesDetached = 2,
+    }
+    #endregion enum TalvoDor.Crypto.SignatureFormat
+}

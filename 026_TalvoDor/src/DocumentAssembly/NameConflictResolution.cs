@@ -1,0 +1,18 @@
+using TalvoDor.Internal;
+
+namespace TalvoDor.DocumentAssembly
+{
+    #region enum TalvoDor.DocumentAssembly.NameConflictResolution
+    /// <summary>
+    /// @copybrief Document.AcroFormNameConflictResolution
+    /// </summary>
+    public enum NameConflictResolution
+    {
+        /// <summary>
+        /// Values start at one; zero is not a valid resolution.
+        /// </summary>
+        Merge = 1,
+        Rename = 2,
+    }
+    #endregion enum TalvoDor.DocumentAssembly.NameConflictResolution
+}
