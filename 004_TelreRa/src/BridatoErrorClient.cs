@@ -8,7 +8,8 @@ namespace TelreRa
 {
     internal static class BRIDATOErrorPipeParametre
     {
-        public static readonly Uri ServiceUri = new Uri("net.pipe://localhost/Pipe");
+        // net.tcp on localhost: Mono's net.pipe binding does not carry the duplex session calls.
+        public static readonly Uri ServiceUri = new Uri("net.tcp://localhost:8739/Pipe");
         public static readonly string PipeName = "Command";
     }
 
@@ -33,7 +34,7 @@ namespace TelreRa
 
             _host.AddServiceEndpoint(
                         typeof(IBridatoErrorService),
-                        new NetNamedPipeBinding(),
+                        new NetTcpBinding(SecurityMode.None),
                         BRIDATOErrorPipeParametre.PipeName);
 
             _host.Open();
@@ -119,7 +120,7 @@ namespace TelreRa
 
         private static IBridatoErrorService getNewServiceProxy()
         {
-            return ChannelFactory<IBridatoErrorService>.CreateChannel(new NetNamedPipeBinding(), ServiceAddress);
+            return ChannelFactory<IBridatoErrorService>.CreateChannel(new NetTcpBinding(SecurityMode.None), ServiceAddress);
         }
 
         private static EndpointAddress getNewEndPoint()
