@@ -32,3 +32,15 @@ using System.Runtime.InteropServices;
 //
 [assembly: AssemblyVersion("1.0.0.0")]
 [assembly: AssemblyFileVersion("1.0.0.0")]
+
+// Les autres parties utilisent les types internes de l'ORM (ACDSQL, BRIDATOOutilsMySql, BRIDATOLicence...).
+[assembly: InternalsVisibleTo("BRIDATOBaseSytemeMetier")]
+[assembly: InternalsVisibleTo("BRIDATODiaClientGestion")]
+[assembly: InternalsVisibleTo("BRIDATO.ICompte.Gestion")]
+[assembly: InternalsVisibleTo("BRIDATODiaClientMetier")]
+[assembly: InternalsVisibleTo("BRIDATO.Systeme")]
+[assembly: InternalsVisibleTo("BRIDATOiPaieGestion")]
+[assembly: InternalsVisibleTo("BridatoPaieExpertWindowsService")]
+[assembly: InternalsVisibleTo("TALRAVEX")]
+[assembly: InternalsVisibleTo("ProxyWdl")]
+[assembly: InternalsVisibleTo("BRIDATOTests")]

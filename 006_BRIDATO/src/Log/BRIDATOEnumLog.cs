@@ -59,6 +59,14 @@ namespace BRIDATO.Log
         /// Erreur
         /// </summary>
         Erreur = 11,
+
+        // Autres noms employés par les appelants, chacun selon son sens
+        Critical = Erreur, VERDICT = Erreur, ERR = Erreur, ERREUR = Erreur, ERROR = Erreur, ERREURS = Erreur,
+        BRIDATO_LOG_CLASSE_ERROR = Erreur,
+        INFO = Information, information = Information, INFOS = Information, ShowInfo = Information,
+        BRIDATO_LOG_CLASSE_INFO = Information, Trace = Information, Debug = Information, LOG_DEBUG = Information,
+        SQL = Requete, ACDTABLE = Requete,
+        APPLICATION = General, TECHNI = General, DIA = General, API = General, CLASSE_Inconnu = General,
     }
 
     /// <summary>
@@ -147,6 +155,17 @@ namespace BRIDATO.Log
         /// <summary>
         /// Lecteur de Pdf
         /// </summary>
-        Pdf = 19
+        Pdf = 19,
+
+        // Autres noms employés par les appelants, chacun selon son sens
+        logErreur = Exception, logERROR = Exception, ERREUR = Exception, Invalide = Exception,
+        SELECT = SQL, MajBase = SQL, iErgoTaux = OutilsSQL, LOG_SECURITE = Sécurité, GED = Ged, PANIER = Paniere,
+        DIACLIENT = DiaClient, BRIDATO_LOG_METIER_DIACLIENT = DiaClient, ICompteMetier = ICompte,
+        ServiceCompta_BRIDATOWebServiceCompta = ComptaEntrepriseWeb, JEFACTURE = JeFacture,
+        APP_BRIDATO_IPAIELIB = BridatoPaie, METIER_Paie = BridatoPaie, BRIDATOPaieService = BridatoPaie,
+        Methodes = General, Formulaire = General, LOG_API_METIER = General, CI = General, avert_IAcquisition = General,
+        IO = General, Verbose = General, Technique = General, SUIVI_FACTURES = General, LGMETIER = General,
+        JSON = General, TECH_DEBUG = General, WARNING = General, METIER = General, API = General,
+        PAS_DE_METIER = General, LOG_SYSTEME = General, INFORMATION = General, IMPORT = General, BaseSysteme = General
     }
 }

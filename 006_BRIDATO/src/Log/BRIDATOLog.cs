@@ -23,6 +23,11 @@ namespace BRIDATO.Log
         /// </summary>
         public static ecritLog callbackLog;
 
+        /// <summary>
+        /// Traces supplémentaires, une par UUID de session : chacune reçoit aussi chaque log.
+        /// </summary>
+        public static System.Collections.Concurrent.ConcurrentDictionary<string, ecritLog> callbackLogParUuid;
+
         #endregion
 
         /// <summary>
@@ -44,6 +49,8 @@ namespace BRIDATO.Log
         {
             try
             {
+                if (callbackLogParUuid != null)
+                    foreach (ecritLog callback in callbackLogParUuid.Values) callback(metier, classe, message);
                 if (callbackLog == null) return;
                 callbackLog(metier, classe, message);
             }
@@ -56,8 +63,7 @@ namespace BRIDATO.Log
         {
             try
             {
-                if (callbackLog == null) return;
-                callbackLog(metier, BRIDATOEnumLogClasse.Information, message);
+                Log(metier, BRIDATOEnumLogClasse.Information, message);
             }
             catch
             {
@@ -68,8 +74,7 @@ namespace BRIDATO.Log
         {
             try
             {
-                if (callbackLog == null) return;
-                callbackLog(BRIDATOEnumLogMetier.General, BRIDATOEnumLogClasse.Information, message);
+                Log(BRIDATOEnumLogMetier.General, BRIDATOEnumLogClasse.Information, message);
             }
             catch
             {

@@ -16,6 +16,14 @@ namespace BRIDATO.SQL
         public const int TYPE_JOINTURE_INNER = 1;
         public const int TYPE_JOINTURE_RIGHT = 2;
 
+        /// <summary>
+        /// Sens de la jointure : Aller, de la table locale vers la table liée (jointure gauche)
+        /// </summary>
+        public static class Sens
+        {
+            public const int Aller = TYPE_JOINTURE_LEFT;
+        }
+
         public int iTypeJointure;
 
         public FieldInfo property; // Le champ obtenu par Réflexion. 

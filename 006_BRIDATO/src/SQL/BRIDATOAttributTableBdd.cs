@@ -72,6 +72,12 @@ namespace BRIDATO.SQL
         public bool bRecupValeursTablesLies;
 
         /// <summary>
+        /// Clé primaire numérotée par le serveur (auto-incrément) : aucun identifiant n'est alors
+        /// demandé à AZUUID pour un nouvel enregistrement.
+        /// </summary>
+        public bool bAutoIncrement;
+
+        /// <summary>
         /// A utiliser sur les tables ou l'on recupere toutes les valeurs des tables liées, attention cela peut entrainer un recouvrement d'enregistrements
         /// </summary>
         /// <param name="psNomTable">psNomTable</param>
@@ -82,6 +88,14 @@ namespace BRIDATO.SQL
             _sNomTable = psNomTable;
             bRecupValeursTablesLies = true;
             bArchiveDispo = bArchiveExist;
+        }
+
+        /// <summary>
+        /// Forme à trois arguments des appelants : bHistorique indique qu'une table d'archive existe ;
+        /// bVirtuelle n'est jamais posé par eux.
+        /// </summary>
+        public BRIDATOAttributTableBdd(string tableName, bool bVirtuelle, bool bHistorique) : this(tableName, bHistorique)
+        {
         }
 
         /// <summary>

@@ -130,6 +130,14 @@ namespace BRIDATO.SQL
         }
 
         /// <summary>
+        /// Nom de getVersionBase employé par les appelants
+        /// </summary>
+        public int RecupererVersionBase(bool pbrefresh = false)
+        {
+            return getVersionBase(pbrefresh);
+        }
+
+        /// <summary>
         /// vrai si le moteur sql peut executer des requetes INSERT avec multi values (ajouter plusieurs enregistrement en 1 requetes)
         /// </summary>
         /// <returns></returns>
@@ -232,10 +240,10 @@ namespace BRIDATO.SQL
                     if (rub.haveDefaultValue && !enregistrement.gestionEnr.isRubriqueModifiee(rub.sNomRubrique))
                     {
                         valeurprop=rub.ValeurSQL;
-                        // BRINORELConst markers such as NOW or Null are kept as they are so that
+                        // ACDSQLConst markers such as NOW or Null are kept as they are so that
                         // getValeurPourRq can turn them into SQL; DateTime fields are not
                         // converted here either.
-                        if (!(rub.ValeurSQL is BRIDATOAttributRubriqueBdd.BRINORELConst) && rub.property.FieldType != typeof(DateTime) && rub.property.FieldType != typeof(DateTime?))
+                        if (!(rub.ValeurSQL is BRIDATOAttributRubriqueBdd.ACDSQLConst) && rub.property.FieldType != typeof(DateTime) && rub.property.FieldType != typeof(DateTime?))
                         {
                             valeurprop = Convert.ChangeType(valeurprop, rub.property.FieldType);
                         }
@@ -351,7 +359,7 @@ namespace BRIDATO.SQL
                         valeurprop = rub.ValeurSQL;
                         // Unlike the single-row insert, a DateTime default that is not a constant
                         // is passed to Convert.ChangeType here.
-                        if (!(rub.ValeurSQL is BRIDATOAttributRubriqueBdd.BRINORELConst))
+                        if (!(rub.ValeurSQL is BRIDATOAttributRubriqueBdd.ACDSQLConst))
                             valeurprop = Convert.ChangeType(valeurprop, rub.property.FieldType);
                     }
 
@@ -986,18 +994,18 @@ namespace BRIDATO.SQL
         /// <returns>La valeur formatée.</returns>
         public string getValeurPourRq(object oValeur)
         {
-            // Null becomes an empty string, not SQL null; only BRINORELConst.Null produces "null".
+            // Null becomes an empty string, not SQL null; only ACDSQLConst.Null produces "null".
             if (oValeur == null)
                 return "";
             string sRes = "";
-            if (oValeur is BRIDATOAttributRubriqueBdd.BRINORELConst)
+            if (oValeur is BRIDATOAttributRubriqueBdd.ACDSQLConst)
             {
-                switch ((BRIDATOAttributRubriqueBdd.BRINORELConst)oValeur)
+                switch ((BRIDATOAttributRubriqueBdd.ACDSQLConst)oValeur)
                 {
-                    case BRIDATOAttributRubriqueBdd.BRINORELConst.NOW:
+                    case BRIDATOAttributRubriqueBdd.ACDSQLConst.NOW:
                         sRes = getNow();
                         break;
-                    case BRIDATOAttributRubriqueBdd.BRINORELConst.Null:
+                    case BRIDATOAttributRubriqueBdd.ACDSQLConst.Null:
                         sRes = "null";
                         break;
                     default:

@@ -164,6 +164,11 @@ namespace BRIDATO.SQL
             return iret;
         }
 
+        public override long getAZUUID(string sNomTable, int idPlageMin, int idPlageMax, int iPasIncrementation = 1)
+        {
+            throw new BRIDATO.Util.BRIDATOException("Methode getAZUUID non gérée en Jet");
+        }
+
         /// <summary>
         /// Yields null on any read error, so callers cannot tell a failed read from a database
         /// null.

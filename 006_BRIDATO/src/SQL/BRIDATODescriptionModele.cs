@@ -318,6 +318,14 @@ namespace BRIDATO.SQL
 
 		}
 
+		/// <summary>
+		/// Nom de majBDD employé par les appelants
+		/// </summary>
+		public void MiseAJourBDD(string psficiniupdate, string psficsql = null)
+		{
+			majBDD(psficiniupdate, psficsql);
+		}
+
 		public static int getVersionDescriptionIni(string psficiniupdate)
 		{
 			FileInfo fiini = new FileInfo(psficiniupdate);
@@ -723,7 +731,7 @@ namespace BRIDATO.SQL
         [BRIDATOAttributTableBdd("PARAMETRE", false)]
         private class BRIDATOEnrParametre : BRIDATOEnr
         {
-            [BRIDATOAttributRubriqueBdd("PAR_ID", true, BRIDATOAttributRubriqueBdd.BRINORELConst.Aucune, true, false, 1, 0)]
+            [BRIDATOAttributRubriqueBdd("PAR_ID", true, BRIDATOAttributRubriqueBdd.ACDSQLConst.Aucune, true, false, 1, 0)]
             private long private_idId;
             [BRIDATOAttributRubriqueBdd("PAR_SECTION")]
             private string private_sSection = "";

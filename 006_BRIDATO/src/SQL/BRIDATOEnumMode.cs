@@ -10,12 +10,16 @@ namespace BRIDATO.SQL
     public enum BRIDATOEnumMode
     {
         /// <summary>
-        /// 1 Mode Gzip
+        /// 1 Mode Gzip : _GZIP gives a .gz file through gzip.exe, _DUMP a plain .sql file.
         /// </summary>
         _GZIP = 1,
         /// <summary>
         /// 2 Mode Dump
         /// </summary>
-        _DUMP = 2
+        _DUMP = 2,
+        /// <summary>
+        /// Restauration d'une sauvegarde .gz remplaçant la base
+        /// </summary>
+        Remplace = _GZIP
     }
 }

@@ -4,11 +4,6 @@ using BRIDATO.Util;
 
 namespace BRIDATO.SQL
 {
-  /// <summary>
-  /// _GZIP gives a .gz file through gzip.exe, _DUMP a plain .sql file.
-  /// </summary>
-  public enum BRIDATOEnumMode { _GZIP, _DUMP };
-
   [CLSCompliant(false)]
   public class BRIDATOOutilsMySqlFiltre
   {

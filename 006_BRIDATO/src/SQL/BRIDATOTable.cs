@@ -866,9 +866,9 @@ namespace BRIDATO.SQL
             }
             return null;
         }
-        public virtual T SelectUnEnregistrement(object clePrimaire)
+        public virtual T SelectUnEnregistrement(object clePrimaire, bool? bavecsecurite = null)
         {
-            return SQLSelectUnEnregistrement(clePrimaire);
+            return SQLSelectUnEnregistrement(clePrimaire, bavecsecurite);
         }
         protected int SQLSelectEnregistrements(string psCondition = "", string psOrderBy = "", string psLimit = "")
         {

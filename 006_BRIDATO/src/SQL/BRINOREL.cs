@@ -290,11 +290,29 @@ namespace BRIDATO.SQL
         }
 
         /// <summary>
+        /// Identifiant auto-incrémenté du dernier enregistrement inséré
+        /// </summary>
+        public long getLastInsertId()
+        {
+            return bdd.getLastInsertId();
+        }
+
+        /// <summary>
         /// Ferme la connexion vers la base de donnée
         /// </summary>
         public void Dispose()
         {
             bdd.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// Nom de BRINOREL employé par les autres parties
+    /// </summary>
+    internal class ACDSQL : BRINOREL
+    {
+        public ACDSQL(BRIDATOBddCnx uneCnx) : base(uneCnx)
+        {
         }
     }
 }

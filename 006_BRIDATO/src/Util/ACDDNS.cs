@@ -194,6 +194,11 @@ namespace BRIDATO.Util
 
 		private static IPHostEntry GetAddrInfoIpv4(string name)
 		{
+			// ws2_32.dll n'existe que sous Windows : ailleurs, le résolveur du framework donne les ipv4.
+			if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+			{
+				return new IPHostEntry { HostName = name, Aliases = new string[0], AddressList = Array.FindAll(Dns.GetHostAddresses(name), T => T.AddressFamily == AddressFamily.InterNetwork) };
+			}
 			SocketError socketError = TryGetAddrInfo(name, AddressFamily.InterNetwork, out var hostinfo);
 			if (socketError != 0)
 			{

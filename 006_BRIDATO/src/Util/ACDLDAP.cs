@@ -95,7 +95,7 @@ namespace BRIDATO.Util
             if (!string.IsNullOrEmpty(check))
             {
                 string machineGuid = (string)Microsoft.Win32.Registry.GetValue(REGISTRE_MACHINEGUID, "MachineGuid", string.Empty);
-                check = BRIDATOWdCrypt.DecryptToString(check, machineGuid, BRIDATOWdCrypt.TypeCryptage.AES512);
+                check = BRIDATOCrypto.DecryptToString(check, machineGuid, BRIDATOCrypto.TypeCryptage.AES512);
                 if (check.Equals("SSO=NON"))
                 {
                     IsSSOActive = false;

@@ -53,13 +53,13 @@ namespace BRIDATO.Util
             // are not doubled again. Single quotes are doubled.
             return psMot.Replace("\\", "\\\\").Replace("'", "''").Replace("\"", "\\\"").Replace("\0", "\\0").Replace("&", "\\z").Replace("\x0013", "\\r").Replace("\x0010", "\\n").Replace("\b", "\\b").Replace("\t", "\\t");
 		}
-		public static string Gauche(string psChaine, int iLongueur)
+		public static string Gauche(this string psChaine, int iLongueur)
 		{
 			// Throws ArgumentOutOfRangeException when iLongueur exceeds the string length or is
 			// negative.
 			return psChaine.Substring(0, iLongueur);
 		}
-		public static string Droite(string psChaine, int iLongueur)
+		public static string Droite(this string psChaine, int iLongueur)
 		{
 			// Throws ArgumentOutOfRangeException when iLongueur exceeds the string length or is
 			// negative.

@@ -1,5 +1,5 @@
 using BRIDATO.Secu;
-using BRIDATO.Secu.ACDWD;
+using BRIDATO.Secu.Windev;
 using System;
 using System.IO;
 using System.IO.Compression;
@@ -255,7 +255,7 @@ namespace BRIDATO.Util
         }
 
 
-        public static string getHash(string val, version_Hash version = version_Hash.VERSION1)
+        public static string getHash(string val, version_Hash version = version_Hash.V1)
         {
             return BRIDATOCrypto.getHash(val, version);
         }
@@ -263,6 +263,56 @@ namespace BRIDATO.Util
         public static bool isHashValid(string hash, string val)
         {
             return BRIDATOCrypto.isHashValid(hash, val);
+        }
+
+        /// <summary>
+        /// Hash d'une valeur (Default : SHA-256 ; V1 : HMAC-SHA256 salé)
+        /// </summary>
+        public static string GenererHash(string valeur, VersionHash version = VersionHash.V1)
+        {
+            return BRIDATOCrypto.getHash(valeur, (version_Hash)(int)version);
+        }
+
+        /// <summary>
+        /// Vrai si le hash est celui de la valeur
+        /// </summary>
+        public static bool ComparerHash(string hash, string valeur)
+        {
+            return BRIDATOCrypto.isHashValid(hash, valeur);
+        }
+
+        /// <summary>
+        /// Cryptage AES 128 avec la clé de l'application
+        /// </summary>
+        public static string CryptageAES128(string texte)
+        {
+            return CryptageAES128ChaineAvecCle(texte, "BRIDATO");
+        }
+
+        public static string DecryptageAES128(string texte)
+        {
+            return DecryptageAES128ChaineAvecCle(texte, "BRIDATO");
+        }
+
+        /// <summary>
+        /// Cryptage AES 128 avec une clé, résultat en base 64
+        /// </summary>
+        public static string CryptageAES128ChaineAvecCle(string texte, string cle)
+        {
+            return BRIDATOCrypto.CryptToString(texte, cle, BRIDATOCrypto.TypeCryptage.AES128);
+        }
+
+        public static string DecryptageAES128ChaineAvecCle(string texte, string cle)
+        {
+            return BRIDATOCrypto.DecryptToString(texte, cle, BRIDATOCrypto.TypeCryptage.AES128);
+        }
+
+        /// <summary>
+        /// HMAC-SHA256 du contenu avec la clé, en hexadécimal
+        /// </summary>
+        public static string GetHMACSHA256(string payload, string cle)
+        {
+            return BRIDATOCrypto.GetHMACSHA256(payload, cle);
         }
 
         #endregion

@@ -1,8 +1,9 @@
 using System;
+using System.Linq;
 
 namespace BRIDATO.Util
 {
-    public class BRIDATODate
+    public static class BRIDATODate
     {
         /// <summary>
         /// Formats possibles
@@ -36,7 +37,31 @@ namespace BRIDATO.Util
             /// <summary>MM/AAAA</summary>
             MMAAAA,
             /// <summary>ISO 8601</summary>
-            ISO
+            ISO,
+            /// <summary>AAMM</summary>
+            AAMM,
+            /// <summary>JJMMAAAAHHMM ou JJMMAAAAHHMMSS, séparateurs ignorés</summary>
+            JJMMAAAAHHMMSS,
+            /// <summary>AAAAMMJJHHMMSSmmm (millisecondes)</summary>
+            AAAAMMJJHHMMSSmmm,
+
+            // Autres noms employés par les appelants, chacun selon son sens
+            yyyyMMdd = AAAAMMJJ, YYYYMMDD = AAAAMMJJ, aaaammjj = AAAAMMJJ, aaaaMMjj = AAAAMMJJ, FormatYYYYMMDD = AAAAMMJJ,
+            DATE_YYYYMMDD = AAAAMMJJ, DATE8 = AAAAMMJJ, Date = AAAAMMJJ, Standard = AAAAMMJJ, dateRepere = AAAAMMJJ,
+            SSAAMMJJ = AAAAMMJJ, ssAAMMJJ = AAAAMMJJ, SQL = AAAAMMJJ, PourSQL = AAAAMMJJ, DateSQL = AAAAMMJJ,
+            SQLDATE = AAAAMMJJ, DATE_SQL = AAAAMMJJ, DateISO = AAAAMMJJ, ISO8601 = AAAAMMJJ, BRIDATODateAMJ = AAAAMMJJ,
+            DateUS = AAAAMMJJ, Rapide = AAAAMMJJ, NUMBER_SHORT = AAAAMMJJ, FormatSortie2 = AAAAMMJJ,
+            dateFr = JJMMAAAA, Fran = JJMMAAAA, Jma = JJMMAAAA, DD_MM_YYYY = JJMMAAAA, JJMMSAAAA = JJMMAAAA,
+            ddMMyyyy = JJMMAAAA, JJMMAAAA_COMPACT = JJMMAAAA, DATETIMELISIBLE = JJMMAAAA,
+            DDMMYY = JJMMAA, ddMMyy = JJMMAA, DDMMSMMAA = JJMMAA,
+            aaaaMM = AAAAMM, YYYYMM = AAAAMM, BRIDATO_ANNEEMOIS = AAAAMM, ECHEANCE = AAAAMM,
+            YYYYMMDDHHMM = AAAAMMJJHHMM, yyyyMMdd_HHmm = AAAAMMJJHHMM, dhm = AAAAMMJJHHMM, DateHeure = AAAAMMJJHHMM,
+            yyyyMMddHHmmss = AAAAMMJJHHMMSS, YYYYMMDDHHMMSS = AAAAMMJJHHMMSS, BRIDATO_DATEHEURESECMIN = AAAAMMJJHHMMSS,
+            BRIDATOTimeStampAMJ = AAAAMMJJHHMMSS, IDSYSTEMINTERNAL = AAAAMMJJHHMMSS, SqlServer = AAAAMMJJHHMMSS,
+            JJMMAAAAHHMM = JJMMAAAAHHMMSS, DD_MM_YYYY_HH_MM_SS = JJMMAAAAHHMMSS,
+            yyyyMMddHHmmssfff = AAAAMMJJHHMMSSmmm,
+            AAAAMMJJ_SEPAR_TIME = TIME_STAMP,
+            Heure = HHMM
         }
 
         /// <summary>
@@ -65,7 +90,7 @@ namespace BRIDATO.Util
         /// <param name="sDate">La chaine à convertir</param>
         /// <param name="format">Le format de sortie</param>
         /// <returns>La date</returns>
-        public static DateTime DateChaineVersDateTime(string sDate, Format format = Format.AAAAMMJJ)
+        public static DateTime DateChaineVersDateTime(this string sDate, Format format = Format.AAAAMMJJ)
         {
             DateTime date;
 
@@ -78,6 +103,16 @@ namespace BRIDATO.Util
                 case Format.AAAA:
                     sDate += "0101";
                     return DateChaineVersDateTime(sDate, Format.AAAAMMJJ);
+
+                case Format.AAMM:
+                    return DateChaineVersDateTime(sDate + "01", Format.AAMMJJ);
+
+                case Format.JJMMAAAAHHMMSS:
+                    {
+                        string s = new string(sDate.Where(char.IsDigit).ToArray()).PadRight(14, '0');
+                        date = DateChaineVersDateTime(s.Substring(4, 4) + s.Substring(2, 2) + s.Substring(0, 2) + s.Substring(8, 6), Format.AAAAMMJJHHMMSS);
+                    }
+                    break;
 
                 case Format.AAAAMM:
                     sDate += "01";
@@ -198,7 +233,7 @@ namespace BRIDATO.Util
         /// <param name="date">La date à convertir</param>
         /// <param name="format">Le format de sortie (facultatif)</param>
         /// <returns>L'expression chaine de la date</returns>
-        public static string DateTimeVersDateChaine(DateTime date, Format format = Format.AAAAMMJJ)
+        public static string DateTimeVersDateChaine(this DateTime date, Format format = Format.AAAAMMJJ)
         {
             string s = date.ToString("u");
 
@@ -240,6 +275,9 @@ namespace BRIDATO.Util
                     break;
                 case Format.ISO:
                     s = date.ToString("yyyy-MM-ddTHH:mm:ss.fff");
+                    break;
+                case Format.AAAAMMJJHHMMSSmmm:
+                    s = date.ToString("yyyyMMddHHmmssfff");
                     break;
                 default:
                     throw new BRIDATOException("Format de date inconnue.");

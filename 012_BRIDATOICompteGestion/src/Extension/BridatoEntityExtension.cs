@@ -30,9 +30,14 @@ namespace BRIDATO.ICompte.Gestion.Extension
         /// <summary>
         /// Returns "table.column", ready to use in a query.
         /// </summary>
-        public static string ChampPourRequete(Type t, string nomProperty)
+        public static string ChampPourRequete(this Type t, string nomProperty)
         {
             return NomTable(t) + "." + NomChamp(t, nomProperty);
+        }
+
+        public static string ChampPourRequete(this string nomProperty, Type t)
+        {
+            return ChampPourRequete(t, nomProperty);
         }
 
         /// <summary>

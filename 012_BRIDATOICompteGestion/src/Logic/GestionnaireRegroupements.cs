@@ -142,7 +142,7 @@ namespace BRIDATO.ICompte.Gestion.Logic
 
         // ----------- Résolution des regroupements -----------
 
-        public static void ResoudreRegroupements(IEnumerable<Compte> comptes, CalculRacine[] tableauRegroupements, BRIDATOEnumModeCalculRegroupement modeCalculRegroupement)
+        public static void ResoudreRegroupements(IEnumerable<Entites.Comptes.Compte> comptes, CalculRacine[] tableauRegroupements, BRIDATOEnumModeCalculRegroupement modeCalculRegroupement)
         {
             // Fills only accounts with no grouping yet; existing values are kept.
             if (comptes == null) { throw new ArgumentNullException(nameof(comptes)); }

@@ -5,14 +5,9 @@ using System.Collections.Generic;
 
 using BRIDATO.ICompte.Gestion;
 using BRIDATO.ICompte.Gestion.Entites;
-using BRIDATO.ICompte.Gestion.Commun.C_Impots_Locaux;
 using BRIDATO.ICompte.Gestion.Extension;
-using BRIDATO.ICompte.Gestion.Metier;
 
 using BRIDATO.SQL;
-using BRIDATO.Systeme;
-using BRIDATO.Maths;
-using BRIDATO.Core.Initialisations;
 
 using Newtonsoft.Json;
 

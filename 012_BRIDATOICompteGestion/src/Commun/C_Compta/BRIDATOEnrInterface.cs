@@ -1,6 +1,5 @@
 using System;
 using BRIDATO.SQL;
-using BRIDATO.Utils;
 using System.ComponentModel.DataAnnotations;
 using BRIDATO.ICompte.Gestion.Extension;
 namespace BRIDATO.ICompte.Gestion.Commun.C_Compta

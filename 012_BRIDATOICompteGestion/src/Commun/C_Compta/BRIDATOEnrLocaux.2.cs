@@ -3,7 +3,6 @@ using System;
 using Newtonsoft.Json;
 
 using BRIDATO.SQL;
-using BRIDATO.SQLSpecifique;
 using BRIDATO.ICompte.Gestion.Entites.Commun.C_Compta;
 using BRIDATO.ICompte.Gestion.Extension;
 

@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using BRIDATO.SQL;
-using BRIDATO.SQLSpecifique;
 using BRIDATO.ICompte.Gestion.Entites.Commun.C_Compta;
-using BRIDATO.ICompte.Gestion.Entites.Commun.C_Compta.Cerfa;
 using BRIDATO.ICompte.Gestion.Commun.C_Compta;
 using BRIDATO.ICompte.Gestion.Extension;
 

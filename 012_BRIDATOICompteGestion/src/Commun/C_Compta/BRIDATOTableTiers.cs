@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using BRIDATO.Divers;
 using BRIDATO.SQL;
 using System.Linq;
 using BRIDATO.ICompte.Gestion.Entites.Commun.C_Compta;
-using BRIDATO.ICompte.Gestion.Entites.Commun.C_Interne;
 using BRIDATO.ICompte.Gestion.Extension;
 
 namespace BRIDATO.ICompte.Gestion.Commun.C_Compta

@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using BRIDATO.Error;
 using BRIDATO.ICompte.Gestion.Entites.Commun.C_Compta;
 using BRIDATO.ICompte.Gestion.Extension;
-using BRIDATO.Lng;
 using BRIDATO.SQL;
-using Bridato.UtilsDivers.TraceEvement;
 
 namespace BRIDATO.ICompte.Gestion.Commun.C_Compta
 {

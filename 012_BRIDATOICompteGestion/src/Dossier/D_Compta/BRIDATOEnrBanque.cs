@@ -3,9 +3,7 @@ using System;
 using BRIDATO.SQL;
 
 using BRIDATO.ICompte.Gestion.Extension;
-using BRIDATO.ICompte.Gestion.Dossier.RelationForte;
 
-using Bridato.Dates;
 
 namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
 {

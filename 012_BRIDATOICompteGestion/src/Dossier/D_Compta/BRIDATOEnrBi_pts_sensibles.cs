@@ -3,7 +3,6 @@ using System;
 using BRIDATO.SQL;
 
 using BRIDATO.ICompte.Gestion.Extension;
-using BRIDATO.ICompte.Gestion.Dossier.RelationForte;
 
 namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
 {

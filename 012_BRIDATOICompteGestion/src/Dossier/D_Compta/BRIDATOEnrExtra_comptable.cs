@@ -1,6 +1,5 @@
 using System;
 
-using BRIDATO.Utils;
 
 using BRIDATO.SQL;
 

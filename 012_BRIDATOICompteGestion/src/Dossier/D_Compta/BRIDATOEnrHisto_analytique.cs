@@ -1,6 +1,5 @@
 using System;
 using BRIDATO.SQL;
-using BRIDATO.Utils.ComposantsUtils;
 using BRIDATO;
 using BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta;
 using BRIDATO.ICompte.Gestion.Extension;

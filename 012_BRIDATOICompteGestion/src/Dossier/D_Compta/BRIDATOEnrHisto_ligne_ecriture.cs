@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using BRIDATO.SQL;
 using BRIDATO.ICompte.Gestion.Extension;
-using BRIDATO.Utils.Divers.Extensions;
 using Newtonsoft.Json;
 
 namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta

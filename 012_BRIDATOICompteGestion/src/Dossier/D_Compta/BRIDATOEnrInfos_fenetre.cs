@@ -1,6 +1,5 @@
 using System;
 using BRIDATO.SQL;
-using BRIDATO.Utils.Divers.Extensions;
 
 namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
 {

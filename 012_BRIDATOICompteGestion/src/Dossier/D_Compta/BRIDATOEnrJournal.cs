@@ -1,23 +1,13 @@
 using System;
 using BRIDATO.SQL;
 
-using System.Windows;
-using System.Windows.Controls;
-using BRIDATO.UtilsDivers;
 using System.Runtime.CompilerServices;
 using System.ComponentModel.DataAnnotations;
 using Newtonsoft.Json;
-using System.Windows.Forms;
 using Newtonsoft.Json.Serialization;
 
 using BRIDATO.ICompte.Gestion;
-using BRIDATO.ICompte.Gestion.Dossier.D_Cabinet;
 
-using System.Windows.Shell;
-using BRIDATO.ICompte.Gestion.Dossier.D_Compta.Bilan;
-using WpfApp1.Dossier.D_Gestion;
-using BRIDATO.ICompte.Gestion.Dossier.D_Tiers;
-using BRIDATO.ICompte.Gestion.Dossier.D_Compta.Etat;
 
 namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
 {

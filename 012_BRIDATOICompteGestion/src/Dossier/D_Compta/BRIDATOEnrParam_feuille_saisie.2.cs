@@ -133,30 +133,4 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
 		#endregion
 
 	}
-	//--------------------------------------------
-	// Classe BRIDATOTable associée à la table PARAM_FEUILLE_SAISIE (DOSSIER)
-	//--------------------------------------------
-	public class BRIDATOTableParam_feuille_saisie : BRIDATOTable<BRIDATOEnrParam_feuille_saisie>
-	{
-		/// <summary>
-		/// Without the flag this works on the live table, not on the archive.
-		/// </summary>
-		public BRIDATOTableParam_feuille_saisie(BRIDATOBddCnx bddcnx)
-			: base(bddcnx, false)
-        {
-        }
-
-		/// <summary>
-		/// Both constructors pass false when the flag is omitted, so they target the same table.
-		/// </summary>
-		public BRIDATOTableParam_feuille_saisie(BRIDATOBddCnx bddcnx, bool barchive = false)
-			:base (bddcnx, barchive)
-		{
-		}
-
-		protected override Type getTypeEnregistrement() 
-		{ 
-			return(typeof(BRIDATOEnrParam_feuille_saisie));
-		} 
-    }
 }

@@ -1,5 +1,4 @@
 using BRIDATO.ICompte.Gestion.Extension;
-using Bridato.ICompte.Gestion;
 using BRIDATO.SQL;
 using System;
 using System.Collections.Generic;

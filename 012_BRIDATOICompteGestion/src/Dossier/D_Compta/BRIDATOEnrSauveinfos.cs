@@ -1,5 +1,4 @@
 using BRIDATO.ICompte.Gestion.Extension;
-using Bridato.ICompte.Gestion;
 using BRIDATO.SQL;
 using System;
 using System.Collections.Generic;
@@ -275,99 +274,5 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
 
 #endregion
 
-#region Enregistrement
-
-    /// <summary>
-    /// Maps this class to SAUVEINFOS. Every column here has length 0 in its attribute.
-    /// </summary>
-    [BRIDATOAttributTableBdd("SAUVEINFOS", false, false)]
-    public class BRIDATOEnrSauveinfos : BRIDATOEnr
-  { 
-
-    #region Constructeur
-
-        /// <summary>
-        /// Crée un enregistrement de type BRIDATOEnrSauveinfos.
-        /// </summary>
-    public BRIDATOEnrSauveinfos() {}
-
-    #endregion
-
-    #region Methodes
-
-        /// <summary>
-        /// Retourne le type de la table associée.
-        /// </summary>
-        /// <returns>BRIDATOTableSauveinfos</returns>
-        public override Type getTypeBRIDATOTable() {return typeof(BRIDATOTableSauveinfos);}
-        /// <summary>
-        /// Shows the id, so a new record shows "0".
-        /// </summary>
-        public override String ToString() { return  this.private_iId.ToString(); }
-
-    #endregion
-
-    #region Attributs privés
-
-        /// <summary>
-        /// Integer primary key. 0 is read as "not yet saved" by EntiteToEnr.
-        /// </summary>
-        [BRIDATOAttributRubriqueBdd("SI_ID", true, ACDSQLConst.ACDSQLNe, true, false, 1, 0)]
-        private int private_iId = 0;
-        /// <summary>
-        /// Text columns with no length limit in their setters, unlike the ROF and SAISIE_HT text
-        /// fields.
-        /// </summary>
-        [BRIDATOAttributRubriqueBdd("SI_CHAMPS", false, ACDSQLConst.ACDSQLNe, true, false, 1, 0)]
-        private string private_sChamps = "";
-        [BRIDATOAttributRubriqueBdd("SI_INFOS", false, ACDSQLConst.ACDSQLNe, true, false, 1, 0)]
-        private string private_sInfos = "";
-    #endregion
-
-    #region Propriétés
-
-        public int iId
-      {
-        get { return private_iId; }
-        set { 
-          // Only a real change to the id is recorded in the history.
-          if (value !=private_iId) {
-            private_iId = value;
-            AjouteHistoriqueModification("private_iId");
-          }
-        }
-      }
-        public string sChamps
-      {
-        get { return private_sChamps; }
-        set { 
-          // Null is stored as "", so reading the field never gives null.
-          if (string.IsNullOrEmpty(value)) value="";
-          // Stored as given, with no truncation. The history is updated only when the text
-          // differs.
-          if (value !=private_sChamps) {
-            private_sChamps = value;
-            AjouteHistoriqueModification("private_sChamps");
-          }
-        }
-      }
-        public string sInfos
-      {
-        get { return private_sInfos; }
-        set { 
-          // Same rule as sChamps: null becomes "" and the full length is kept.
-          if (string.IsNullOrEmpty(value)) value="";
-          if (value !=private_sInfos) {
-            private_sInfos = value;
-            AjouteHistoriqueModification("private_sInfos");
-          }
-        }
-      }
-
-    #endregion
-
-  }
-
-#endregion
 
 }

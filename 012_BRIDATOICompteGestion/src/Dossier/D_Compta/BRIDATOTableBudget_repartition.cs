@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using BRIDATO.SQL;
 using BRIDATO.ICompte.Gestion.Extension;
-using BRIDATO.ICompte.Gestion.Systeme;
 using BRIDATO.ICompte.Gestion.Dossier;
-using BRIDATO.ICompte.Gestion.Erreur;
 
 namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data.SqlClient;
 using System.Data.Common;
 
-using Bridato.DotNet.Utils.Divers;
 using BRIDATO.SQL;
 using BRIDATO.ICompte.Gestion;
 using BRIDATO.ICompte.Gestion.Extension;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using BRIDATO.SQL;
-using BRIDATO.Compte.Gestion;
 using Newtonsoft.Json;
 using BRIDATO.ICompte.Gestion.Extension;
 using System.ComponentModel.DataAnnotations;

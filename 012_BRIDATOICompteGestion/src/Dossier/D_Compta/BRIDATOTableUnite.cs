@@ -42,7 +42,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
             }
         }
 
-        public ICompte.Gestion.Entites.Dossier.D_Compta.Unite[] Entites =>
+        public BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.Unite[] Entites =>
             EnrsToEntites(this.enregistrements);
 
         /// <summary>
@@ -51,7 +51,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
         private static string EchappeTexte(string valeur) =>
             valeur?.Replace("'", "''");
 
-        private void CopieEntiteToEnr(ICompte.Gestion.Entites.Dossier.D_Compta.Unite entite, ref BRIDATOEnrUnite enr)
+        private void CopieEntiteToEnr(BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.Unite entite, ref BRIDATOEnrUnite enr)
         {
             enr.sId = entite.Id;
             enr.sLib = entite.Lib;
@@ -62,7 +62,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
             enr.rMaxprixuni = entite.Maxprixuni;
         }
 
-        private static void CopieEnrToEntite(BRIDATOEnrUnite enr, ref ICompte.Gestion.Entites.Dossier.D_Compta.Unite entite)
+        private static void CopieEnrToEntite(BRIDATOEnrUnite enr, ref BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.Unite entite)
         {
             entite.Id = enr.sId;
             entite.Lib = enr.sLib;
@@ -77,7 +77,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
         /// Starts from the stored record when the id exists, so only the changed fields are marked
         /// as modified; otherwise a new record is created.
         /// </summary>
-        public BRIDATOEnrUnite EntiteToEnr(ICompte.Gestion.Entites.Dossier.D_Compta.Unite entite)
+        public BRIDATOEnrUnite EntiteToEnr(BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.Unite entite)
         {
             if (entite == null)
             {
@@ -92,13 +92,13 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
             return enregistrement;
         }
 
-        public BRIDATOEnrUnite[] EntiteToEnr(IEnumerable<ICompte.Gestion.Entites.Dossier.D_Compta.Unite> entites)
+        public BRIDATOEnrUnite[] EntiteToEnr(IEnumerable<BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.Unite> entites)
         {
             // Loads every record before the loop, presumably so each lookup by id below is served
             // without one query per entity.
             base.recupAll();
             List<BRIDATOEnrUnite> list = new List<BRIDATOEnrUnite>();
-            foreach (ICompte.Gestion.Entites.Dossier.D_Compta.Unite entite in entites)
+            foreach (BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.Unite entite in entites)
             {
                 // Null entities are skipped, so the result can be shorter than the input.
                 if (entite != null)
@@ -109,13 +109,13 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
             return list.ToArray();
         }
 
-        public static ICompte.Gestion.Entites.Dossier.D_Compta.Unite EnrToEntite(BRIDATOEnrUnite enr)
+        public static BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.Unite EnrToEntite(BRIDATOEnrUnite enr)
         {
             if (enr == null)
             {
                 return null;
             }
-            ICompte.Gestion.Entites.Dossier.D_Compta.Unite entite = new ICompte.Gestion.Entites.Dossier.D_Compta.Unite();
+            BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.Unite entite = new BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.Unite();
             CopieEnrToEntite(enr, ref entite);
             return entite;
         }
@@ -123,19 +123,19 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
         /// <summary>
         /// Null records map to null entities, so the result keeps the input's length and order.
         /// </summary>
-        public static ICompte.Gestion.Entites.Dossier.D_Compta.Unite[] EnrsToEntites(IEnumerable<BRIDATOEnrUnite> enrs)
+        public static BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.Unite[] EnrsToEntites(IEnumerable<BRIDATOEnrUnite> enrs)
         {
-            List<ICompte.Gestion.Entites.Dossier.D_Compta.Unite> list = new List<ICompte.Gestion.Entites.Dossier.D_Compta.Unite>();
+            List<BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.Unite> list = new List<BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.Unite>();
             foreach (BRIDATOEnrUnite enr in enrs)
             {
-                ICompte.Gestion.Entites.Dossier.D_Compta.Unite entite;
+                BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.Unite entite;
                 if (enr == null)
                 {
                     entite = null;
                 }
                 else
                 {
-                    entite = new ICompte.Gestion.Entites.Dossier.D_Compta.Unite();
+                    entite = new BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.Unite();
                     CopieEnrToEntite(enr, ref entite);
                 }
                 list.Add(entite);
@@ -146,7 +146,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
         /// <summary>
         /// Saves a single unit and returns it as read back from the stored record.
         /// </summary>
-        public ICompte.Gestion.Entites.Dossier.D_Compta.Unite SauvegardeEnregistrement(ICompte.Gestion.Entites.Dossier.D_Compta.Unite entite)
+        public BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.Unite SauvegardeEnregistrement(BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.Unite entite)
         {
             if (entite == null)
             {
@@ -155,13 +155,13 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
             return EnrToEntite(base.SauvegardeEnregistrement(this.EntiteToEnr(entite)));
         }
 
-        public ICompte.Gestion.Entites.Dossier.D_Compta.Unite[] SauvegardeEnregistrements(IEnumerable<ICompte.Gestion.Entites.Dossier.D_Compta.Unite> entites)
+        public BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.Unite[] SauvegardeEnregistrements(IEnumerable<BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.Unite> entites)
         {
             BRIDATOEnrUnite[] enrs = this.EntiteToEnr(entites);
             return EnrsToEntites(base.SauvegardeEnregistrements(enrs));
         }
 
-        public ICompte.Gestion.Entites.Dossier.D_Compta.Unite SelectUneEntite(object clePrimaire) => 
+        public BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.Unite SelectUneEntite(object clePrimaire) => 
             EnrToEntite(this.SelectUnEnregistrement(clePrimaire, null));
 
         private void SupprimerEnregistrementsLies(string id)
@@ -226,7 +226,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
             return base.DeleteEnregistrements(enregistrements);
         }
 
-        public bool DeleteEnregistrement(ICompte.Gestion.Entites.Dossier.D_Compta.Unite entite) => 
+        public bool DeleteEnregistrement(BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.Unite entite) => 
             this.DeleteEnregistrement(entite.Id);
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
         protected override Type getTypeEnregistrement() => 
             typeof(BRIDATOEnrUnite_compte);
 
-        public ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte[] Entites =>
+        public BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte[] Entites =>
             EnrsToEntites(this.enregistrements);
 
         private static string EchappeTexte(string valeur) =>
@@ -32,7 +32,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
         /// <summary>
         /// The id is copied as well, so an entity can be saved back to an existing row.
         /// </summary>
-        private void CopieEntiteToEnr(ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte entite, ref BRIDATOEnrUnite_compte enr)
+        private void CopieEntiteToEnr(BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte entite, ref BRIDATOEnrUnite_compte enr)
         {
             enr.sCptCode = entite.CptCode;
             enr.sUnCode = entite.UnCode;
@@ -40,7 +40,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
             enr.iId = entite.Id;
         }
 
-        private static void CopieEnrToEntite(BRIDATOEnrUnite_compte enr, ref ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte entite)
+        private static void CopieEnrToEntite(BRIDATOEnrUnite_compte enr, ref BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte entite)
         {
             entite.CptCode = enr.sCptCode;
             entite.UnCode = enr.sUnCode;
@@ -48,7 +48,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
             entite.Id = enr.iId;
         }
 
-        public BRIDATOEnrUnite_compte EntiteToEnr(ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte entite)
+        public BRIDATOEnrUnite_compte EntiteToEnr(BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte entite)
         {
             if (entite == null)
             {
@@ -71,13 +71,13 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
             return enregistrement;
         }
 
-        public BRIDATOEnrUnite_compte[] EntiteToEnr(IEnumerable<ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte> entites)
+        public BRIDATOEnrUnite_compte[] EntiteToEnr(IEnumerable<BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte> entites)
         {
             // Loads every record before the loop so the lookups by id below can be served without
             // one query each.
             base.recupAll();
             List<BRIDATOEnrUnite_compte> list = new List<BRIDATOEnrUnite_compte>();
-            foreach (ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte entite in entites)
+            foreach (BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte entite in entites)
             {
                 if (entite != null)
                 {
@@ -87,30 +87,30 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
             return list.ToArray();
         }
 
-        public static ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte EnrToEntite(BRIDATOEnrUnite_compte enr)
+        public static BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte EnrToEntite(BRIDATOEnrUnite_compte enr)
         {
             if (enr == null)
             {
                 return null;
             }
-            ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte entite = new ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte();
+            BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte entite = new BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte();
             CopieEnrToEntite(enr, ref entite);
             return entite;
         }
 
-        public static ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte[] EnrsToEntites(IEnumerable<BRIDATOEnrUnite_compte> enrs)
+        public static BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte[] EnrsToEntites(IEnumerable<BRIDATOEnrUnite_compte> enrs)
         {
-            List<ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte> list = new List<ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte>();
+            List<BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte> list = new List<BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte>();
             foreach (BRIDATOEnrUnite_compte enr in enrs)
             {
-                ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte entite;
+                BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte entite;
                 if (enr == null)
                 {
                     entite = null;
                 }
                 else
                 {
-                    entite = new ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte();
+                    entite = new BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte();
                     CopieEnrToEntite(enr, ref entite);
                 }
                 list.Add(entite);
@@ -118,7 +118,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
             return list.ToArray();
         }
 
-        public ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte SauvegardeEnregistrement(ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte entite)
+        public BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte SauvegardeEnregistrement(BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte entite)
         {
             if (entite == null)
             {
@@ -127,13 +127,13 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
             return EnrToEntite(base.SauvegardeEnregistrement(this.EntiteToEnr(entite)));
         }
 
-        public ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte[] SauvegardeEnregistrements(IEnumerable<ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte> entites)
+        public BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte[] SauvegardeEnregistrements(IEnumerable<BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte> entites)
         {
             BRIDATOEnrUnite_compte[] enrs = this.EntiteToEnr(entites);
             return EnrsToEntites(base.SauvegardeEnregistrements(enrs));
         }
 
-        public ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte SelectUneEntite(object clePrimaire) => 
+        public BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte SelectUneEntite(object clePrimaire) => 
             EnrToEntite(this.SelectUnEnregistrement(clePrimaire, null));
 
         /// <summary>
@@ -165,10 +165,10 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
             return this.enregistrements;
         }
 
-        public ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte[] SelectEntitesParUnCode(IEnumerable<string> idLies) => 
+        public BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte[] SelectEntitesParUnCode(IEnumerable<string> idLies) => 
             EnrsToEntites(this.SelectEnrsParUnCode(idLies));
 
-        public ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte[] SelectEntitesParUnCode(string idLie) => 
+        public BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte[] SelectEntitesParUnCode(string idLie) => 
             EnrsToEntites(this.SelectEnrsParUnCode(idLie));
 
         public override bool DeleteEnregistrement(BRIDATOEnrUnite_compte enregistrement) => 
@@ -201,7 +201,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
             return base.DeleteEnregistrements(enregistrements);
         }
 
-        public bool DeleteEnregistrement(ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte entite) => 
+        public bool DeleteEnregistrement(BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.UniteCompte entite) => 
             this.DeleteEnregistrement(entite.Id);
 
         /// <summary>

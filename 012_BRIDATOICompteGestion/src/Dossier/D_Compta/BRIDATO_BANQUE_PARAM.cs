@@ -302,24 +302,4 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
 		}
 		#endregion
 	}
-	public class BRIDATOTableBridato_banque_param : BRIDATOTable<BRIDATOEnrBridato_banque_param>
-	{
-		#region constructeurs
-		/// <summary>
-		/// Opens the table on live data; the other constructor can target the archive.
-		/// </summary>
-		public BRIDATOTableBridato_banque_param(BRIDATOBddCnx bddcnx) : base(bddcnx, false)
-		{
-		}
-		public BRIDATOTableBridato_banque_param(BRIDATOBddCnx bddcnx, bool barchive = false) : base(bddcnx, barchive)
-		{
-		}
-		#endregion
-		#region Table
-		protected override Type getTypeEnregistrement()
-		{
-			return typeof(BRIDATOEnrBridato_banque_param);
-		}
-        #endregion
-    }
 }

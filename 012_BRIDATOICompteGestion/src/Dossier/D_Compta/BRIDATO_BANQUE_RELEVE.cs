@@ -1,4 +1,3 @@
-using Bridato.Outils;
 using Bridato.UtilsDivers;
 using BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta;
 using BRIDATO.ICompte.Gestion.Extension;

@@ -1,6 +1,5 @@
 using BRIDATO.ICompte.Gestion.Entites.Commun.C_Compta;
 using BRIDATO.ICompte.Gestion.Extension;
-using BRIDATO.ICompte.Gestion.Rn.RnDossier;
 using BRIDATO.SQL;
 
 namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta

@@ -1,6 +1,5 @@
 using System.Runtime.Serialization;
 using System.Runtime.InteropServices;
-using BRIDATO.ICompte.Gestion.Interfaces;
 using BRIDATO.ICompte.Gestion.Entites;
 
 namespace BRIDATO.ICompte.Gestion.Entites.BRIDATOBanque

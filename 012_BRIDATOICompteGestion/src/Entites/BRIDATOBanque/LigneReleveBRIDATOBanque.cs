@@ -12,7 +12,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.BRIDATOBanque
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
     [DataContract(Namespace = "BridatoICompte.Entites.BRIDATOBanque")]
-    public class LigneReleveBRIDATOBanque : Interfaces.ILigneReleveBRIDATOBanque
+    public class LigneReleveBRIDATOBanque : ILigneReleveBRIDATOBanque
     {
         #region Membres
 

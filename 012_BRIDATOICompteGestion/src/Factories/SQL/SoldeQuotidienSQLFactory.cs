@@ -66,11 +66,11 @@ namespace BRIDATO.ICompte.Gestion.Factories.SQL
             System.DateTime dateFinExerciceN, bool possedeExercicePrecedent, bool inverserSomme, bool iCompteModePhoto, 
             System.DateTime dateValeuriCompte, bool lettrage)
         {
-            // The last two flags passed to the date clause are false and false, which selects the
-            // N period ending at dateFinExerciceN.
+            // The date clause includes dateFinExerciceN itself (N+1 starts the day after), which
+            // selects the N period ending at dateFinExerciceN.
             return new StringBuilder(ConstruireRequeteRecuperationSoldeQuotidiensComptesBase(racineCompte, possedeExercicePrecedent, 
                 inverserSomme, iCompteModePhoto, dateValeuriCompte, lettrage))
-            .AppendLine(ClauseWhereSQLFactory.ConstruireClauseWhereDateLigneEcriture(dateFinExerciceN, false, false))
+            .AppendLine(ClauseWhereSQLFactory.ConstruireClauseWhereDateLigneEcriture(dateFinExerciceN, true, false))
             .AppendLine("group by cpt_code, ecr_annee, ecr_mois, le_jour")
             .ToString();
         }

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
-using BRIDATO.ICompte.Gestion.Utilitaires.Commun;
 
 namespace BRIDATO.ICompte.Gestion.Entites.Commun.C_Compta
 {

@@ -1,6 +1,5 @@
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
-using BRIDATO.ICompte.Gestion.Interfaces;
 
 namespace BRIDATO.ICompte.Gestion.Entites.Commun.C_Compta
 {

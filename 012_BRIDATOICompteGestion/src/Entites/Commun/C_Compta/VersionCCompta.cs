@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
-using BRIDATO.ICompte.Gestion.Interfaces;
 
 namespace BRIDATO.ICompte.Gestion.Entites.Commun.C_Compta
 {

@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using BRIDATO.ICompte.Gestion.Entites.BRIDATOBanque;
-using BRIDATO.ICompte.Gestion.Entites.Comptabilite;
 using BRIDATO.ICompte.Gestion.Entites.Commun.C_Compta;
 
 namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta

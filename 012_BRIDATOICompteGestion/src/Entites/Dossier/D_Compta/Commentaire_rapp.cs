@@ -3,7 +3,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using Newtonsoft.Json;
-using BRIDATO.ICompte.Gestion.BLL;
 
 namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 {

@@ -2,7 +2,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 using System.Runtime.InteropServices;
-using Bridato.Utils;
 
 
 namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta

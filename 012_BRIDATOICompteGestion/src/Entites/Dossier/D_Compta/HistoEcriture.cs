@@ -1,5 +1,3 @@
-using BRIDATO.ICompte.Outils;
-using BRIDATO.ICompte.Utils;
 using System;
 
 namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta

@@ -1,5 +1,3 @@
-using BRIDATO.ICompte.Outils;
-using BRIDATO.ICompte.Utils;
 using System;
 using System.Runtime.Serialization;
 

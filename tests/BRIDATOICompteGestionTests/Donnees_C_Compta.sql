@@ -1,0 +1,1 @@
+INSERT INTO cabinet_parametre (cab_code, cab_ech) VALUES ('CAB', 1);

@@ -1,0 +1,82 @@
+using System;
+using BRIDATO.SQL;
+
+namespace BRIDATOTests
+{
+    /// <summary>
+    /// Entité de test : table ARTICLE (clé auto-incrémentée, code, libellé, prix, document en blob)
+    /// </summary>
+    [BRIDATOAttributTableBdd("ARTICLE", false)]
+    public class BRIDATOEnrArticle : BRIDATOEnr
+    {
+        [BRIDATOAttributRubriqueBdd("ART_ID", true, BRIDATOAttributRubriqueBdd.ACDSQLConst.Aucune, true, false, 1, 0)]
+        private long private_idId;
+        [BRIDATOAttributRubriqueBdd("ART_CODE", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.Aucune, true, false, 1, 10)]
+        private string private_sCode = "";
+        [BRIDATOAttributRubriqueBdd("ART_LIB", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.Aucune, true, false, 1, 50)]
+        private string private_sLibelle = "";
+        [BRIDATOAttributRubriqueBdd("ART_PRIX", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.Aucune, true, false, 1, 0)]
+        private decimal private_dPrix;
+        [BRIDATOAttributRubriqueBdd("ART_MAJ", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.Maintenant, true, false, 1, 0)]
+        private string private_dhMaj = "";
+
+        public long idId
+        {
+            get { return private_idId; }
+            set { if (value != private_idId) { private_idId = value; AjouteHistoriqueModification("private_idId"); } }
+        }
+
+        public string sCode
+        {
+            get { return private_sCode; }
+            set { if (value != private_sCode) { private_sCode = value ?? ""; AjouteHistoriqueModification("private_sCode"); } }
+        }
+
+        public string sLibelle
+        {
+            get { return private_sLibelle; }
+            set { if (value != private_sLibelle) { private_sLibelle = value ?? ""; AjouteHistoriqueModification("private_sLibelle"); } }
+        }
+
+        public decimal dPrix
+        {
+            get { return private_dPrix; }
+            set { if (value != private_dPrix) { private_dPrix = value; AjouteHistoriqueModification("private_dPrix"); } }
+        }
+
+        public string dhMaj
+        {
+            get { return private_dhMaj; }
+        }
+
+        public override Type getTypeBRIDATOTable()
+        {
+            return typeof(BRIDATOTableArticle);
+        }
+
+        /// <summary>
+        /// La clé : l'ORM range les enregistrements sauvegardés sous ce nom.
+        /// </summary>
+        public override string ToString()
+        {
+            return private_idId.ToString();
+        }
+    }
+
+    public class BRIDATOTableArticle : BRIDATOTable<BRIDATOEnrArticle>
+    {
+        public BRIDATOTableArticle(BRIDATOBddCnx cnx) : base(cnx) { }
+
+        protected override Type getTypeEnregistrement()
+        {
+            return typeof(BRIDATOEnrArticle);
+        }
+
+        public int Compte(string psCondition = "") { return SQLCompte(psCondition); }
+        public decimal Somme(string psRubrique) { return SQLSomme(psRubrique); }
+        public int Selection(string psCondition, string psOrderBy = "") { return SQLSelectEnregistrements(psCondition, psOrderBy); }
+        public void AjouteDocument(long id, byte[] document) { addBlob(id, "ART_DOC", document); }
+        public bool ModifieDocument(long id, byte[] document) { return setBlob(id, "ART_DOC", document); }
+        public byte[] Document(long id) { return getBlob(id, "ART_DOC"); }
+    }
+}

@@ -1,0 +1,158 @@
+using System;
+using System.IO;
+using System.Linq;
+using BRIDATO.SQL;
+using BRIDATO.Util;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+using MySqlConnector;
+
+namespace BRIDATOTests
+{
+    /// <summary>
+    /// L1 : l'ORM BRIDATO.SQL sur le MariaDB local (127.0.0.1:3306, bridato/bridato). Chaque test
+    /// crée sa base et la supprime.
+    /// </summary>
+    [TestClass]
+    public class BRIDATOTests
+    {
+        private const string _SERVEUR = "127.0.0.1";
+        private string sBase;
+        private BRIDATOBddMySQLCnx cnx;
+
+        private static void ExecuteServeur(string sql)
+        {
+            using (MySqlConnection c = new MySqlConnection("server=127.0.0.1;user=bridato;password=bridato"))
+            {
+                c.Open();
+                new MySqlCommand(sql, c).ExecuteNonQuery();
+            }
+        }
+
+        private static string Description(string nom)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Descriptions", nom);
+        }
+
+        [TestInitialize]
+        public void Initialise()
+        {
+            sBase = "bridato_l1_" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            ExecuteServeur("CREATE DATABASE " + sBase);
+            cnx = new BRIDATOBddMySQLCnx();
+            Assert.IsTrue(cnx.Connect("bridato", "bridato", _SERVEUR, sBase, false));
+        }
+
+        [TestCleanup]
+        public void Termine()
+        {
+            cnx.Dispose();
+            ExecuteServeur("DROP DATABASE IF EXISTS " + sBase);
+        }
+
+        [TestMethod]
+        public void Connexion_ParAdresseEtParNom_MotDePasseFauxRefuse()
+        {
+            Assert.IsTrue(cnx.isConnecte());
+            Assert.AreEqual(sBase, cnx.database);
+
+            // Un nom d'hôte passe par la résolution DNS de l'ORM, le port par "serveur:port".
+            using (BRIDATOBddMySQLCnx cnxNom = new BRIDATOBddMySQLCnx())
+            {
+                Assert.IsTrue(cnxNom.Connect("BRIDATO", "BRIDATO", "localhost:3306", sBase, false));
+                Assert.AreEqual("127.0.0.1", cnxNom.host);
+            }
+
+            using (BRIDATOBddMySQLCnx cnxFaux = new BRIDATOBddMySQLCnx())
+            {
+                Assert.ThrowsException<BRIDATOBddMySQLCnx.BRIDATOMySQLAuthentificationException>(() => cnxFaux.Connect("bridato", "faux", _SERVEUR, sBase, false));
+            }
+        }
+
+        [TestMethod]
+        public void Enregistrements_SauvegardeSelectionCompteModificationSuppression()
+        {
+            new BRIDATODescriptionModele(cnx).creerBDD(Description("article_v1.ini"));
+            BRIDATOTableArticle table = new BRIDATOTableArticle(cnx);
+
+            BRIDATOEnrArticle a = table.SauvegardeEnregistrement(new BRIDATOEnrArticle { sCode = "A1", sLibelle = "Crayon", dPrix = 1.5m });
+            table.SauvegardeEnregistrement(new BRIDATOEnrArticle { sCode = "A2", sLibelle = "Gomme", dPrix = 2.25m });
+            Assert.AreEqual(2, table.Compte());
+            Assert.AreEqual(3.75m, table.Somme("ART_PRIX"));
+            Assert.AreEqual(1, table.Compte("ART_CODE = 'A2'"));
+
+            Assert.AreEqual(1, table.Selection("ART_CODE = 'A1'"));
+            BRIDATOEnrArticle lu = table.enregistrements[0];
+            Assert.AreEqual("Crayon", lu.sLibelle);
+            Assert.AreEqual(1.5m, lu.dPrix);
+            // La valeur par défaut "maintenant" (ACDSQLConst) est posée par le serveur à l'insertion.
+            Assert.AreEqual(DateTime.Today, BRIDATODate.DateChaineVersDateTime(lu.dhMaj, BRIDATODate.Format.AAAAMMJJHHMM).Date);
+
+            lu.sLibelle = "Crayon noir";
+            table.SauvegardeEnregistrement(lu);
+            Assert.AreEqual("Crayon noir", table.SelectUnEnregistrement(lu.idId).sLibelle);
+            Assert.AreEqual(2, table.Compte());
+
+            table.DeleteEnregistrement(lu.idId);
+            Assert.AreEqual(1, table.Compte());
+            Assert.IsNull(table.SelectUnEnregistrement(lu.idId));
+        }
+
+        [TestMethod]
+        public void Blob_AjoutLectureModification()
+        {
+            new BRIDATODescriptionModele(cnx).creerBDD(Description("article_v1.ini"));
+            BRIDATOTableArticle table = new BRIDATOTableArticle(cnx);
+            byte[] document = Enumerable.Range(0, 70000).Select(i => (byte)(i * 7)).ToArray();
+
+            table.AjouteDocument(10, document);
+            CollectionAssert.AreEqual(document, table.Document(10));
+
+            byte[] autre = new byte[] { 0, 39, 92, 34, 255 };
+            Assert.IsTrue(table.ModifieDocument(10, autre));
+            CollectionAssert.AreEqual(autre, table.Document(10));
+        }
+
+        [TestMethod]
+        public void FichierIni_SectionsEtClesSansCasseCommentairesIgnores()
+        {
+            string sFichier = Path.GetTempFileName();
+            File.WriteAllText(sFichier, "; commentaire\r\n[@TABLE]\r\nCLIENT=\r\n  Article = 1 \r\n[@RUBRIQUE_CLIENT]\r\nCLI_ID=bigint(20) NOT NULL\r\nCLI_NOM=\"varchar(50) default 'a=b'\"\r\n");
+            try
+            {
+                BRIDATOFichierIni ini = new BRIDATOFichierIni(sFichier);
+                CollectionAssert.AreEqual(new[] { "CLIENT", "Article" }, ini.EnumSection("@table"));
+                Assert.AreEqual("1", ini.GetSetting("@TABLE", "ARTICLE", ""));
+                Assert.AreEqual("varchar(50) default 'a=b'", ini.GetSetting("@RUBRIQUE_CLIENT", "CLI_NOM", ""));
+                Assert.AreEqual("defaut", ini.GetSetting("@INDEX_CLIENT", "PK", "defaut"));
+                Assert.AreEqual(0, ini.EnumSection("@INDEX_CLIENT").Length);
+            }
+            finally
+            {
+                File.Delete(sFichier);
+            }
+        }
+
+        [TestMethod]
+        public void Description_CreationPuisMiseAJourConserveLesDonnees()
+        {
+            BRIDATODescriptionModele modele = new BRIDATODescriptionModele(cnx);
+            modele.creerBDD(Description("article_v1.ini"));
+            Assert.AreEqual(1, cnx.getVersionBase(true));
+            new BRIDATOTableArticle(cnx).SauvegardeEnregistrement(new BRIDATOEnrArticle { sCode = "A1", sLibelle = "Crayon", dPrix = 1.5m });
+
+            Assert.IsFalse(modele.isMajNecessaire(Description("article_v1.ini")));
+            Assert.IsTrue(modele.isMajNecessaire(Description("article_v2.ini")));
+            modele.majBDD(Description("article_v2.ini"));
+
+            Assert.AreEqual(2, cnx.getVersionBase(true));
+            Assert.AreEqual(2, BRIDATODescriptionModele.getVersionDescriptionIni(Description("article_v2.ini")));
+            BRIDATOTableArticle table = new BRIDATOTableArticle(cnx);
+            Assert.AreEqual(1, table.Selection("ART_CODE = 'A1' AND ART_STOCK = 0"));
+            Assert.AreEqual("Crayon", table.enregistrements[0].sLibelle);
+            Assert.IsFalse(modele.isMajNecessaire(Description("article_v2.ini")));
+
+            // Une description plus ancienne que la base est refusée.
+            Assert.ThrowsException<BRIDATOException>(() => modele.majBDD(Description("article_v1.ini")));
+        }
+    }
+}
