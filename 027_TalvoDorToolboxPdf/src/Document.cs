@@ -5,6 +5,8 @@ namespace TalvoDor.Toolbox.Pdf
   using System.IO;
   using System.Runtime.InteropServices;
   using System.Text;
+  using Permission = TalvoDor.Pdf.Permission;
+  using Conformance = TalvoDor.Pdf.Conformance;
 
   /// <summary>
   /// A class representing a PDF document.
@@ -23,7 +25,7 @@ namespace TalvoDor.Toolbox.Pdf
     private static extern IntPtr PtxPdf_Document_GetOptionalContentGroups(IntPtr handle);
 
     [DllImport("TalvoDor_Toolbox", EntryPoint = "PtxPdf_Document_GetConformance", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.StdCall)]
-    private static extern Conformance PtxPdf_Document_GetConformance(IntPtr handle);
+    private static extern int PtxPdf_Document_GetConformance(IntPtr handle);
 
     [DllImport("TalvoDor_Toolbox", EntryPoint = "PtxPdf_Document_GetMetadata", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.StdCall)]
     private static extern IntPtr PtxPdf_Document_GetMetadata(IntPtr handle);
@@ -83,10 +85,10 @@ namespace TalvoDor.Toolbox.Pdf
     private static extern IntPtr PtxPdf_Document_OpenWithFdfW(in NativeStreamDescriptor pdfStream, in NativeStreamDescriptor fdfStream, [MarshalAs(UnmanagedType.LPWStr)] string password);
 
     [DllImport("TalvoDor_Toolbox", EntryPoint = "PtxPdf_Document_Create", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.StdCall)]
-    private static extern IntPtr PtxPdf_Document_Create(in NativeStreamDescriptor stream, Conformance[] conformance, IntPtr encryption);
+    private static extern IntPtr PtxPdf_Document_Create(in NativeStreamDescriptor stream, int[] conformance, IntPtr encryption);
 
     [DllImport("TalvoDor_Toolbox", EntryPoint = "PtxPdf_Document_CreateWithFdf", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.StdCall)]
-    private static extern IntPtr PtxPdf_Document_CreateWithFdf(in NativeStreamDescriptor pdfStream, in NativeStreamDescriptor fdfStream, Conformance[] conformance, IntPtr encryption);
+    private static extern IntPtr PtxPdf_Document_CreateWithFdf(in NativeStreamDescriptor pdfStream, in NativeStreamDescriptor fdfStream, int[] conformance, IntPtr encryption);
 
     [DllImport("TalvoDor_Toolbox", EntryPoint = "PtxPdf_Document_Close", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.StdCall)]
     private static extern bool PtxPdf_Document_Close(IntPtr handle);
@@ -172,16 +174,17 @@ namespace TalvoDor.Toolbox.Pdf
     {
       get
       {
+        // The conformance travels as the int code of TalvoDor.Pdf.Conformance.
         var ret = PtxPdf_Document_GetConformance(Handle);
 
-        // Conformance.None is the native failure signal here, so a document reporting None throws
+        // 0 (no conformance) is the native failure signal here, so a document reporting 0 throws
         // only if an error is actually pending.
-        if (ret == Conformance.None)
+        if (ret == 0)
         {
           NativeBase.ThrowLastError(true);
         }
 
-        return ret;
+        return new Conformance(ret);
       }
     }
 
@@ -602,7 +605,7 @@ namespace TalvoDor.Toolbox.Pdf
       // specified". A null encryption is passed as IntPtr.Zero, which creates an unencrypted
       // document.
       var ret = PtxPdf_Document_Create(in nativeStream,
-                                       NativeObject.NullableToArray<Conformance>(conformance),
+                                       NativeObject.NullableToArray(conformance?.Value),
                                        encryption?.Handle ?? IntPtr.Zero);
 
       if (ret == IntPtr.Zero)
@@ -638,7 +641,7 @@ namespace TalvoDor.Toolbox.Pdf
       // The conformance and encryption arguments follow the same null rules as in Create.
       var ret = PtxPdf_Document_CreateWithFdf(in nativePdfStream,
                                               in nativeFdfStream,
-                                              NativeObject.NullableToArray<Conformance>(conformance),
+                                              NativeObject.NullableToArray(conformance?.Value),
                                               encryption?.Handle ?? IntPtr.Zero);
 
       if (ret == IntPtr.Zero)

@@ -4,6 +4,7 @@ namespace TalvoDor.Toolbox.Pdf
   using System;
   using System.Runtime.InteropServices;
   using System.Text;
+  using Permission = TalvoDor.Pdf.Permission;
 
   /// <summary>
   /// A class representing password-based encryption used to restrict access to the document.

@@ -3,6 +3,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
 using TalvoDor.Toolbox.Internal;
+using DateNative = TalvoDor.Internal.DateNative;
 
 namespace TalvoDor.Toolbox.Pdf
 {

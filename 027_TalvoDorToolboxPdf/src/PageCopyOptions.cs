@@ -3,7 +3,10 @@ using System.Runtime.InteropServices;
 using TalvoDor.Toolbox.Internal;
 using FormFieldCopyStrategy = TalvoDor.Toolbox.Pdf.Forms.FormFieldCopyStrategy;
 using TalvoDor.Toolbox.Pdf.Forms;
-using NamedDestinationCopyStrategy = TalvoDor.Toolbox.Pdf.Navigation.NamedDestinationCopyStrategy;
+using NamedDestinationCopyStrategy = TalvoDor.DocumentAssembly.NamedDestinationCopyStrategy;
+using CopyStrategy = TalvoDor.DocumentAssembly.CopyStrategy;
+using NameConflictResolution = TalvoDor.DocumentAssembly.NameConflictResolution;
+using RemovalStrategy = TalvoDor.DocumentAssembly.RemovalStrategy;
 using TalvoDor.Toolbox.Pdf.Navigation; 
 
 namespace TalvoDor.Toolbox.Pdf

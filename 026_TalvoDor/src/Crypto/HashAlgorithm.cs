@@ -8,6 +8,9 @@ namespace TalvoDor.Crypto
     /// </summary>
     public enum HashAlgorithm
     {
+        // Failure value of the native getters (both names are used by the callers).
+        Undefined = 0,
+        Unknown = 0,
 
         /// <summary>MD5.</summary>
         Md5 = 1,

@@ -8,6 +8,9 @@ namespace TalvoDor.Crypto
     /// </summary>
     public enum SignatureFormat
     {
+        // Failure value of the native getters (both names are used by the callers).
+        Undefined = 0,
+        Unknown = 0,
 
         /// <summary>Detached cryptographic message syntax signature.</summary>
         AdbePkcs7Detached = 1,

@@ -8,6 +8,8 @@ namespace TalvoDor.Crypto
     /// </summary>
     public enum SignaturePaddingType
     {
+        // Failure value of the native getter; 0 is taken by Default.
+        Undefined = -1,
 
         /// <summary>Chosen by the Cryptographic Service Provider implementation to be the most appropriate option.</summary>
         Default = 0,

@@ -8,6 +8,8 @@ namespace TalvoDor.Crypto
     /// </summary>
     public enum ValidationInformation
     {
+        // Failure value of the native getter; 0 is taken by None.
+        Undefined = -1,
 
         /// <summary>No validation information.</summary>
         None = 0,

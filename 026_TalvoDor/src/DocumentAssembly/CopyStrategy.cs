@@ -8,6 +8,9 @@ namespace TalvoDor.DocumentAssembly
     /// </summary>
     public enum CopyStrategy
     {
+        // Failure value of the native getters (Toolbox PageCopyOptions).
+        Undefined = 0,
+
         /// <summary>
         /// Values start at one, so zero is never a valid strategy.
         /// </summary>

@@ -8,6 +8,9 @@ namespace TalvoDor.DocumentAssembly
     /// </summary>
     public enum NameConflictResolution
     {
+        // Failure value of the native getters (Toolbox PageCopyOptions).
+        Undefined = 0,
+
         /// <summary>
         /// Values start at one; zero is not a valid resolution.
         /// </summary>

@@ -9,6 +9,9 @@ namespace TalvoDor.DocumentAssembly
     /// </summary>
     public enum NamedDestinationCopyStrategy
     {
+        // Failure value of the native getters (Toolbox PageCopyOptions).
+        Undefined = 0,
+
         /// <summary>The content is copied</summary>
         Copy = 1,
 

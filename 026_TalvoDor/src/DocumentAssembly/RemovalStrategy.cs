@@ -8,6 +8,9 @@ namespace TalvoDor.DocumentAssembly
     /// </summary>
     public enum RemovalStrategy
     {
+        // Failure value of the native getters (Toolbox PageCopyOptions).
+        Undefined = 0,
+
         /// <summary>
         /// Values start at one, so zero is not a valid removal strategy.
         /// </summary>

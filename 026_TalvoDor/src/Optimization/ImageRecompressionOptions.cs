@@ -19,6 +19,9 @@ namespace TalvoDor.Optimization
         private static extern bool TalvoDorOptimization_ImageRecompressionOptions_SetDefaultCompressionMethod(
             IntPtr handle, ImageCompressionMethod defaultCompressionMethod);
 
+        [DllImport("TalvoDorSdk", EntryPoint = "TalvoDorOptimization_ImageRecompressionOptions_SetAlgorithmSelection", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.StdCall)]
+        private static extern bool TalvoDorOptimization_ImageRecompressionOptions_SetAlgorithmSelection(IntPtr handle, CompressionAlgorithmSelection algorithmSelection);
+
         [DllImport("TalvoDorSdk", EntryPoint = "TalvoDorOptimization_ImageRecompressionOptions_GetMaxResolution", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.StdCall)]
         private static extern bool TalvoDorOptimization_ImageRecompressionOptions_GetMaxResolution(IntPtr handle, ref double retNullable);
 
@@ -78,6 +81,18 @@ namespace TalvoDor.Optimization
         /// Null means no maximum resolution is set. Both directions map null to and from the native
         /// call.
         /// </summary>
+        /// <summary>
+        /// Sets the trade-off between quality and speed when images are recompressed.
+        /// </summary>
+        public CompressionAlgorithmSelection AlgorithmSelection
+        {
+            set
+            {
+                if (!TalvoDorOptimization_ImageRecompressionOptions_SetAlgorithmSelection(Handle, value))
+                    TalvoDor.Internal.NativeBase.ThrowLastError(false);
+            }
+        }
+
         public double? MaxResolution
         {
             set

@@ -34,6 +34,8 @@ namespace TalvoDor.Extraction
 {
 	public enum TextExtractionFormat
 	{
+		// Failure value of the native getter (TextOptions.ExtractionFormat).
+		Invalid = 0,
 		DocumentOrder = 1,
 		Monospace = 2,
 	}
@@ -129,11 +131,13 @@ namespace TalvoDor.Optimization
 	}
 	public enum ConversionStrategy
 	{
+		nUndefined = 0,
 		Copy = 1,
 		Flatten = 2,
 	}
 	public enum RemovalStrategy
 	{
+		nUndefined = 0,
 		/// <summary>
 		/// Numbering starts at 2, matching ConversionStrategy.Flatten, so the shared name has the
 		/// same value in both enums.
@@ -221,6 +225,8 @@ namespace TalvoDor.Pdf
 		/// Unlike most enums here, zero is a named value, so a default XfaType reads as NoXfa.
 		/// </summary>
 		NoXfa = 0,
+		// Failure value of the native getter (Document.Xfa).
+		Undefined = -1,
 		XfaNeedsRendering = 1,
 		XfaRendered = 2,
 	}

@@ -1,4 +1,5 @@
 using System;
+using TalvoDor.Internal;
 using System.Runtime.InteropServices;
 using System.Text;
 

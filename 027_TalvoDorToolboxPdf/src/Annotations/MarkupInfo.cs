@@ -2,6 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Text;
 using TalvoDor.Toolbox.Internal;
+using DateNative = TalvoDor.Internal.DateNative;
  
 namespace TalvoDor.Toolbox.Pdf.Annotations
 {

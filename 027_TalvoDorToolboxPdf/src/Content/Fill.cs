@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using TalvoDor.Toolbox.Internal;
+using static TalvoDor.Toolbox.Internal.NativeBase;
 
 namespace TalvoDor.Toolbox.Pdf.Content
 {

@@ -3,6 +3,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
 using TalvoDor.Toolbox.Internal;
+using static TalvoDor.Toolbox.Internal.NativeBase;
 
 namespace TalvoDor.Toolbox.Pdf.Content
 {

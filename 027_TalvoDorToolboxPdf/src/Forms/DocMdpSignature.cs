@@ -4,6 +4,7 @@ namespace TalvoDor.Toolbox.Pdf.Forms
 
     using System;
     using System.Runtime.InteropServices;
+    using MdpPermissions = TalvoDor.Pdf.MdpPermissions;
 
     /// <summary>
     /// A signature with document modification detection with certification semantics.

@@ -69,7 +69,7 @@ namespace TalvoDor.Toolbox.Pdf.Navigation
         #region Native methods declaration
 
         [System.Runtime.InteropServices.DllImport("TalvoDor_Toolbox", CharSet = System.Runtime.InteropServices.CharSet.Unicode, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
-        private static extern bool PtxPdfNav_FitRectangleDestination_GetRectangle(System.IntPtr handle, [System.Runtime.InteropServices.Out]ref Rectangle rectangle);
+        private static extern bool PtxPdfNav_FitRectangleDestination_GetRectangle(System.IntPtr handle, ref Rectangle rectangle);
 
         [System.Runtime.InteropServices.DllImport("TalvoDor_Toolbox", CharSet = System.Runtime.InteropServices.CharSet.Unicode, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
         private static extern System.IntPtr PtxPdfNav_FitRectangleDestination_Create(System.IntPtr targetDocument, System.IntPtr page, [System.Runtime.InteropServices.In]ref Rectangle rectangle);

@@ -146,7 +146,7 @@ namespace TalvoDor.Toolbox.Pdf.Navigation
         private static extern System.IntPtr PtxPdfNav_Link_GetActiveArea(System.IntPtr handle);
 
         [System.Runtime.InteropServices.DllImport("TalvoDor_Toolbox", CharSet = System.Runtime.InteropServices.CharSet.Unicode, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
-        private static extern bool PtxPdfNav_Link_GetBoundingBox(System.IntPtr handle, [System.Runtime.InteropServices.Out]ref Rectangle boundingBox);
+        private static extern bool PtxPdfNav_Link_GetBoundingBox(System.IntPtr handle, ref Rectangle boundingBox);
 
         [System.Runtime.InteropServices.DllImport("TalvoDor_Toolbox", CharSet = System.Runtime.InteropServices.CharSet.Unicode, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
         private static extern bool PtxPdfNav_Link_GetHidden(System.IntPtr handle);

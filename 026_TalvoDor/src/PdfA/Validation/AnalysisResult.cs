@@ -1,5 +1,6 @@
 using TalvoDor.Pdf;
 using System;
+using TalvoDor.Internal;
 using System.Runtime.InteropServices;
 
 namespace TalvoDor.PdfA.Validation

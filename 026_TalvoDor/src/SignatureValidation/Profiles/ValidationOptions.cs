@@ -23,19 +23,19 @@ namespace TalvoDor.SignatureValidation.Profiles
         #region Properties
         #region TimeSource
         [DllImport("TalvoDorSdk", EntryPoint = "TalvoDorSignatureValidationProfiles_ValidationOptions_GetTimeSource", CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode)]
-        static extern TalvoDor.SignatureValidation.Profiles.TimeSource TalvoDorSignatureValidationProfiles_ValidationOptions_GetTimeSource(
+        static extern TalvoDor.SignatureValidation.TimeSource TalvoDorSignatureValidationProfiles_ValidationOptions_GetTimeSource(
             IntPtr handle
         );
 
         [DllImport("TalvoDorSdk", EntryPoint = "TalvoDorSignatureValidationProfiles_ValidationOptions_SetTimeSource", CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode)]
         static extern bool TalvoDorSignatureValidationProfiles_ValidationOptions_SetTimeSource(
-            IntPtr handle, TalvoDor.SignatureValidation.Profiles.TimeSource timeSource
+            IntPtr handle, TalvoDor.SignatureValidation.TimeSource timeSource
         );
 
         /// <summary>
         /// Time source to use when validating
         /// </summary>
-        public TalvoDor.SignatureValidation.Profiles.TimeSource TimeSource
+        public TalvoDor.SignatureValidation.TimeSource TimeSource
         {
             get
             {

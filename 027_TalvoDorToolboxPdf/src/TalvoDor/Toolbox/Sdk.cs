@@ -134,7 +134,7 @@ namespace TalvoDor.Toolbox
         /// Applies the license key. A null producerSuffix is passed through to the library
         /// unchanged; only license is checked here.
         /// </summary>
-        public static void Initialize(string license, string producerSuffix)
+        public static void Initialize(string license, string producerSuffix = null)
         {
             if (license == null)
             {

@@ -12,7 +12,7 @@ namespace System.Runtime.CompilerServices
 namespace Microsoft.CodeAnalysis
 {
 	/// <summary>Reserved for use by the compiler. This API is meant for internal use by the .NET Standard language compilers only.</summary>
-	internal sealed class EmbeddedAttribute : Attribute
+	internal sealed class EmbeddedAttribute : System.Attribute
 	{
 	}
 }

@@ -1,4 +1,4 @@
-namespace TalvoDor.Toolbox.Internal
+namespace TalvoDor.Internal
 {
     using System;
     using System.Runtime.InteropServices;

@@ -1,0 +1,10 @@
+namespace TalvoDor.Optimization
+{
+    /// <summary>
+    /// The compression of recompressed images; nUndefined is the native failure value.
+    /// </summary>
+    public enum ImageCompressionMethod
+    {
+        nUndefined = 0,
+    }
+}
