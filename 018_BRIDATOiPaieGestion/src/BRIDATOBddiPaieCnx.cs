@@ -33,9 +33,9 @@ namespace BRIDATO.iPaie.Gestion
         /// activity join in BRIDATOAttributSecuriteActivite reads it, and queries on
         /// activity-secured tables depend on it.
         /// </summary>
-        public override bool Connect(string psUser, string psPass, string psServeur, string psBase)
+        public override bool Connect(string psUser, string psPass, string psServeur, string psBase, bool log = true)
         {            
-            bool b = base.Connect(psUser, psPass, psServeur, psBase);
+            bool b = base.Connect(psUser, psPass, psServeur, psBase, log);
             if (b)
             {
                 BRIDATOTableActivite tableact = new BRIDATOTableActivite(this);

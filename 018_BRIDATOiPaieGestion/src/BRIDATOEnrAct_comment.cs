@@ -83,7 +83,7 @@ namespace BRIDATO.iPaie.Gestion
             string mysql = "ACTCOM_AAAAMM=" + outilSQL.Quote(periode) + " AND ACT_COMMENT.ACT_ID=" + iActId.ToString();
             SQLSelectEnregistrementsAvecSecurite(mysql, "", "");
             // Yields null when no comment exists for that activity and month.
-            return PremierEnregistrementOuNull();
+            return premierEnregistrementExist(out var enr) ? enr : null;
         }
 
     }

@@ -1,7 +1,6 @@
 using System;
 using BRIDATO.SQL;
 using BRIDATO.iPaie;
-using BRIDATO.iPaie.outil;
 using BRIDATO.Util;
 
 namespace BRIDATO.iPaie.Gestion

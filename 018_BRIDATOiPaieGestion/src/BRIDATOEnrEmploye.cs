@@ -950,11 +950,11 @@ namespace BRIDATO.iPaie.Gestion
         /// <summary>
         /// Détermine si le Rib est valide
         /// </summary>
-        public bool bRibValide { get { return BRIDATORib.isValideRib(this.sRib); } }
+        public bool bRibValide { get { return BRIDATOChaine.isValideRib(this.sRib); } }
         /// <summary>
         /// Détermine si l'Iban est valide
         /// </summary>
-        public bool bIbanValide { get { return BRIDATORib.isValideIban(this.sIban); } }
+        public bool bIbanValide { get { return BRIDATOChaine.isValideIban(this.sIban); } }
         /// <summary>
         /// Convertit le mode de règlement en libélle
         /// </summary>

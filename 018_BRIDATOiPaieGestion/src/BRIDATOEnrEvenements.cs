@@ -50,9 +50,9 @@ namespace BRIDATO.iPaie.Gestion
         /// The debut, fin, plage and flag fields below carry no column attribute, so they stay in
         /// memory and are not mapped to the table.
         /// </summary>
-        public BRIDATOEnumEvenementsDebutFin debut = BRIDATOEnumEvenementsDebutFin.jour;
-        public BRIDATOEnumEvenementsDebutFin fin = BRIDATOEnumEvenementsDebutFin.jour;
-        public BRIDATOEnumEvenementsPlage plage = BRIDATOEnumEvenementsPlage.jour;
+        public BRIDATOEnumEvenementsDebutFin debut = BRIDATOEnumEvenementsDebutFin._AM;
+        public BRIDATOEnumEvenementsDebutFin fin = BRIDATOEnumEvenementsDebutFin._PM;
+        public BRIDATOEnumEvenementsPlage plage = BRIDATOEnumEvenementsPlage._JOURNEE_ENTIERE;
 
         public bool bHeuresEffectives = false;
         public bool bEvenementEnAnomalie = false;
@@ -145,9 +145,9 @@ namespace BRIDATO.iPaie.Gestion
 
                 if (value != this.private_dDateDeb)
                 {
-                    // Only a non-empty value is checked; it must parse as a French format date,
+                    // Only a non-empty value is checked; it must parse as an AAAAMMJJ date,
                     // otherwise nothing is stored and no history is added.
-                    if (!string.IsNullOrEmpty(value) && !(BRIDATODate.DateValide(value, BRIDATODate.Format.dateFr)))
+                    if (!string.IsNullOrEmpty(value) && !(BRIDATODate.DateValide(value, BRIDATODate.Format.yyyyMMdd)))
                     {
                         throw new BRIDATOEnrExceptionDateInvalide("Date invalide (Date de debut) ");
                     }
@@ -208,7 +208,7 @@ namespace BRIDATO.iPaie.Gestion
 
                 if (value != this.private_dDateFin)
                 {
-                    if (!string.IsNullOrEmpty(value) && !(BRIDATODate.DateValide(value, BRIDATODate.Format.dateFr)))
+                    if (!string.IsNullOrEmpty(value) && !(BRIDATODate.DateValide(value, BRIDATODate.Format.yyyyMMdd)))
                     {
                         throw new BRIDATOEnrExceptionDateInvalide("Date invalide (Date de fin) ");
                     }

@@ -12,7 +12,7 @@ namespace BRIDATO.iPaie.Gestion
 
    
 
-    class BRIDATOTableContrat : BRIDATO.SQL.BRIDATOTable<BRIDATOEnrContrat>
+    partial class BRIDATOTableContrat : BRIDATO.SQL.BRIDATOTable<BRIDATOEnrContrat>
     {
         /// <summary>
         /// The public constructor opens the live CONTRAT table. The internal one accepts the

@@ -53,7 +53,7 @@ namespace BRIDATO.iPaie.Gestion
             SQLSelectEnregistrementsAvecSecurite("LGBULL_AAAAMM=" + outilSQL.Quote(aaaamm)
                 + " AND LIGNEBULLETIN.ACT_ID=" + iActId.ToString()
                 + " AND LGBULL_CODE=" + outilSQL.Quote(sCode), "", "");
-            return PremierEnregistrementOuNull();
+            return premierEnregistrementExist(out var enr) ? enr : null;
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace BRIDATO.iPaie.Gestion
         {
             // Returns null when the id does not exist or is filtered out by security.
             SQLSelectEnregistrementsAvecSecurite("LGBULL_ID=" + idLigne.ToString(), "", "");
-            return (PremierEnregistrementOuNull());
+            return premierEnregistrementExist(out var enr) ? enr : null;
         }
 
         /// <summary>

@@ -21,7 +21,7 @@ namespace BRIDATO.iPaie.Gestion
         {
             // Returns the first motif with this code, or null when there is none.
             SQLSelectEnregistrements("MOTIF_ABS.MOTIFABS_CODE=" + outilSQL.Quote(sCode), "", "");
-            return PremierEnregistrementOuNull();
+            return premierEnregistrementExist(out var enr) ? enr : null;
         }
 
         /// <summary>

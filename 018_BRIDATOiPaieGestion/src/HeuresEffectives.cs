@@ -78,7 +78,7 @@ namespace BRIDATO.iPaie.Gestion
 
                 if (value != this.private_dDate)
                 {
-                    if (!string.IsNullOrEmpty(value) && !(BRIDATODate.DateValide(value, BRIDATODate.Format.dateFr)))
+                    if (!string.IsNullOrEmpty(value) && !(BRIDATODate.DateValide(value, BRIDATODate.Format.yyyyMMdd)))
                     {
                         throw new BRIDATOEnrExceptionDateInvalide("Date invalide (date) ");
                     }

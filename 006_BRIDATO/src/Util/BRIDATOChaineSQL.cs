@@ -1,4 +1,5 @@
 using BRIDATO.SQL;
+using System.Collections.Generic;
 using System.Globalization;
 
 namespace BRIDATO.Util
@@ -24,7 +25,7 @@ namespace BRIDATO.Util
             return nomrubrique + " IN ( " + subquery + " )";
         }
 
-        public string construitConditionIn(long[] tabcle, string nomrubrique)
+        public string construitConditionIn(IEnumerable<long> tabcle, string nomrubrique)
         {
             string Condition = nomrubrique + " IN (";
             foreach (var val in tabcle) Condition += val.ToString() + ",";
@@ -87,6 +88,13 @@ namespace BRIDATO.Util
             if (string.IsNullOrWhiteSpace(condition)) return conditionsup;
             if (string.IsNullOrWhiteSpace(conditionsup)) return condition;
             return condition + " " + operateur + " " + conditionsup;
+        }
+
+        public string OperationEt(params string[] conditions)
+        {
+            string condition = "";
+            foreach (string conditionsup in conditions) condition = ajouteCondition(condition, conditionsup);
+            return condition;
         }
     }
 }
