@@ -286,6 +286,30 @@ namespace BRIDATO.Outlook
             return nouveau_htm.Replace("@CORPS@", _AZCORPS);
         }
 
+        //- Fichier du PAL: chemin lu à côté de Outlook_envoi; sans valeur, pas de PAL
+        private FileInfo getFilePAL()
+        {
+            try
+            {
+                var v = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software" + @"\Azur Conception\AWPaniere")?.GetValue("Outlook_PAL");
+                return v == null ? null : new FileInfo(v.ToString());
+            }
+            catch
+            {
+                return null;
+            }
+        }
+
+        //- Compte de messagerie par défaut: le premier du profil, null s'il n'y en a pas
+        private Redemption.RDOAccount getDefaultMailAccount()
+        {
+            foreach (Redemption.RDOAccount compte in mySession.Accounts)
+            {
+                return compte;
+            }
+            return null;
+        }
+
         /// <summary>
         /// Logoff errors are ignored. The session is always cleared.
         /// </summary>
