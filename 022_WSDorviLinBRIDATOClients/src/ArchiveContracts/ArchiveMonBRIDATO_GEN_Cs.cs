@@ -1,5 +1,6 @@
 namespace WSDorviLinBRIDATOClients.ArchiveContracts {
     using System = global::System;
+    using Teleprocedures = WSDorviLinBRIDATOClients.TeleprocedureContracts.Teleprocedures;
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("NJsonSchema", "14.4.0.0 (NJsonSchema v11.3.2.0 (Newtonsoft.Json v13.0.0.0))")]

@@ -1,5 +1,9 @@
 namespace WSDorviLinBRIDATOClients.ArchiveContracts
 {
+    using SortDirection = WSDorviLinBRIDATOClients.AccountContracts.SortDirection;
+    using SortDirection2 = WSDorviLinBRIDATOClients.AccountContracts.SortDirection;
+    using SortDirection3 = WSDorviLinBRIDATOClients.AccountContracts.SortDirection;
+    using SortDirection4 = WSDorviLinBRIDATOClients.AccountContracts.SortDirection;
     /// <summary>Archives, information related to dematerialized exchange between SI Enterprise and SI Client.</summary>
     [System.CodeDom.Compiler.GeneratedCode("NSwag", "14.4.0.0 (NJsonSchema v11.3.2.0 (Newtonsoft.Json v13.0.0.0))")]
     public interface IArchiveClient

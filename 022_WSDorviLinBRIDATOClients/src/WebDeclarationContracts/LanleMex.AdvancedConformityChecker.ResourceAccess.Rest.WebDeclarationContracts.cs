@@ -3,6 +3,9 @@
 
 namespace WSDorviLinBRIDATOClients.WebDeclarationContracts
 {
+    using Teleprocedure = WSDorviLinBRIDATOClients.TeleprocedureContracts.Teleprocedure;
+    using SortField = WSDorviLinBRIDATOClients.TeleprocedureContracts.SortField7;
+    using SortDirection = WSDorviLinBRIDATOClients.AccountContracts.SortDirection;
 
 	#pragma warning disable // Disable all warnings
 
