@@ -1,7 +1,6 @@
 using BRIDATO.DiaClient.Gestion.Attribut;
 using BRIDATO.SQL;
 using BRIDATO.Util;
-using BRIDATO.Util.Tracabilite;
 using System;
 using static BRIDATO.SQL.BRIDATOAttributRubriqueBdd;
 

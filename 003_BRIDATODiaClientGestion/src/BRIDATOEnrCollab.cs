@@ -1,7 +1,6 @@
 namespace BRIDATO.DiaClient.Gestion
 {
     using System;
-    using BRIDATO.SECU;
     using BRIDATO.SQL;
     using BRIDATO.Util;
 

@@ -1,5 +1,3 @@
-using BRIDATO.Loader;
-using BRIDATO.Memo;
 using BRIDATO.SQL;
 using System;
 

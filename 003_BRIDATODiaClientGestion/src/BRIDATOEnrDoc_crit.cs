@@ -19,14 +19,14 @@ namespace BRIDATO.DiaClient.Gestion
         /// <summary>
         /// DAA_ID links this criterion to its filed document in DOC_ARBO_ADR.
         /// </summary>
-        [BRIDATOAttributCleExterneBdd("doc_arbo_adrs", /*tableExterne*/ BRIDATOConstantesSQL.sNOM_TABLE_DOC_CRIT + outilSQL.sSEPARATEUR_NOM_TABLE + BRIDATOConstantesSQL.sCHAMP_DOC_CRIT_DAA_ID, /*champExterne*/ BRIDATOConstantesSQL.sNOM_TABLE_DOC_ARBO_ADR + outilSQL.sSEPARATEUR_NOM_TABLE + BRIDATOConstantesSQL.sCHAMP_DOC_ARBO_ADR_DAA_ID, 1, 301)]
+        [BRIDATOAttributCleExterneBdd("doc_arbo_adrs", /*tableExterne*/ BRIDATOConstantesSQL.sNOM_TABLE_DOC_CRIT + BRIDATOConstantesSQL.sCHAMP_SEPARATEUR_TABLE + BRIDATOConstantesSQL.sCHAMP_DOC_CRIT_DAA_ID, /*champExterne*/ BRIDATOConstantesSQL.sNOM_TABLE_DOC_ARBO_ADR + BRIDATOConstantesSQL.sCHAMP_SEPARATEUR_TABLE + BRIDATOConstantesSQL.sCHAMP_DOC_ARBO_ADR_DAA_ID, 1, 301)]
         private BRIDATOEnrDoc_arbo_adr private_oDoc_arbo_adr = null;
 
         /// <summary>
         /// CRITGED_CODE links to the criterion definition; this link may stay null, which is why
         /// sLibelleCritere and sCodeCritere check for it.
         /// </summary>
-        [BRIDATOAttributCleExterneBdd("critgeds", /*tableExterne*/ BRIDATOConstantesSQL.sNOM_TABLE_DOC_CRIT + outilSQL.sSEPARATEUR_NOM_TABLE + BRIDATOConstantesSQL.sCHAMP_DOC_CRIT_CRITGED_CODE, /*champExterne*/ BRIDATOConstantesSQL.sNOM_TABLE_CRITGED + outilSQL.sSEPARATEUR_NOM_TABLE + BRIDATOConstantesSQL.sCHAMP_CRITGED_CODE, 0, 1)]
+        [BRIDATOAttributCleExterneBdd("critgeds", /*tableExterne*/ BRIDATOConstantesSQL.sNOM_TABLE_DOC_CRIT + BRIDATOConstantesSQL.sCHAMP_SEPARATEUR_TABLE + BRIDATOConstantesSQL.sCHAMP_DOC_CRIT_CRITGED_CODE, /*champExterne*/ BRIDATOConstantesSQL.sNOM_TABLE_CRITGED + BRIDATOConstantesSQL.sCHAMP_SEPARATEUR_TABLE + BRIDATOConstantesSQL.sCHAMP_CRITGED_CODE, 0, 1)]
         private BRIDATOEnrCritged private_oCritged = null;
 
         /// <summary>

@@ -1,9 +1,6 @@
 using System;
 using BRIDATO.SQL;
-using BRIDATO.SECU;
 using BRIDATO.Util;
-using BRIDATO.DiaClient.Utils;
-using BRIDATO.Traduction;
 
 namespace BRIDATO.DiaClient.Gestion
 {

@@ -2,7 +2,6 @@ using System;
 
 using BRIDATO.SQL;
 using BRIDATO.Util;
-using BRIDATOSecu.Cryptage;
 
 namespace BRIDATO.DiaClient.Gestion
 {

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using BRIDATO.DiaClient.Consultation;
 using BRIDATO.SQL;
 using BRIDATO.Util;
-using BRIDATO.Compta;
 
 namespace BRIDATO.DiaClient.Gestion
 {
@@ -781,7 +779,7 @@ namespace BRIDATO.DiaClient.Gestion
     [Serializable()]
     public class BRIDATOGedPlanDeClassementCritere
     {
-        public BRIDATOGedPlanDeClassementCritere(BRIDATOEnrArboged arbogedReference, string psCodeCritere, string psValeurCritere)
+        public BRIDATOGedPlanDeClassementCritere(BRIDATOEnrArboged arbogedReference, string psCodeCritere = "", string psValeurCritere = "")
         {
             this.arboged = arbogedReference;
             this.sCodeCritere = psCodeCritere;

@@ -34,7 +34,7 @@ namespace BRIDATO.DiaClient.Gestion
                     // Older settings store line breaks as the "<RC>" marker, so they are turned
                     // back into CRLF before the CBC decryption, and the resulting bytes are a
                     // binary-serialised Deloc object.
-                    byte[] binaire = BRIDATOWdCrypt.DecryptToBytes(gloc.Replace("<RC>", "\r\n"), "<CLE_CRYPTAGE_MOTS_DE_PASSE>", BRIDATOWdCrypt.TypeCryptage.CBC);
+                    byte[] binaire = BRIDATOWdCrypt.DecryptToBytes(gloc.Replace("<RC>", "\r\n"), "<CLE_CRYPTAGE_MOTS_DE_PASSE>", BRIDATOWdCrypt.TypeCryptage.cryptSecure);
                     // The cast from iType must match the type stored in the settings; a value
                     // outside 1 to 3 leaves MyDeloc null, so the setLibelle call below throws and
                     // is reported as an unsupported type.

@@ -3,7 +3,6 @@ using BRIDATO.DiaClient.Gestion.Parametres;
 using BRIDATO.DiaClient.Gestion.Securite;
 using BRIDATO.SQL;
 using BRIDATO.Util;
-using BRIDATO.Util.Tracabilite;
 using System;
 using System.Collections.Generic;
 using System.Linq;

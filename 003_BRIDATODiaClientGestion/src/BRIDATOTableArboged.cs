@@ -4,7 +4,6 @@ using BRIDATO.DiaClient.Gestion.GED;
 using BRIDATO.Util;
 using BRIDATO.DiaClient.Gestion.Securite;
 using BRIDATO.DiaClient.Gestion.Parametres;
-using BRIDATO.DiaClient.Gestion.Parametre;
 using System.Collections.Generic;
 using System;
 using System.Linq;

@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using BRIDATO.SQL;
-using BRIDATO.Memo;
 using BRIDATO.Util;
 using BRIDATO.DiaClient.Gestion.GED.Filtre;
 using System.Data;
 using System.Data.SqlClient;
-using BRIDATO.Core.Enr.Sys;
 using BRIDATO.DiaClient.Gestion.Attribut;
 using BRIDATO.Log;
 
@@ -390,7 +388,7 @@ namespace BRIDATO.DiaClient.Gestion
                 {
                     foreach (var T in root.fils)
                     {
-                        returnarbos.AddRange(recupArboigeds(T));
+                        returnarbos.AddRange(recupArboigeds((BRIDATOArboiGed)T));
                     }
                 }
             }

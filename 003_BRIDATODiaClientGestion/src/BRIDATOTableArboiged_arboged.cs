@@ -28,7 +28,7 @@ namespace BRIDATO.DiaClient.Gestion
         public BRIDATOEnrArboiged_arboged[] recupAiaFromArboigedid(Int64[] arboigedid)
         {
             // All requested node ids go into a single IN condition on ARBOIGED_ID.
-            SQLSelectEnregistrements(BRIDATOLib.BRIDATOField.outilSQL.construitConditionIn(arboigedid, "ARBOIGED_ID"));
+            SQLSelectEnregistrements(outilSQL.construitConditionIn(arboigedid, "ARBOIGED_ID"));
             return enregistrements;
         }
 

@@ -12,15 +12,13 @@ namespace BRIDATO.DiaClient.Gestion
     }
     public BRIDATOEnrAvcproduction[] recupCodesPaie()
     {
-      // The enum is written by name, not by number, unlike the numeric cast used in
-      // recupCodesaAfficher.
-      SQLSelectEnregistrements("AVCPRODFAM_I_TYPE = " + BRIDATOEnumAvcTypeProduction.PAIE.ToString());
+      SQLSelectEnregistrements("AVCPRODFAM_I_TYPE = " + ((int)BRIDATOEnumAvcTypeProduction.PAIE).ToString());
       return enregistrements;
     }
 
     public BRIDATOEnrAvcproduction[] recupCodesCompta()
     {
-      SQLSelectEnregistrements("AVCPRODFAM_I_TYPE = " + BRIDATOEnumAvcTypeProduction.COMPTA.ToString());
+      SQLSelectEnregistrements("AVCPRODFAM_I_TYPE = " + ((int)BRIDATOEnumAvcTypeProduction.COMPTA).ToString());
       return enregistrements;
     }
     /// <summary>
@@ -30,7 +28,7 @@ namespace BRIDATO.DiaClient.Gestion
     {
       // Only visible codes of the TEAM subtype are kept; the type is sent as a quoted number, e.g.
       // type 1 gives AVCPRODFAM_I_TYPE='1'.
-      SQLSelectEnregistrements("AVCPROD_B_VISIBLE = 1 AND " + "AVCPRODFAM_I_STYPE = " + ((int)BRIDATOEnumAvcTypestypeProduction.TEAM).ToString() + " AND AVCPRODFAM_I_TYPE=" + System.Convert.ToInt16(itype).ToString().Quote());
+      SQLSelectEnregistrements("AVCPROD_B_VISIBLE = 1 AND " + "AVCPRODFAM_I_STYPE = " + ((int)BRIDATOEnumAvcTypestypeProduction.TEAM).ToString() + " AND AVCPRODFAM_I_TYPE=" + outilSQL.Quote(System.Convert.ToInt16(itype).ToString()));
       return enregistrements;
     }
     public BRIDATOTableAvcproduction(BRIDATOBddCnx bddcnx):

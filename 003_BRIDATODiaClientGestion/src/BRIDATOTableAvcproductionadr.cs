@@ -260,9 +260,9 @@ namespace BRIDATO.DiaClient.Gestion
         public BRIDATOEnrAvcproductionadr recupEnregistrement(BRIDATOEnrAvcproductionadr valeur)
 		{
 			if (SQLSelectEnregistrements("AVCPRODUCTIONADR.ADR_ID= " + valeur.idAdr
-				+ " AND AVCPRODUCTIONADR.ACDINFO_CODE= " + outilSQL.Quote(valeur.oAvcproduction.sCode)
-				+ " AND " + "AVCPRODUCTIONADR.ACDINFADR_AAAAMM=" + outilSQL.Quote(valeur.sAaaamm)
-				+ " AND " + "AVCPRODUCTIONADR.ACDINFADR_REGROUP=" + outilSQL.Quote(valeur.sRegroup), "", "") > 0)
+				+ " AND AVCPRODUCTION.AVCPROD_CODE= " + outilSQL.Quote(valeur.oAvcproduction.sCode)
+				+ " AND " + "AVCPRODUCTIONADR.AVCPRODADR_AAAAMM=" + outilSQL.Quote(valeur.sAaaamm)
+				+ " AND " + "AVCPRODUCTIONADR.AVCPRODADR_REGROUP=" + outilSQL.Quote(valeur.sRegroup), "", "") > 0)
 				return enregistrements[0];
 			else
 				return null;

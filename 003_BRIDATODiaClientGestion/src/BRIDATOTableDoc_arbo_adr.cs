@@ -943,7 +943,7 @@ namespace BRIDATO.DiaClient.Gestion
                 var txDocLogs = EnrDocLogs.Where(T => T.idDoc == doc.oDocument.idId).ToArray();
                 RetourAvecLog.Cree = txDocLogs.Where(T => T.iType == (int)BRIDATOEnumTypeLog._EVE_CREATION).FirstOrDefault();
                 RetourAvecLog.Modifie = txDocLogs.Where(T => T.iType == (int)BRIDATOEnumTypeLog._EVE_MODIF).OrderByDescending(T => T.dDate).FirstOrDefault();
-                RetourAvecLog.Vu = txDocLogs.Where(T => T.iType == (int)BRIDATOEnumTypeLog._EVE_ACCES).OrderByDescending(T => T.dDate).FirstOrDefault();
+                RetourAvecLog.Vu = txDocLogs.Where(T => T.iType == (int)BRIDATOEnumTypeLog._EVE_IGED).OrderByDescending(T => T.dDate).FirstOrDefault();
                 RetourRes.Add(RetourAvecLog);
             }
 

@@ -1,4 +1,3 @@
-using BRIDATO.Loader;
 using BRIDATO.SQL;
 using System;
 using System.Linq;

@@ -1,5 +1,4 @@
 using BRIDATO.SQL;
-using BRIDATO.SECU;
 
 namespace BRIDATO.DiaClient.Gestion
 {

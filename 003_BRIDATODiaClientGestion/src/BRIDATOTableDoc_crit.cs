@@ -235,7 +235,7 @@ namespace BRIDATO.DiaClient.Gestion
             // one group, so the first value is the total.
             string[] sChampsColonnes = new string[] { BRIDATOConstantesSQL.sNOM_TABLE_DOC_ARBO_ADR + BRIDATOConstantesSQL.sCHAMP_SEPARATEUR_TABLE + BRIDATOConstantesSQL.sCHAMP_DOC_ARBO_ADR_ADR_ID };
              string sCondition = BRIDATOConstantesSQL.sNOM_TABLE_DOC_ARBO_ADR + BRIDATOConstantesSQL.sCHAMP_SEPARATEUR_TABLE + BRIDATOConstantesSQL.sCHAMP_DOC_ARBO_ADR_ADR_ID + "=" + iAdrId.ToString()
-                + " AND " + BRIDATOConstantesSQL.sNOM_TABLE_DOC_ARBO_ADR + outilSQL.sSEPARATEUR_NOM_TABLE + BRIDATOConstantesSQL.sCHAMP_DOC_ARBO_ADR_DAA_ID_VERSIONNING + "=0";           
+                + " AND " + BRIDATOConstantesSQL.sNOM_TABLE_DOC_ARBO_ADR + BRIDATOConstantesSQL.sCHAMP_SEPARATEUR_TABLE + BRIDATOConstantesSQL.sCHAMP_DOC_ARBO_ADR_DAA_ID_VERSIONNING + "=0";           
  
              if (filtreGed != null)
             {
@@ -276,7 +276,7 @@ namespace BRIDATO.DiaClient.Gestion
             // Grouped by ARBOGED_ID, so each filing-plan node gets its own count in one query.
             string[] sChampsColonnes = new string[] { BRIDATOConstantesSQL.sNOM_TABLE_DOC_ARBO_ADR + BRIDATOConstantesSQL.sCHAMP_SEPARATEUR_TABLE + BRIDATOConstantesSQL.sCHAMP_DOC_ARBO_ADR_ARBOGED_ID };
             string sCondition = BRIDATOConstantesSQL.sNOM_TABLE_DOC_ARBO_ADR + BRIDATOConstantesSQL.sCHAMP_SEPARATEUR_TABLE + BRIDATOConstantesSQL.sCHAMP_DOC_ARBO_ADR_ADR_ID + "=" + iAdrId.ToString()
-                + " AND " + BRIDATOConstantesSQL.sNOM_TABLE_DOC_ARBO_ADR + outilSQL.sSEPARATEUR_NOM_TABLE + BRIDATOConstantesSQL.sCHAMP_DOC_ARBO_ADR_DAA_ID_VERSIONNING + "=0";
+                + " AND " + BRIDATOConstantesSQL.sNOM_TABLE_DOC_ARBO_ADR + BRIDATOConstantesSQL.sCHAMP_SEPARATEUR_TABLE + BRIDATOConstantesSQL.sCHAMP_DOC_ARBO_ADR_DAA_ID_VERSIONNING + "=0";
             if (filtreGed != null)
             {
                 if (filtreGed.isFiltreFullText())
@@ -479,7 +479,7 @@ namespace BRIDATO.DiaClient.Gestion
             }else
             {
                 SQLSelectEnregistrements("doc_crit.critged_code = " + outilSQL.Quote(value) + 
-                    " AND " + BRIDATO.DiaClient.CommonCode.BRIDATOConstantesSQL.sNOM_TABLE_DOC_ARBO_ADR + outilSQL.sSEPARATEUR_NOM_TABLE + BRIDATO.DiaClient.CommonCode.BRIDATOConstantesSQL.sCHAMP_DOC_ARBO_ADR_ADR_ID
+                    " AND " + BRIDATO.DiaClient.CommonCode.BRIDATOConstantesSQL.sNOM_TABLE_DOC_ARBO_ADR + BRIDATOConstantesSQL.sCHAMP_SEPARATEUR_TABLE + BRIDATO.DiaClient.CommonCode.BRIDATOConstantesSQL.sCHAMP_DOC_ARBO_ADR_ADR_ID
                     + "=" + outilSQL.Quote(adrid.ToString())
                     );
             

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using BRIDATO.SQL;
 using BRIDATO.Log;
-using BRIDATOLib;
 
 namespace BRIDATO.DiaClient.Gestion
 {

@@ -11,11 +11,11 @@ namespace BRIDATO.DiaClient.Gestion
         #region Méthodes
         public void supprimeobjetsliés(BRIDATOEnumTypeEvenementLie type, long cleprimaire )
         {
-            outilSQL.AxoLog.EcritLog("BRIDATOTableRelEvenement supprimeobjetsliés debut appel de requete");
+            BRIDATO.Log.BRIDATOLog.Log("BRIDATOTableRelEvenement supprimeobjetsliés debut appel de requete");
             // The enum is cast to int because the column holds the numeric value of the event
             // type.
             SQLSelectEnregistrements("EVEOBJ_I_TYPE = " + ((int)type).ToString() + " And EVEOBJ_OBJ_ID = " + cleprimaire.ToString(), "", "");
-            outilSQL.AxoLog.EcritLog("BRIDATOTableRelEvenement supprimeobjetsliés debut fin de requete");
+            BRIDATO.Log.BRIDATOLog.Log("BRIDATOTableRelEvenement supprimeobjetsliés debut fin de requete");
             // The delete runs only when at least one linked row was found.
             if( enregistrements != null && enregistrements.Length >0)
             {

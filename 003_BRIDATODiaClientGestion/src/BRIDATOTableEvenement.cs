@@ -1,7 +1,6 @@
 using BRIDATO.DiaClient.Gestion.Attribut;
 using BRIDATO.SQL;
 using BRIDATO.Util;
-using BRIDATO.Util.Securite;
 using System;
 using System.Linq;
 

@@ -50,7 +50,7 @@ namespace BRIDATO.DiaClient.Gestion
 
             // Rows are sorted by schedule code, then newest period first, then day. The grouping
             // below depends on this order.
-            foreach (var T in SQLDistinct(vparams, requete, orderBy: "HOR_CODE, HPER_DATE DESC, HJOU_I_JOUR", bGetSupprime: true))
+            foreach (var T in SQLDistinct(vparams, requete, psOrderBy: "HOR_CODE, HPER_DATE DESC, HJOU_I_JOUR", pbAvecJointures: true))
             {
                 string sCodeHoraire = (string)T[0];
                 DateTime DateHoraire = BRIDATODate.DateChaineVersDateTime((string)T[1]);

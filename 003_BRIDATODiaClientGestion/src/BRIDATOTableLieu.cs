@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlClient;
 
 using BRIDATO.SQL;
-using BRIDATOSecu.Cryptage;
 
 namespace BRIDATO.DiaClient.Gestion
 {

@@ -1,5 +1,6 @@
 using System;
 using BRIDATO.SQL;
+using BRIDATO.DiaClient.Gestion.Securite;
 using BRIDATO.DiaClient.Gestion.Attribut;
 using BRIDATO.Util;
 
@@ -43,7 +44,7 @@ namespace BRIDATO.DiaClient.Gestion
 
             // A user sees their own PROPRE lists plus every GENERAL list, whoever owns it. Both
             // are restricted to the requested component.
-            SQLSelectEnregistrements("((" + LISTE.COL_CODE.NAME + " = " + outilSQL.Quote(sColCode) + " AND LST_I_TYPE = " + (int)BRIDATOEnumListe.PROPRE + ") OR ( LST_I_TYPE = " + (int)BRIDATOEnumListe.GENERAL + "))" +
+            SQLSelectEnregistrements("((" + LISTE.COL_CODE.NAME + " = " + outilSQL.Quote(sColCode) + " AND LST_I_TYPE = " + (int)BRIDATOEnumListesType._LST_PRIVEE + ") OR ( LST_I_TYPE = " + (int)BRIDATOEnumListesType._LST_PUBLIQUE + "))" +
                 " AND LST_I_COMPOSANT = " + (int)composant, "", "");
 
             foreach (BRIDATOEnrListe liste in this.enregistrements)

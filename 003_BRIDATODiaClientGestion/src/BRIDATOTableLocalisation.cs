@@ -1,6 +1,5 @@
 using System;
 using BRIDATO.SQL;
-using BRIDATO.DiaClient.Gestion.GED.Panier;
 using BRIDATO.Util;
 using System.IO;
 using System.Threading;

@@ -121,23 +121,23 @@ namespace BRIDATO.DiaClient.Gestion
                         throw new BRIDATOException("Le code de la mission : " + enregistrement.sCode + " existe déjà.");
             }
 
-            // An undefined state value is reset to Acceptee rather than rejected.
+            // An undefined state value is reset to _ENCOURS rather than rejected.
             if (!Enum.IsDefined(typeof(BRIDATOEnumMissionEtat), enregistrement.iEtat))
-                enregistrement.iEtat = (int)BRIDATOEnumMissionEtat.Acceptee;
+                enregistrement.iEtat = (int)BRIDATOEnumMissionEtat._ENCOURS;
                        
             // The non-short-circuit & evaluates both operands. A finished engagement must carry a
             // completion date.
-            if (enregistrement.iEtat == (int)BRIDATOEnumMissionEtat.Terminee & String.IsNullOrEmpty(enregistrement.dDateTermine))
+            if (enregistrement.iEtat == (int)BRIDATOEnumMissionEtat._TERMINE & String.IsNullOrEmpty(enregistrement.dDateTermine))
                 throw new BRIDATOException("Pas de date de clôture pour une mission termminée.");
 
             // Any other state clears the completion date, so it survives only while the engagement
             // is finished.
-            if (enregistrement.iEtat != (int)BRIDATOEnumMissionEtat.Terminee)
+            if (enregistrement.iEtat != (int)BRIDATOEnumMissionEtat._TERMINE)
                 enregistrement.dDateTermine = "";
 
-            // An undefined type value falls back to Realisation.
+            // An undefined type value falls back to _RECONDUCTIBLE.
             if (!Enum.IsDefined(typeof(BRIDATOEnumMissionType), enregistrement.iType))
-                enregistrement.iType = (int)BRIDATOEnumMissionType.Realisation;
+                enregistrement.iType = (int)BRIDATOEnumMissionType._RECONDUCTIBLE;
 
             // The staff member and billing service are optional, but a code that is given must
             // exist.

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using BRIDATO.SQL;
-using BRIDATOLib;
 
 namespace BRIDATO.DiaClient.Gestion
 {
@@ -49,7 +48,7 @@ namespace BRIDATO.DiaClient.Gestion
             // match.
             if (!String.IsNullOrEmpty(modelEmailCode))
             {
-                where += " AND MEM_CODE=" + BRIDATOLib.BRIDATOField.outilSQL.Quote(modelEmailCode);
+                where += " AND MEM_CODE=" + outilSQL.Quote(modelEmailCode);
             }
             SQLSelectEnregistrements(where);
             // When several rows match, only the first one loaded is returned. When none match, the

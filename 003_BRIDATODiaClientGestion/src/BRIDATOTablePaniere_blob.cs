@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using BRIDATO.DiaClient.Gestion.GED.Panier;
 using BRIDATO.Log;
 using BRIDATO.SQL;
 using BRIDATO.Util;

@@ -174,10 +174,10 @@ namespace BRIDATO.DiaClient.Gestion
                     // removed first.
                     FileInfo fo = new FileInfo((BRIDATOFile.getRepertoireTemporaire()?.ToString() + "\\" + Path.GetFileNameWithoutExtension(fi.FullName) + ".pdf"));
                     if (fo.Exists) fo.Delete();
-                    BRIDATOEzTWAIN.ConversionResult cr = et.Convert(fiFile, fo, (int)100, BRIDATOEzTWAIN.ConversionType.EnmToPDF);
-                    if (cr != BRIDATOEzTWAIN.ConversionResult.NoError)
+                    BRIDATOEzTWAIN.ConversionResult cr = et.Convert(fiFile, fo, (int)100, BRIDATOEzTWAIN.ConversionType.MULTIPAGE_PDF);
+                    if (cr != BRIDATOEzTWAIN.ConversionResult.Success)
                     {
-                        BRIDATOLog.Log(cr.getEnumDescription());
+                        BRIDATOLog.Log(BRIDATOChaine.getEnumDescription(cr));
                         throw new BRIDATOException("Erreur lors de la conversion de l'image en PDF");
                     }
                     bisValide = true;
@@ -307,7 +307,7 @@ namespace BRIDATO.DiaClient.Gestion
             IACDConnexionDia cnxe = (IACDConnexionDia)cnx;
 
             // The date string is followed directly by the time string.
-            pdoc.dhDateHeureCnx = DateTime.Now.DateTimeVersDateChaine() + DateTime.Now.DateTimeToHeure();
+            pdoc.dhDateHeureCnx = DateTime.Now.DateTimeVersDateChaine() + BRIDATOHeure.DateTimeToHeure(DateTime.Now);
             pdoc.idAdrCnx = cnxe.adresseEnCours.idId;
             if (cnxe.webuserEnCours != null)
                 pdoc.idWuserCnx = cnxe.webuserEnCours.idId;
@@ -315,7 +315,7 @@ namespace BRIDATO.DiaClient.Gestion
             {
                 pdoc.sColTraitement = cnxe.collabEnCours.sCode;
                 pdoc.dDateTraitement = DateTime.Now.DateTimeVersDateChaine();
-                pdoc.hHeureTraitement = DateTime.Now.DateTimeToHeure();
+                pdoc.hHeureTraitement = BRIDATOHeure.DateTimeToHeure(DateTime.Now);
             }
             SauvegardeEnregistrement(pdoc);
             return true;
@@ -412,7 +412,7 @@ namespace BRIDATO.DiaClient.Gestion
         /// </summary>
         public BRIDATOEnrPaniere_doc affecteTraitement(BRIDATOEnrPaniere_doc document)
         {
-            if (document.dDateTraitement.DateValide() && document.hHeureTraitement.HeureValide()
+            if (BRIDATODate.DateValide(document.dDateTraitement) && BRIDATOHeure.HeureValide(document.hHeureTraitement)
                 && document.sColTraitement != "")
             {
                 DateTime dt = (document.dDateTraitement + document.hHeureTraitement + "00").DateChaineVersDateTime();

@@ -1,3 +1,4 @@
+using System.Linq;
 using BRIDATO.SQL;
 using BRIDATO.DiaClient.Gestion.Attribut;
 using BRIDATO.Util.Parametres;
@@ -94,6 +95,81 @@ namespace BRIDATO.DiaClient.Gestion
             }
 
             return "";
+        }
+
+        /// <summary>
+        /// Paramètre système d'une section et d'une clé, limité au collaborateur et à la société
+        /// donnés quand leur code n'est pas null. Renvoie "" quand rien ne correspond.
+        /// </summary>
+        public string getParamSystem(string sSection, string sCle, string sCodeCollab, string sCodeCabinet)
+        {
+            string sql = "PAR_SECTION=" + outilSQL.Quote(sSection) + " AND PAR_ENTREE=" + outilSQL.Quote(sCle);
+            if (sCodeCollab != null)
+                sql += " AND COL_CODE=" + outilSQL.Quote(sCodeCollab);
+            if (sCodeCabinet != null)
+                sql += " AND SOC_CODE=" + outilSQL.Quote(sCodeCabinet);
+            SQLSelectEnregistrements(sql, "", "LIMIT 1");
+            return premierEnregistrementExist() ? enregistrements[0].sValeur : "";
+        }
+
+        /// <summary>
+        /// Mémo (PAR_MEMO) du paramètre d'une section et d'une clé, sans hiérarchie société ou
+        /// collaborateur. Renvoie "" quand rien ne correspond.
+        /// </summary>
+        public string getParamBlob(string sSection, string sCle)
+        {
+            using (ACDSQL sql = new ACDSQL(cnx))
+            {
+                if (sql.Exec("SELECT PAR_MEMO FROM parametre WHERE PAR_SECTION=" + outilSQL.Quote(sSection) + " AND PAR_ENTREE=" + outilSQL.Quote(sCle) + " LIMIT 1") && sql.Suivant())
+                    return sql.Col(0);
+            }
+            return "";
+        }
+
+        /// <summary>
+        /// Premier paramètre d'une section et d'une clé, limité au collaborateur et à la société
+        /// donnés quand leur code n'est pas null ; null quand rien ne correspond.
+        /// </summary>
+        public IACDEnrParametre RecupererParametre(string sSection, string sCle, string sCodeCollab, string sCodeSociete)
+        {
+            string sql = "PAR_SECTION=" + outilSQL.Quote(sSection) + " AND PAR_ENTREE=" + outilSQL.Quote(sCle);
+            if (sCodeCollab != null)
+                sql += " AND COL_CODE=" + outilSQL.Quote(sCodeCollab);
+            if (sCodeSociete != null)
+                sql += " AND SOC_CODE=" + outilSQL.Quote(sCodeSociete);
+            SQLSelectEnregistrements(sql, "", "LIMIT 1");
+            return premierEnregistrementExist() ? enregistrements[0] : null;
+        }
+
+        public string RecupererParametreMemo(string sSection, string sCle)
+        {
+            return getParamBlob(sSection, sCle);
+        }
+
+        /// <summary>Écrit le mémo (PAR_MEMO) du paramètre commun de la section et de la clé, créé au besoin.</summary>
+        public void SauvegarderParametreMemo(string sSection, string sCle, string sMemo)
+        {
+            SQLSelectEnregistrements("PAR_SECTION=" + outilSQL.Quote(sSection) + " AND PAR_ENTREE=" + outilSQL.Quote(sCle)
+                + " AND COL_CODE=" + outilSQL.Quote("") + " AND SOC_CODE=" + outilSQL.Quote(""), "", "LIMIT 1");
+            BRIDATOEnrParametre enr = premierEnregistrementExist() ? enregistrements[0] : SauvegardeEnregistrement(new BRIDATOEnrParametre { sSection = sSection, sEntree = sCle });
+            using (ACDSQL sql = new ACDSQL(cnx))
+            {
+                sql.ExecClose("UPDATE parametre SET PAR_MEMO=" + outilSQL.Quote(sMemo) + " WHERE PAR_ID=" + enr.idId.ToString());
+            }
+        }
+
+        /// <summary>Paramètres de la section LICENCE, quels que soient la société et le collaborateur.</summary>
+        public BRIDATOEnrParametre[] getParamlicence()
+        {
+            SQLSelectEnregistrements("PAR_SECTION=" + outilSQL.Quote("LICENCE"), "", "");
+            return enregistrements;
+        }
+
+        /// <summary>Codes des collaborateurs ayant une configuration de synchronisation Outlook.</summary>
+        public string[] getCollabsWithSynchroOulook()
+        {
+            SQLSelectEnregistrements("PAR_SECTION=" + outilSQL.Quote("SYNCHRO_OUTLOOK") + " AND PAR_ENTREE=" + outilSQL.Quote("CONFIG") + " AND COL_CODE<>" + outilSQL.Quote(""), "", "");
+            return enregistrements.Select(T => T.sColCode).Distinct().ToArray();
         }
         #endregion
 

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 
 using BRIDATO.SQL;
-using BRIDATOSecu.Cryptage;
 
 namespace BRIDATO.DiaClient.Gestion
 {

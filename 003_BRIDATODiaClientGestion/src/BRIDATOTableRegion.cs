@@ -14,7 +14,7 @@ namespace BRIDATO.DiaClient.Gestion
         {
             // Each call overwrites the records loaded by any earlier select on this table. The
             // country code is quoted before it goes into the condition.
-            base.SQLSelectEnregistrements("PAYS_CODE=" + BRIDATOLib.BRIDATOField.outilSQL.Quote(sPaysCode));
+            base.SQLSelectEnregistrements("PAYS_CODE=" + outilSQL.Quote(sPaysCode));
             // This returns the array just loaded by the select. It is empty or holds every region
             // whose PAYS_CODE matches.
             return enregistrements;

@@ -5,7 +5,6 @@ using System.Xml.Linq;
 using BRIDATO.Util;
 using System.IO;
 using System.Diagnostics;
-using BRIDATO.SQL.CnxBase;
 using System.Data;
 using BRIDATO.SQL.Util;
 using System.Windows.Forms;
@@ -97,7 +96,7 @@ namespace BRIDATO.DiaClient.Gestion
 
             // The stored password is decrypted using the ADMIN rule, then re-encrypted the way the
             // helper expects for this connection type (SQLite or not).
-            String sMdpCrypt = BRIDATOCryptographie.BRIDATOCrypte(BRIDATOCryptographie.BRIDATODecrypte(cnx.collabEnCours.sMotpasseCrypte, cnx.collabEnCours.sCode.ToUpper() == "ADMIN"), this.cnx is BRIDATOBddCnxSQLite);
+            String sMdpCrypt = BRIDATOCryptographie.BRIDATOCrypte(BRIDATOCryptographie.BRIDATODecrypte(cnx.collabEnCours.sMotpasseCrypte, cnx.collabEnCours.sCode.ToUpper() == "ADMIN"), this.cnx is BRIDATOBddJetCnx);
 
             //génération du xml pour appel util
             XElement xcnx = new XElement("CONNECTION"

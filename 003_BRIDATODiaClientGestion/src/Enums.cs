@@ -26,7 +26,16 @@ namespace BRIDATO.DiaClient.Gestion
     {
         PAIE = 20,
         COMPTA = 10,
-        Null = 0
+        Null = 0,
+        TOUS = Null
+    }
+
+    /// <summary>
+    /// Sous-type d'une famille de production (AVCPRODFAM_I_STYPE).
+    /// </summary>
+    public enum BRIDATOEnumAvcTypestypeProduction
+    {
+        TEAM = 1
     }
 
     public enum BRIDATOEnumAvcTypeSuivi

@@ -1,6 +1,4 @@
-using BRIDATO.Dia.Objets;
 using BRIDATO.SQL;
-using BRIDATO.T4;
 using BRIDATO.Util;
 using System;
 using System.ComponentModel;
@@ -646,7 +644,13 @@ namespace BRIDATO.DiaClient.Gestion
             [Description("Webuser de type Employé")]
             Employe = 2,
             [Description("Webuser de type Salarié")]
-            Salarie = 4
+            Salarie = 4,
+            [Description("Webuser de type Administrateur")]
+            ADMINISTRATEUR = Administrateur,
+            [Description("Webuser de type Administrateur")]
+            Admin = Administrateur,
+            [Description("Webuser de type Salarié")]
+            SALARIE = Salarie
         }
 
         /// <summary>

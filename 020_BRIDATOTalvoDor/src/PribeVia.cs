@@ -76,7 +76,7 @@ namespace BRIDATO.TalvoDor {
 		/// </summary>
 		/// <param name="inFile">Document pdf d'entree.</param>
 		/// <param name="password">mots de pass du document d'entree.</param>
-		public bool EstFactureX( FileInfo inFile, string password = "" ) {
+		public bool isFactureX( FileInfo inFile, string password = "" ) {
 			if( inFile == null || !inFile.Exists )
 				throw new BRIDATOException( "Le fichier " + inFile.FullName + " n'existe pas" );
 
@@ -99,7 +99,7 @@ namespace BRIDATO.TalvoDor {
 		/// </summary>
 		/// <param name="inStream">Document pdf d'entree.</param>
 		/// <param name="password">mots de pass du document d'entree.</param>
-		public bool EstFactureX( Stream inStream, string password = "" ) {
+		public bool isFactureX( Stream inStream, string password = "" ) {
 			try {
 				using( global::TalvoDor.Toolbox.Pdf.Document inPDF = global::TalvoDor.Toolbox.Pdf.Document.Open( inStream, password ) ) {
 					return inPDF.AllEmbeddedFiles.Any( x => x.Name.Equals( "factur-x.xml", StringComparison.InvariantCultureIgnoreCase ) );
@@ -294,6 +294,8 @@ namespace BRIDATO.TalvoDor {
 								}
 							}
 						}
+						// Sans Assemble() le document assemblé n'est pas écrit dans le fichier de sortie
+						assembler.Assemble()?.Dispose();
 					}
 				}
 			} catch( Exception ex ) {
@@ -1229,7 +1231,9 @@ namespace BRIDATO.TalvoDor {
 
 
 
+						// Déjà conforme : le document est repris tel quel dans le fichier de sortie
 						if( !force && aresult.IsConforming ) {
+							inFile.CopyTo( outFile.FullName, true );
 							return true;
 						}
 
@@ -1539,6 +1543,45 @@ namespace BRIDATO.TalvoDor {
 		/// <param name="password">Mots de pass du document pdf.</param>
 		public int getNombrePages( string inFile, string password = "" ) {
 			return getNbPages( new FileInfo( inFile ), password );
+		}
+
+		/// <summary>
+		///     Ecrire la liste des images d'un document pdf dans un fichier texte.
+		/// </summary>
+		/// <param name="inFile">Document pdf d'entree.</param>
+		/// <param name="outFile">Fichier texte de sortie : une ligne par image (page, taille en pixels, bits par composante).</param>
+		/// <param name="password">Mots de pass du document pdf.</param>
+		public bool listImages( FileInfo inFile, FileInfo outFile, string password = "" ) {
+			if( inFile == null || !inFile.Exists )
+				throw new BRIDATOException( "Le fichier " + inFile.FullName + " n'existe pas" );
+
+			if( !inFile.Extension.Equals( ".pdf", StringComparison.InvariantCultureIgnoreCase ) )
+				throw new BRIDATOException( "Le fichier " + inFile.FullName + " n'est pas un pdf" );
+
+			try {
+				using( StreamWriter sw = new StreamWriter( outFile.FullName ) ) {
+					using( FileStream fileInStream = inFile.OpenRead() ) {
+						using( global::TalvoDor.Toolbox.Pdf.Document inPDF = global::TalvoDor.Toolbox.Pdf.Document.Open( fileInStream, password ) ) {
+							int pageNo = 0;
+							foreach( var page in inPDF.Pages ) {
+								pageNo++;
+								var contentExtractor = new global::TalvoDor.Toolbox.Pdf.Content.ContentExtractor( page.Content );
+								contentExtractor.Ungrouping = global::TalvoDor.Toolbox.Pdf.Content.UngroupingSelection.All;
+
+								foreach( var element in contentExtractor ) {
+									if( element is global::TalvoDor.Toolbox.Pdf.Content.ImageElement image ) {
+										sw.WriteLine( "Page " + pageNo + " : " + image.Image.Size.Width + "x" + image.Image.Size.Height + " pixels, " + image.Image.BitsPerComponent + " bits" );
+									}
+								}
+							}
+						}
+					}
+				}
+				outFile.Refresh();
+				return outFile.Exists;
+			} catch( Exception ex ) {
+				throw new BRIDATOException( "Erreur lors de la récupération des images : " + ex.Message );
+			}
 		}
 		#endregion
 

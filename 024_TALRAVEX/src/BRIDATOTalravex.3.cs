@@ -1,6 +1,4 @@
-using BRIDATO.Mapping;
-using BRIDATO.Util.ACDOCR;
-using ACDSQL;
+using static BRIDATO.Util.ACDOCR;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ACDSQL;
-using static ACDSQL.s_BINQuery;
 using System.Net.NetworkInformation;
 
 namespace TALRAVEX

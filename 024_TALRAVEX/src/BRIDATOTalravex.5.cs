@@ -1,5 +1,5 @@
 using BRIDATO.Util;
-using BRIDATO.Util.ACDOCR;
+using static BRIDATO.Util.ACDOCR;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -264,7 +264,7 @@ namespace TALRAVEX
                                     // A direction learnt for this supplier is used alone. Without
                                     // one, both right and below are tried, and each retries in
                                     // aggressive mode only if the first try added nothing.
-                                    if (tiersencours != null && tiersencours.intelligence != null && tiersencours.intelligence.directionPiece != directionRecherche.Aucune)
+                                    if (tiersencours != null && tiersencours.intelligence != null && tiersencours.intelligence.directionPiece != directionRecherche.Unknow)
                                         RecoPieceVersDirection(motTrouve, piece, tiersencours.intelligence.directionPiece, true);
                                     else
                                     {
@@ -296,7 +296,7 @@ namespace TALRAVEX
             {
                 // The stored position is used when no direction was learnt or when no candidate
                 // was found.
-                if (tiersencours.intelligence.directionPiece == directionRecherche.Aucune || Pieces.Count <= 0)
+                if (tiersencours.intelligence.directionPiece == directionRecherche.Unknow || Pieces.Count <= 0)
                 {
                     positionMot pieceTrouvee = getTexte(tiersencours.Piece);
                     if (pieceTrouvee != null)

@@ -1,5 +1,4 @@
-using BRIDATO.Util.ACDOCR;
-using TorneTo;
+using static BRIDATO.Util.ACDOCR;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -7,7 +6,6 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 
-using static TALRAVEX.BRIDATOTalravex.Rattrapage;
 using static TALRAVEX.BRIDATOTalravex.Tiers;
 
 namespace TALRAVEX

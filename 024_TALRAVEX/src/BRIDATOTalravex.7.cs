@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Text.RegularExpressions;
-using BRIDATO.Util.ACDOCR;
+using static BRIDATO.Util.ACDOCR;
 
 namespace TALRAVEX
 {

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Xml.Serialization;
 using BRIDATO;
 using BRIDATO.Util;
-using BRIDATO.Util.ACDOCR;
+using static BRIDATO.Util.ACDOCR;
 
 namespace TALRAVEX
 {
@@ -34,7 +34,7 @@ namespace TALRAVEX
                     // This keeps single-page documents (pageMax 1) whose page-number info was read
                     // (nbocrfin not 0) and whose page-number text occurs more than once within the
                     // same invoice number. Such a group is taken as one document.
-                    foreach (var itemGrp in itemGrpGID.Where(X => X.pageMax == 1 && X.motInformationNumeroPage != null && X.motInformationNumeroPage.nbocrfin != 0).GroupBy(X => X.motInformationNumeroPage.texte).Where(X => X.Count() > 1))
+                    foreach (var itemGrp in itemGrpGID.Where(X => X.pageMax == 1 && X.motInformationNumeroPage != null && X.motInformationNumeroPage.nbocrfin != 0).GroupBy(X => X.motInformationNumeroPage.text).Where(X => X.Count() > 1))
                     {
                         DocumentAnalyse documentsAnalysesTmp = new DocumentAnalyse();
 

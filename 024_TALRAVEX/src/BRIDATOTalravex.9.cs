@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
-using BRIDATO.Util.ACDOCR;
+using static BRIDATO.Util.ACDOCR;
 using System.IO;
 using System.Collections;
 using System.Xml.Serialization;

@@ -1,6 +1,5 @@
 using BRIDATO.Util;
-using BRIDATO.Util.BRIDATOMultiLangue;
-using BRIDATO.Util.ACDOCR;
+using static BRIDATO.Util.ACDOCR;
 using System;
 using System.Collections.Generic;
 using System.Linq;

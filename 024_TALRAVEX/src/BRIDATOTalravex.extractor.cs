@@ -4,9 +4,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
-using BRIDATO.Light.BRIDATOXml;
 using BRIDATO.Util;
-using BRIDATO.Util.ACDOCR;
+using static BRIDATO.Util.ACDOCR;
 
 namespace TALRAVEX
 {
@@ -27,12 +26,12 @@ namespace TALRAVEX
                     var pos = RechMotCle(mot);
                     // When the current supplier has learned at least one direction and a specific
                     // amount type is asked for, only that type's learned direction is searched. An
-                    // unlearned direction for that type (Indéfini) falls back to searching below,
+                    // unlearned direction for that type (Unknow) falls back to searching below,
                     // not to both directions.
                     if (tiersencours != null && typeRecherche != typeMontantRecherche.Unknow && 
-                        (tiersencours.intelligence.directionTTC != directionRecherche.Indéfini
-                            || tiersencours.intelligence.directionHT != directionRecherche.Indéfini
-                         || tiersencours.intelligence.directionTVA != directionRecherche.Indéfini
+                        (tiersencours.intelligence.directionTTC != directionRecherche.Unknow
+                            || tiersencours.intelligence.directionHT != directionRecherche.Unknow
+                         || tiersencours.intelligence.directionTVA != directionRecherche.Unknow
                          ))
                     { foreach (var p in pos)
                         {

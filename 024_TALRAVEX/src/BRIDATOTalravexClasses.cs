@@ -1,5 +1,4 @@
-using BRIDATO.Util.OCR;
-using BRIDATO.Util.ACDOCR;
+using static BRIDATO.Util.ACDOCR;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using BRIDATO.DiaClient.Gestion.Actions;
 using BRIDATO.Util.Parametres;
 using BRIDATO.SQL;
 namespace BRIDATO.DiaClient.Gestion.Parametres
@@ -246,7 +245,7 @@ namespace BRIDATO.DiaClient.Gestion.Parametres
         private string chercheParametre(string sSection, string sCle, string sCodeCollab = null, string sCodeCabinet = null, bool forcereload = false)
         {
             // Si on est en mode application serveur dans une connexion application
-            if (cnxDia.Mode == TypeParametreCnx.ModePassageParametre.APPLICATIONSERVEUR && tableParametre is BRIDATOTableParametre)
+            if (cnxDia.Mode == BRIDATOEnumTypeConnexion.System && tableParametre is BRIDATOTableParametre)
                 return ((BRIDATOTableParametre)tableParametre).getParamSystem(sSection, sCle, sCodeCollab, sCodeCabinet);
 
             // The caches fill lazily on the first lookup. Uses non-short-circuit | on two bools,

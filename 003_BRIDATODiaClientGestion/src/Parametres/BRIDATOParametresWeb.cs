@@ -1,5 +1,4 @@
 using BRIDATO.SQL;
-using BRIDATO.Tools;
 
 namespace BRIDATO.DiaClient.Gestion.Parametres
 {

@@ -1,6 +1,5 @@
 using BRIDATO.SQL;
 using BRIDATO.SQL.Util;
-using BRIDATO.Util.DEC;
 using System;
 using System.Collections.Generic;
 using System.IO;

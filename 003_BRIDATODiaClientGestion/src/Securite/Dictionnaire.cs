@@ -269,4 +269,12 @@ namespace BRIDATO.DiaClient.Gestion.Securite
     public static RubriqueSecurite TEMPS_I_TYPE = new RubriqueSecurite("TEMPS", "TEMPS_I_TYPE");
 
   }
+
+  /// <summary>
+  /// Security items of the LISTE table.
+  /// </summary>
+  public class LISTE
+  {
+    public static RubriqueSecurite COL_CODE = new RubriqueSecurite("LISTE", "COL_CODE");
+  }
 }

@@ -5,6 +5,9 @@ namespace BRIDATO.Util
 {
     public static class BRIDATODate
     {
+        /// <summary>Longueur d'une date AAAAMMJJ.</summary>
+        public const int c_iMaxLenAAAAMMJJ = 8;
+
         /// <summary>
         /// Formats possibles
         /// </summary>

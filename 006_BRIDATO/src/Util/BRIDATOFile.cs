@@ -9,8 +9,16 @@ namespace BRIDATO.Util
     /// Fichiers et répertoires temporaires, lecture d'un fichier en octets, zip crypté des documents
     /// GED et noms de fichiers valides.
     /// </summary>
-    public class BRIDATOFile
+    public static class BRIDATOFile
     {
+        /// <summary>
+        /// True si le fichier est une image (par son extension), que le panier iDepot convertit en PDF.
+        /// </summary>
+        public static bool isImage(this FileInfo fichier)
+        {
+            return new[] { ".jpg", ".jpeg", ".png", ".bmp", ".gif", ".tif", ".tiff" }.Contains(fichier.Extension.ToLowerInvariant());
+        }
+
         /// <summary>
         /// Répertoire temporaire de l'application (BRIDATO sous le répertoire temporaire du poste),
         /// créé au besoin.

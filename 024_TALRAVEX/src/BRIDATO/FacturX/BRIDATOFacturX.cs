@@ -244,8 +244,9 @@ namespace BRIDATO.FacturX
 				facture.Montant.HT[0] = new TALRAVEX.BRIDATOTalravex.MontantHT();
 				facture.Montant.HT[0].HT = new TALRAVEX.BRIDATOTalravex.Montant();
 				facture.Montant.HT[0].HT.position = new TALRAVEX.BRIDATOTalravex.positionMot();
-				// Net amounts are passed as text in cents, e.g. 10.5 gives "1050".
+				// Net amounts are passed in cents, as value and as text, e.g. 10.5 gives 1050.
 				facture.Montant.HT[0].HT.position.text = Convert.ToString(totalMontantHT * 100);
+				facture.Montant.HT[0].HT.value = Convert.ToInt32(totalMontantHT * 100);
 			}
 			else
 			{
@@ -255,6 +256,7 @@ namespace BRIDATO.FacturX
 					facture.Montant.HT[i].HT = new TALRAVEX.BRIDATOTalravex.Montant();
 					facture.Montant.HT[i].HT.position = new TALRAVEX.BRIDATOTalravex.positionMot();
 					facture.Montant.HT[i].HT.position.text = Convert.ToString(montantsHT[i] * 100);
+					facture.Montant.HT[i].HT.value = Convert.ToInt32(montantsHT[i] * 100);
 				}
 			}
 			if((montantsTVA == null) || (montantsTVA.Count == 0))
@@ -263,6 +265,7 @@ namespace BRIDATO.FacturX
 				facture.Montant.HT[0].TVA = new TALRAVEX.BRIDATOTalravex.Montant();
 				facture.Montant.HT[0].TVA.position = new TALRAVEX.BRIDATOTalravex.positionMot();
 				facture.Montant.HT[0].TVA.position.text = Convert.ToString(totalMontantTVA * 100);
+				facture.Montant.HT[0].TVA.value = Convert.ToInt32(totalMontantTVA * 100);
 			}
 			else
 			{
@@ -272,6 +275,7 @@ namespace BRIDATO.FacturX
 					facture.Montant.HT[i].TVA = new TALRAVEX.BRIDATOTalravex.Montant();
 					facture.Montant.HT[i].TVA.position = new TALRAVEX.BRIDATOTalravex.positionMot();
 					facture.Montant.HT[i].TVA.position.text = Convert.ToString(montantsTVA[i] * 100);
+					facture.Montant.HT[i].TVA.value = Convert.ToInt32(montantsTVA[i] * 100);
 				}
 			}
 			if((tauxTVA == null) || (tauxTVA.Count == 0))
@@ -288,6 +292,8 @@ namespace BRIDATO.FacturX
 					facture.Montant.HT[i].taux = Convert.ToInt32(tauxTVA[i] * 100);
 				}
 			}
+			// Only the lines read are kept, so bdiagnostic and callers meet no empty slot.
+			facture.Montant.HT = Array.FindAll(facture.Montant.HT, h => h != null);
 			return facture;
 		}
 

@@ -1,0 +1,56 @@
+using System;
+using System.Linq;
+using BRIDATO.SQL;
+
+namespace BRIDATO.DiaClient.Gestion
+{
+    /// <summary>
+    /// Liaisons des utilisateurs web aux dossiers (WEBUSER_ADRESSE) avec leurs rôles
+    /// (WUSER_BTM_TYPE).
+    /// </summary>
+    internal class BRIDATOTableWebuser_adresse : BRIDATOTable<BRIDATOEnrWebuser_adresse>
+    {
+        public BRIDATOTableWebuser_adresse(BRIDATOBddCnx bddcnx) : base(bddcnx, false) { }
+        internal BRIDATOTableWebuser_adresse(BRIDATOBddCnx bddcnx, bool barchive = false) : base(bddcnx, barchive) { }
+
+        protected override Type getTypeEnregistrement()
+        {
+            return typeof(BRIDATOEnrWebuser_adresse);
+        }
+
+        /// <summary>Liaisons de l'utilisateur, rôles du dossier reportés sur l'utilisateur lié.</summary>
+        internal BRIDATOEnrWebuser_adresse[] RecupererLiaisonsUtilisateur(long idWuser)
+        {
+            return recupLiaisons("WEBUSER_ADRESSE.WUSER_ID=" + idWuser.ToString());
+        }
+
+        /// <summary>Liaisons de l'utilisateur de cet email.</summary>
+        internal BRIDATOEnrWebuser_adresse[] RecupererLiaisonsUtilisateur(string sEmail)
+        {
+            return recupLiaisons("WEBUSER_ISUITE.WUSER_EMAIL=" + outilSQL.Quote(sEmail));
+        }
+
+        /// <summary>Liaison de l'utilisateur au dossier, null s'il n'y en a pas.</summary>
+        internal BRIDATOEnrWebuser_adresse RecupererLiaisonUtilisateur(BRIDATOEnrWebuser_isuite webuser, BRIDATOEnrAdresse dossier)
+        {
+            return recupLiaisons("WEBUSER_ADRESSE.WUSER_ID=" + webuser.idId.ToString() + " AND WEBUSER_ADRESSE.ADR_ID=" + dossier.idId.ToString()).FirstOrDefault();
+        }
+
+        /// <summary>True si l'utilisateur est lié à plusieurs dossiers.</summary>
+        internal bool isMultiDossier(BRIDATOEnrWebuser_isuite webuser)
+        {
+            return SQLCompte("WEBUSER_ADRESSE.WUSER_ID=" + webuser.idId.ToString()) > 1;
+        }
+
+        private BRIDATOEnrWebuser_adresse[] recupLiaisons(string condition)
+        {
+            SQLSelectEnregistrements(condition);
+            foreach (BRIDATOEnrWebuser_adresse liaison in enregistrements.Where(T => T.oWebuser_isuite != null))
+            {
+                liaison.oWebuser_isuite.Roles = Enum.GetValues(typeof(BRIDATOEnrWebuser_adresse.EnumWuserType)).Cast<BRIDATOEnrWebuser_adresse.EnumWuserType>()
+                    .Where(T => T != 0 && liaison.isOptionWuserType(T)).Aggregate(0, (roles, T) => roles | (int)T);
+            }
+            return enregistrements;
+        }
+    }
+}
