@@ -1,7 +1,7 @@
 using BRIDATO.BaseSyteme.Gestion;
 using BRIDATO.SQL;
 using BRIDATO.Util;
-using MySql.Data.MySqlClient;
+using MySqlConnector;
 using System;
 namespace BRIDATO.BaseSyteme.Metier.LogSql
 {

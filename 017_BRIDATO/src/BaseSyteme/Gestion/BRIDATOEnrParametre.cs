@@ -146,7 +146,7 @@ namespace BRIDATO.BaseSyteme.Gestion
         public bool SupprimerLogsParDelais(BRIDATOEnumTypeLOG bridaToEnumTypeLOG)
         {
             string delais = "";
-            if (bridaToEnumTypeLOG == BRIDATOEnumTypeLOG.serveur)
+            if (bridaToEnumTypeLOG == BRIDATOEnumTypeLOG.Trigger)
                 delais = RecupererParametre("LOG_TRIGGER", "DELAIS_SUP_LOG_SQL", "");
             if (bridaToEnumTypeLOG == BRIDATOEnumTypeLOG.Tableau_de_Bord)
                 delais = RecupererParametre("ADMIN_SQL", "DELAIS_SUP_LOG_SQL", "");
@@ -160,7 +160,7 @@ namespace BRIDATO.BaseSyteme.Gestion
             {
                 // Only the integer delay is concatenated into the SQL, so the command text never
                 // holds the raw setting.
-                if (bridaToEnumTypeLOG == BRIDATOEnumTypeLOG.serveur)
+                if (bridaToEnumTypeLOG == BRIDATOEnumTypeLOG.Trigger)
                     ExecuteCommandSQL("delete FROM  bridato_systeme.log_sql WHERE bridato_systeme.log_sql.LGS_DATE <= ADDDATE( NOW(), INTERVAL -" + iDelais + " DAY)");
                 if (bridaToEnumTypeLOG == BRIDATOEnumTypeLOG.Tableau_de_Bord)
                     ExecuteCommandSQL("delete FROM  bridato_systeme.log_admin_mysql WHERE bridato_systeme.log_admin_mysql.LGA_DATE_LOG <= ADDDATE( NOW(), INTERVAL -" + iDelais + " DAY)");

@@ -193,7 +193,7 @@ namespace BRIDATO.BaseSyteme.Gestion
         {
             StringBuilder conditionBuilder = new StringBuilder();
 
-            conditionBuilder.AppendFormat("LGA_TYPE_ACTION = {0}", (Int32)BRIDATOEnumTypeActionAdminMySQL.Optimisation);
+            conditionBuilder.AppendFormat("LGA_TYPE_ACTION = {0}", (Int32)BRIDATOEnumTypeActionAdminMySQL.OPTIMISATION);
             conditionBuilder.AppendFormat(" AND LGA_TYPE_LOG = {0}", (Int32)BRIDATOEnumTypeLogAdminMySQL.Report);
             conditionBuilder.AppendFormat(" AND LGA_TYPE_INFO = {0}", (Int32)BRIDATOEnumTypeInfoAdminMySQL.Fin);
             if (String.IsNullOrEmpty(dateSession) == false)

@@ -28,6 +28,7 @@ namespace BRIDATO.BaseSysteme.Gestion.Log.Enum
 		[System.ComponentModel.Description("Autre")] AUTRE,
 		[System.ComponentModel.Description("Jour de l'optimisation")] JOUR_OPTIMISATION,
 		[System.ComponentModel.Description("Outils Serveur")] OUTILS_SERVEUR,
-		[System.ComponentModel.Description("Configuration")] CONFIGURATION
+		[System.ComponentModel.Description("Configuration")] CONFIGURATION,
+		[System.ComponentModel.Description("Fin")] Fin
     }
 }

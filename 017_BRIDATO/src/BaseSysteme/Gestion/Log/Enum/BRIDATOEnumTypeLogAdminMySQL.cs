@@ -12,6 +12,7 @@ namespace BRIDATO.BaseSysteme.Gestion.Log.Enum
         [System.ComponentModel.Description("Avertissement")] Avertissement,
         [System.ComponentModel.Description("Information")] Information,
         [System.ComponentModel.Description("Succès")] Succes,
-        [System.ComponentModel.Description("Trace")] Trace
+        [System.ComponentModel.Description("Trace")] Trace,
+        [System.ComponentModel.Description("Rapport")] Report
     }
 }

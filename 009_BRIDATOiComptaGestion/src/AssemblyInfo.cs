@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// 016 (BRIDATODiaClientMetier) utilise les tables internes de l'iCompta.
+[assembly: InternalsVisibleTo("BRIDATODiaClientMetier")]
