@@ -125,20 +125,20 @@ namespace BRIDATO.Sign
 
 
 
-        public List<Certificate> getPublicCertificatesToken(Net.Pkcs11Interop.HighLevelAPI41.Slot slot, List<Net.Pkcs11Interop.HighLevelAPI41.ObjectAttribute> certSearchTemplate, List<Net.Pkcs11Interop.Common.CKA> certAttributes)
+        public List<Certificate> getPublicCertificatesToken(ISlot slot, List<IObjectAttribute> certSearchTemplate, List<Net.Pkcs11Interop.Common.CKA> certAttributes)
         {
             List<Certificate> publicCertList = new List<Certificate>();
 
-            Net.Pkcs11Interop.HighLevelAPI41.Session session = slot.OpenSession(SessionType.ReadOnly);
+            ISession session = slot.OpenSession(SessionType.ReadOnly);
 
 
             if (session != null)
             {
                 // Find matching certificates
-                foreach (Net.Pkcs11Interop.HighLevelAPI41.ObjectHandle objectHandle in session.FindAllObjects(certSearchTemplate))
+                foreach (IObjectHandle objectHandle in session.FindAllObjects(certSearchTemplate))
                 {
                     // Read attributes of found objects
-                    List<Net.Pkcs11Interop.HighLevelAPI41.ObjectAttribute> certAttrs = session.GetAttributeValue(objectHandle, certAttributes);
+                    List<IObjectAttribute> certAttrs = session.GetAttributeValue(objectHandle, certAttributes);
                     // Convert binary ID to more user friendly hex string
                     string certId = ConvertUtils.BytesToHexString(certAttrs[0].GetValueAsByteArray());
 

@@ -147,6 +147,11 @@ namespace BRIDATO.Sign
         public static demandePin callbackdemandePin;
 
         /// <summary>
+        /// Fabriques Pkcs11Interop (API 5.x) servant à charger les middleware
+        /// </summary>
+        internal static readonly Pkcs11InteropFactories factories = new Pkcs11InteropFactories();
+
+        /// <summary>
         /// Constructeur de la classe ZalraLin
         /// </summary>
         public ZalraLin()
@@ -179,7 +184,7 @@ namespace BRIDATO.Sign
         public static bool verifieMiddleWare(BRIDATOMiddleWare middleWare)
         {
             try {
-                using (Pkcs11 obj = new Pkcs11(middleWare.middleware.FullName, AppType.MultiThreaded))
+                using (IPkcs11Library obj = factories.Pkcs11LibraryFactory.LoadPkcs11Library(factories, middleWare.middleware.FullName, Net.Pkcs11Interop.Common.AppType.MultiThreaded))
                 {
                     return true;
                 }
@@ -231,10 +236,10 @@ namespace BRIDATO.Sign
                     List<Certificate> certificatesdongle = new List<Certificate>();
 
                     //token require for search certificate
-                    List<ObjectAttribute> certSearchTemplate = new List<ObjectAttribute>();
-                    certSearchTemplate.Add(new ObjectAttribute(Net.Pkcs11Interop.Common.CKA.CKA_CLASS, Net.Pkcs11Interop.Common.CKO.CKO_CERTIFICATE));
-                    certSearchTemplate.Add(new ObjectAttribute(Net.Pkcs11Interop.Common.CKA.CKA_TOKEN, true));
-                    certSearchTemplate.Add(new ObjectAttribute(Net.Pkcs11Interop.Common.CKA.CKA_CERTIFICATE_TYPE, Net.Pkcs11Interop.Common.CKC.CKC_X_509));
+                    List<IObjectAttribute> certSearchTemplate = new List<IObjectAttribute>();
+                    certSearchTemplate.Add(factories.ObjectAttributeFactory.Create(Net.Pkcs11Interop.Common.CKA.CKA_CLASS, Net.Pkcs11Interop.Common.CKO.CKO_CERTIFICATE));
+                    certSearchTemplate.Add(factories.ObjectAttributeFactory.Create(Net.Pkcs11Interop.Common.CKA.CKA_TOKEN, true));
+                    certSearchTemplate.Add(factories.ObjectAttributeFactory.Create(Net.Pkcs11Interop.Common.CKA.CKA_CERTIFICATE_TYPE, Net.Pkcs11Interop.Common.CKC.CKC_X_509));
 
                     List<Net.Pkcs11Interop.Common.CKA> certAttributes = new List<Net.Pkcs11Interop.Common.CKA>();
 
@@ -247,15 +252,15 @@ namespace BRIDATO.Sign
                     //certif dispo in middlewares
                     foreach (var m in middleware)
                     {
-                        using (Pkcs11 pkcs11 = new Pkcs11(m.middleware.FullName, AppType.MultiThreaded))
+                        using (IPkcs11Library pkcs11 = factories.Pkcs11LibraryFactory.LoadPkcs11Library(factories, m.middleware.FullName, Net.Pkcs11Interop.Common.AppType.MultiThreaded))
                         {
-                            List<Slot> slots = pkcs11.GetSlotList(Net.Pkcs11Interop.Common.SlotsType.WithTokenPresent);
-                            foreach (Slot slot in slots)
+                            List<ISlot> slots = pkcs11.GetSlotList(Net.Pkcs11Interop.Common.SlotsType.WithTokenPresent);
+                            foreach (ISlot slot in slots)
                             {
                                 try {
                                     if (slot.GetTokenInfo() != null) 
                                     {
-                                        SlotInfo slotInfo = slot.GetSlotInfo();
+                                        ISlotInfo slotInfo = slot.GetSlotInfo();
                                         if (slotInfo != null)
                                         {
                                             if (slotInfo.SlotFlags.TokenPresent)
@@ -302,20 +307,20 @@ namespace BRIDATO.Sign
              
         }
 
-        internal List<Certificate> getPublicCertificatesDongle(Slot slot, List<ObjectAttribute> certSearchTemplate, List<Net.Pkcs11Interop.Common.CKA> certAttributes)
+        internal List<Certificate> getPublicCertificatesDongle(ISlot slot, List<IObjectAttribute> certSearchTemplate, List<Net.Pkcs11Interop.Common.CKA> certAttributes)
         {
             List<Certificate> publicCertList = new List<Certificate>();
 
-            Session session = slot.OpenSession(Net.Pkcs11Interop.Common.SessionType.ReadOnly);
+            ISession session = slot.OpenSession(Net.Pkcs11Interop.Common.SessionType.ReadOnly);
 
 
             if (session != null)
             { 
                 // Find matching certificates
-                foreach (ObjectHandle objectHandle in session.FindAllObjects(certSearchTemplate))
+                foreach (IObjectHandle objectHandle in session.FindAllObjects(certSearchTemplate))
                 {
                     // Read attributes of found objects
-                    List<ObjectAttribute> certAttrs = session.GetAttributeValue(objectHandle, certAttributes);
+                    List<IObjectAttribute> certAttrs = session.GetAttributeValue(objectHandle, certAttributes);
                     // Convert binary ID to more user friendly hex string
                     string certId = Net.Pkcs11Interop.Common.ConvertUtils.BytesToHexString(certAttrs[0].GetValueAsByteArray());
 
@@ -337,10 +342,11 @@ namespace BRIDATO.Sign
         internal X509Certificate2[] getCertificatesWindowsStore(BRIDATOEnumCertificateStore typestore)
         {
             X509Store store;
+            // StoreName.My : magasin personnel, "MY" sous Windows et "My" sous Mono (la casse y compte)
             switch(typestore)
             {
                 case BRIDATOEnumCertificateStore.PERSONNEL:
-                    store = new X509Store("MY");
+                    store = new X509Store(StoreName.My);
                     break;
                 case BRIDATOEnumCertificateStore.AUTORITE_CERTIFICATION:
                     store = new X509Store("CA");
@@ -349,7 +355,7 @@ namespace BRIDATO.Sign
                     store = new X509Store("ROOT");
                     break;
                 default:
-                    store = new X509Store("MY");
+                    store = new X509Store(StoreName.My);
                     break;
             }
 
@@ -445,6 +451,10 @@ namespace BRIDATO.Sign
                                 FileInfo fileXml = BRIDATOFile.getFichierTemporaire();
 
                                 string filename = Path.ChangeExtension(fileXml.FullName, ".xml");
+
+                                // getFichierTemporaire (006) ne crée pas le fichier : créé ici avant d'être renommé en .xml
+                                fileXml.Create().Close();
+                                fileXml.Refresh();
 
                                 File.Move(fileXml.FullName, filename);
 
@@ -713,7 +723,7 @@ namespace BRIDATO.Sign
             try
             {
                 //Load Dll and check that the middleware is good
-                using (Pkcs11 pkcs11Library = new Pkcs11(middleware.FullName, AppType.MultiThreaded))
+                using (IPkcs11Library pkcs11Library = ZalraLin.factories.Pkcs11LibraryFactory.LoadPkcs11Library(ZalraLin.factories, middleware.FullName, Net.Pkcs11Interop.Common.AppType.MultiThreaded))
                 {
                     pkcs11Library.Dispose();
                 }
@@ -934,6 +944,10 @@ namespace BRIDATO.Sign
                 FileInfo fileXml = BRIDATOFile.getFichierTemporaire();
 
                 string filename = Path.ChangeExtension(fileXml.FullName, ".xml");
+
+                // getFichierTemporaire (006) ne crée pas le fichier : créé ici avant d'être renommé en .xml
+                fileXml.Create().Close();
+                fileXml.Refresh();
 
                 File.Move(fileXml.FullName, filename);
 
