@@ -497,6 +497,9 @@ namespace BRIDATO.DiaClient.Gestion
         [BRIDATOAttributRubriqueBdd("ADR_CHORUS_SERVICE", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.PasDeNull, true, false, 600, 100)]
         private string private_sChorusService = "";
 
+        [BRIDATOAttributRubriqueBdd("ADR_CHORUS_ROUTAGE", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.PasDeNull, true, false, 600, 100)]
+        private string private_sChorusRoutage = "";
+
         [BRIDATOAttributRubriqueBdd("ADR_INT_FISCALE", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.PasDeNull, true, false, 700, 1)]
         private string private_sIntFiscale = "";
 
@@ -1545,6 +1548,47 @@ namespace BRIDATO.DiaClient.Gestion
                     }
                     this.private_sSiret = value;
                     this.AjouteHistoriqueModification("private_sSiret");
+                }
+            }
+        }
+
+        /// <summary>
+        /// SIREN du dossier : les 9 premiers caractères du SIRET sans espace.
+        /// </summary>
+        public string Siren
+        {
+            get
+            {
+                string siret = (this.private_sSiret ?? "").Replace(" ", "");
+                return siret.Length > 9 ? siret.Substring(0, 9) : siret;
+            }
+        }
+
+        /// <summary>
+        /// Code de routage Chorus Pro du dossier (destinataire public).
+        /// </summary>
+        public string sChorusRoutage
+        {
+            get
+            {
+                return this.private_sChorusRoutage;
+            }
+
+            set
+            {
+                if (string.IsNullOrEmpty(value))
+                {
+                    value = "";
+                }
+
+                if (value != this.private_sChorusRoutage)
+                {
+                    if (value.Length > 100)
+                    {
+                        value = value.Substring(0, 100);
+                    }
+                    this.private_sChorusRoutage = value;
+                    this.AjouteHistoriqueModification("private_sChorusRoutage");
                 }
             }
         }

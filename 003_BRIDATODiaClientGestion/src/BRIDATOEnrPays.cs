@@ -17,6 +17,14 @@ namespace BRIDATO.DiaClient.Gestion
         {
             return typeof(BRIDATOEnrPays);
         }
+
+        /// <summary>Le pays portant ce libellé, ou null.</summary>
+        internal BRIDATOEnrPays RecupererParLibelle(string libelle)
+        {
+            if (string.IsNullOrEmpty(libelle)) return null;
+            SQLSelectEnregistrements(outilSQL.construitConditionEgal(libelle, "PAYS_LIBELLE"));
+            return enregistrements.Length > 0 ? enregistrements[0] : null;
+        }
     }
 
     [BRIDATO.SQL.BRIDATOAttributTableBdd("PAYS", false)]

@@ -107,6 +107,12 @@ namespace BRIDATO.DiaClient.Gestion
 		/// </summary>
 		[BRIDATOAttributRubriqueBdd("SOC_RESPONSABL",false,BRIDATOAttributRubriqueBdd.ACDSQLConst.NULL,true,false,1,80)]
 		private string private_sResponsabl = "";
+		[BRIDATOAttributRubriqueBdd("SOC_RESPONSABLE_PRENOM",false,BRIDATOAttributRubriqueBdd.ACDSQLConst.NULL,true,false,700,50)]
+		private string private_PrenomResponsable = "";
+		[BRIDATOAttributRubriqueBdd("SOC_RESPONSABLE_NOM",false,BRIDATOAttributRubriqueBdd.ACDSQLConst.NULL,true,false,700,50)]
+		private string private_NomResponsable = "";
+		[BRIDATOAttributRubriqueBdd("SOC_RESPONSABLE_FONCTION",false,BRIDATOAttributRubriqueBdd.ACDSQLConst.NULL,true,false,700,50)]
+		private string private_FonctionResponsable = "";
 
 		/// <summary>
 		/// Chaîne 
@@ -947,6 +953,39 @@ namespace BRIDATO.DiaClient.Gestion
 		/// Taille max de la chaîne:80
 		/// </summary>
 		
+		/// <summary>
+		/// Prénom, nom et fonction du représentant légal du cabinet (accord formel de la plateforme agréée).
+		/// </summary>
+		public string PrenomResponsable
+		{
+			get { return private_PrenomResponsable; }
+			set { if (value != private_PrenomResponsable) { private_PrenomResponsable = value; AjouteHistoriqueModification("private_PrenomResponsable"); } }
+		}
+
+		public string NomResponsable
+		{
+			get { return private_NomResponsable; }
+			set { if (value != private_NomResponsable) { private_NomResponsable = value; AjouteHistoriqueModification("private_NomResponsable"); } }
+		}
+
+		public string FonctionResponsable
+		{
+			get { return private_FonctionResponsable; }
+			set { if (value != private_FonctionResponsable) { private_FonctionResponsable = value; AjouteHistoriqueModification("private_FonctionResponsable"); } }
+		}
+
+		/// <summary>
+		/// SIREN de la société : les 9 premiers caractères du SIRET sans espace.
+		/// </summary>
+		public string Siren
+		{
+			get
+			{
+				string siret = (private_sSiret ?? "").Replace(" ", "");
+				return siret.Length > 9 ? siret.Substring(0, 9) : siret;
+			}
+		}
+
 		public string sResponsabl
 		{
 			get { return private_sResponsabl; }

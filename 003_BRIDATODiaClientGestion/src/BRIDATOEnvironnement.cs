@@ -44,6 +44,26 @@ namespace BRIDATO.DiaClient.Gestion
     [SQL.BRIDATOAttributRubriqueBdd("ENV_JSN_SUP", false, SQL.BRIDATOAttributRubriqueBdd.ACDSQLConst._NULL, true, false, 550, 65536)]
     private String private_sJsnSup = "";
 
+    [SQL.BRIDATOAttributRubriqueBdd("ENV_SRVCOMMUN_ACDPAIE", false, SQL.BRIDATOAttributRubriqueBdd.ACDSQLConst._NULL, true, false, 550, 100)]
+    private String private_sSrvcommunAcdpaie = "";
+
+    [SQL.BRIDATOAttributRubriqueBdd("ENV_SRVDATA_ACDPAIE", false, SQL.BRIDATOAttributRubriqueBdd.ACDSQLConst._NULL, true, false, 550, 100)]
+    private String private_sSrvdataAcdpaie = "";
+
+    /// <summary>Serveur des bases communes BRIDATO Paie (c_paieacd).</summary>
+    public String sSrvcommunAcdpaie
+    {
+      get { return private_sSrvcommunAcdpaie; }
+      set { value = value ?? ""; if (value != private_sSrvcommunAcdpaie) { private_sSrvcommunAcdpaie = value; AjouteHistoriqueModification("private_sSrvcommunAcdpaie"); } }
+    }
+
+    /// <summary>Serveur des bases de données BRIDATO Paie des dossiers (paie_CODE).</summary>
+    public String sSrvdataAcdpaie
+    {
+      get { return private_sSrvdataAcdpaie; }
+      set { value = value ?? ""; if (value != private_sSrvdataAcdpaie) { private_sSrvdataAcdpaie = value; AjouteHistoriqueModification("private_sSrvdataAcdpaie"); } }
+    }
+
     public String sCode
     {
       get

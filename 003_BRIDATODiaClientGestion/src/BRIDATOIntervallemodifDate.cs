@@ -358,6 +358,15 @@ namespace BRIDATO.DiaClient.Gestion
 
         protected override System.Type getTypeEnregistrement() { return typeof(BRIDATOEnrSociete); }
 
+        /// <summary>
+        /// La société dont le dossier comptable porte ce code, ou null.
+        /// </summary>
+        public BRIDATOEnrSociete RecupererSocieteDossierCompta(string codeDossierCompta)
+        {
+            SQLSelectEnregistrements(outilSQL.construitConditionEgal(codeDossierCompta, "SOC_DOSSCPTA"));
+            return enregistrements.FirstOrDefault();
+        }
+
     }
 
 

@@ -466,6 +466,11 @@ namespace BRIDATO.DiaClient.Gestion
             return options.Contains(option);
         }
 
+        public bool isOptionDisponible(BRIDATOEnumOption option)
+        {
+            return isOptionDisponible((Option)(int)option);
+        }
+
         public bool isOptionDisponible(BRIDATOEnumOptionWeb option)
         {
             if (optionsWeb == null) { return false; }

@@ -343,6 +343,19 @@ namespace BRIDATO.DiaClient.Gestion
             return base.SauvegardeEnregistrements(enregistrements);
         }
 
+        /// <summary>
+        /// Dossiers (sous la sécurité de la connexion) répondant à tous les critères d'une liste :
+        /// rubrique de l'adresse et valeurs admises séparées par des points-virgules ; un critère
+        /// sur une rubrique inconnue de l'adresse n'est pas retenu.
+        /// </summary>
+        public BRIDATOEnrAdresse[] getDossiersListe(BRIDATOEnrListe_crit[] criteres)
+        {
+            string sWhere = string.Join(" AND ", criteres.Where(T => isRubriqueExiste(T.sChamps))
+                .Select(T => outilSQL.construitConditionIn(T.sValeur.Split(';'), T.sChamps)));
+            SQLSelectEnregistrementsAvecSecurite(sWhere);
+            return enregistrements;
+        }
+
         public BRIDATOEnrAdresse[] getPortefeuille(int niveau, BRIDATOEnrCollab collab, BRIDATODossierFiltre filtre = null)
         {
             // Portfolio levels run from 1 to the maximum collaborator count; the level picks the

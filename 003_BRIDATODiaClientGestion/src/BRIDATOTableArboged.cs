@@ -164,6 +164,16 @@ namespace BRIDATO.DiaClient.Gestion {
 		/// Id 0 returns a freshly built root rather than a stored record. An id hidden by security
 		/// returns null without querying.
 		/// </summary>
+		/// <summary>
+		/// Vrai si le plan de classement existe et est visible de l'utilisateur ; il est alors rendu
+		/// dans enr (null sinon, et pour l'id 0 de la racine).
+		/// </summary>
+		public bool EstPlanDeClassementVisible(long piArbogedId, out BRIDATOEnrArboged enr)
+		{
+			enr = piArbogedId > 0 ? recupEnr(piArbogedId) : null;
+			return enr != null;
+		}
+
 		public BRIDATOEnrArboged? recupEnr(long piArbogedId)
 		{
 			this.chargeSecuriteUtilisateurEnCours();

@@ -36,6 +36,12 @@ namespace BRIDATO.DiaClient.Gestion
             return recupLiaisons("WEBUSER_ADRESSE.WUSER_ID=" + webuser.idId.ToString() + " AND WEBUSER_ADRESSE.ADR_ID=" + dossier.idId.ToString()).FirstOrDefault();
         }
 
+        /// <summary>Liaison au dossier de l'utilisateur de cet email, null s'il n'y en a pas.</summary>
+        internal BRIDATOEnrWebuser_adresse RecupererLiaisonUtilisateur(long idAdr, string sEmail)
+        {
+            return recupLiaisons("WEBUSER_ADRESSE.ADR_ID=" + idAdr.ToString() + " AND WEBUSER_ISUITE.WUSER_EMAIL=" + outilSQL.Quote(sEmail)).FirstOrDefault();
+        }
+
         /// <summary>True si l'utilisateur est lié à plusieurs dossiers.</summary>
         internal bool isMultiDossier(BRIDATOEnrWebuser_isuite webuser)
         {

@@ -501,4 +501,35 @@ namespace BRIDATO.DiaClient.Gestion
         Niveau3 = 3,
         Facturation = 4
     }
+
+    /// <summary>
+    /// Options de licence sous les noms employés par le métier. Celles qui ont leur pendant dans
+    /// BRIDATOLicenceDia.Option en gardent la valeur ; les autres (valeurs 2000000 et plus)
+    /// ne figurent dans aucune licence calculée par BRIDATOLicenceDia, elles sont donc indisponibles.
+    /// </summary>
+    public enum BRIDATOEnumOption
+    {
+        Ged = 1,
+        optionPlanning = 4,
+        optionEvenementPiloter = 8,
+        Lcharge = 512,
+        optionPaniere = 2048,
+        IGEDILLIMITE = 1000004,
+        OPTION_IGED_ILLIMITE = IGEDILLIMITE,
+        ACDPAIE = 1000016,
+        OPTION_ACDPAIE = ACDPAIE,
+        IIxviNex = 9999999,
+        Temps = 2000001,
+        Mobilier = 2000002,
+        Publication = 2000003,
+        SageWaibi = 2000004,
+        BRIDATOTimeline = 2000005,
+        CONVENTION = 2000006,
+        DENUMERATION_TUILE = 2000007,
+        ESignature = 2000008,
+        GestionTableauBordDynamique = 2000009,
+        MA_LETTRE_EMPLOYEUR = 2000010,
+        aOptionDia_Abbyy_PageRestantes = 2000011,
+        optionScellementSignature = 2000012
+    }
 }

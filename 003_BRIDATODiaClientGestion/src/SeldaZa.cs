@@ -645,6 +645,8 @@ namespace BRIDATO.DiaClient.Gestion
             Employe = 2,
             [Description("Webuser de type Salarié")]
             Salarie = 4,
+            [Description("Webuser de type Invité")]
+            Guest = 8,
             [Description("Webuser de type Administrateur")]
             ADMINISTRATEUR = Administrateur,
             [Description("Webuser de type Administrateur")]

@@ -1,3 +1,4 @@
+using BRIDATO.DiaClient.Gestion;
 using BRIDATO.DiaClient.Gestion.Securite;
 
 namespace BRIDATO.DiaClient.Metier
@@ -11,7 +12,7 @@ namespace BRIDATO.DiaClient.Metier
 			this.cnxDia = cnx;
 		}
 
-		public bool EstModuleIGedAutorise()
+		public bool isModuleIGedAutorise()
 		{
 			// Option 2 on the current web user gates the document-management module; the value is
 			// used as it stands.
@@ -19,7 +20,7 @@ namespace BRIDATO.DiaClient.Metier
 		}
 
 
-		public bool EstModuleIGedPaieAutorise()
+		public bool isModuleIGedPaieAutorise()
 		{
 			// When no payroll connection exists for the current address, every payroll check
 			// answers false or an empty list instead of failing.
@@ -31,7 +32,7 @@ namespace BRIDATO.DiaClient.Metier
 			return new BRIDATO.iPaie.Gestion.BRIDATOTableWuser_droit(cnxIPaie).isFonctionAutorise(cnxDia.webuserEnCours.idId, BRIDATO.iPaie.Gestion.Securite.BRIDATOEnumSecuriteFct.GestionGedPaie);
 		}
 
-		public bool EstModuleIGedPaieEmployeAutorise()
+		public bool isModuleIGedEmployeAutorise()
 		{
 			BRIDATO.SQL.BRIDATOBddCnx cnxIPaie = this.cnxDia.getConnexionIPaie(this.cnxDia.adresseEnCours);
 			if (cnxIPaie == null)

@@ -50,7 +50,7 @@ namespace BRIDATO.DiaClient.Metier
 			// A separate connection with the system account is used so the insert does not share
 			// the caller's connection.
 			BRIDATOBddMySQLCnx cnx2 = new BRIDATOBddMySQLCnx();
-			cnx2.Connect(cnx.sUserSystem, cnx.sPassSystem, cnx.sServeur, cnx.sBase, false);
+			cnx2.Connect(cnx.UserSystem, cnx.PassSystem, cnx.Serveur, cnx.Base, false);
 			if (cnx2 == null || !cnx2.isConnecte())
 			{
 				return;

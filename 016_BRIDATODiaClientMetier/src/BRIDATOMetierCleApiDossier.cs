@@ -1,6 +1,4 @@
 using BRIDATO.DiaClient.Gestion;
-using BRIDATO.DiaClient.Gestion.Connexion.Enum;
-using BRIDATO.DiaClient.Gestion.Dossier.Filtre;
 using BRIDATO.DiaClient.Metier.Connexion.Enums;
 using BRIDATO.SQL;
 using BRIDATO.Util;

@@ -100,11 +100,13 @@ namespace BRIDATO.DiaClient.Metier
             // When the environment has a configuration, its directories take precedence. The
             // registry under the configuration number is read only when no configuration is found.
             _environnement = cnxDia.Environnements.RecupererEnvironnement(numConfig.ToString(), false);
-            if (_environnement?.Configuration != null)
+            // The configuration is the JSON of the environment (ENV_JSN_SUP), read by its entity.
+            var configuration = _environnement == null ? null : new DiaClient.Entite.BRIDATOEntiteEnvironnement(cnxDia, _environnement).Configuration;
+            if (configuration != null)
             {
-                _repertoireCommuns = IncludeTrailingBackslash(_environnement.Configuration.WinCommun.ToString());
-                _repertoireDossiers = IncludeTrailingBackslash(_environnement.Configuration.WinCompta.ToString());
-                _repertoireProgramme = IncludeTrailingBackslash(_environnement.Configuration.WinProgramme.ToString());
+                _repertoireCommuns = IncludeTrailingBackslash(configuration.WinCommun.ToString());
+                _repertoireDossiers = IncludeTrailingBackslash(configuration.WinCompta.ToString());
+                _repertoireProgramme = IncludeTrailingBackslash(configuration.WinProgramme.ToString());
             }
             else
             {

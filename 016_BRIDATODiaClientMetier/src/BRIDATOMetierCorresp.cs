@@ -1,5 +1,4 @@
 using BRIDATO.DiaClient.Gestion;
-using BRIDATO.DiaClient.Gestion.Dossier.Filtre;
 using BRIDATO.SQL;
 using BRIDATO.Util;
 using System;

@@ -1,8 +1,9 @@
 using BRIDATO.DiaClient.Gestion;
 using BRIDATO.iPaie.Gestion;
+using BRIDATOEnrActivite = BRIDATO.iPaie.Gestion.BRIDATOEnrActivite;
 using BRIDATO.iPaie.Metier;
-using BRIDATO.iPaie.Metier.BRIDATOMetierElementsVariables;
-using BRIDATO.iPaie.Metier.BRIDATOMetierPlanning;
+using static BRIDATO.iPaie.Metier.BRIDATOMetierElementsVariables;
+using static BRIDATO.iPaie.Metier.BRIDATOMetierPlanning;
 using BRIDATO.Util;
 using System;
 using System.Collections.Generic;

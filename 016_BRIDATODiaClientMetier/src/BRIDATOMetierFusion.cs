@@ -7,8 +7,6 @@ using BRIDATO.Util;
 using BRIDATO.SQL;
 using BRIDATO.DiaClient.Metier.DiaClient.Modeles.Email;
 using BRIDATO.DiaClient.Gestion;
-using BRIDATO.DiaClient.Gestion.Connexion;
-using BRIDATO.DiaClient.Gestion.Connexion.Enum;
 using BRIDATO.DiaClient.Gestion.Dossier.InfoPlus.Enum;
 using BRIDATO.DiaClient.Gestion.PA.Enum;
 using System.Text.RegularExpressions;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using BRIDATO.SQL;
 using BRIDATO.DiaClient.Gestion;
-using BRIDATO.DiaClient.Gestion.Connexion.Enum;
 using BRIDATO.DiaClient.Metier.iCompte;
 using BRIDATO.DiaClient.Metier.BridatoPaie.Securite;
 using BRIDATO.DiaClient.Metier.DiaClient.Modeles.Email;

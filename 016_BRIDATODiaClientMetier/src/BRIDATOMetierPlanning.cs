@@ -1,6 +1,5 @@
 using System.Linq;
 using System;
-using BRIDATO.DiaClient.Gestion.Other;
 using BRIDATO.DiaClient.Gestion;
 using BRIDATO.DiaClient.Gestion.Parametres;
 using BRIDATO.DiaClient.Gestion.Planning;

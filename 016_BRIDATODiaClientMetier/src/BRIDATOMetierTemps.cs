@@ -1,9 +1,6 @@
 #region using
 using BRIDATO.DiaClient.Gestion;
-using BRIDATO.DiaClient.Gestion.Commun.Liste_Windev;
-using BRIDATO.DiaClient.Gestion.Divers;
 using BRIDATO.DiaClient.Gestion.Securite;
-using BRIDATO.DiaClient.Gestion.Temps.Liste_Windev;
 using BRIDATO.DiaClient.Metier;
 using BRIDATO.SQL;
 using BRIDATO.Util;

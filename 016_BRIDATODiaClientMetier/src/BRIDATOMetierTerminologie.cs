@@ -24,7 +24,7 @@ namespace BRIDATO.DiaClient.Metier
 			BRIDATOTerminologieSwap terminologieSwap = new BRIDATOTerminologieSwap();
 
 			BRIDATOTableTerminologie_defaut tableTerminologieDefaut = new BRIDATOTableTerminologie_defaut(cnx);
-			string checkSum = tableTerminologieDefaut.RecupererChecksum();
+			string checkSum = tableTerminologieDefaut.getChecksum();
 
 			bool recharger = true;
 			if (fichierCache.Exists)
@@ -51,7 +51,7 @@ namespace BRIDATO.DiaClient.Metier
 					fichierCache.Delete();
 				}
 
-				terminologieSwap = new BRIDATOTerminologieSwap() { Checksum = checkSum, Terminologies = tableTerminologieDefaut.RecupererTerminologies(BRIDATOEnumTerminologieLangue.fr_FR) };
+				terminologieSwap = new BRIDATOTerminologieSwap() { Checksum = checkSum, Terminologies = tableTerminologieDefaut.getTerminologies(BRIDATOEnumTerminologieLangue.FRANCE) };
 
 				XmlSerializer serializer = new XmlSerializer(typeof(BRIDATOTerminologieSwap));
 				using (StreamWriter wr = new StreamWriter(fichierCache.FullName))

@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Text;
 using System.IO;
 using System.Data;
-using BRIDATO.DiaClient.Gestion.Connexion.Enum;
 using BRIDATO.DiaClient.Gestion;
 using BRIDATO.DiaClient.Metier.EspaceClient;
-using BRIDATO.DiaClient.Gestion.iSuite;
 using BRIDATO.DiaClient.Metier.EspaceClient.Model.API.Retour;
 using BRIDATO.Secu;
-using BRIDATO.DiaClient.Gestion.iSuite.Enum;
 using System.Linq;
 using BRIDATO.DiaClient.Gestion.OAuth.Enums;
 using System.Security.Cryptography;
@@ -452,7 +449,7 @@ namespace BRIDATO.DiaClient.Metier
             }
 
             var donnees = new Dictionary<string, string> { { "EMAIL_FOURNISSEUR", emailFournisseur }, { "FOURNISSEUR", fournisseur.ToString() } };
-            new BRIDATOTableWeb_identity(cnxDia).GenererJetonIdentification(destinataire, BRIDATO.DiaClient.Gestion.Connexion.Enum.BRIDATOEnumModeJeton.CONFIRMATION_LIAISON_COMPTE, donnees);
+            new BRIDATOTableWeb_identity(cnxDia).GenererJetonIdentification(destinataire, BRIDATOEnumModeJeton.CONFIRMATION_LIAISON_COMPTE, donnees);
 
             EnvoyerEmailLiaison(destinataire, expediteur);
         }

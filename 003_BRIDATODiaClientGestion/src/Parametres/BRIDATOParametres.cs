@@ -49,6 +49,27 @@ namespace BRIDATO.DiaClient.Gestion.Parametres
             return chercheParametre(sSection, sCle);
         }
         /// <summary>
+        /// Paramètre par section et clé ; forcereload relit d'abord les tables comme getParamBDD.
+        /// </summary>
+        public string getParam(string sSection, string sCle, bool forcereload)
+        {
+            return chercheParametre(sSection, sCle, forcereload: forcereload);
+        }
+
+        public bool getParamBool(string sSection, string sCle, bool forcereload)
+        {
+            return transformeParam(getParam(sSection, sCle, forcereload));
+        }
+
+        /// <summary>
+        /// Paramètre d'une société donnée par son code (puis le paramètre général).
+        /// </summary>
+        public string getParamSociete(string sSection, string sCle, string sCodeSociete, bool forcereload = false)
+        {
+            return chercheParametre(sSection, sCle, sCodeCabinet: sCodeSociete, forcereload: forcereload);
+        }
+
+        /// <summary>
         /// Méthode permettant de récupérer un paramètre memo sans qu'il y ai de hierarchie
         /// </summary>
         /// <param name="sSection">Section du paramètre</param>
@@ -188,6 +209,14 @@ namespace BRIDATO.DiaClient.Gestion.Parametres
         public void setParam(string sSection, string sCle, string sValeur)
         {
             setParametre(sSection, sCle, null, null, sValeur);
+        }
+
+        /// <summary>
+        /// Écrit un paramètre mémo commun (sans hiérarchie), lu par getParamMemo.
+        /// </summary>
+        public void setParamMemo(string sSection, string sCle, string sMemo)
+        {
+            ((BRIDATOTableParametre)tableParametre).SauvegarderParametreMemo(sSection, sCle, sMemo);
         }
         /// <summary>
         /// Méthode permettant de setter un paramètre bool pour les paramètres par défaut

@@ -2,24 +2,18 @@ using Bridato.UtilsDivers;
 using BRIDATO.DiaClient.Metier.Comptabilite.Entites.API;
 using BRIDATO.DiaClient.Metier.Comptabilite.Enums.API;
 using BRIDATO.DiaClient.Metier.Comptabilite.Modeles.API;
-using BRIDATO.DiaClient.Metier.Comptabilite.Modeles.Donnee.API;
 using BRIDATO.DiaClient.Metier.Comptabilite.Modeles.Donnee.Compta;
 using BRIDATO.DiaClient.Metier.Comptabilite.ServiceCompta;
-using BRIDATO.DiaClient.Metier.Comptabilite.Utils;
-using BRIDATO.DiaClient.Metier.Comptabilite.Utils.Help;
-using BRIDATO.DiaClient.Metier.Comptabilite.Utils.SQLMetier;
 using BRIDATO.DiaClient.Metier.ComptabilitePublie;
-using BRIDATO.DiaClient.Metier.Utils.Commun;
 using BRIDATO.ICompte.Gestion.Entites;
 using BRIDATO.ICompte.Gestion.Entites.API;
-using BRIDATO.ICompte.Gestion.Entites.API.Journals;
-using BRIDATO.ICompte.Gestion.Enum;
 using BRIDATO.SQL;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text.RegularExpressions;
+using Tiers = BRIDATO.DiaClient.Metier.Comptabilite.Modeles.Donnee.Compta.Tiers;
 
 namespace BRIDATO.DiaClient.Metier.Comptabilite
 {

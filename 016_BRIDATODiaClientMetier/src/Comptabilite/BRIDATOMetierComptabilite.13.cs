@@ -1,6 +1,4 @@
 using BRIDATO.DiaClient.Gestion;
-using BRIDATO.DiaClient.Gestion.Modeles.Dossier;
-using BRIDATO.DiaClient.Metier.Comptabilite.Comptabilite;
 using BRIDATO.DiaClient.Metier.Comptabilite.Entites.API;
 using BRIDATO.DiaClient.Metier.Comptabilite.Enums.API;
 using BRIDATO.DiaClient.Metier.Comptabilite.Enums.Compta;
@@ -8,16 +6,8 @@ using BRIDATO.DiaClient.Metier.Comptabilite.Modeles.API;
 using BRIDATO.DiaClient.Metier.Comptabilite.Modeles.Donnee.Compta;
 using BRIDATO.DiaClient.Metier.Comptabilite.ServiceCompta;
 using BRIDATO.DiaClient.Metier.ComptabilitePublie;
-using BRIDATO.DiaClient.Metier.Econe.Data;
 using BRIDATO.SQL;
-using BRIDATO.SQL.SQLSelect;
-using BRIDATO.Utils.Logger;
-using BRIDATOBaseSystemeGestion;
-using ACDICompte.Gestion;
-using ACDIComptaGestion;
-using ACDIPaieGestion;
 using ACDSECU;
-using ACDSQL;
 using Bridato.UtilsDivers;
 using System;
 using System.Collections.Generic;
@@ -26,9 +16,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Text.Json;
-using BRIDATO.PaieExpert.Gestion.Modeles.Versement;
 using BRIDATO.DiaClient.Metier.Comptabilite.Modeles;
-using BRIDATO.DiaClient.Metier.Comptabilite.Comptabilite.DocumentComptable;
 using System.Runtime.CompilerServices;
 
 namespace BRIDATO.DiaClient.Metier.Comptabilite

@@ -1,17 +1,11 @@
-using BRIDATO.Compta.Entites.Edition;
-using BRIDATO.DiaClient.Metier.Comptabilite.Candidature;
 using BRIDATO.DiaClient.Metier.Comptabilite.Entites.Compta;
 using BRIDATO.DiaClient.Metier.Comptabilite.Modeles.Donnee.Compta;
-using BRIDATO.DiaClient.Metier.Comptabilite.Modeles.Donnees;
 
 using BRIDATO.DiaClient.Metier.Comptabilite.ServiceCompta;
-using Bridato.Sql.BRIDATOSqlException;
 using BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Modeles.Sql;
 using BRIDATO.DiaClient.Metier.SuiviFactures.Modeles;
 using BRIDATO.DiaClient.Metier.SuiviFactures.Modeles.Donnees;
-using BRIDATO.PaieExpert.Gestion;
 using BRIDATO.SQL;
-using BRIDATO.UtilsDivers;
 using TALRAVEX;
 using System;
 using System.Collections.Generic;
@@ -21,9 +15,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Text.RegularExpressions;
-using BRIDATO.DiaClient.Metier.Comptabilite.Editions;
-using Ical.Net;
-using Ical.Net.Serialization;
 
 namespace BRIDATO.DiaClient.Metier.Comptabilite
 {

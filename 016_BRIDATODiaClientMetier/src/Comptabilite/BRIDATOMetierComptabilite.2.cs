@@ -1,6 +1,5 @@
 namespace BRIDATO.DiaClient.Metier.Comptabilite
 {
-    using global::BRIDATO.DiaClient.BRIDATOToASB;
     using global::BRIDATO.DiaClient.Metier.Comptabilite.Modeles.API;
     using global::BRIDATO.DiaClient.Metier.Comptabilite.Modeles.Donnee.Compta;
     using global::BRIDATO.DiaClient.Metier.Comptabilite.Enums.API;
@@ -251,7 +250,7 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite
         {
             List<DonneesFEC> result = new List<DonneesFEC>();
 
-            for (int natureJournal = (int)EnumNatureJournalType.D; natureJournal <= (int)EnumNatureJournalType.S; natureJournal++)
+            for (int natureJournal = (int)Enums.Compta.BRIDATOEnumJournalNature.ANouveau; natureJournal <= (int)Enums.Compta.BRIDATOEnumJournalNature.SituationInventaire; natureJournal++)
             {
                 var sb = new StringBuilder();
 
@@ -408,7 +407,7 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite
                 // EcritureNum
                 if (isProvisoire)
                 {
-                    if (ligne.JNL_NATURE == (int)EnumNatureJournalType.D)
+                    if (ligne.JNL_NATURE == (int)Enums.Compta.BRIDATOEnumJournalNature.ANouveau)
                     {
                         nouvelle.EcrNum = "P0";
                     }

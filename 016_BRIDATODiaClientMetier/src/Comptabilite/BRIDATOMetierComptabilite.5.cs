@@ -106,7 +106,7 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite
                 {
                     listeErreurs.Add(ErreurEcriture.Construire(BRIDATOEnumErreursEcriture.CompteNonSpecifie));
                 }
-                else if (!this.regexCaracteresAutorises.IsMatch(ligne.Compte))
+                else if (!regexCaracteresAutorises.IsMatch(ligne.Compte))
                 {
                     listeErreurs.Add(ErreurEcriture.Construire(BRIDATOEnumErreursEcriture.CompteCaractereInterdit, ligne.Compte));
                 }
@@ -191,7 +191,7 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite
                     // A payment mode on a line is accepted only for customer ("C") or supplier
                     // ("F") category accounts, unless the journal nature is 3. The check is
                     // skipped when the account does not exist.
-                    if (this.ModeReglementValide(ligne.ModeReglement))
+                    if (ModeReglementValide(ligne.ModeReglement))
                     {
                         if (this.CompteExiste(ligne.Compte) && journalG.JNL_NATURE != 3 && this.GetCompte(ligne.Compte).CPT_CATEG != "C" && this.GetCompte(ligne.Compte).CPT_CATEG != "F")
                         {
@@ -272,7 +272,7 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite
                             {
                                 listeErreurs.Add(ErreurEcriture.Construire(BRIDATOEnumErreursEcriture.EcheanceSansMontant));
                             }
-                            if (!this.ModeReglementValide(echeance.Reglement))
+                            if (!ModeReglementValide(echeance.Reglement))
                             {
                                 listeErreurs.Add(ErreurEcriture.Construire(BRIDATOEnumErreursEcriture.EcheanceReglementInvalide, echeance.Reglement));
                             }

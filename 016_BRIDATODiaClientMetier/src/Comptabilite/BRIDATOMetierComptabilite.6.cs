@@ -1,20 +1,13 @@
 namespace BRIDATO.DiaClient.Metier.Comptabilite
 {
-	using BRIDATO.DiaClient.Ext;
 	using BRIDATO.DiaClient.Metier.Comptabilite.Entites.API;
-	using BRIDATO.DiaClient.Metier.Comptabilite.Entites.DeclarationTVA;
-	using BRIDATO.DiaClient.Metier.Comptabilite.Entites.Imprimables;
 	using BRIDATO.DiaClient.Metier.Comptabilite.Enums;
 	using BRIDATO.DiaClient.Metier.Comptabilite.Enums.API;
-	using BRIDATO.DiaClient.Metier.Comptabilite.Gestion;
-	using BRIDATO.DiaClient.Metier.Comptabilite.Methode;
 	using BRIDATO.DiaClient.Metier.Comptabilite.Modeles;
 	using BRIDATO.DiaClient.Metier.Comptabilite.Modeles.API;
 	using BRIDATO.DiaClient.Metier.Comptabilite.Modeles.Donnee.Compta;
 	using BRIDATO.DiaClient.Metier.Comptabilite.ServiceCompta;
 	using BRIDATO.DiaClient.Metier.ComptabilitePublie;
-	using BRIDATO.DiaClient.Metier.MetierPublie.FactureEtCompta;
-	using BRIDATO.DiaClient.Metier.OutilImport;
 	using BRIDATO.DiaClient.Metier.SuiviFactures.Modeles;
 	using BRIDATO.SQL;
 	using System;

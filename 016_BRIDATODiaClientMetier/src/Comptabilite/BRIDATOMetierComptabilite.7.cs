@@ -2,11 +2,8 @@ using BRIDATO.DiaClient.Metier.Comptabilite.Enums.API;
 using BRIDATO.DiaClient.Metier.Comptabilite.Modeles.API;
 using BRIDATO.DiaClient.Metier.Comptabilite.Modeles.Donnee.Compta;
 using BRIDATO.DiaClient.Metier.Comptabilite.ServiceCompta;
-using BRIDATO.DiaClient.Metier.Enums;
-using BRIDATO.DiaClient.Metier.Comptabilite.Structures;
 using BRIDATO.DiaClient.Metier.ComptabilitePublie;
 using BRIDATO.ICompte.Gestion.Entites.API;
-using BRIDATO.ICompte.Gestion.ReSTApi;
 using BRIDATO.SQL;
 using System;
 using System.Collections.Generic;
@@ -14,10 +11,6 @@ using System.Globalization;
 using System.Linq;
 using System.Security.Principal;
 using System.Text;
-using BRIDATO.DiaClient.Metier.Metier.Compta.Interfaces.LettrageParMap;
-using BRIDATO.DiaClient.Metier.Metier.Compta.Interfaces;
-using BRIDATO.DiaClient.Metier.Metier.Compta.TraitementLettrage;
-using BRIDATO.DiaClient.Metier.Metier.Compta.Services;
 
 
 namespace BRIDATO.DiaClient.Metier.Comptabilite

@@ -1,16 +1,12 @@
 #region Using Directives
 
 using BRIDATO.DiaClient.Metier.Comptabilite.Enums.API;
-using BRIDATO.DiaClient.Metier.Comptabilite.Extensions;
 
 #region ACDLIb
 
-using BRIDATO.Localisation;
 
 #endregion
 
-using BRIDATO.Metier;
-using BRIDATO.Mvvm;
 using BRIDATO.SQL;
 
 #region Systeme
@@ -20,17 +16,12 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
-using BRIDATO.Utils;
-using BRIDATO.PaieExpert.Gestion;
 using BRIDATO.DiaClient.Metier.Comptabilite.Modeles.Donnee.Compta;
-using BRIDATO.DiaClient.Gestion.Modeles.Metier;
 using BRIDATO.DiaClient.Metier.Comptabilite.Enums.Compta;
 using BRIDATO.DiaClient.Metier.Comptabilite.ServiceCompta;
 using BRIDATO.DiaClient.Metier.ComptabilitePublie;
 using BRIDATO.DiaClient.Gestion;
-using BRIDATO.DiaClient.Metier.Comptabilite.ServiceBase;
 using BRIDATO.DiaClient.Metier.Comptabilite.Modeles.API;
-using BRIDATO.DiaClient.Metier.Comptabilite.Modeles.Donnee.Compta.Cabinet;
 
 #endregion
 

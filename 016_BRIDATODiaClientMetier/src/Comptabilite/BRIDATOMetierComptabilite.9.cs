@@ -1,10 +1,6 @@
-using acdicomptemetiercom;
 using Bridato.UtilsDivers;
-using Ical.Net;
-using Ical.Net.DataTypes;
 using ICSharpCode.SharpZipLib.Zip;
 using Newtonsoft.Json.Linq;
-using OpenAI.Chat;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -78,7 +74,7 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite
             var ecritures = new List<Modeles.Donnee.Compta.Ecriture>();
 
             // Sélectionner toutes les écritures en une seule requête
-            reqLignes = "select * from ecriture where " + ACC.construitConditionIn(lignes.Select(x => x.ECR_CODE), "ECR_CODE") + " ";
+            reqLignes = "select * from ecriture where " + ACC.construitConditionIn(lignes.Select(x => (long)x.ECR_CODE), "ECR_CODE") + " ";
             _wscompta.Selects(_wscompta.NomBaseCompta(), "ecriture", reqLignes, ecritures);
 
             var dictDatesMvt = new Dictionary<int, DateTime>();

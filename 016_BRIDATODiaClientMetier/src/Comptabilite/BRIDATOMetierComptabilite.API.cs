@@ -10,7 +10,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using BRIDATO.DiaClient.Metier.Comptabilite.Enums.Compta;
 using BRIDATO.DiaClient.Metier.Comptabilite.Enums.API;
-using BRIDATO.DiaClient.Metier.Comptabilite.ExportServices;
 using BRIDATO.Util;
 
 namespace BRIDATO.DiaClient.Metier.Comptabilite
@@ -110,7 +109,7 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite
             var erreurs = new List<ErreurFiltreGrandLivre>();
 
             #region Controle des bornes sur les comptes
-            if(type == TypeGrandLivre.Journaux || type == TypeGrandLivre.Fournisseurs || type == TypeGrandLivre.Generaux)
+            if(type == TypeGrandLivre.Clients || type == TypeGrandLivre.Fournisseurs || type == TypeGrandLivre.Generaux)
             {
                 // Types that need account bounds must receive the subclass that carries them.
                 // Without it, the method returns at once, so the date checks are not run and only
@@ -124,10 +123,10 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite
                 var cptDebut = filtreAvecCompte.CptDebut;
                 var cptFin = filtreAvecCompte.CptFin;
 
-                if (type == TypeGrandLivre.Journaux || type == TypeGrandLivre.Fournisseurs)
+                if (type == TypeGrandLivre.Clients || type == TypeGrandLivre.Fournisseurs)
                 {
                     // The first letter of the enum name is the letter both bounds must start with.
-                    // For Journaux that is 'J' and for Fournisseurs 'F', so a range "F0001" to
+                    // For Clients that is 'C' and for Fournisseurs 'F', so a range "F0001" to
                     // "F9999" passes for Fournisseurs and "401000" to "F9999" fails. Renaming
                     // either enum member changes this rule.
                     var lettreBorneInvalide = type.ToString()[0];
@@ -172,7 +171,7 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite
             var erreurs = new List<ErreurFiltreGrandLivre>();
 
             #region Controle des bornes sur les comptes
-            if (type == TypeGrandLivre.Journaux || type == TypeGrandLivre.Fournisseurs || type == TypeGrandLivre.Generaux)
+            if (type == TypeGrandLivre.Clients || type == TypeGrandLivre.Fournisseurs || type == TypeGrandLivre.Generaux)
             {
                 if (!(filtre is FiltreGrandsLivresAvecCompteV2 filtreAvecCompte))
                 {
@@ -183,7 +182,7 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite
                 var cptDebut = filtreAvecCompte.CptDebut;
                 var cptFin = filtreAvecCompte.CptFin;
 
-                if (type == TypeGrandLivre.Journaux || type == TypeGrandLivre.Fournisseurs)
+                if (type == TypeGrandLivre.Clients || type == TypeGrandLivre.Fournisseurs)
                 {
                     var lettreBorneInvalide = type.ToString()[0];
                     if (string.IsNullOrEmpty(cptDebut) || string.IsNullOrEmpty(cptFin) || cptDebut[0] != lettreBorneInvalide || cptFin[0] != lettreBorneInvalide)

@@ -266,7 +266,7 @@ public partial class BRIDATOMetierComptabilite : BRIDATO.SQL.BRIDATOMetier
         {
             var erreurs = new List<ErreurRecuperationEncours>();
 
-            char prefixeAttendu = type == TypeEncours.Client ? 'C' : 'F';
+            char prefixeAttendu = type == TypeEncours.Clients ? 'C' : 'F';
 
             // Only the first character of the start account is checked against the expected
             // prefix: C for customers, F for suppliers. The end account is not checked.
@@ -303,10 +303,10 @@ public partial class BRIDATOMetierComptabilite : BRIDATO.SQL.BRIDATOMetier
             // Without bounds, the range runs from the bare prefix to the prefix followed by Z's,
             // covering every code of that type in string order.
             var prefixe = !string.IsNullOrEmpty(filtre.CptDebut) ? filtre.CptDebut :
-                          (filtre.TypeEncours == TypeEncours.Client ? "C" : "F");
+                          (filtre.TypeEncours == TypeEncours.Clients ? "C" : "F");
 
             var compteFin = !string.IsNullOrEmpty(filtre.CptFin) ? filtre.CptFin :
-                            (filtre.TypeEncours == TypeEncours.Client ? "CZZZZZZZZZZZZ" : "FZZZZZZZZZZZZ");
+                            (filtre.TypeEncours == TypeEncours.Clients ? "CZZZZZZZZZZZZ" : "FZZZZZZZZZZZZ");
 
             string requete = ConstruireRequeteEncours(prefixe, compteFin, dossier.DOS_DEB_EX0, dateFinLimite);
 

@@ -6,8 +6,6 @@ using System.Text;
 using BRIDATOMetierFermeture = BRIDATO.DiaClient.Metier.iCompte.ACDiCompteMetier;
 using DonneeCompta = BRIDATO.DiaClient.Metier.Comptabilite.Modeles.Donnee.Compta;
 using GestionCompta = BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta;
-using BRIDATO.Compta.Classes.Enums;
-using BRIDATO.DiaClient.Outils;
 using BRIDATO.SQL;
 
 namespace BRIDATO.DiaClient.Metier.ComptabilitePublie

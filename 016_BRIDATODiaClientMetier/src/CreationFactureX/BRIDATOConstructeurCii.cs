@@ -5,6 +5,11 @@ using System.Linq;
 using BRIDATO.DiaClient.Metier.CreationFactureX.Enums;
 using BRIDATO.DiaClient.Metier.CreationFactureX.Modeles;
 using BRIDATO.DiaClient.Metier.CreationFactureX.Modeles.Donnees;
+using DateStringValue = BRIDATO.DiaClient.Metier.PlateformeAgreee.Modeles.Cdar.DateStringValue;
+using DateTimeStringNode = BRIDATO.DiaClient.Metier.PlateformeAgreee.Modeles.Cdar.DateTimeStringNode;
+using DocumentContextParameter = BRIDATO.DiaClient.Metier.PlateformeAgreee.Modeles.Cdar.DocumentContextParameter;
+using ExchangedDocumentContext = BRIDATO.DiaClient.Metier.PlateformeAgreee.Modeles.Cdar.ExchangedDocumentContext;
+using FormattedDateTimeNode = BRIDATO.DiaClient.Metier.PlateformeAgreee.Modeles.Cdar.FormattedDateTimeNode;
 
 /// <summary>
 /// Traduit la facture Factur-X en document Cross Industry Invoice.

@@ -6,7 +6,6 @@
  */
 using BRIDATO.DiaClient.Gestion;
 using BRIDATO.Util;
-using acdgestionexpert;
 using BRIDATO.DiaClient.Metier.DiaClient.Entite;
 using System;
 

@@ -6,7 +6,6 @@
  */
 using BRIDATO.DiaClient.Gestion;
 using BRIDATO.Util;
-using acdgestionexpert;
 using System;
 
 namespace BRIDATO.DiaClient.Metier.Entite

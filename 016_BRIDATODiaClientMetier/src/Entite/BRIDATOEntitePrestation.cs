@@ -5,7 +5,6 @@
  * Expose les propriétés de l'enregistrement technique.
  */
 using BRIDATO.DiaClient.Gestion;
-using acdgestionexpert;
 using BRIDATO.DiaClient.Metier.DiaClient.Entite;
 using System;
 

@@ -5,10 +5,8 @@
  * Expose les propriétés de l'enregistrement technique.
  */
 using BRIDATO.DiaClient.Gestion;
-using BRIDATO.DiaClient.Gestion.Temps.Enum;
 using BRIDATO.DiaClient.Metier.DiaClient.Entite;
 using BRIDATO.Util;
-using acdgestionexpert;
 using System;
 
 namespace BRIDATO.DiaClient.Metier.Entite

@@ -12,6 +12,7 @@ using BRIDATO.SQL;
 using BRIDATO.Util;
 using Newtonsoft.Json;
 using HttpClient = System.Net.Http.HttpClient;
+using BRIDATOLicence = BRIDATO.DiaClient.Metier.EspaceClient.Model.API.Retour.BRIDATOLicence;
 
 namespace BRIDATO.DiaClient.Metier.EspaceClient
 {
@@ -36,7 +37,7 @@ namespace BRIDATO.DiaClient.Metier.EspaceClient
             {
                 // Read once per instance; later changes to the parameter are not seen by this
                 // instance.
-                modeBacASable ??= cnxDia.parametres.getParamBool("ESPACE_CLIENT", "MODE_BAC_A_SABLE", false);
+                modeBacASable ??= cnxDia.parametres.getParamBool("ESPACE_CLIENT", "MODE_BAC_A_SABLE");
                 return (bool)modeBacASable;
             }
         }
@@ -136,13 +137,13 @@ namespace BRIDATO.DiaClient.Metier.EspaceClient
             CommandeJetons commande = new CommandeJetons
             {
                 AdrId = adrId.Value,
-                CodeClient = cnxDia.parametres.getParam("INSTALL", "NUMERO_CLIENT", false),
-                MotDePasse = cnxDia.parametres.getParam("INSTALL", "NUMERO_CONTRAT", false),
+                CodeClient = cnxDia.parametres.getParam("INSTALL", "NUMERO_CLIENT"),
+                MotDePasse = cnxDia.parametres.getParam("INSTALL", "NUMERO_CONTRAT"),
                 EmailCollaborateur = cnxDia.collabEnCours?.sEmail,
                 NomCollaborateur = cnxDia.collabEnCours?.sNom ?? "ServiceRegularisationJetons",
                 NomServeur = cnxDia.Serveur,
                 NomBase = cnxDia.Base,
-                UuidBase = ((BRIDATOBddCnx)cnxDia).IdentifiantBase,
+                UuidBase = cnxDia.IdentifiantBase,
                 NbJetons = nbJetonsNouveau
             };
             BRIDATOLog.Log(BRIDATOEnumLogMetier.METIER, BRIDATOEnumLogClasse.DIA, $"MetierEspaceClients - Nouvelle demande de jeton en cours: {commande}");
@@ -159,9 +160,9 @@ namespace BRIDATO.DiaClient.Metier.EspaceClient
             await new BRIDATOErreurInattendue("").EnvoyerErreurInattendue(new BRIDATOModelErreurInattendue
             {
                 TypeAlerte = BRIDATOModelErreurInattendue.BRIDATOEnumTypeAlerte.ERREUR,
-                Programme = BRIDATOInformationClient.BRIDATOEnumProgramme.DiaClient,
-                Version = cnxDia?.parametresWeb.getParam("VERSIONS", "IIXVINEX", false),
-                NomCabinet = cnxDia?.parametres.getParam("LICENCE", "NOM_LICENCE", false),
+                Programme = BRIDATO.DiaClient.Metier.EspaceClient.Enum.BRIDATOEnumProgramme.DiaClientSQL,
+                Version = cnxDia?.parametresWeb.getParam("VERSIONS", "IIXVINEX"),
+                NomCabinet = cnxDia?.parametres.getParam("LICENCE", "NOM_LICENCE"),
                 Origine = "BRIDATOMetierJetonWeb-EnvoyerCommandeJetons",
                 CodeDossier = cnxDia?.adresseEnCours?.sCode,
                 Message = contenuReponse,

@@ -24,7 +24,7 @@ namespace BRIDATO.DiaClient.Metier.EspaceClient
         
         public BRIDATOMetierVersion(BRIDATOBddDiaClientCnx cnx) : base(cnx)
         {
-            _espaceClientApiUrl = cnxDia.parametres.getParam("ESPACE_CLIENT", "URL_API", false);
+            _espaceClientApiUrl = cnxDia.parametres.getParam("ESPACE_CLIENT", "URL_API");
         }
 
         /// <summary>
@@ -127,7 +127,7 @@ namespace BRIDATO.DiaClient.Metier.EspaceClient
             
             long? adrId = null;
             // Vérification si l'espace client est configuré pour ce cabinet
-            string adrIdString = cnxDia.parametres.getParam("INSTALL", "ADR_ID_ESPACECLIENT", false);
+            string adrIdString = cnxDia.parametres.getParam("INSTALL", "ADR_ID_ESPACECLIENT");
             if (!string.IsNullOrEmpty(adrIdString))
             {
                 // Throws FormatException if the stored parameter is not a number.
@@ -135,8 +135,8 @@ namespace BRIDATO.DiaClient.Metier.EspaceClient
             }
 
             // Recherche de l'espace client via les identifiants
-            string numClient = cnxDia.parametres.getParam("INSTALL", "NUMERO_CLIENT", false);
-            string mdp = cnxDia.parametres.getParam("INSTALL", "NUMERO_CONTRAT", false) ?? "";
+            string numClient = cnxDia.parametres.getParam("INSTALL", "NUMERO_CLIENT");
+            string mdp = cnxDia.parametres.getParam("INSTALL", "NUMERO_CONTRAT") ?? "";
             // Sécurité : le mot de passe ne peux pas être en clair sur les outils, on le crypte
             try
             {

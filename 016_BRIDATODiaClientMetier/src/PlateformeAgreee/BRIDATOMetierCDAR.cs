@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.IO;
+using System;
 using BRIDATO.DiaClient.Metier.PlateformeAgreee.Enums.Facture;
 using BRIDATO.DiaClient.Metier.PlateformeAgreee.Modeles.Cdar;
 using System.ComponentModel;

@@ -1,7 +1,6 @@
 using BRIDATO.DiaClient.Gestion;
 using BRIDATO.DiaClient.Gestion.PA.Enum;
 using BRIDATO.DiaClient.Metier.PlateformeAgreee.Enums.Facture;
-using BRIDATO.DiaClient.Metier.PlateformeAgreee.FactureX;
 using BRIDATO.DiaClient.Metier.PlateformeAgreee.Modeles;
 using BRIDATO.DiaClient.Metier.PlateformeAgreee.Modeles.Cdar;
 using BRIDATO.DiaClient.Metier.PlateformeAgreee.Modeles.Facture;
@@ -394,7 +393,7 @@ namespace BRIDATO.DiaClient.Metier.PlateformeAgreee
                 {
                     adrPdpFourn.iTypeMailleAdressage = (int)BRIDATOEnumTypeMailleAdressage.SirenSeul;
                 }
-                else if (maille[1].isSiretValide())
+                else if (BRIDATOChaine.isSiretValide(maille[1]))
                 {
                     adrPdpFourn.iTypeMailleAdressage = maille.Length == 2
                         ? (int)BRIDATOEnumTypeMailleAdressage.SireSiret

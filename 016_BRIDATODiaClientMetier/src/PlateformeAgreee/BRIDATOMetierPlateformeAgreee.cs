@@ -1,5 +1,4 @@
 using BRIDATO.DiaClient.Gestion;
-using BRIDATO.DiaClient.Gestion.Connexion.Enum;
 using BRIDATO.DiaClient.Gestion.PA;
 using BRIDATO.DiaClient.Gestion.PA.Enum;
 using BRIDATO.DiaClient.Metier.DiaClient.Modeles.Email;
@@ -66,7 +65,7 @@ namespace BRIDATO.DiaClient.Metier.PlateformeAgreee
         public void ValiderAdhesion(BRIDATOEnrAdresse_pdp enrAdressePdp)
         {
             // Accepting the membership also clears any earlier error code and error origin.
-            enrAdressePdp.iStatut = (int)AdhesionStatuts.SOUSCRIPTION_A_LA_PA;
+            enrAdressePdp.iStatut = (int)BRIDATOEnumStatutAdhesion.SOUSCRIPTION_A_LA_PA;
             enrAdressePdp.sCodeErrStatut = null;
             enrAdressePdp.iOrigineErreur = (int)PaStatutOrigine.Aucune;
         }

@@ -1,5 +1,4 @@
 using BRIDATO.DiaClient.Gestion;
-using BRIDATO.DiaClient.Gestion.Communication;
 using BRIDATO.DiaClient.Gestion.OAuth.Enums;
 using BRIDATO.DiaClient.Metier.EspaceClient;
 using BRIDATO.DiaClient.Metier.Qonto.Modeles;
@@ -7,7 +6,6 @@ using BRIDATO.DiaClient.Metier.Qonto.Modeles.API.Cabinet;
 using BRIDATO.DiaClient.Metier.Qonto.Modeles.API.Onboarding;
 using BRIDATO.SQL;
 using BRIDATO.Util;
-using BRIDATO.Utils.Divers.Constantes;
 using System;
 using System.Collections.Generic;
 using System.IO;

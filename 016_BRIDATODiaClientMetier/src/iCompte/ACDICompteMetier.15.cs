@@ -2,15 +2,13 @@ using BRIDATO.DiaClient.Gestion;
 using BRIDATO.DiaClient.Metier.iCompte.MetierCom;
 using BRIDATO.ICompte.Gestion.Dossier.D_Compta;
 using BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta;
-using BRIDATO.ICompte.Gestion.Entites.Dossier.D_Gestion;
-using BRIDATO.ICompte.Gestion.Entites.Enums.Facture;
-using BRIDATO.ICompte.Gestion.Entites.IAcquisition;
+using static BRIDATO.ICompte.Gestion.Entites.Enums.Facture;
 using BRIDATO.ICompte.Gestion.Entites.IDepot;
 using BRIDATO.Log;
 using BRIDATO.SQL;
 using BRIDATO.Util;
-using BRIDATO.Util.ACDOCR;
-using TALRAVEX.BRIDATOTalravex;
+using static BRIDATO.Util.ACDOCR;
+using static TALRAVEX.BRIDATOTalravex;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -66,7 +64,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 }
 
                 // On récupére le type facture
-                Type typeFacture = journal.GetNature() == Journal.JnlNature.JNL_VEN ? Type.VENTE : Type.ACHAT;
+                Type typeFacture = journal.GetNature() == Journal.JnlNature.VE ? Type.Vente : Type.Achat;
 
                 // On verifie les dates
                 if (!ecrFacture.dateFacture.HasValue)
@@ -148,14 +146,14 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                     string cptTva = string.Empty;
                     switch (typeFacture)
                     {
-                        case Type.ACHAT:
+                        case Type.Achat:
                             if (tvaCode == null || string.IsNullOrEmpty(tvaCode.CptDeductible))
                             {
                                 throw new BRIDATOException("Compte de TVA inexistant !");
                             }
                             cptTva = tvaCode != null ? tvaCode.CptDeductible : string.Empty;
                             break;
-                        case Type.VENTE:
+                        case Type.Vente:
                             if (tvaCode == null || string.IsNullOrEmpty(tvaCode.CptCollectee))
                             {
                                 throw new BRIDATOException("Compte de TVA inexistant !");
@@ -272,7 +270,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
 
             switch (type)
             {
-                case Type.ACHAT:
+                case Type.Achat:
                     if (avoir)
                     {
                         if (cptCode.StartsWith("F"))
@@ -296,7 +294,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                         }
                     }
                     break;
-                case Type.VENTE:
+                case Type.Vente:
                     if (avoir)
                     {
                         if (cptCode.StartsWith("C"))
@@ -456,13 +454,13 @@ namespace BRIDATO.DiaClient.Metier.iCompte
             ecrFacture.docId = tab.Length > 1 ? long.Parse(tab[1]) : -1;
             ecrFacture.cptTTC = tableLigneEcriture[0].CptCode;
 
-            Type type = jnl.GetNature() == Journal.JnlNature.JNL_VEN ? Type.VENTE : Type.ACHAT;
+            Type type = jnl.GetNature() == Journal.JnlNature.VE ? Type.Vente : Type.Achat;
             // A credit note is inferred from the TTC side. A debited TTC on a purchase, or a
             // credited TTC on a sale, means a credit note.
-            ecrFacture.avoir = type == Type.ACHAT ? tableLigneEcriture[0].DebOrg > 0 : tableLigneEcriture[0].CreOrg > 0;
+            ecrFacture.avoir = type == Type.Achat ? tableLigneEcriture[0].DebOrg > 0 : tableLigneEcriture[0].CreOrg > 0;
             ecrFacture.modeReglement = RecupModeReglement(tableLigneEcriture[0].Regl.Length >= 1 ? tableLigneEcriture[0].Regl[0] : 'R');
 
-            if (type == Type.ACHAT)
+            if (type == Type.Achat)
             {
                 ecrFacture.mtTTC = !ecrFacture.avoir ? tableLigneEcriture[0].CreOrg : tableLigneEcriture[0].DebOrg;
             }
@@ -501,7 +499,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 Tva tv = ChercherTvaParCodeDate(tableTva, cpt.TvaCode, ecrFacture.dateFacture.Value);
                 htTva.tva = tv != null ? tv.ToJsonTva() : null;
 
-                if (type == Type.ACHAT)
+                if (type == Type.Achat)
                 {
                     htTva.montantHt = !ecrFacture.avoir ? tableLigneEcriture[i].DebOrg : tableLigneEcriture[i].CreOrg;
                 }
@@ -515,7 +513,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 // shorter than three characters.
                 if (i + 1 < tableLigneEcriture.Length && tableLigneEcriture[i + 1].CptCode.Substring(0, 3).Equals("445"))
                 {
-                    if (type == Type.ACHAT)
+                    if (type == Type.Achat)
                     {
                         htTva.montantTva = !ecrFacture.avoir ? tableLigneEcriture[i + 1].DebOrg : tableLigneEcriture[i + 1].CreOrg;
                     }

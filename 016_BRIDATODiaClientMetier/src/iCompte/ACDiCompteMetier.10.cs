@@ -1,12 +1,9 @@
-using BRIDATO.DiaClient.Gestion.CompteWebAPI;
 using BRIDATO.ICompte.Gestion;
 using BRIDATO.ICompte.Gestion.Dossier;
 using BRIDATO.ICompte.Gestion.Dossier.D_Compta;
 using BRIDATO.ICompte.Gestion.Entites;
 using BRIDATO.ICompte.Gestion.Entites.Dossier;
 using BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta;
-using iComptes;
-using TALRAVEX.iCompta.Gestion;
 
 namespace BRIDATO.DiaClient.Metier.iCompte
 {

@@ -1,8 +1,8 @@
 using BRIDATO.ICompte.Gestion;
-using BRIDATO.ICompte.Gestion.Common;
 using BRIDATO.ICompte.Gestion.Dossier.D_Compta;
 using BRIDATO.ICompte.Gestion.Entites;
 using BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta;
+using Tiers = BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.Tiers;
 
 namespace BRIDATO.DiaClient.Metier.iCompte {
     public partial class ACDiCompteMetier : IACDiCompteMetier {

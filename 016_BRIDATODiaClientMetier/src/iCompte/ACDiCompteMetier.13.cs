@@ -1,20 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using BRIDATO.DiaClient.Metier.SA03_Interfaces;
 using BRIDATO.ICompte.Gestion.Entites.Commun.C_Compta;
 using BRIDATO.ICompte.Gestion.Entites.Dossier;
 using BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta;
-using BRIDATO.ICompte.Gestion.Entites.Dossier.D_General;
 using BRIDATO.ICompte.Gestion.Dossier.D_Compta;
-using BRIDATO.Icompte.Metier.com;
 using Bridato.UtilsDivers;
-using BRIDATO.TViewer;
 using BRIDATO.SQL;
 using BRIDATO.Util;
-using BRIDATO.ICompte.Comptabiliser;
-using BRIDATO.Icompte.Gestion.Dossier.D_Compta;
-using BRIDATO.Icompte.Gestion.Entites.Dossier.D_Compta;
+using Tiers = BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.Tiers;
 
 namespace BRIDATO.DiaClient.Metier.iCompte
 {
@@ -332,7 +326,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
         {
             List<JsonJournal> listeJnl = new List<JsonJournal>();
             // Only journals flagged Icompta with the purchase nature are kept.
-            foreach (Journal j in RecupJournals().Where(j => j.Icompta && j.Nature == (Int32)Journal.JnlNature.Achat).ToArray())
+            foreach (Journal j in RecupJournals().Where(j => j.Icompta && j.Nature == (Int32)Journal.JnlNature.AC).ToArray())
             {
                 listeJnl.Add(j.ToJsonJournal());
             }

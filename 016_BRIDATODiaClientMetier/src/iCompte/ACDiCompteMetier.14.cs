@@ -85,8 +85,8 @@ namespace BRIDATO.DiaClient.Metier.iCompte
             BRIDATOLog.Log(BRIDATOEnumLogMetier.LGMETIER, "RecupInfoSaisieFacture");
             BRIDATO.ICompte.Gestion.IDepot.JsonSaisieFacture json = new BRIDATO.ICompte.Gestion.IDepot.JsonSaisieFacture();
             var journaux = RecupJournals();
-            json.journauxAchat = ChercherJournauxParNature(journaux, BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.Journal.JnlNature.Achat);
-            json.journauxVente = ChercherJournauxParNature(journaux, BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.Journal.JnlNature.Vente);
+            json.journauxAchat = ChercherJournauxParNature(journaux, BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.Journal.JnlNature.AC);
+            json.journauxVente = ChercherJournauxParNature(journaux, BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.Journal.JnlNature.VE);
             var comptes = RecupComptes();
             // Accounts flagged InterditSaisie are excluded before the suppliers and customers are
             // picked.
@@ -435,11 +435,11 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 {
                     switch (jnl.GetNature())
                     {
-                        case ICompte.Gestion.Entites.Dossier.D_Compta.Journal.JnlNature.Achat:
+                        case ICompte.Gestion.Entites.Dossier.D_Compta.Journal.JnlNature.AC:
                             // For purchases the supplier account is passed, so the check is made
                             // against that supplier. Sales pass an empty account.
                             return meti.ExecuterFonctioniCompteCOM(ic => ic.VerifierPiece(piece, jnlCode, dateEcriture.Value, ecrCode, cptFournisseur));
-                        case ICompte.Gestion.Entites.Dossier.D_Compta.Journal.JnlNature.Vente:
+                        case ICompte.Gestion.Entites.Dossier.D_Compta.Journal.JnlNature.VE:
                             return meti.ExecuterFonctioniCompteCOM(ic => ic.VerifierPiece(piece, jnlCode, dateEcriture.Value, ecrCode, string.Empty));
                     }
                 }

@@ -5,21 +5,15 @@ using BRIDATO.DiaClient.Metier.iCompte;
 using BRIDATO.Log;
 using System.Collections.Generic;
 using BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta;
-using BRIDATO.ICompte.Gestion.Entites.Dossier.D_RH;
-using BRIDATO.ICompte.Gestion.Entites.Enums.Dossier;
-using TALRAVEX.BRIDATOTalravex;
+using static TALRAVEX.BRIDATOTalravex;
 using BRIDATO.ICompte.Gestion.Entites.Commun.C_Compta;
-using BRIDATO.ICompte.Gestion.Entites.Enums.Facture;
+using static BRIDATO.ICompte.Gestion.Entites.Enums.Facture;
 using Bridato.UtilsDivers;
 using System.Net.Http;
 using System.Net.Http.Json;
-using BRIDATO.ICompte.Gestion.Entites.IApi;
-using ApiRestSystemeGestion.Gestion.Parametres.ParametreApi;
-using ApiRestSystemeGestion.Gestion.Erreurs;
 using BRIDATO.ICompte.Gestion.Entites.IDepot;
-using BRIDATO.ICompte.Gestion.Entites.Lettrage;
-using BRIDATOCommExpert;
 using Type = BRIDATO.ICompte.Gestion.Entites.Enums.Facture.Type;
+using RecoTiers = BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.RecoTiers;
 namespace BRIDATO.DiaClient.Metier.iCompte
 {
 	public partial class ACDiCompteMetier : IACDiCompteMetier
@@ -53,7 +47,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
 		{
 			BRIDATO.Log.BRIDATOLog.Log(BRIDATOEnumLogMetier.API, "RecupInfoFactureXTalravex");
 			BRIDATO.FacturX.BRIDATOFacturX facturx = new BRIDATO.FacturX.BRIDATOFacturX();
-			if (facturx.AnalyseFacturX(cheminXml, typeFacture))
+			if (facturx.AnalyseFacturX(cheminXml, (BRIDATO.FacturX.BRIDATONatureFacturX)typeFacture))
 			{
 				return ChargerInfoFactureTalravex(null, facturx.getInfosFacturX(), typeFacture);
 			}
@@ -74,9 +68,9 @@ namespace BRIDATO.DiaClient.Metier.iCompte
 				//filtrer le journal si possible
 				string journal = string.Empty;
 				Journal[] journaux = RecupJournals();
-				if (typeFacture == Type.Achats)
+				if (typeFacture == Type.Achat)
 				{
-					JsonJournal boJachat = ChercherJournauxParNature(journaux, Journal.JnlNature.Achat).FirstOrDefault();
+					JsonJournal boJachat = ChercherJournauxParNature(journaux, Journal.JnlNature.AC).FirstOrDefault();
 					if (boJachat != null)
 					{
 						journal = boJachat.Id;
@@ -84,7 +78,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
 				}
 				else
 				{
-					JsonJournal boJvente = ChercherJournauxParNature(journaux, Journal.JnlNature.Vente).FirstOrDefault();
+					JsonJournal boJvente = ChercherJournauxParNature(journaux, Journal.JnlNature.VE).FirstOrDefault();
 					if (boJvente != null)
 					{
 						journal = boJvente.Id;
@@ -175,7 +169,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
 
 											ecrHtTvas.Add(new EcrHtTva
 											{
-												categorie = categ == null ? categ as object : categ.ToJsonCategorie(),
+												categorie = categ == null ? null : categ.ToJsonCategorie(),
 												poste = CpteHt.ToPoste(),
 												tva = tvaSelect.ToJsonTva(),
 												montantHt = Math.Abs(DoubleExtension.ArrondiMonnetaire(taxes.HT.value / 100d)),
@@ -429,7 +423,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
 			if (ecrEquilibre)
 			{
 
-				int typeCpt = typeFacture == Type.Achats ? 6 : 7;
+				int typeCpt = typeFacture == Type.Achat ? 6 : 7;
 
 				if (compteHT == null)
 				{

@@ -3,20 +3,16 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using BRIDATO.ICompte.Gestion.Dossier.D_Compta;
-using BRIDATO.ICompte.Gestion.Entites.Commun.C_Compta.ListeFonction;
-using BRIDATO.ICompte.Gestion.Entites.Commun.C_Compta.ListeImport;
-using BRIDATO.ICompte.Gestion.Entites.Commun.C_Compta.ListePeriode;
+using static BRIDATO.ICompte.Gestion.Entites.Commun.C_Compta.ListeImport;
 using BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta;
 using BRIDATO.ICompte.Gestion.Entites.Enums;
 using BRIDATO.ICompte.Gestion.Entites.IDepot.Import;
-using BRIDATO.ICompte.TraitementData;
 using BRIDATO.DiaClient.Metier.iCompte.MetierCom;
 using BRIDATO.Log;
-using BRIDATO.Log.Commun;
 using BRIDATO.SQL;
 using BRIDATO.Util;
-using ACDiCompteMetierCom;
 using ICSharpCode.SharpZipLib.Zip;
+using ACDiCompteMetierCom;
 
 
 namespace BRIDATO.DiaClient.Metier.iCompte
@@ -85,8 +81,8 @@ namespace BRIDATO.DiaClient.Metier.iCompte
             // any options.
             ListeCleValeur.Add("FormatIN", "");
 
-            ContexteD_Compta.TableParamImport.DeleteEnregistrements("LIM_CODE_IHM = " + (int)EnumListeImport.FormatIN);
-            ContexteD_Compta.TableParamImport.SauvegardeEnregistrements(ParamToParamImport(EnumListeImport.FormatIN, ListeCleValeur));
+            ContexteD_Compta.TableParamImport.DeleteEnregistrements("LIM_CODE_IHM = " + (int)EnumListeImport.FormatComptabilitéExpert);
+            ContexteD_Compta.TableParamImport.SauvegardeEnregistrements(ParamToParamImport(EnumListeImport.FormatComptabilitéExpert, ListeCleValeur));
 
             using (MetierICompteCOM metier = new MetierICompteCOM(CnxD_Compta.host, CnxD_Compta.port, CnxD_Compta.database, this.CompteSystem.user, this.CompteSystem.password, this.DossierEnCours, true, log))
             {
@@ -102,8 +98,8 @@ namespace BRIDATO.DiaClient.Metier.iCompte
             Dictionary<string, object> ListeCleValeur = new Dictionary<string, object>();
             ListeCleValeur.Add("FormatIN", "");
 
-            ContexteD_Compta.TableParamImport.DeleteEnregistrements("LIM_CODE_IHM = " + (int)EnumListeImport.EBP);
-            ContexteD_Compta.TableParamImport.SauvegardeEnregistrements(ParamToParamImport(EnumListeImport.EBP, ListeCleValeur));
+            ContexteD_Compta.TableParamImport.DeleteEnregistrements("LIM_CODE_IHM = " + (int)EnumListeImport.FormatEBP);
+            ContexteD_Compta.TableParamImport.SauvegardeEnregistrements(ParamToParamImport(EnumListeImport.FormatEBP, ListeCleValeur));
 
             using (MetierICompteCOM metier = new MetierICompteCOM(CnxD_Compta.host, CnxD_Compta.port, CnxD_Compta.database, this.CompteSystem.user, this.CompteSystem.password, this.DossierEnCours, true, log))
             {
@@ -133,8 +129,8 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                     ListeCleValeur.Add("RupturePiece", RuptPiece);
                     ListeCleValeur.Add("RemonterCompte", RemontCompte);
 
-                    ContexteD_Compta.TableParamImport.DeleteEnregistrements("LIM_CODE_IHM = " + (int)EnumListeImport.API);
-                    ContexteD_Compta.TableParamImport.SauvegardeEnregistrements(ParamToParamImport(EnumListeImport.API, ListeCleValeur));
+                    ContexteD_Compta.TableParamImport.DeleteEnregistrements("LIM_CODE_IHM = " + (int)EnumListeImport.FormatAPI);
+                    ContexteD_Compta.TableParamImport.SauvegardeEnregistrements(ParamToParamImport(EnumListeImport.FormatAPI, ListeCleValeur));
 
                     using (MetierICompteCOM metier = new MetierICompteCOM(CnxD_Compta.host, CnxD_Compta.port, CnxD_Compta.database, this.CompteSystem.user, this.CompteSystem.password, this.DossierEnCours, true, log))
                     {
@@ -160,8 +156,8 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 ListeCleValeur.Add("AjoutCF", AjoutCF);
                 ListeCleValeur.Add("CodeRegroupement", CodeRegroupement);
 
-                ContexteD_Compta.TableParamImport.DeleteEnregistrements("LIM_CODE_IHM = " + (int)EnumListeImport.Sage100);
-                ContexteD_Compta.TableParamImport.SauvegardeEnregistrements(ParamToParamImport(EnumListeImport.Sage100, ListeCleValeur));
+                ContexteD_Compta.TableParamImport.DeleteEnregistrements("LIM_CODE_IHM = " + (int)EnumListeImport.FormatSage);
+                ContexteD_Compta.TableParamImport.SauvegardeEnregistrements(ParamToParamImport(EnumListeImport.FormatSage, ListeCleValeur));
 
                 using (MetierICompteCOM metier = new MetierICompteCOM(CnxD_Compta.host, CnxD_Compta.port, CnxD_Compta.database, this.CompteSystem.user, this.CompteSystem.password, this.DossierEnCours, true, log))
                 {
@@ -207,8 +203,8 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 ListeCleValeur.Add("TrierJnlDate", TrierJnlDate);
                 ListeCleValeur.Add("RuptPiece", RuptPiece);
                 
-                ContexteD_Compta.TableParamImport.DeleteEnregistrements("LIM_CODE_IHM = " + (int)EnumListeImport.InterfGeneralisee);
-                ContexteD_Compta.TableParamImport.SauvegardeEnregistrements(ParamToParamImport(EnumListeImport.InterfGeneralisee, ListeCleValeur));
+                ContexteD_Compta.TableParamImport.DeleteEnregistrements("LIM_CODE_IHM = " + (int)EnumListeImport.InterfaceGenerique);
+                ContexteD_Compta.TableParamImport.SauvegardeEnregistrements(ParamToParamImport(EnumListeImport.InterfaceGenerique, ListeCleValeur));
 
                 using (MetierICompteCOM metier = new MetierICompteCOM(CnxD_Compta.host, CnxD_Compta.port, CnxD_Compta.database, this.CompteSystem.user, this.CompteSystem.password, this.DossierEnCours, true, log))
                 {
@@ -411,11 +407,11 @@ namespace BRIDATO.DiaClient.Metier.iCompte
             switch (App)
             {
                 case ListeApplication.Nom.IComptes:
-                case ListeApplication.Nom.DiaClient:
+                case ListeApplication.Nom.ICompta:
                     return 1;//DiaClient Icomptes
-                case ListeApplication.Nom.Successions:
+                case ListeApplication.Nom.ComptabiliteEntrepriseWeb:
                     return 2;//Successions
-                case ListeApplication.Nom.Factures:
+                case ListeApplication.Nom.IFacture:
                     return 3;//Facturation
                 default:
                     return 1;//DiaClient Icomptes
@@ -431,11 +427,11 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 // neither letter.
                 string sWhere = "FONC_CODE " +
                     "{0} ";
-                if (App == ListeApplication.Nom.Successions)
+                if (App == ListeApplication.Nom.ComptabiliteEntrepriseWeb)
                 {
                     sWhere = string.Format(sWhere, " like 'O%'");
                 }
-                else if (App == ListeApplication.Nom.Factures)
+                else if (App == ListeApplication.Nom.IFacture)
                 {
                     sWhere = string.Format(sWhere, " like 'F%'");                   
                 }
@@ -633,11 +629,11 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                     {
                         // Clients are checked against the Successions functions, not the IComptes
                         // ones.
-                        return RecupererFonctionApplicationUtilisateur(ListeApplication.Nom.Successions, cnxDia.webuserEnCours.idId);
+                        return RecupererFonctionApplicationUtilisateur(ListeApplication.Nom.ComptabiliteEntrepriseWeb, cnxDia.webuserEnCours.idId);
                     }
                     else
                     {
-                        return RecupererFonctionApplication(ListeApplication.Nom.Successions);
+                        return RecupererFonctionApplication(ListeApplication.Nom.ComptabiliteEntrepriseWeb);
                     }
                 }
                 else
@@ -697,7 +693,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
             {
                 dtFin = this.EnregDossier.DateValeurIcompte;
             }
-            else if (Choix == ChoixDateFin.Aujourdhui)
+            else if (Choix == ChoixDateFin.DateDuJour)
             {
                 dtFin = DateTime.Now;
             }

@@ -136,7 +136,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 // later characters sort at or below Z. The supplier and payment bounds are passed
                 // as empty strings.
                 return EditerBalanceAgee(RepertoireCDE, Destination, EnregDossier.DebEx0,   GestionDateFin(ChoixDateFin.DateDuJour)  , false , false , false , false , false ,
-                                                EditionBalanceAgee.TypeVentilation.avecencours , EditionBalanceAgee.ChoixEdition.Clients , EditionBalanceAgee.TypeEdition.Detaillee,
+                                                EditionBalanceAgee.TypeVentilation.Progressive , EditionBalanceAgee.ChoixEdition.Compte , EditionBalanceAgee.TypeEdition.Detaillee,
                                                  false, 0, delai1, delai2, delai3, delai4, "C", "CZZZZZZZZZZZZ", "", "", "", "");
             }
             catch (Exception ex)
@@ -164,7 +164,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 // Same as the client detailed edition, except that the client bounds are empty and
                 // the supplier range runs from "F" to "FZZZZZZZZZZZZ".
                 return EditerBalanceAgee(RepertoireCDE, Destination, EnregDossier.DebEx0, GestionDateFin(ChoixDateFin.DateDuJour), false, false, false, false, false,
-                                              EditionBalanceAgee.TypeVentilation.avecencours, EditionBalanceAgee.ChoixEdition.Clients, EditionBalanceAgee.TypeEdition.Detaillee,
+                                              EditionBalanceAgee.TypeVentilation.Progressive, EditionBalanceAgee.ChoixEdition.Compte, EditionBalanceAgee.TypeEdition.Detaillee,
                                                false, 0, delai1, delai2, delai3, delai4, "", "", "F", "FZZZZZZZZZZZZ", "", "");
             }
             catch (Exception ex)
@@ -192,7 +192,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 // Same arguments as the client detailed edition, except that TypeEdition is
                 // Centralisee.
                 return EditerBalanceAgee(RepertoireCDE, Destination, EnregDossier.DebEx0, GestionDateFin(ChoixDateFin.DateDuJour), false, false, false, false, false,
-                                               EditionBalanceAgee.TypeVentilation.avecencours, EditionBalanceAgee.ChoixEdition.Clients, EditionBalanceAgee.TypeEdition.Centralisee,
+                                               EditionBalanceAgee.TypeVentilation.Progressive, EditionBalanceAgee.ChoixEdition.Compte, EditionBalanceAgee.TypeEdition.Centralisee,
                                                false, 0, delai1, delai2, delai3, delai4, "C", "CZZZZZZZZZZZZ", "", "", "", "");
             }
 
@@ -221,7 +221,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 // Supplier range "F" to "FZZZZZZZZZZZZ" with TypeEdition Centralisee. The client
                 // bounds are left empty.
                 return EditerBalanceAgee(RepertoireCDE, Destination, EnregDossier.DebEx0, GestionDateFin(ChoixDateFin.DateDuJour), false, false, false, false, false,
-                                                EditionBalanceAgee.TypeVentilation.avecencours, EditionBalanceAgee.ChoixEdition.Clients, EditionBalanceAgee.TypeEdition.Centralisee,
+                                                EditionBalanceAgee.TypeVentilation.Progressive, EditionBalanceAgee.ChoixEdition.Compte, EditionBalanceAgee.TypeEdition.Centralisee,
                                                 false, 0, delai1, delai2, delai3, delai4, "", "", "F", "FZZZZZZZZZZZZ", "", "");
             }
             catch (Exception ex)
@@ -328,7 +328,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 // Covers all three families: clients from C to CZZZZZZZZZZZZ, suppliers from F to
                 // FZZZZZZZZZZZZ, and general accounts from "1" to "8999999999999". The period runs
                 // from DebEx0 to the end date for ChoixDateFin.DateFinExerciceNP1.
-                return EditerBalance(RepertoireCDE, Destination, EnregDossier.DebEx0, GestionDateFin(ChoixDateFin.DateFinExerciceNP1), EditionBalance.ChoixCompteSolde.tousLesComptes, "C", "CZZZZZZZZZZZZ", "F", "FZZZZZZZZZZZZ", "1", "8999999999999");
+                return EditerBalance(RepertoireCDE, Destination, EnregDossier.DebEx0, GestionDateFin(ChoixDateFin.DateFinExerciceNP1), EditionBalance.ChoixCompteSolde.Aucun, "C", "CZZZZZZZZZZZZ", "F", "FZZZZZZZZZZZZ", "1", "8999999999999");
             }
             catch (Exception ex)
             {
@@ -352,7 +352,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 BRIDATOLog.Log(BRIDATOEnumLogMetier.APP_BRIDATO_IPAIELIB, "EditerBalanceCompteClient()");
                 // Only the client range is set. The supplier and general bounds are empty, and the
                 // four-bound overload adds empty lists.
-                return EditerBalance(RepertoireCDE, Destination, DateDebut, DateFin, EditionBalance.ChoixCompteSolde.tousLesComptes, "C", "CZZZZZZZZZZZZ", "", "", "", "");
+                return EditerBalance(RepertoireCDE, Destination, DateDebut, DateFin, EditionBalance.ChoixCompteSolde.Aucun, "C", "CZZZZZZZZZZZZ", "", "", "", "");
             }
             catch (Exception ex)
             {
@@ -379,7 +379,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 BRIDATOLog.Log(BRIDATOEnumLogMetier.APP_BRIDATO_IPAIELIB, "EditerBalanceCompteClient()");
                 // The caller's bounds are passed through unchanged. Null is not replaced with ""
                 // here, unlike in NormaliserEditionFiltreParams.
-                return EditerBalance(RepertoireCDE, Destination, DateDebut, DateFin, EditionBalance.ChoixCompteSolde.tousLesComptes, CptClientDeb, CptClientFin, "", "", "", "");
+                return EditerBalance(RepertoireCDE, Destination, DateDebut, DateFin, EditionBalance.ChoixCompteSolde.Aucun, CptClientDeb, CptClientFin, "", "", "", "");
             }
             catch (Exception ex)
             {
@@ -405,7 +405,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 BRIDATOLog.Log(BRIDATOEnumLogMetier.APP_BRIDATO_IPAIELIB, "EditerBalanceCompteClient()");
                 // All six range bounds are empty, so the space-separated ListeClient (for example
                 // "411000 411020") is the only selection given to the engine.
-                return EditerBalance(RepertoireCDE, Destination, DateDebut, DateFin, EditionBalance.ChoixCompteSolde.tousLesComptes, "", "", "", "", "", "", ListeClient, "", "");
+                return EditerBalance(RepertoireCDE, Destination, DateDebut, DateFin, EditionBalance.ChoixCompteSolde.Aucun, "", "", "", "", "", "", ListeClient, "", "");
             }
             catch (Exception ex)
             {
@@ -441,7 +441,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
             {
                 BRIDATOLog.Log(BRIDATOEnumLogMetier.APP_BRIDATO_IPAIELIB, "EditerBalanceCompteFournisseur()");
                 // Only the supplier range F to FZZZZZZZZZZZZ is set.
-                return EditerBalance(RepertoireCDE, Destination, DateDebut, DateFin, EditionBalance.ChoixCompteSolde.tousLesComptes, "", "", "F", "FZZZZZZZZZZZZ", "", "");
+                return EditerBalance(RepertoireCDE, Destination, DateDebut, DateFin, EditionBalance.ChoixCompteSolde.Aucun, "", "", "F", "FZZZZZZZZZZZZ", "", "");
             }
             catch (Exception ex)
             {
@@ -480,7 +480,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 BRIDATOLog.Log(BRIDATOEnumLogMetier.APP_BRIDATO_IPAIELIB, "EditerBalanceCompteFournisseur()");
                 // The caller's supplier bounds are passed as they are. The client and general
                 // bounds are empty.
-                return EditerBalance(RepertoireCDE, Destination, DateDebut, DateFin, EditionBalance.ChoixCompteSolde.tousLesComptes, "", "", CptFournisseurDeb, CptFournisseurFin, "", "");
+                return EditerBalance(RepertoireCDE, Destination, DateDebut, DateFin, EditionBalance.ChoixCompteSolde.Aucun, "", "", CptFournisseurDeb, CptFournisseurFin, "", "");
             }
             catch (Exception ex)
             {
@@ -506,7 +506,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 BRIDATOLog.Log(BRIDATOEnumLogMetier.APP_BRIDATO_IPAIELIB, "EditerBalanceCompteFournisseur()");
                 // ListeFournisseur goes in the second list slot. All ranges and the other two
                 // lists are empty.
-                return EditerBalance(RepertoireCDE, Destination, DateDebut, DateFin, EditionBalance.ChoixCompteSolde.tousLesComptes, "", "", "", "", "", "", "", ListeFournisseur, "");
+                return EditerBalance(RepertoireCDE, Destination, DateDebut, DateFin, EditionBalance.ChoixCompteSolde.Aucun, "", "", "", "", "", "", "", ListeFournisseur, "");
             }
             catch (Exception ex)
             {
@@ -530,7 +530,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 BRIDATOLog.Log(BRIDATOEnumLogMetier.APP_BRIDATO_IPAIELIB, "EditerBalanceCompteGeneraux()");
                 // The general accounts run from "1" to "8999999999999". This compares as strings,
                 // so a code beginning with 9 is outside the range.
-                return EditerBalance(RepertoireCDE, Destination, DateDebut, DateFin, EditionBalance.ChoixCompteSolde.tousLesComptes, "", "", "", "", "1", "8999999999999");
+                return EditerBalance(RepertoireCDE, Destination, DateDebut, DateFin, EditionBalance.ChoixCompteSolde.Aucun, "", "", "", "", "1", "8999999999999");
             }
             catch (Exception ex)
             {
@@ -557,7 +557,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 BRIDATOLog.Log(BRIDATOEnumLogMetier.APP_BRIDATO_IPAIELIB, "EditerBalanceCompteGeneraux()");
                 // The caller's general bounds are passed through. Client and supplier bounds are
                 // empty.
-                return EditerBalance(RepertoireCDE, Destination, DateDebut, DateFin, EditionBalance.ChoixCompteSolde.tousLesComptes, "", "", "", "", CptGenerauxDeb, CptGenerauxFin);
+                return EditerBalance(RepertoireCDE, Destination, DateDebut, DateFin, EditionBalance.ChoixCompteSolde.Aucun, "", "", "", "", CptGenerauxDeb, CptGenerauxFin);
             }
             catch (Exception ex)
             {
@@ -582,7 +582,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
             {
                 BRIDATOLog.Log(BRIDATOEnumLogMetier.APP_BRIDATO_IPAIELIB, "EditerBalanceCompteGeneraux()");
                 // ListeGeneraux goes in the third list slot, for example "606100 626000".
-                return EditerBalance(RepertoireCDE, Destination, DateDebut, DateFin, EditionBalance.ChoixCompteSolde.tousLesComptes, "", "", "", "", "", "", "", "", ListeGeneraux);
+                return EditerBalance(RepertoireCDE, Destination, DateDebut, DateFin, EditionBalance.ChoixCompteSolde.Aucun, "", "", "", "", "", "", "", "", ListeGeneraux);
             }
             catch (Exception ex)
             {
@@ -954,9 +954,9 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 // Grouping is off, so both grouping dates are passed as default(DateTime). The
                 // columns run from debut to Fin_30, Fin_60, Fin_90 and fin_120. Only the client
                 // range is filled.
-                return EditerEcheancier(RepertoireCDE, Destination, DateDebut, DateFin, EditionEcheancier.TypeEchEdition.centralisee, EditionEcheancier.ChoixTiers.clients, false,
-                                false, default, default, EditionEcheancier.ColonneDebFin.debut, EditionEcheancier.ColonneDebFin.Fin_30, EditionEcheancier.ColonneDebFin.Fin_60,
-                                        EditionEcheancier.ColonneDebFin.Fin_90, EditionEcheancier.ColonneDebFin.fin_120, "C", "CZZZZZZZZZZZZ", "", "");
+                return EditerEcheancier(RepertoireCDE, Destination, DateDebut, DateFin, EditionEcheancier.TypeEchEdition.EnColonne, EditionEcheancier.ChoixTiers.Client, false,
+                                false, default, default, EditionEcheancier.ColonneDebFin.DebCol1, EditionEcheancier.ColonneDebFin.FinCol1, EditionEcheancier.ColonneDebFin.FinCol2,
+                                        EditionEcheancier.ColonneDebFin.FinCol3, EditionEcheancier.ColonneDebFin.FinCol4, "C", "CZZZZZZZZZZZZ", "", "");
             }
             catch (Exception ex)
             {
@@ -980,9 +980,9 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 BRIDATOLog.Log(BRIDATOEnumLogMetier.APP_BRIDATO_IPAIELIB, "EditerEcheancierFournisseur()");
                 // Same column layout as the client schedule, with ChoixTiers set to suppliers and
                 // only the supplier range F to FZZZZZZZZZZZZ filled.
-                return EditerEcheancier(RepertoireCDE, Destination, DateDebut, DateFin, EditionEcheancier.TypeEchEdition.centralisee, EditionEcheancier.ChoixTiers.fournisseurs, false,
-                                false, default, default, EditionEcheancier.ColonneDebFin.debut, EditionEcheancier.ColonneDebFin.Fin_30, EditionEcheancier.ColonneDebFin.Fin_60,
-                                        EditionEcheancier.ColonneDebFin.Fin_90, EditionEcheancier.ColonneDebFin.fin_120, "", "", "F", "FZZZZZZZZZZZZ");
+                return EditerEcheancier(RepertoireCDE, Destination, DateDebut, DateFin, EditionEcheancier.TypeEchEdition.EnColonne, EditionEcheancier.ChoixTiers.Fournisseur, false,
+                                false, default, default, EditionEcheancier.ColonneDebFin.DebCol1, EditionEcheancier.ColonneDebFin.FinCol1, EditionEcheancier.ColonneDebFin.FinCol2,
+                                        EditionEcheancier.ColonneDebFin.FinCol3, EditionEcheancier.ColonneDebFin.FinCol4, "", "", "F", "FZZZZZZZZZZZZ");
             }
             catch (Exception ex)
             {

@@ -4,25 +4,13 @@ using System.Text;
 using BRIDATO.ICompte.Gestion.Dossier.D_Compta;
 using BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta;
 using BRIDATO.ICompte.Gestion.Entites.Dossier.Extension;
-using BRIDATO.Pdf;
-using BRIDATO.TalvoDorLib;
 using BRIDATO.SQL;
 using BRIDATO.Util;
-using BRIDATO.Datas;
-using BRIDATOBddDiaClientCnx;
-using BRIDATO.AD.Serveur;
 using BRIDATO.Log;
-using BRIDATO.Mail;
-using BRIDATO.PaieExpert.Gestion;
-using BRIDATO.DiaClient.Corba;
-using BRIDATO.Crypto;
 using ACDSECU;
-using BRIDATO.SQL.Metier;
 
 using System.IO;
-using BRIDATO.DiaClient.Metier.ICompte.WsBRIDATOPrink;
 using BRIDATO.DiaClient.Metier.iCompte.MetierCom;
-using BRIDATO.DiaClient.Metier.IComptePourNet;
 using BRIDATO.DiaClient.Gestion;
 
 namespace BRIDATO.DiaClient.Metier.iCompte
@@ -159,12 +147,13 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                     ContexteD_Compta.TableLigneEcriture.SelectEnrsParCondition(TempsFiltreLigEcr, "", "");
                     // Inner joins drop lines whose account, entry or journal is not loaded, which
                     // is how the journal and photo filters take effect.
-                    var comptebalance = from LigneEcr in ContexteD_Compta.TableLigneEcriture.Entites join Compte in ContexteD_Compta.TableCompte.Entites on LigneEcr.CptCode equals Compte.Code
-                                        join Ecr in ContexteD_Compta.TableEcriture.Entites on LigneEcr.EcrCode equals Ecr.Code
-                                        join Jnl in ContexteD_Compta.TableJournal.Entites on Ecr.JnlCode equals Jnl.Code
-                                        where (Ecr.DateEcr >= DateDebut && Ecr.DateEcr <= DateFin)
-                                        orderby Ecr.DateEcr, Ecr.Mouvement ascending
-                                        select new { Compte = LigneEcr.CptCode, LibelleCpt = Compte.Nom, JnlCode = Ecr.JnlCode, DateEcr = Ecr.DateEcr, PieceEcr = Ecr.Piece, EcrLibelle = Ecr.Libelle, Debit = LigneEcr.D, Credit = LigneEcr.C };
+                    var comptebalance = from LigneEcr in ContexteD_Compta.TableLigneEcriture.Entites join Compte in ContexteD_Compta.TableCompte.Entites on LigneEcr.CptCode equals Compte.Id
+                                        join Ecr in ContexteD_Compta.TableEcriture.Entites on LigneEcr.EcrCode equals Ecr.Id
+                                        join Jnl in ContexteD_Compta.TableJournal.Entites on Ecr.JnlCode equals Jnl.Id
+                                        let DateEcr = new DateTime(Ecr.Annee, Ecr.Mois, LigneEcr.Jour)
+                                        where (DateEcr >= DateDebut && DateEcr <= DateFin)
+                                        orderby DateEcr, Ecr.Id ascending
+                                        select new { Compte = LigneEcr.CptCode, LibelleCpt = Compte.Lib, JnlCode = Ecr.JnlCode, DateEcr = DateEcr, PieceEcr = LigneEcr.Piece, EcrLibelle = LigneEcr.Lib, Debit = LigneEcr.DebPiv, Credit = LigneEcr.CrePiv };
 
                     foreach (var b in comptebalance)
                     {
@@ -196,12 +185,13 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                     // Same query as the open-year branch, but over the history line and entry
                     // tables.
                     var comptebalance = from LigneEcr in ContexteD_Compta.TableHistoLigneEcriture.Entites
-                                        join Compte in ContexteD_Compta.TableCompte.Entites on LigneEcr.CptCode equals Compte.Code
-                                        join Ecr in ContexteD_Compta.TableHistoEcriture.Entites on LigneEcr.EcrCode equals Ecr.Code
-                                        join Jnl in ContexteD_Compta.TableJournal.Entites on Ecr.JnlCode equals Jnl.Code
-                                        where (Ecr.DateEcr >= DateDebut && Ecr.DateEcr <= DateFin)
-                                        orderby Ecr.DateEcr, Ecr.Mouvement ascending
-                                        select new { Compte = LigneEcr.CptCode, LibelleCpt = Compte.Nom, JnlCode = Ecr.JnlCode, DateEcr = Ecr.DateEcr, PieceEcr = Ecr.Piece, EcrLibelle = Ecr.Libelle, Debit = LigneEcr.D, Credit = LigneEcr.C };
+                                        join Compte in ContexteD_Compta.TableCompte.Entites on LigneEcr.CptCode equals Compte.Id
+                                        join Ecr in ContexteD_Compta.TableHistoEcriture.Entites on LigneEcr.HeCode equals Ecr.Id
+                                        join Jnl in ContexteD_Compta.TableJournal.Entites on Ecr.JnlCode equals Jnl.Id
+                                        let DateEcr = new DateTime(Ecr.Annee, Ecr.Mois, LigneEcr.Jour)
+                                        where (DateEcr >= DateDebut && DateEcr <= DateFin)
+                                        orderby DateEcr, Ecr.Id ascending
+                                        select new { Compte = LigneEcr.CptCode, LibelleCpt = Compte.Lib, JnlCode = Ecr.JnlCode, DateEcr = DateEcr, PieceEcr = LigneEcr.Piece, EcrLibelle = LigneEcr.Lib, Debit = LigneEcr.DebPiv, Credit = LigneEcr.CrePiv };
                     foreach (var b in comptebalance)
                     {
                        Solde += Math.Round(b.Debit - b.Credit, 2);

@@ -1,19 +1,14 @@
-using BRIDATO.BaseSystem.Gestion.Fichier;
 using BRIDATO.ICompte.Gestion;
 using BRIDATO.ICompte.Gestion.Dossier.D_Compta;
 using BRIDATO.ICompte.Gestion.Entites.API;
 using BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta;
-using BRIDATO.ICompte.Gestion.Entites.Globales;
-using BRIDATO.PaieExpert.Gestion;
 using BRIDATO.SQL;
-using BRIDATO.UtilsDivers;
 using ICSharpCode.SharpZipLib.Zip;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using static BRIDATO.ICompte.Gestion.Entites.API.APIResultatEntite;
 
 namespace BRIDATO.DiaClient.Metier.iCompte
 {

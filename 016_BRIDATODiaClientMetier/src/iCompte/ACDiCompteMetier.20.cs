@@ -2,7 +2,6 @@ using System;
 using BRIDATO.SQL;
 using BRIDATO.Util;
 using BRIDATO.DiaClient.Gestion;
-using BRIDATO.DiaClient.Gestion.ErreurTraduite;
 
 using BRIDATO.DiaClient.Metier.iCompte.TableauDeBordDiaClient;
 
@@ -36,7 +35,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 CompteSystem.user,
                 CompteSystem.password,
                 DossierEnCours,
-                log:log)
+                calculerBalance: false, tracer: log)
                     )
                 {
                     // Unlike the ledger exports, this one passes an account pattern, not a from/to
@@ -84,7 +83,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                     CompteSystem.user,
                     CompteSystem.password,
                     DossierEnCours,
-                    log:log)
+                    calculerBalance: false, tracer: log)
                     )
                 {
                     // EditerGrandLivre takes three account ranges, client, supplier then general,
@@ -162,7 +161,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                     CompteSystem.user,
                     CompteSystem.password,
                     DossierEnCours,
-                    log:log)   
+                    calculerBalance: false, tracer: log)   
                    )
                 {
                     // The client bounds go in the client positions. All three lists are empty, so
@@ -225,7 +224,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                     CompteSystem.user,
                     CompteSystem.password,
                     DossierEnCours,
-                    log:log)   
+                    calculerBalance: false, tracer: log)   
                    )
                 {
                     // ListCli is passed through as given. An empty string means the same as the
@@ -278,7 +277,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                     CompteSystem.user,
                     CompteSystem.password,
                     DossierEnCours,
-                    log:log)
+                    calculerBalance: false, tracer: log)
                     )
                 {
                     // The bounds "F" to "FZZZZZZZZZZZZ" take in every code that sorts from "F" up
@@ -348,7 +347,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                     CompteSystem.user,
                     CompteSystem.password,
                     DossierEnCours,
-                    log:log)
+                    calculerBalance: false, tracer: log)
                     )
                 {
                     // The supplier bounds go in the supplier positions. The client and general
@@ -406,7 +405,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                     CompteSystem.user,
                     CompteSystem.password,
                     DossierEnCours,
-                    log:log))
+                    calculerBalance: false, tracer: log))
                 {
                     // ListFourn goes in the fifteenth argument, the supplier list position, next
                     // to the supplier range.
@@ -459,7 +458,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                     CompteSystem.user,
                     CompteSystem.password,
                     DossierEnCours,
-                    log:log)   
+                    calculerBalance: false, tracer: log)   
                     )
                 {
                     // Only the third range pair is filled, so client and supplier accounts are
@@ -528,7 +527,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                     CompteSystem.user,
                     CompteSystem.password,
                     DossierEnCours,
-                    log:log)
+                    calculerBalance: false, tracer: log)
                   )
                 {
                     // The letter filter is passed through and EviterCptSolde is fixed to true.
@@ -583,7 +582,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                     CompteSystem.user,
                     CompteSystem.password,
                     DossierEnCours,
-                    log:log)
+                    calculerBalance: false, tracer: log)
                  )
                 {
                     return mtierCom.ExecuterFonctioniCompteCOM<string>(
@@ -636,7 +635,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                         CompteSystem.user,
                         CompteSystem.password,
                         DossierEnCours,
-                        log: log)
+                        calculerBalance: false, tracer: log)
                     )
                 {
                     // The letter filter is fixed to 0 here, whatever the caller wanted, and the
@@ -700,7 +699,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                     CompteSystem.password,
                     DossierEnCours,
                     true,
-                    log:log)
+                    calculerBalance: false, tracer: log)
                    )
                 {
                     // The client range and list are filled, and the supplier and general slots
@@ -776,7 +775,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                     CompteSystem.password,
                     DossierEnCours,
                     true,
-                    log:log)
+                    calculerBalance: false, tracer: log)
                   )
                 {
                     // The supplier range goes in positions five and six, and the list goes in the
@@ -849,7 +848,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                     CompteSystem.password,
                     DossierEnCours,
                     true,
-                    log:log)
+                    calculerBalance: false, tracer: log)
                    )
                 {
                     // The general range and list fill the last pair and the last list slot.
@@ -927,7 +926,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                     CompteSystem.password,
                     DossierEnCours,
                     true,
-                    log:log)
+                    calculerBalance: false, tracer: log)
                     )
                 {
                     // Converting the double to decimal keeps about 15 significant digits, for
@@ -983,7 +982,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                     CompteSystem.password,
                     DossierEnCours,
                     true,
-                    log:log)   
+                    calculerBalance: false, tracer: log)   
                     )
                 {
                     // Client and supplier ranges are sent together, so one print can follow both
@@ -1030,7 +1029,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                            CompteSystem.password,
                            DossierEnCours,
                            false,
-                           log:log)
+                           calculerBalance: false, tracer: log)
                        )
                 {
                     // Both rights checks run inside the delegate, each time
@@ -1080,7 +1079,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                            CompteSystem.password,
                            DossierEnCours,
                            false,
-                           log:log)
+                           calculerBalance: false, tracer: log)
                        )
                 {
                     // DetailChiffreAffaire takes no arguments, and no rights flag is passed,

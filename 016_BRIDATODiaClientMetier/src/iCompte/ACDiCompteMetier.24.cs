@@ -1,18 +1,8 @@
-using BRIDATO.DiaClient.Metier.ICompte;
 using BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta;
-using BRIDATO.ExceptionsBRIDATO;
-using BRIDATO.ICompte.Gestion.DAO.COMDAO;
-using BRIDATO.InfoExepsBRIDATO;
-using BRIDATO.ICompte.Gestion.IDAO;
-using Ical.Net.DataTypes;
-using BRIDATO.ICompte.Gestion.Entites.Dossier.D_BaseSys;
 using BRIDATO.ICompte.Gestion.Entites.API;
-using BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.TDB;
 using TALRAVEX;
 using Bridato.UtilsDivers;
-using BRIDATO.ICompte.Gestion.Entites.Enums.Facture;
-using BRIDATO.Compression;
-using Exo.Outils.Extensions;
+using static BRIDATO.ICompte.Gestion.Entites.Enums.Facture;
 using BRIDATO.DiaClient.Metier.iCompte.MetierCom;
 
 namespace BRIDATO.DiaClient.Metier.iCompte

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using BRIDATO.DiaClient.Gestion;
-using BRIDATO.ICompte.Gestion.Requetes;
 using BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta;
 using BRIDATO.ICompte.Gestion.Entites.API;
 
@@ -40,24 +39,24 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 // after JnlDebut under the culture-sensitive string.CompareTo. Sorting ends on the
                 // line ID, so lines that tie on every other key still come out in a stable order.
                 foreach (var row in ContexteD_Compta.TableHistoLigneEcriture.Entites
-                    .Join(ContexteD_Compta.TableHistoEcriture.Entites, lei => lei.IDEcriture, eh => eh.ID, (lei, eh) => new { lei, eh })
-                    .Join(ContexteD_Compta.TableJournal.Entites, u => u.eh.IDJournal, j => j.ID, (u, j) => new { u.lei, u.eh, j })
-                    .Join(ContexteD_Compta.TableCompte.Entites, u => u.lei.IDCompte, c => c.ID, (u, c) => new { u.lei, u.eh, u.j, c })
-                    .Where(u => u.eh.Annee == DateDebut.Year && u.eh.Mois >= DateDebut.Month && u.j.Code.CompareTo(JnlDebut) >= 0)
-                    .OrderBy(u => u.j.Code).ThenBy(u => u.eh.DateEcriture).ThenBy(u => u.lei.Num).ThenBy(u => u.c.Code).ThenBy(u => u.lei.ID)
+                    .Join(ContexteD_Compta.TableHistoEcriture.Entites, lei => lei.HeCode, eh => eh.Id, (lei, eh) => new { lei, eh })
+                    .Join(ContexteD_Compta.TableJournal.Entites, u => u.eh.JnlCode, j => j.Id, (u, j) => new { u.lei, u.eh, j })
+                    .Join(ContexteD_Compta.TableCompte.Entites, u => u.lei.CptCode, c => c.Id, (u, c) => new { u.lei, u.eh, u.j, c })
+                    .Where(u => u.eh.Annee == DateDebut.Year && u.eh.Mois >= DateDebut.Month && u.j.Id.CompareTo(JnlDebut) >= 0)
+                    .OrderBy(u => u.j.Id).ThenBy(u => new DateTime(u.eh.Annee, u.eh.Mois, u.lei.Jour)).ThenBy(u => u.lei.Ordre).ThenBy(u => u.c.Id).ThenBy(u => u.lei.Id)
                     .Select(u => new
                     {
-                        Compte = u.c.Code,
-                        LibCompte = u.c.Libelle,
-                        Journal = u.j.Code,
-                        u.eh.DateEcriture,
-                        u.eh.Piece,
-                        LibEcriture = u.eh.LibelleEcriture,
+                        Compte = u.c.Id,
+                        LibCompte = u.c.Lib,
+                        Journal = u.j.Id,
+                        DateEcriture = new DateTime(u.eh.Annee, u.eh.Mois, u.lei.Jour),
+                        u.lei.Piece,
+                        LibEcriture = u.lei.Lib,
                         u.lei.DebOrg,
                         u.lei.CreOrg,
                         u.eh.Annee,
                         u.eh.Mois,
-                        u.eh.Jour,
+                        u.lei.Jour,
                     }))
                 {
                     APIEditionJournalEntite newrow = new APIEditionJournalEntite();
@@ -83,24 +82,24 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 // Same joins, filter and order as the history branch, applied to the current
                 // tables.
                 foreach (var row in ContexteD_Compta.TableLigneEcriture.Entites
-                    .Join(ContexteD_Compta.TableEcriture.Entites, lei => lei.IDEcriture, eh => eh.ID, (lei, eh) => new { lei, eh })
-                    .Join(ContexteD_Compta.TableJournal.Entites, u => u.eh.IDJournal, j => j.ID, (u, j) => new { u.lei, u.eh, j })
-                    .Join(ContexteD_Compta.TableCompte.Entites, u => u.lei.IDCompte, c => c.ID, (u, c) => new { u.lei, u.eh, u.j, c })
-                    .Where(u => u.eh.Annee == DateDebut.Year && u.eh.Mois >= DateDebut.Month && u.j.Code.CompareTo(JnlDebut) >= 0)
-                        .OrderBy(u => u.j.Code).ThenBy(u => u.eh.DateEcriture).ThenBy(u => u.lei.Num).ThenBy(u => u.c.Code).ThenBy(u => u.lei.ID)
+                    .Join(ContexteD_Compta.TableEcriture.Entites, lei => lei.EcrCode, eh => eh.Id, (lei, eh) => new { lei, eh })
+                    .Join(ContexteD_Compta.TableJournal.Entites, u => u.eh.JnlCode, j => j.Id, (u, j) => new { u.lei, u.eh, j })
+                    .Join(ContexteD_Compta.TableCompte.Entites, u => u.lei.CptCode, c => c.Id, (u, c) => new { u.lei, u.eh, u.j, c })
+                    .Where(u => u.eh.Annee == DateDebut.Year && u.eh.Mois >= DateDebut.Month && u.j.Id.CompareTo(JnlDebut) >= 0)
+                        .OrderBy(u => u.j.Id).ThenBy(u => new DateTime(u.eh.Annee, u.eh.Mois, u.lei.Jour)).ThenBy(u => u.lei.Ordre).ThenBy(u => u.c.Id).ThenBy(u => u.lei.Id)
                         .Select(u => new
                         {
-                            Compte = u.c.Code,
-                            LibCompte = u.c.Libelle,
-                            Journal = u.j.Code,
-                            u.eh.DateEcriture,
-                            u.eh.Piece,
-                            LibEcriture = u.eh.LibelleEcriture,
+                            Compte = u.c.Id,
+                            LibCompte = u.c.Lib,
+                            Journal = u.j.Id,
+                            DateEcriture = new DateTime(u.eh.Annee, u.eh.Mois, u.lei.Jour),
+                            u.lei.Piece,
+                            LibEcriture = u.lei.Lib,
                             u.lei.DebOrg,
                             u.lei.CreOrg,
                             u.eh.Annee,
                             u.eh.Mois,
-                            u.eh.Jour,
+                            u.lei.Jour,
                         }))
                 {
                     APIEditionJournalEntite newrow = new APIEditionJournalEntite();

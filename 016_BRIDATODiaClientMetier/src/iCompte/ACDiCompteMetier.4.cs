@@ -1,9 +1,6 @@
-using BRIDATO.DiaClient.Global;
-using BRIDATO.DiaClient.Metier.COM;
 using BRIDATO.ICompte.Gestion.Entites.API;
 using BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta;
 using BRIDATO.Util;
-using ACDiCompteMetierCOM;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -39,37 +36,37 @@ namespace BRIDATO.DiaClient.Metier.iCompte
             // Periods are compared as year*100+month, e.g. March 2024 gives 202403, so the range
             // covers every month from the start month to the end month inclusive, whatever the day
             // of the month.
-            foreach (var cerfa in ContexteD_Compta.TableCerfaTva.Entites.Where(c => (c.CtAnnee * 100 + c.CtMois) >= (DateDebut.Year * 100 + DateDebut.Month) && (c.CtAnnee * 100 + c.CtMois) <= (DateFinExercice.Year * 100 + DateFinExercice.Month)).Select(c => new
+            foreach (var cerfa in ContexteD_Compta.TableCerfaTva.Entites.Where(c => (c.Annee * 100 + c.Mois) >= (DateDebut.Year * 100 + DateDebut.Month) && (c.Annee * 100 + c.Mois) <= (DateFinExercice.Year * 100 + DateFinExercice.Month)).Select(c => new
             {
-                c.CtCode,
-                c.CtAnnee,
-                c.CtMois,
-                c.CtEdite,
-                c.CtTransmis,
-                c.CtCompta,
-                c.CtCumCaHt,
-                c.CtCumCaTva,
-                c.CtDejaDeclHt,
-                c.CtDejaDeclTva,
-                c.CtCumCaHtEnc,
-                c.CtCumCaTvaEnc,
-                c.CtCumCaHtEncSaisie,
-                c.CtCumCaTvaEncSaise,
-                c.CtSaisieEnc,
-                c.CtRemb,
-                c.CtDaaId,
-                c.CtAcompte,
-                c.CtGroupe,
-                c.CtDosReg,
-                c.CtCumFHT,
-                c.CtCumFTva,
-                c.CtDejaDeclHtDec,
-                c.CtDejaDeclTvaDec,
-                c.CtCumFHtDec,
-                c.CtCumFTvaDec,
-                c.CTCumFHtDecSaisie,
-                c.CTCumFTvaDecSaisie,
-                c.CTSaisieDec
+                CtCode = c.Id,
+                CtAnnee = c.Annee,
+                CtMois = c.Mois,
+                CtEdite = c.Edite,
+                CtTransmis = c.Transmis,
+                CtCompta = c.Compta,
+                CtCumCaHt = c.CumCaHt,
+                CtCumCaTva = c.CumCaTva,
+                CtDejaDeclHt = c.DejaDeclHt,
+                CtDejaDeclTva = c.DejaDeclTva,
+                CtCumCaHtEnc = c.CumCaHtEnc,
+                CtCumCaTvaEnc = c.CumCaTvaEnc,
+                CtCumCaHtEncSaisie = c.CumCaHtEncSaisie,
+                CtCumCaTvaEncSaise = c.CumCaTvaEncSaisie,
+                CtSaisieEnc = c.SaisieEnc,
+                CtRemb = c.Remb,
+                CtDaaId = c.DaaId,
+                CtAcompte = c.Acompte,
+                CtGroupe = c.Groupe,
+                CtDosReg = c.DosReg,
+                CtCumFHT = c.CumFHt,
+                CtCumFTva = c.CumFTva,
+                CtDejaDeclHtDec = c.DejaDeclHtDec,
+                CtDejaDeclTvaDec = c.DejaDeclTvaDec,
+                CtCumFHtDec = c.CumFHtDec,
+                CtCumFTvaDec = c.CumFTvaDec,
+                CTCumFHtDecSaisie = c.CumFHtDecSaisie,
+                CTCumFTvaDecSaisie = c.CumFTvaDecSaisie,
+                CTSaisieDec = c.SaisieDec
             }))
             {
                 // Annee and Mois are read with .Value, so a row with a null year or month throws

@@ -58,53 +58,54 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 // no filter on that id.
                 foreach (var _item in
                     from l in ContexteD_Compta.TableHistoLigneEcriture.Entites
-                    join e in ContexteD_Compta.TableHistoEcriture.Entites on l.EcrCode equals e.EcrCode
-                    join j in ContexteD_Compta.TableJournal.Entites on e.JnlCode equals j.Code
-                    join c in ContexteD_Compta.TableCompte.Entites on l.CptCode equals c.Code
-                    join b in ContexteD_Compta.TableBalance.Entites on c.Code equals b.CptCode
-                    join an in ContexteD_Compta.TableHistoAnalytique.Entites on (int?)l.LeCode equals an.LeCode into anas
+                    join e in ContexteD_Compta.TableHistoEcriture.Entites on l.HeCode equals e.Id
+                    join j in ContexteD_Compta.TableJournal.Entites on e.JnlCode equals j.Id
+                    join c in ContexteD_Compta.TableCompte.Entites on l.CptCode equals c.Id
+                    join b in ContexteD_Compta.TableBalance.Entites on c.Id equals b.Id
+                    join an in ContexteD_Compta.TableHistoAnalytique.Entites on (int?)l.Id equals an.HleCode into anas
                     from ana in (recupererAnalytique ? anas : Enumerable.Empty<HistoAnalytique>()).DefaultIfEmpty()
-                    where e.Date >= DateDebut && e.Date <= DateFin
-                        && (Lettrage == 'T' || (Lettrage == 'L') == !string.IsNullOrEmpty(l.LettrageN))
-                        && (!DateDebutModification.HasValue || e.DateModification >= DateDebutModification.Value)
-                        && (!DateFinModification.HasValue || e.DateModification <= DateFinModification.Value)
-                        && (ListeIdEcritures.Count == 0 || ListeIdEcritures.Contains(e.EcrCode))
-                        && (ListeIdLgnEcritures.Count == 0 || ListeIdLgnEcritures.Contains(l.LeCode))
-                        && (recupererANouveau || !e.ANouveau)
-                    orderby c.Code, e.Date, e.EcrCode, e.Piece, l.LeCode
+                    let dateEcriture = new DateTime(e.Annee, e.Mois, l.Jour)
+                    where dateEcriture >= DateDebut && dateEcriture <= DateFin
+                        && (Lettrage == 'T' || (Lettrage == 'L') == !string.IsNullOrEmpty(l.Let))
+                        && (!DateDebutModification.HasValue || e.DateSai >= DateDebutModification.Value)
+                        && (!DateFinModification.HasValue || e.DateSai <= DateFinModification.Value)
+                        && (ListeIdEcritures.Count == 0 || ListeIdEcritures.Contains(e.Id))
+                        && (ListeIdLgnEcritures.Count == 0 || ListeIdLgnEcritures.Contains(l.Id))
+                        && (recupererANouveau || j.Nature != (int)Journal.JnlNature.RAN)
+                    orderby c.Id, dateEcriture, e.Id, l.Piece, l.Id
                     select new
                     {
                         //Ligne
-                        Compte = c.Code,
-                        LibCompte = c.Libelle,
-                        Journal = j.Code,
-                        DateEcriture = e.Date,
-                        e.Piece,
-                        LibEcriture = l.Libelle,
-                        DebOrg = l.Debit,
-                        CreOrg = l.Credit,
-                        l.DebitEuro,
-                        l.CreditEuro,
-                        l.LettrageN,
-                        l.LettrageNp1,
-                        e.Revision,
+                        Compte = c.Id,
+                        LibCompte = c.Lib,
+                        Journal = j.Id,
+                        DateEcriture = dateEcriture,
+                        l.Piece,
+                        LibEcriture = l.Lib,
+                        DebOrg = l.DebOrg,
+                        CreOrg = l.CreOrg,
+                        DebitEuro = l.DebPiv,
+                        CreditEuro = l.CrePiv,
+                        LettrageN = l.Let,
+                        LettrageNp1 = l.Letp1,
+                        Revision = b.Rev,
                         e.Annee,
                         e.Mois,
-                        e.Jour,
-                        e.Monnaie,
-                        MonnaieISO = dictionnaireParitesLibIso != null && e.Monnaie != null && dictionnaireParitesLibIso.ContainsKey(e.Monnaie) ? dictionnaireParitesLibIso[e.Monnaie] : null,
-                        e.Taux,
+                        l.Jour,
+                        Monnaie = e.Mon,
+                        MonnaieISO = dictionnaireParitesLibIso != null && e.Mon != null && dictionnaireParitesLibIso.ContainsKey(e.Mon) ? dictionnaireParitesLibIso[e.Mon] : null,
+                        l.Taux,
                         l.Regl,
                         l.Qte,
                         l.UnCode,
-                        e.Facture,
+                        l.Facture,
                         e.Note,
                         Ana = ana,
-                        HistoLignesEcrituresGed = l.LignesEcrituresGed,
-                        HistoEcrituresGed = e.EcrituresGed,
-                        EcrCode = RecupererEcritureId ? e.EcrCode : 0,
-                        LeCode = RecupererEcritureId ? l.LeCode : 0,
-                        DateModificationEcriture = e.DateModification
+                        HistoLignesEcrituresGed = l.Ged,
+                        HistoEcrituresGed = e.Ged,
+                        EcrCode = RecupererEcritureId ? e.Id : 0,
+                        LeCode = RecupererEcritureId ? l.Id : 0,
+                        DateModificationEcriture = e.DateSai
                     })
                 {
                     // EcrCode and LeCode arrive as 0 when RecupererEcritureId is false, which
@@ -191,55 +192,56 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 // branch.
                 foreach (var _item in
                     from l in ContexteD_Compta.TableLigneEcriture.Entites
-                    join e in ContexteD_Compta.TableEcriture.Entites on l.EcrCode equals e.EcrCode
-                    join j in ContexteD_Compta.TableJournal.Entites on e.JnlCode equals j.Code
-                    join c in ContexteD_Compta.TableCompte.Entites on l.CptCode equals c.Code
-                    join b in ContexteD_Compta.TableBalance.Entites on c.Code equals b.CptCode
-                    join an in ContexteD_Compta.TableAnalytique.Entites on (int?)l.LeCode equals an.LeCode into anas
+                    join e in ContexteD_Compta.TableEcriture.Entites on l.EcrCode equals e.Id
+                    join j in ContexteD_Compta.TableJournal.Entites on e.JnlCode equals j.Id
+                    join c in ContexteD_Compta.TableCompte.Entites on l.CptCode equals c.Id
+                    join b in ContexteD_Compta.TableBalance.Entites on c.Id equals b.Id
+                    join an in ContexteD_Compta.TableAnalytique.Entites on (int?)l.Id equals an.LeCode into anas
                     from ana in (recupererAnalytique ? anas : Enumerable.Empty<Analytique>()).DefaultIfEmpty()
-                    join ech in ContexteD_Compta.TableEcheance.Entites on l.LeCode equals ech.LeCode into echeances
-                    where e.Date >= DateDebut && e.Date <= DateFin
-                        && (Lettrage == 'T' || (Lettrage == 'L') == !string.IsNullOrEmpty(l.LettrageN))
-                        && (!DateDebutModification.HasValue || e.DateModification >= DateDebutModification.Value)
-                        && (!DateFinModification.HasValue || e.DateModification <= DateFinModification.Value)
-                        && (ListeIdEcritures.Count == 0 || ListeIdEcritures.Contains(e.EcrCode))
-                        && (ListeIdLgnEcritures.Count == 0 || ListeIdLgnEcritures.Contains(l.LeCode))
-                        && (recupererANouveau || !e.ANouveau)
-                    orderby c.Code, e.Date, e.EcrCode, e.Piece, l.LeCode
+                    join ech in ContexteD_Compta.TableEcheance.Entites on l.Id equals ech.LeCode into echeances
+                    let dateEcriture = new DateTime(e.Annee, e.Mois, l.Jour)
+                    where dateEcriture >= DateDebut && dateEcriture <= DateFin
+                        && (Lettrage == 'T' || (Lettrage == 'L') == !string.IsNullOrEmpty(l.Let))
+                        && (!DateDebutModification.HasValue || e.DateSai >= DateDebutModification.Value)
+                        && (!DateFinModification.HasValue || e.DateSai <= DateFinModification.Value)
+                        && (ListeIdEcritures.Count == 0 || ListeIdEcritures.Contains(e.Id))
+                        && (ListeIdLgnEcritures.Count == 0 || ListeIdLgnEcritures.Contains(l.Id))
+                        && (recupererANouveau || j.Nature != (int)Journal.JnlNature.RAN)
+                    orderby c.Id, dateEcriture, e.Id, l.Piece, l.Id
                     select new
                     {
                         //Ligne
-                        Compte = c.Code,
-                        LibCompte = c.Libelle,
-                        Journal = j.Code,
-                        DateEcriture = e.Date,
-                        e.Piece,
-                        LibEcriture = l.Libelle,
-                        DebOrg = l.Debit,
-                        CreOrg = l.Credit,
-                        l.DebitEuro,
-                        l.CreditEuro,
-                        l.LettrageN,
-                        l.LettrageNp1,
-                        e.Revision,
+                        Compte = c.Id,
+                        LibCompte = c.Lib,
+                        Journal = j.Id,
+                        DateEcriture = dateEcriture,
+                        l.Piece,
+                        LibEcriture = l.Lib,
+                        DebOrg = l.DebOrg,
+                        CreOrg = l.CreOrg,
+                        DebitEuro = l.DebPiv,
+                        CreditEuro = l.CrePiv,
+                        LettrageN = l.Let,
+                        LettrageNp1 = l.Letp1,
+                        Revision = b.Rev,
                         e.Annee,
                         e.Mois,
-                        e.Jour,
-                        e.Monnaie,
-                        MonnaieISO = dictionnaireParitesLibIso != null && e.Monnaie != null && dictionnaireParitesLibIso.ContainsKey(e.Monnaie) ? dictionnaireParitesLibIso[e.Monnaie] : null,
-                        e.Taux,
+                        l.Jour,
+                        Monnaie = e.Mon,
+                        MonnaieISO = dictionnaireParitesLibIso != null && e.Mon != null && dictionnaireParitesLibIso.ContainsKey(e.Mon) ? dictionnaireParitesLibIso[e.Mon] : null,
+                        l.Taux,
                         l.Regl,
                         l.Qte,
                         l.UnCode,
-                        e.Facture,
+                        l.Facture,
                         e.Note,
                         Ana = ana,
-                        l.LignesEcrituresGed,
-                        e.EcrituresGed,
+                        LignesEcrituresGed = l.Ged,
+                        EcrituresGed = e.Ged,
                         Echeances = recupererEcheances ? echeances : null,
-                        EcrCode = RecupererEcritureId ? e.EcrCode : 0,
-                        LeCode = RecupererEcritureId ? l.LeCode : 0,
-                        DateModificationEcriture = e.DateModification
+                        EcrCode = RecupererEcritureId ? e.Id : 0,
+                        LeCode = RecupererEcritureId ? l.Id : 0,
+                        DateModificationEcriture = e.DateSai
                     })
                 {
                     // When the same line is repeated for several analytic splits, each repeated

@@ -1,13 +1,7 @@
 using BRIDATO.ICompte.Gestion.Entites.API;
 using BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta;
-using BRIDATO.ICompte.Gestion.Helpers;
 using BRIDATO.Util;
 using ICSharpCode.SharpZipLib.Zip;
-using TALRAVEX.Model.ClientApi;
-using OpenAI.Assistants;
-using OpenAI.Chat;
-using OpenAI.Files;
-using OpenAI.VectorStores;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -60,21 +54,21 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                     ContexteD_Compta.TableHistoLigneEcriture.SelectEnrsParCondition(string.Format("(CPT_CODE BETWEEN '{0}' AND '{1}') ", cptDebutSql, cptFinSql), "", "");
 
                     var QueryHistoLigneEcriture = ContexteD_Compta.TableHistoLigneEcriture.Entites.Join(ContexteD_Compta.TableHistoEcriture.Entites,
-                            lignes => lignes.EcrID,
-                            ecritures => ecritures.EcrID,
+                            lignes => lignes.HeCode,
+                            ecritures => ecritures.Id,
                             (lignes, ecritures) => new { Lignes = lignes, Ecritures = ecritures })
                             .Join(ContexteD_Compta.TableCompte.Entites,
                             temp => temp.Lignes.CptCode,
-                            comptes => comptes.CPT_Code,
+                            comptes => comptes.Id,
                             (temp, comptes) => new { Lignes = temp.Lignes, Ecritures = temp.Ecritures, Comptes = comptes })
-                            .Where((r) => (DateFin >= r.Ecritures.EcrDate && r.Ecritures.EcrDate >= DateDebut) || (recupererANouveau == true && r.Ecritures.JalCode == "AN"))
+                            .Where((r) => (DateFin >= new DateTime(r.Ecritures.Annee, r.Ecritures.Mois, r.Lignes.Jour) && new DateTime(r.Ecritures.Annee, r.Ecritures.Mois, r.Lignes.Jour) >= DateDebut) || (recupererANouveau == true && r.Ecritures.JnlCode == "AN"))
                             .OrderBy(temp => temp.Lignes.CptCode)
-                            .GroupBy(c => new { c.Comptes.Categorie, c.Comptes.CptCol }, c => c.Lignes)
+                            .GroupBy(c => new { Categorie = c.Comptes.Categ, CptCol = c.Comptes.Cptcol }, c => c.Lignes)
                             .Select(g => new
                             {
-                                Debit = g.Sum(t => t.LemDebit),
-                                Credit = g.Sum(t => t.LemCredit),
-                                Solde = g.Sum(t => t.LemCredit) - g.Sum(t => t.LemDebit),
+                                Debit = g.Sum(t => t.DebPiv),
+                                Credit = g.Sum(t => t.CrePiv),
+                                Solde = g.Sum(t => t.CrePiv) - g.Sum(t => t.DebPiv),
                                 CptCateg = g.Key.Categorie,
                                 CptCptCol = g.Key.CptCol
                             });
@@ -98,7 +92,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                         }
                         // The label and RegroupEc come from the account whose Numero equals the
                         // chosen code.
-                        balance.Lib = ContexteD_Compta.TableCompte.Entites.Where(c => c.Numero == balance.Code).First().Lib;
+                        balance.Lib = ContexteD_Compta.TableCompte.Entites.Where(c => c.Id == balance.Code).First().Lib;
                         // In the archived source, opening entries are not split out. Any AN lines
                         // kept by the filter are already inside Deb and Cre.
                         balance.ANouveau = 0;
@@ -107,7 +101,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                         // This Solde is credit minus debit, taken from the unrounded sums before
                         // rounding.
                         balance.Solde = Math.Round(e.Solde, 2);
-                        balance.RegEc = ContexteD_Compta.TableCompte.Entites.Where(c => c.Numero == balance.Code).First().RegroupEc;
+                        balance.RegEc = ContexteD_Compta.TableCompte.Entites.Where(c => c.Id == balance.Code).First().RegroupEc;
                         balance.CptCptCol = e.CptCptCol;
 
                         ListeBalance.Add(balance);
@@ -119,22 +113,22 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 ContexteD_Compta.TableHistoLigneEcriture.SelectEnrsParCondition(string.Format("(CPT_CODE BETWEEN '{0}' AND '{1}') ", cptDebutSql, cptFinSql), "", "");
 
                 var QueryBrouillardHistoLigneEcriture = ContexteD_Compta.TableHistoLigneEcriture.Entites.Join(ContexteD_Compta.TableHistoEcriture.Entites,
-                        lignes => lignes.EcrID,
-                        ecritures => ecritures.EcrID,
+                        lignes => lignes.HeCode,
+                        ecritures => ecritures.Id,
                         (lignes, ecritures) => new { Lignes = lignes, Ecritures = ecritures })
                         .Join(ContexteD_Compta.TableCompte.Entites,
                         temp => temp.Lignes.CptCode,
-                        comptes => comptes.CPT_Code,
+                        comptes => comptes.Id,
                         (temp, comptes) => new { Lignes = temp.Lignes, Ecritures = temp.Ecritures, Comptes = comptes })
-                        .Where((r) => (DateFin >= r.Ecritures.EcrDate && r.Ecritures.EcrDate >= DateDebut) || (recupererANouveau == true && r.Ecritures.JalCode == "AN"))
+                        .Where((r) => (DateFin >= new DateTime(r.Ecritures.Annee, r.Ecritures.Mois, r.Lignes.Jour) && new DateTime(r.Ecritures.Annee, r.Ecritures.Mois, r.Lignes.Jour) >= DateDebut) || (recupererANouveau == true && r.Ecritures.JnlCode == "AN"))
                         .OrderBy(temp => temp.Lignes.CptCode)
-                        .GroupBy(c => new { c.Lignes.CptCode, c.Comptes.Lib, c.Comptes.RegroupEc, c.Comptes.CptCol }, c => c.Lignes)
+                        .GroupBy(c => new { c.Lignes.CptCode, c.Comptes.Lib, c.Comptes.RegroupEc, CptCol = c.Comptes.Cptcol }, c => c.Lignes)
                         .Select(g => new
                         {
                             CptCode = g.Key.CptCode,
                             CptLib = g.Key.Lib,
-                            Debit = g.Sum(t => t.LemDebit),
-                            Credit = g.Sum(t => t.LemCredit),
+                            Debit = g.Sum(t => t.DebPiv),
+                            Credit = g.Sum(t => t.CrePiv),
                             CptRegEc = g.Key.RegroupEc,
                             CptCptCol = g.Key.CptCol
                         });
@@ -164,25 +158,25 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                     // Same range load as above, on the current tables this time.
                     ContexteD_Compta.TableLigneEcriture.SelectEnrsParCondition(string.Format("(CPT_CODE BETWEEN '{0}' AND '{1}') ", cptDebutSql, cptFinSql), "", "");
                     var EcrituresJournal = ContexteD_Compta.TableLigneEcriture.Entites.Join(ContexteD_Compta.TableEcriture.Entites,
-                          lignes => lignes.EcrID,
-                          ecritures => ecritures.EcrID,
+                          lignes => lignes.EcrCode,
+                          ecritures => ecritures.Id,
                       (lignes, ecritures) => new { Lignes = lignes, Ecritures = ecritures })
                       .Join(ContexteD_Compta.TableJournal.Entites,
-                        temp => temp.Ecritures.JalCode,
-                        journaux => journaux.JalCode,
+                        temp => temp.Ecritures.JnlCode,
+                        journaux => journaux.Id,
                         (temp, journaux) => new { Lignes = temp.Lignes, Ecritures = temp.Ecritures, Journaux = journaux })
                       .Join(ContexteD_Compta.TableCompte.Entites,
                         temp => temp.Lignes.CptCode,
-                        comptes => comptes.CPT_Code,
+                        comptes => comptes.Id,
                         (temp, comptes) => new { Lignes = temp.Lignes, Ecritures = temp.Ecritures, Journaux = temp.Journaux, Comptes = comptes })
-                        .Where((r) => (DateFin >= r.Ecritures.EcrDate && r.Ecritures.EcrDate >= DateDebut) || (r.Ecritures.JalCode == "AN" && recupererANouveau == true))
+                        .Where((r) => (DateFin >= new DateTime(r.Ecritures.Annee, r.Ecritures.Mois, r.Lignes.Jour) && new DateTime(r.Ecritures.Annee, r.Ecritures.Mois, r.Lignes.Jour) >= DateDebut) || (r.Ecritures.JnlCode == "AN" && recupererANouveau == true))
                         .OrderBy(temp => temp.Lignes.CptCode)
-                        .GroupBy(c => new { c.Comptes.Categorie, c.Comptes.CptCol }, c => new { c.Lignes, c.Journaux })
+                        .GroupBy(c => new { Categorie = c.Comptes.Categ, CptCol = c.Comptes.Cptcol }, c => new { c.Lignes, c.Journaux })
                         .Select(g => new
                         {
-                            DebitMouv = g.Sum(t => t.Lignes.LecMntDebit),
-                            CreditMouv = g.Sum(t => t.Lignes.LecMntCredit),
-                            MontantAN = g.Sum(t => (t.Journaux.JalCode == "AN" ? t.Lignes.LecMntCredit - t.Lignes.LecMntDebit : 0)),
+                            DebitMouv = g.Sum(t => t.Lignes.DebPiv),
+                            CreditMouv = g.Sum(t => t.Lignes.CrePiv),
+                            MontantAN = g.Sum(t => (t.Journaux.Id == "AN" ? t.Lignes.CrePiv - t.Lignes.DebPiv : 0)),
                             CptCateg = g.Key.Categorie,
                             CptCptCol = g.Key.CptCol
                         });
@@ -204,14 +198,14 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                         {
                             balance.Code = "40";
                         }
-                        balance.Lib = ContexteD_Compta.TableCompte.Entites.Where(c => c.Numero == balance.Code).First().Lib;
+                        balance.Lib = ContexteD_Compta.TableCompte.Entites.Where(c => c.Id == balance.Code).First().Lib;
                         balance.ANouveau = Math.Round(me.MontantAN, 2);
                         balance.Deb = Math.Round(me.DebitMouv, 2);
                         balance.Cre = Math.Round(me.CreditMouv, 2);
                         // Solde adds the opening amount to debit minus credit, all three already
                         // rounded to two decimals.
                         balance.Solde = Math.Round(balance.ANouveau + balance.Deb - balance.Cre, 2);
-                        balance.RegEc = ContexteD_Compta.TableCompte.Entites.Where(c => c.Numero == balance.Code).First().RegroupEc;
+                        balance.RegEc = ContexteD_Compta.TableCompte.Entites.Where(c => c.Id == balance.Code).First().RegroupEc;
                         balance.CptCptCol = me.CptCptCol;
 
                         ListeBalance.Add(balance);
@@ -221,27 +215,27 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 // Per-account rows from the current tables, added for every category.
                 ContexteD_Compta.TableLigneEcriture.SelectEnrsParCondition(string.Format("(CPT_CODE BETWEEN '{0}' AND '{1}') ", cptDebutSql, cptFinSql), "", "");
                 var Brouillard = ContexteD_Compta.TableLigneEcriture.Entites.Join(ContexteD_Compta.TableEcriture.Entites,
-                      lignes => lignes.EcrID,
-                      ecritures => ecritures.EcrID,
+                      lignes => lignes.EcrCode,
+                      ecritures => ecritures.Id,
                   (lignes, ecritures) => new { Lignes = lignes, Ecritures = ecritures })
                   .Join(ContexteD_Compta.TableJournal.Entites,
-                    temp => temp.Ecritures.JalCode,
-                    journaux => journaux.JalCode,
+                    temp => temp.Ecritures.JnlCode,
+                    journaux => journaux.Id,
                     (temp, journaux) => new { Lignes = temp.Lignes, Ecritures = temp.Ecritures, Journaux = journaux })
                   .Join(ContexteD_Compta.TableCompte.Entites,
                     temp => temp.Lignes.CptCode,
-                    comptes => comptes.CPT_Code,
+                    comptes => comptes.Id,
                     (temp, comptes) => new { Lignes = temp.Lignes, Ecritures = temp.Ecritures, Journaux = temp.Journaux, Comptes = comptes })
-                    .Where((r) => (DateFin >= r.Ecritures.EcrDate && r.Ecritures.EcrDate >= DateDebut) || (r.Ecritures.JalCode == "AN" && recupererANouveau == true))
+                    .Where((r) => (DateFin >= new DateTime(r.Ecritures.Annee, r.Ecritures.Mois, r.Lignes.Jour) && new DateTime(r.Ecritures.Annee, r.Ecritures.Mois, r.Lignes.Jour) >= DateDebut) || (r.Ecritures.JnlCode == "AN" && recupererANouveau == true))
                     .OrderBy(temp => temp.Lignes.CptCode)
-                    .GroupBy(c => new { c.Lignes.CptCode, c.Comptes.Lib, c.Comptes.RegroupEc, c.Comptes.CptCol }, c => new { c.Lignes, c.Journaux })
+                    .GroupBy(c => new { c.Lignes.CptCode, c.Comptes.Lib, c.Comptes.RegroupEc, CptCol = c.Comptes.Cptcol }, c => new { c.Lignes, c.Journaux })
                     .Select(g => new
                     {
                         CptCode = g.Key.CptCode,
                         CptLib = g.Key.Lib,
-                        DebitMouv = g.Sum(t => (t.Journaux.JalCode == "AN" ? 0 : t.Lignes.LecMntDebit)),
-                        CreditMouv = g.Sum(t => (t.Journaux.JalCode == "AN" ? 0 : t.Lignes.LecMntCredit)),
-                        MontantAN = g.Sum(t => (t.Journaux.JalCode == "AN" ? t.Lignes.LecMntCredit - t.Lignes.LecMntDebit : 0)),
+                        DebitMouv = g.Sum(t => (t.Journaux.Id == "AN" ? 0 : t.Lignes.DebPiv)),
+                        CreditMouv = g.Sum(t => (t.Journaux.Id == "AN" ? 0 : t.Lignes.CrePiv)),
+                        MontantAN = g.Sum(t => (t.Journaux.Id == "AN" ? t.Lignes.CrePiv - t.Lignes.DebPiv : 0)),
                         CptRegEc = g.Key.RegroupEc,
                         CptCptCol = g.Key.CptCol
                     });

@@ -1,18 +1,16 @@
-using BRIDATO.DiaClient.Gestion.GestionEDI;
 using BRIDATO.ICompte.Gestion.Commun.C_Compta;
 using BRIDATO.ICompte.Gestion.Dossier.D_Compta;
 using BRIDATO.ICompte.Gestion.Entites.Commun.C_Compta;
 using BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta;
-using BRIDATO.ICompte.Gestion.Entites.Enums.Facture;
-using BRIDATO.ICompte.Gestion.Entites.Mapping;
+using static BRIDATO.ICompte.Gestion.Entites.Enums.Facture;
 using BRIDATO.Log;
 using BRIDATO.Util;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using UtilsDivers;
 using Type = BRIDATO.ICompte.Gestion.Entites.Enums.Facture.Type;
+using BridatoBanqueParam = BRIDATO.ICompte.Gestion.Entites.Commun.C_Compta.BridatoBanqueParam;
 
 namespace BRIDATO.DiaClient.Metier.iCompte
 {

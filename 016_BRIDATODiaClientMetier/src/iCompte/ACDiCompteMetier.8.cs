@@ -1,4 +1,3 @@
-using BRIDATO.Proxy.ICompte;
 using BRIDATO.ICompte.Gestion.Entites.Commun.C_Compta;
 using BRIDATO.ICompte.Gestion.Commun.C_Compta;
 

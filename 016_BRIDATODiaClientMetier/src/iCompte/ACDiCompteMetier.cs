@@ -9,11 +9,9 @@ using BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta;
 using BRIDATO.Log;
 using BRIDATO.SQL;
 using BRIDATO.Util;
-using BRIDATO.Util.Divers;
 using System;
 using System.Linq;
 using System.Runtime.InteropServices;
-using static BRIDATO.Util.BRIDATOConstantes;
 
 namespace BRIDATO.DiaClient.Metier.iCompte
 {
@@ -249,7 +247,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
             // data.
             bridatoBanqueInfo.Cpt = string.Empty;
             bridatoBanqueInfo.Note = string.Empty;
-            bridatoBanqueInfo.LiGed = new BridatoBanqueDocument(ligneReleve.IdDocument, ligneReleve.OrgDocument).BridatoBanqueDocumentToLiGed();
+            bridatoBanqueInfo.LiGed = UtilsBridatoBanque.BridatoBanqueDocumentToLiGed(new BridatoBanqueDocument(ligneReleve.IdDocument, ligneReleve.OrgDocument));
             ContexteD_Compta.TableBridatoBanqueVentile.DeleteEnregistrements($"BRIDATO_LI_CODE = {bridatoBanqueInfo.LiCode}");
 
             var nb = ligneReleve.LignesVentilation.Length;

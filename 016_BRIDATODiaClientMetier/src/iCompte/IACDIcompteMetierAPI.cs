@@ -1,6 +1,5 @@
 #region NameSpace
 
-using BRIDATO.ICompte.API.AccesDonnees;
 using BRIDATO.ICompte.Gestion.Entites.API;
 using BRIDATO.ICompte.Gestion.Entites.Dossier;
 using System;

@@ -11,6 +11,8 @@ using System.Runtime.InteropServices;
 
 namespace BRIDATO.DiaClient.Metier.iCompte
 {
+	using Avancement = BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.Avancement;
+
 	/// <summary>
 	/// Gestion des entités du dossier de Compta
 	/// </summary>

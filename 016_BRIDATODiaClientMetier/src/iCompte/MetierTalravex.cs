@@ -1,12 +1,13 @@
 using BRIDATO.ICompte.Gestion.Entites.Commun.C_Compta;
 using BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta;
-using BRIDATO.Util.ACDOCR;
-using BRIDATO.Util.WebServices.Providers.OpenAI;
+using static BRIDATO.Util.ACDOCR;
 
 using Bridato.UtilsDivers;
 
 using System;
 using System.Linq;
+using RecoTiers = BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.RecoTiers;
+using Tiers = BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.Tiers;
 
 namespace BRIDATO.DiaClient.Metier.iCompte
 {

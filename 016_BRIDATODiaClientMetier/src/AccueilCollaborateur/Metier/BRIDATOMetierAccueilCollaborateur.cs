@@ -1,5 +1,5 @@
 using BRIDATO.DiaClient.Gestion;
-using BRIDATO.DiaClient.Metier.AccueilCollaborateur.Objet;
+using BRIDATO.DiaClient.Metier.Hyperviseur.Objet;
 using BRIDATO.Util;
 using System;
 using System.Collections.Generic;
@@ -55,11 +55,11 @@ namespace BRIDATO.DiaClient.Metier.AccueilCollaborateur.Metier
             BRIDATOTableListe tableListe = new BRIDATOTableListe(cnxDia);
             BRIDATOEnumListesComposant[] composants = new BRIDATOEnumListesComposant[]
             {
-                BRIDATOEnumListesComposant.COMPOSANT_DOSSIER,
+                BRIDATOEnumListesComposant._LST_CP_CONTACT_ADRESSE,
             };
 
             // Without a current staff member the code passed on is null.
-            return tableListe.RecupererListes(cnxDia.collabEnCours?.sCode, composants);
+            return composants.SelectMany(T => tableListe.recupListes(cnxDia.collabEnCours?.sCode, T)).ToArray();
         }
 
         public List<BRIDATOEnrAdresse> FiltrerPortefeuille(BRIDATODossierFiltre filtre)

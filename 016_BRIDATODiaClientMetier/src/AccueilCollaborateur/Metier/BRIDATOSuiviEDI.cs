@@ -23,7 +23,7 @@ namespace BRIDATO.DiaClient.Metier.AccueilCollaborateur.Metier
         /// <summary>
         /// Paiement reçu
         /// </summary>
-        [SuiviEDIRelations(Avancement.Enum.BRIDATOCodeFamilleEnum.CE_EDI_CET, Avancement.Enum.BRIDATOCodeFamilleEnum.CE_EDI_IS, Avancement.Enum.BRIDATOCodeFamilleEnum.CE_EDI_TS, Avancement.Enum.BRIDATOCodeFamilleEnum.CE_EDI_TVVI, Avancement.Enum.BRIDATOCodeFamilleEnum.CE_EDI_TGA)]
+        [SuiviEDIRelations(Avancement.Enum.BRIDATOCodeFamilleEnum.CE_EDI_CET, Avancement.Enum.BRIDATOCodeFamilleEnum.CE_EDI_IS, Avancement.Enum.BRIDATOCodeFamilleEnum.CE_EDI_TS, Avancement.Enum.BRIDATOCodeFamilleEnum.CE_EDI_TVV, Avancement.Enum.BRIDATOCodeFamilleEnum.CE_EDI_TGA)]
         Paiement = 2,
 
         /// <summary>

@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Collections.Generic;
 namespace BRIDATO.DiaClient.Metier.Comptabilite.IN;
 
 /// <summary>

@@ -1,3 +1,8 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Collections.Generic;
 using System.Text;
 
 namespace BRIDATO.DiaClient.Metier.Comptabilite.IN;

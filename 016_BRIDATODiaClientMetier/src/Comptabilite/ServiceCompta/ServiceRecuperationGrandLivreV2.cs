@@ -1,5 +1,4 @@
 using BRIDATO.DiaClient.Metier.Comptabilite.Entites.API;
-using BRIDATO.DiaClient.Metier.Comptabilite.Entites.Donnee.Compta;
 using BRIDATO.DiaClient.Metier.Comptabilite.Modeles.Donnee.Compta;
 using BRIDATO.DiaClient.Metier.Comptabilite.Modeles.Donnee.Compta.V2;
 using FiltreGL = BRIDATO.DiaClient.Metier.Comptabilite.Modeles.Donnee.Compta.V2.FiltreGrandsLivresBaseV2;

@@ -20,7 +20,7 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite.ServiceCompta
 
         #endregion
 
-        public ServiceRecuperationHistoGrandLivre(BRIDATOWebServiceCompta metier, Modeles.Donnee.Compta.FiltreGrandsLivresBase filtre) : base(metier, filtre)
+        public ServiceRecuperationHistoGrandLivre(BRIDATOWebServiceCompta metier, Comptabilite.Modeles.Donnee.Compta.FiltreGrandsLivresBase filtre) : base(metier, filtre)
         {
             tableEcr = TABLE_HISTO_ECRITURE;
             tableLigneEcr = TABLE_HISTO_LIGNE_ECRITURE;

@@ -1,6 +1,5 @@
 using BRIDATO.DiaClient.Metier.Entite;
 using BRIDATO.Util;
-using BRIDATO.Util.Annotation;
 using System;
 
 namespace BRIDATO.DiaClient.Metier.DiaClient.Entite

@@ -1,4 +1,3 @@
-using BRIDATO.Data;
 using BRIDATO.DiaClient.Gestion;
 using BRIDATO.DiaClient.Metier.Entite;
 

@@ -6,7 +6,7 @@ namespace BRIDATO.DiaClient.Metier.DiaClient.Entite
   /// <summary>
   /// Tree criterion wrapper; both code and label write through to the record.
   /// </summary>
-  public class BRIDATOEntiteGedCritereArborescence : Metier.Entite.BRIDATOEntiteDia
+  public class BRIDATOEntiteGedCritereArborescence : BRIDATO.DiaClient.Metier.Entite.BRIDATOEntiteDia
   {
     #region Variables
 

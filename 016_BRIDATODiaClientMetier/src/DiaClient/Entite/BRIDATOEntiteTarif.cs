@@ -6,7 +6,7 @@ namespace BRIDATO.DiaClient.Metier.DiaClient.Entite
   /// <summary>
   /// Price list wrapper: the code can be changed, while setting the label has no effect.
   /// </summary>
-  public class BRIDATOEntiteTarif : Metier.Entite.BRIDATOEntiteDia
+  public class BRIDATOEntiteTarif : BRIDATO.DiaClient.Metier.Entite.BRIDATOEntiteDia
   {
     #region Variables
 

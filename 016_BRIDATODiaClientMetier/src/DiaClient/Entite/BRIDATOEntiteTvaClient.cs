@@ -5,7 +5,7 @@ namespace BRIDATO.DiaClient.Metier.DiaClient.Entite
   /// <summary>
   /// VAT code wrapper: only the code writes through; assigning the label is ignored.
   /// </summary>
-  public class BRIDATOEntiteTvaClient : Metier.Entite.BRIDATOEntiteDia
+  public class BRIDATOEntiteTvaClient : BRIDATO.DiaClient.Metier.Entite.BRIDATOEntiteDia
   {
     #region Variables
 

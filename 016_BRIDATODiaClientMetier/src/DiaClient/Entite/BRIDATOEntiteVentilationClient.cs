@@ -5,7 +5,7 @@ namespace BRIDATO.DiaClient.Metier.DiaClient.Entite
   /// <summary>
   /// Breakdown code wrapper: Code writes through to the record, Libelle is read-only in effect.
   /// </summary>
-  public class BRIDATOEntiteVentilationClient : Metier.Entite.BRIDATOEntiteDia
+  public class BRIDATOEntiteVentilationClient : BRIDATO.DiaClient.Metier.Entite.BRIDATOEntiteDia
   {
     #region Variables
 

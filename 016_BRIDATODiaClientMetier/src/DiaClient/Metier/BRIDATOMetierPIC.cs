@@ -1,5 +1,4 @@
 using BRIDATO.DiaClient.Gestion;
-using BRIDATO.DiaClient.Gestion.iSuite.Enum;
 using BRIDATO.DiaClient.Metier.DiaClient.Entite.PIC;
 using BRIDATO.DiaClient.Metier.DiaClient.Entite.PIC.Facture;
 using BRIDATO.DiaClient.Metier.DiaClient.Entite.PIC.OnBoarding;
@@ -7,7 +6,6 @@ using BRIDATO.DiaClient.Metier.DiaClient.Objet.PIC.Facture;
 using BRIDATO.DiaClient.Metier.DiaClient.Objet.PIC.LigneAnnuaire;
 using BRIDATO.DiaClient.Metier.DiaClient.Objet.PIC.Webhook;
 using BRIDATO.DiaClient.Metier.DiaClient.Objet.PIC.Webhook.Exceptions;
-using BRIDATO.DiaClient.Metier.EspaceClient.Metier;
 using BRIDATO.Log;
 using BRIDATO.SQL;
 using BRIDATO.Util;
@@ -55,7 +53,7 @@ namespace BRIDATO.DiaClient.Metier.DiaClient.Metier
             }
         }
 
-        public BRIDATOMetierPIC(BRIDATO.DiaClient.Gestion.BRIDATOBddDiaClientCnx cnx) : base(cnx)
+        public BRIDATOMetierPIC(BRIDATOBddDiaClientCnx cnx) : base(cnx)
         {
             BRIDATOLog.Log("Adhesion PDP - Constructeur MetierPIC");
             _httpClient = new HttpClient()

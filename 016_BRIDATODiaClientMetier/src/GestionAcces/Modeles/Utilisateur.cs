@@ -47,7 +47,7 @@ namespace BRIDATO.DiaClient.Metier.GestionAcces.Modeles
             // Détermine le rôle
             if (webuser.HasRole(BRIDATOEnrWebuser_adresse.EnumWuserType.SALARIE))
                 Role = BRIDATOEnumGestionAccesRoleUtilisateur.Collaborateur;
-            else if (webuser.HasRole(BRIDATOEnrWebuser_adresse.EnumWuserType.LICENCE))
+            else if (webuser.HasRole(BRIDATOEnrWebuser_adresse.EnumWuserType.ADMINISTRATEUR))
                 Role = BRIDATOEnumGestionAccesRoleUtilisateur.Administrateur;
             else
                 Role = BRIDATOEnumGestionAccesRoleUtilisateur.Utilisateur;

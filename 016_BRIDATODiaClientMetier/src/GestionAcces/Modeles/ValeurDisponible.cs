@@ -1,5 +1,5 @@
 using System;
-using BRIDATO.DiaClient.Gestion.Connexion.Enum;
+using BRIDATO.DiaClient.Gestion;
 
 namespace BRIDATO.DiaClient.Metier.GestionAcces.Modeles
 {

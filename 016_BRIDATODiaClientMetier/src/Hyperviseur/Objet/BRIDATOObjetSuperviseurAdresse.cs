@@ -23,6 +23,8 @@ namespace BRIDATO.DiaClient.Metier.Hyperviseur.Objet
         public string Exercice { get; set; }
 
         public bool Sorti { get; set; }
+
+        public bool Favori { get; set; }
         #endregion
     }
 

@@ -1,3 +1,4 @@
+using System;
 using BRIDATO.DiaClient.Metier.PlateformeAgreee.Modeles;
 
 namespace BRIDATO.DiaClient.Metier.PlateformeAgreee.Exceptions

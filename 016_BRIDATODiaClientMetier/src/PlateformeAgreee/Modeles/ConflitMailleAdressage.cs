@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using BRIDATO.DiaClient.Gestion.PA.Enum;
 
 namespace BRIDATO.DiaClient.Metier.PlateformeAgreee.Modeles;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using BRIDATO.DiaClient.Gestion;
 using BRIDATO.DiaClient.Metier.PlateformeAgreee.Exceptions;
 

@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using BRIDATO.DiaClient.Gestion;
 using BRIDATO.Util;
 

@@ -14,6 +14,12 @@ namespace BRIDATO.DiaClient.Metier.SuiviFactures.Enums
 		Paniere,
 
 		/// <summary>
+		/// Facture non intégrée en comptabilité : celle de la panière (valeur 0).
+		/// </summary>
+		[Description("Panière")]
+		FactureNonIntegree = Paniere,
+
+		/// <summary>
 		/// Source depuis la comptabilité.
 		/// </summary>
 		[Description("Comptabilité")]

@@ -13,9 +13,9 @@ public enum BRIDATOEnumTypeFacture
 	/// The attribute ties each type to a BRIDATOEnumFamilleType.
 	/// </summary>
 	[Description("Achat")]
-	[BRIDATOAttributFamilleTypeIDepot(BRIDATOEnumFamilleType.FournAchat)]
+	[BRIDATOAttributFamilleTypeIDepot(BRIDATOEnumFamilleType._TYPE_FACTURES_ACHAT)]
 	Achat = 1,
 	[Description("Vente")]
-	[BRIDATOAttributFamilleTypeIDepot(BRIDATOEnumFamilleType.CliVente)]
+	[BRIDATOAttributFamilleTypeIDepot(BRIDATOEnumFamilleType._TYPE_FACTURES_VENTE)]
 	Vente = 2,
 }

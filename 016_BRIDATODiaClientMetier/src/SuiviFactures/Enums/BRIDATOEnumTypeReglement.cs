@@ -8,6 +8,11 @@ namespace BRIDATO.DiaClient.Metier.SuiviFactures.Enums
 	public enum BRIDATOEnumTypeReglement
 	{
 		/// <summary>
+		/// Aucun filtre sur le type de règlement (valeur par défaut d'un filtre).
+		/// </summary>
+		[Description("Tous")]
+		AucunReglement = 0,
+		/// <summary>
 		/// Aucun règlement de type aucun
 		/// </summary>
 		[Description("Aucun")]

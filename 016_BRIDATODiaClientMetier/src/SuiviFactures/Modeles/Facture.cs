@@ -2,6 +2,7 @@ using BRIDATO.DiaClient.Gestion;
 using BRIDATO.DiaClient.Metier.Comptabilite.Entites.Compta;
 using BRIDATO.DiaClient.Metier.PlateformeAgreee.Enums.Facture;
 using BRIDATO.DiaClient.Metier.SuiviFactures.Enums;
+using BRIDATOEnumEtat = BRIDATO.DiaClient.Metier.SuiviFactures.Enums.BRIDATOEnumEtat;
 using BRIDATO.DiaClient.Metier.SuiviFactures.Modeles.Donnees;
 using BRIDATO.Util;
 using System;

@@ -1,8 +1,8 @@
 using System;
 using System.Threading;
+using ACDiCompteMetierCom;
 using BRIDATO.DiaClient.Gestion;
 using BRIDATO.Log;
-using ACDiCompteMetierCom;
 using BRIDATO.Util;
 
 

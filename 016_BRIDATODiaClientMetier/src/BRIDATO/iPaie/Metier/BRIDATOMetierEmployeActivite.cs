@@ -5,6 +5,14 @@ using System.Data;
 
 using BRIDATO.SQL;
 using BRIDATO.iPaie.Gestion;
+using BRIDATOEnrActivite = BRIDATO.iPaie.Gestion.BRIDATOEnrActivite;
+using BRIDATOEnrTitre = BRIDATO.iPaie.Gestion.BRIDATOEnrTitre;
+using BRIDATOEnrPays = BRIDATO.iPaie.Gestion.BRIDATOEnrPays;
+using BRIDATOEnrService = BRIDATO.iPaie.Gestion.BRIDATOEnrService;
+using BRIDATOTableActivite = BRIDATO.iPaie.Gestion.BRIDATOTableActivite;
+using BRIDATOTablePays = BRIDATO.iPaie.Gestion.BRIDATOTablePays;
+using BRIDATOTableService = BRIDATO.iPaie.Gestion.BRIDATOTableService;
+using BRIDATOTableTitre = BRIDATO.iPaie.Gestion.BRIDATOTableTitre;
 using BRIDATO.DiaClient.Gestion;
 using BRIDATO.DiaClient.Metier;
 using BRIDATO.Util;

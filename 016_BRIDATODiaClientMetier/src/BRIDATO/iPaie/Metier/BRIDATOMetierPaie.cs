@@ -1,11 +1,8 @@
 using BRIDATO.DiaClient.Gestion;
 using BRIDATO.DiaClient.Metier;
-using BRIDATO.iPaie.Enums;
 using BRIDATO.Log;
-using BRIDATO.Net.Mail;
 using BRIDATO.SQL;
 using BRIDATO.Util;
-using BRIDATO.Util.Xls;
 using System;
 
 namespace BRIDATO.iPaie.Metier

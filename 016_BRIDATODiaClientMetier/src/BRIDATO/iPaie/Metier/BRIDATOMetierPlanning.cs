@@ -7,6 +7,8 @@ using BRIDATO.Util;
 using BRIDATO.DiaClient.Metier;
 using BRIDATO.DiaClient.Gestion;
 using BRIDATO.iPaie.Gestion;
+using BRIDATOEnrActivite = BRIDATO.iPaie.Gestion.BRIDATOEnrActivite;
+using BRIDATOTableActivite = BRIDATO.iPaie.Gestion.BRIDATOTableActivite;
 using BRIDATO.iPaie.Metier;
 
 namespace BRIDATO.iPaie.Metier

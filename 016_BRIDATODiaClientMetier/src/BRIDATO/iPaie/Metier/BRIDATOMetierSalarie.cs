@@ -1,7 +1,7 @@
 using BRIDATO.DiaClient.Gestion;
-using BRIDATO.DiaClient.Gestion.Connexion.Enum;
 using BRIDATO.DiaClient.Metier;
 using BRIDATO.iPaie.Gestion;
+using BRIDATOEnrActivite = BRIDATO.iPaie.Gestion.BRIDATOEnrActivite;
 using BRIDATO.Util;
 using Newtonsoft.Json;
 using System;

@@ -1,4 +1,3 @@
-using BRIDATO.Util.Attributes;
 
 namespace BRIDATO.DiaClient.Metier.Chift.Modeles.APIConnections
 {

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using BRIDATO.DiaClient.Metier.Comptabilite.Modeles.Donnee.Compta;
 using BRIDATO.DiaClient.Metier.SuiviFactures.Modeles.Donnees;
 

@@ -1,3 +1,4 @@
+using System;
 namespace BRIDATO.DiaClient.Metier.Comptabilite.IN.Attributs;
 
 /// <summary>

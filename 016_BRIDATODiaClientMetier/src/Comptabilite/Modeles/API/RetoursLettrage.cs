@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 namespace BRIDATO.DiaClient.Metier.Comptabilite.Modeles.API

@@ -1,5 +1,4 @@
 using BRIDATO.DiaClient.Metier.Comptabilite.Modeles.Donnee.Compta.V2;
-using BRIDATO.DiaClient.Metier.Comptabilite.Modeles.Utilitaires;
 
 namespace BRIDATO.DiaClient.Metier.Comptabilite.ServiceCompta.V2
 {

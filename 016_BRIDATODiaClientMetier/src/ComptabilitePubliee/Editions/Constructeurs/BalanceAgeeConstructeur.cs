@@ -221,7 +221,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Constructeurs
             Constructeurs.Commun.EditionBuildResultPlaceholders.RemplirContenuTableOuEtatVide(
                 res,
                 htmlTable,
-                nbColonnes: centralisee ? 8 : 9);
+                colspan: centralisee ? 8 : 9);
         }
     }
 }

@@ -69,8 +69,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Constructeurs
                 p.DateDebut,
                 p.DateFin,
                 p.Regroupement,
-                ct,
-                avecLibelle: false);
+                ct);
 
             var tComptes = depot.LireComptesAsync(
                 requete.Contexte,
@@ -79,7 +78,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Constructeurs
                 compteFin,
                 p.Regroupement,
                 ct,
-                avecLibelles: true);
+                inclureMetaCsv: true);
 
             await Task.WhenAll(tMvtN, tComptes).ConfigureAwait(false);
 
@@ -103,8 +102,8 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Constructeurs
             var lignes = regles.ConstruireLignes(
                 lignesMvtN,
                 new List<CompteDto>(),
-                ligneOpt: opt,
-                libelleDeCode: code =>
+                options: opt,
+                getLibelleCompteOrEmpty: code =>
                 {
                     string? lib;
                     return indexLibelles.TryGetValue(code ?? "", out lib) ? (lib ?? "") : "";
@@ -167,8 +166,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Constructeurs
                     compteDebut, compteFin,
                     p.DateDebut, p.DateFin,
                     p.Regroupement,
-                    ct,
-                    avecLibelle: false);
+                    ct);
 
             Task<List<BalanceMouvementDto>> tMvtN1 =
                     depot.LireMouvementsAsync(
@@ -177,8 +175,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Constructeurs
                         compteDebut, compteFin,
                         debutN1, finN1,
                         p.Regroupement,
-                        ct,
-                        avecLibelle: true);
+                        ct);
 
             Task<List<CompteDto>> tComptesLibelles =
                     depot.LireComptesAsync(
@@ -187,7 +184,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Constructeurs
                         compteDebut, compteFin,
                         p.Regroupement,
                         ct,
-                        avecLibelles: alsoCsv);
+                        inclureMetaCsv: alsoCsv);
 
             Task<List<CompteDto>> tComptesSansMvt = Task.FromResult(new List<CompteDto>());
             if (p.InclureComptesSansMouvement)
@@ -238,8 +235,8 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Constructeurs
             var lignesN = regles.ConstruireLignes(
                 lignesMvtN,
                 comptesSansMvt,
-                ligneOpt: opt,
-                libelleDeCode: code =>
+                options: opt,
+                getLibelleCompteOrEmpty: code =>
                 {
                     string? lib;
                     return indexLibelles.TryGetValue(code ?? "", out lib) ? (lib ?? "") : "";
@@ -250,8 +247,8 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Constructeurs
             var lignesNMvtOnly = regles.ConstruireLignes(
                 lignesMvtN1,
                 new List<CompteDto>(),
-                ligneOpt: opt,
-                libelleDeCode: code =>
+                options: opt,
+                getLibelleCompteOrEmpty: code =>
                 {
                     string? lib;
                     return indexLibelles.TryGetValue(code ?? "", out lib) ? (lib ?? "") : "";
@@ -298,8 +295,8 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Constructeurs
                 var lignesCsv = regles.ConstruireLignes(
                     lignesMvtN,
                     new List<CompteDto>(),
-                    ligneOpt: optCsv,
-                    libelleDeCode: code =>
+                    options: optCsv,
+                    getLibelleCompteOrEmpty: code =>
                     {
                         string? lib;
                         return indexLibelles.TryGetValue(code ?? "", out lib) ? (lib ?? "") : "";

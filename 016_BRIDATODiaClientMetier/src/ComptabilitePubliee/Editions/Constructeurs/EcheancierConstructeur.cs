@@ -166,7 +166,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Constructeurs
 		    EditionBuildResultPlaceholders.RemplirContenuTableOuEtatVide(
 		        res,
 		        htmlTable,
-		        colonnesAttendues: 9
+		        colspan: 9
 		    );
 		}
 	}

@@ -110,7 +110,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Constructeurs
 		    EditionBuildResultPlaceholders.RemplirContenuTableOuEtatVide(
 		        res,
 		        lignesHtml,
-		        colonnesAttendues: 7
+		        colspan: 7
 		    );
 
 		    res.BodyPlaceholders["CHOIX_LETTRAGE"] =

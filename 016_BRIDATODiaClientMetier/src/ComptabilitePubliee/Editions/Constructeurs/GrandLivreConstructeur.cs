@@ -52,7 +52,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Constructeurs
             // repository and the ledger rules only ever see these two modes.
             BRIDATOEnumEditionModeLettrage modeLettrage = (p.Lettrage == BRIDATOEnumEditionModeLettrage.NonLettreSeulement)
                 ? BRIDATOEnumEditionModeLettrage.NonLettreSeulement
-                : BRIDATOEnumEditionModeLettrage.Tous;
+                : BRIDATOEnumEditionModeLettrage.LettreEtNonLettre;
 
             var depot = new DepotGrandLivreSql();
 

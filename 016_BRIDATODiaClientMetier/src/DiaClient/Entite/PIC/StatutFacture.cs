@@ -1,4 +1,3 @@
-using BRIDATO.DiaClient.Metier.Brique.Macro.Core.Enum;
 using System.ComponentModel.DataAnnotations;
 
 namespace BRIDATO.DiaClient.Metier.DiaClient.Entite.PIC

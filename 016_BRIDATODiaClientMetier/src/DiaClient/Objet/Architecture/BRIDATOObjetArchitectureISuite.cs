@@ -7,8 +7,6 @@ using Microsoft.Win32;
 using System.Linq;
 using BRIDATO.DiaClient.Metier.Bridge.Internal;
 using BRIDATO.DiaClient.Metier.Bridge;
-using BRIDATO.DiaClient.Gestion.iSuite.Enum;
-using BRIDATO.DiaClient.Gestion.iSuite;
 using System.Threading.Tasks;
 using System;
 using BRIDATO.DiaClient.Metier.DiaClient.Enums.Architecture;

@@ -13,6 +13,11 @@ public enum BRIDATOEnumStatutFacture
 	[Description("Non transmis / aucun")]
 	NonTransmis = 0,
 	/// <summary>
+	/// Facture du panier (papier dématérialisé) sans statut de la plateforme : même valeur que NonTransmis.
+	/// </summary>
+	[Description("Non transmis / aucun")]
+	Dematerialisee = NonTransmis,
+	/// <summary>
 	/// Facture electronique déposée
 	/// </summary>
 	[Description("Déposée")]

@@ -1,3 +1,4 @@
+using System;
 using Newtonsoft.Json;
 
 namespace BRIDATO.DiaClient.Metier.PlateformeAgreee.Modeles.LigneAnnuaire;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using BRIDATO.DiaClient.Metier.PlateformeAgreee.Enums;
 using BRIDATO.DiaClient.Gestion;
 

@@ -1,3 +1,4 @@
+using System;
 using Microsoft.IdentityModel.JsonWebTokens;
 using Newtonsoft.Json;
 

@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel.DataAnnotations;
 using BRIDATO.DiaClient.Metier.PlateformeAgreee.Enums.Facture;
 using Newtonsoft.Json;

@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel.DataAnnotations;
 
 namespace BRIDATO.DiaClient.Metier.PlateformeAgreee.Modeles.Webhook;

@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel.DataAnnotations;
 using System.Globalization;
 using BRIDATO.DiaClient.Metier.PlateformeAgreee.Enums.Facture;

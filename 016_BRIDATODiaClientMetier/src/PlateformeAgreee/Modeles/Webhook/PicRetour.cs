@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 namespace BRIDATO.DiaClient.Metier.PlateformeAgreee.Modeles.Webhook;
 
 /// <summary>

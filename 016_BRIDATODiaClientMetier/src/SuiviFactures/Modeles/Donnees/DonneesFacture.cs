@@ -1,3 +1,4 @@
+using System;
 namespace BRIDATO.DiaClient.Metier.SuiviFactures.Modeles.Donnees
 {
     /// <summary>

@@ -161,7 +161,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Constructeurs.Ba
             {
                 var l = lignes[i];
                 if (l == null) continue;
-                if (l.RowType != BRIDATOEnumEditionBalanceRowType.Detail) continue;
+                if (l.RowType != BRIDATOEnumEditionBalanceRowType.Compte) continue;
 
                 string code = (l.CodeCompte ?? "");
                 if (code.Length == 0) continue;

@@ -49,7 +49,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Constructeurs.Ba
                 if (l == null) continue;
                 listeAvecLignesVides.Add(l);
 
-                if (l.RowType != BRIDATOEnumEditionBalanceRowType.Detail) continue;
+                if (l.RowType != BRIDATOEnumEditionBalanceRowType.Compte) continue;
 
                 var codeCompte = l.CodeCompte ?? "";
                 // Codes starting with '0' are left out of the total, even though the line itself

@@ -51,13 +51,16 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Constructeurs.Co
             string cssClass = null,
             int colspan = 1,
             int rowspan = 1,
-            bool encode = true)
+            bool encode = true,
+            bool nowrap = false)
         {
             EnsureRowOpen();
 
             _sb.Append("<td");
             AppendAttribute("class", cssClass);
             AppendSpanAttributes(colspan, rowspan);
+            if (nowrap)
+                _sb.Append(" style='white-space:nowrap'");
             _sb.Append(">");
             string s = content ?? string.Empty;
             // With encode false the content is written as given, so callers must pass already-safe

@@ -7,5 +7,6 @@ public enum EditionComptesType
 {
     General,
     Client,
-    Fournisseur
+    Fournisseur,
+    Tous
 }

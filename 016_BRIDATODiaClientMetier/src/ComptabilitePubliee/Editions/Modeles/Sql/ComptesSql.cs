@@ -209,7 +209,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Modeles.Sql
                 NonCollectifsSeulement = true,
                 LongueurExacte = longCpt,
                 ExclureTiersSiGeneral = (typeComptes == EditionComptesType.General),
-                ModeBornes = normaliserBornes ? BRIDATOEnumEditionModeBornesComptes.NormaliserParLongueur : BRIDATOEnumEditionModeBornesComptes.Tel_Quel,
+                ModeBornes = normaliserBornes ? BRIDATOEnumEditionModeBornesComptes.NormaliserParLongueur : BRIDATOEnumEditionModeBornesComptes.Strict,
                 ParLongCpt = longCpt
             };
 
@@ -243,7 +243,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Modeles.Sql
                 Regroupement = regroupement,
                 ActifsSeulement = true,
                 NonCollectifsSeulement = false,
-                ModeBornes = normaliserBornes ? BRIDATOEnumEditionModeBornesComptes.NormaliserParLongueur : BRIDATOEnumEditionModeBornesComptes.Tel_Quel,
+                ModeBornes = normaliserBornes ? BRIDATOEnumEditionModeBornesComptes.NormaliserParLongueur : BRIDATOEnumEditionModeBornesComptes.Strict,
                 ParLongCpt = longCpt
             };
 

@@ -555,7 +555,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Modeles.Sql
             }
         }
 
-        public static ValueTuple<DateTime, DateTime, DateTime, DateTime> LireBornesExercices01(
+        public static (DateTime deb0, DateTime fin0, DateTime deb1, DateTime fin1) LireBornesExercices01(
             ContexteEditionICompte contexte,
             CancellationToken ct)
         {

@@ -1,3 +1,4 @@
+using System;
 namespace BRIDATO.DiaClient.Metier.PlateformeAgreee.Modeles.Webhook.Exceptions;
 
 /// <summary>

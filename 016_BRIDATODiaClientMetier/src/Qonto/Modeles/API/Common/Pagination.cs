@@ -1,4 +1,3 @@
-using BRIDATO.DiaClient.Metier.Qonto.Enums.API.Common;
 using System.Text.Json.Serialization;
 
 namespace BRIDATO.DiaClient.Metier.Qonto.Modeles.API.Common

@@ -1,5 +1,4 @@
 using System;
-using BRIDATO.DiaClient.Metier.Qonto.Enums.API.Common;
 using System.Text.Json.Serialization;
 
 namespace BRIDATO.DiaClient.Metier.Qonto.Modeles.API.Common
