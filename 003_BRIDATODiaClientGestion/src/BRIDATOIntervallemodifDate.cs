@@ -367,6 +367,18 @@ namespace BRIDATO.DiaClient.Gestion
             return enregistrements.FirstOrDefault();
         }
 
+        /// <summary>
+        /// Les sociétés de codes donnés, toutes sans codes.
+        /// </summary>
+        public BRIDATOEnrSociete[] RecupererSocietes(string[] codes = null)
+        {
+            if (codes == null)
+                SQLSelectEnregistrements();
+            else
+                SQLSelectEnregistrements(outilSQL.construitConditionIn(codes, "SOC_CODE"));
+            return enregistrements;
+        }
+
     }
 
 

@@ -328,7 +328,14 @@ namespace BRIDATO.DiaClient.Gestion
         _OPTION_ACDPAIE = 25,
         _OPTION_ISTATS = 26,
         _OPTION_DEMATCOLLECT = 27,
-        _OPTION_WAIBI = 28
+        _OPTION_WAIBI = 28,
+        // Droits web donnés aux dossiers dont l'accès distant est activé pour la plateforme agréée.
+        [Description("Comptabilité et salaires")]
+        IDC_Compta_Salaires = 29,
+        [Description("Comptabilité")]
+        CPTA = 30,
+        [Description("Comptabilité client")]
+        CPTA_CLIENT = 31
     }
 
     public enum BRIDATOEnumOrigine

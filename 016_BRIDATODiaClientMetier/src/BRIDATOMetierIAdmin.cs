@@ -114,7 +114,7 @@ namespace BRIDATO.DiaClient.Metier
                 }
             }
 
-            liaisonValide.oWebuser_isuite.Options = new BRIDATOTableWebuser_isuite(this.cnxDia).RecupererOptions(liaisonValide.oWebuser_isuite, adresseEnCours);
+            liaisonValide.oWebuser_isuite.Options = new Dictionary<int, string>(new BRIDATOTableWebuser_isuite(this.cnxDia).getOptionsWebUserAdresse(liaisonValide.oWebuser_isuite, adresseEnCours));
             return liaisonValide;
         }
 
@@ -145,7 +145,7 @@ namespace BRIDATO.DiaClient.Metier
             foreach (BRIDATOEnrWebuser_isuite user in utilisateurs)
             {
                 // affectation des options à chaque utilisateur
-                user.Options = new HashSet<int>(tableWebuser.RecupererOptions(user, this.cnxDia.adresseEnCours));
+                user.Options = new Dictionary<int, string>(tableWebuser.getOptionsWebUserAdresse(user, this.cnxDia.adresseEnCours));
             }
 
             if (cnxiCompte != null)
@@ -154,15 +154,15 @@ namespace BRIDATO.DiaClient.Metier
                 ACDiCompteMetier metierICompte = new ACDiCompteMetier(this.cnxDia);
                 // users avec des autorisations partielles
                 long[] utilisateursAvecAutorisationsPartielles = tableWuser.recupUserIdAvecLimitation();
-                var fonctions = metierICompte.RecupererFonctionApplication(BRIDATO.ICompte.Gestion.Entites.Enums.ListeApplication.Nom.iCOMPTA);
+                var fonctions = metierICompte.RecupererFonctionApplication(BRIDATO.ICompte.Gestion.Entites.Enums.ListeApplication.Nom.ICompta);
                 // users avec droits complets pas indiqué en Partiel, on regarde si l'utilisateur a toutes les fonctions
                 utilisateursAvecAutorisationsPartielles = utilisateursAvecAutorisationsPartielles
-                    .Where(wuser => !metierICompte.VerifierUtilisateurPossedeTousLesDroits(BRIDATO.ICompte.Gestion.Entites.Enums.ListeApplication.Nom.iCOMPTA, wuser, fonctions))
+                    .Where(wuser => !metierICompte.VerifierUtilisateurPossedeTousLesDroits(BRIDATO.ICompte.Gestion.Entites.Enums.ListeApplication.Nom.ICompta, wuser, fonctions))
                     .ToArray();
 
                 utilisateurs = utilisateurs.Select((BRIDATOEnrWebuser_isuite T) =>
                 {
-                    T.bIcompta = (T.Options.Contains(24) || T.Options.Contains(10) || T.Options.Contains(16) || T.Options.Contains(11) || T.Options.Contains(17) || T.Options.Contains(12) || T.Options.Contains(33));
+                    T.bIcompta = (T.Options.ContainsKey(24) || T.Options.ContainsKey(10) || T.Options.ContainsKey(16) || T.Options.ContainsKey(11) || T.Options.ContainsKey(17) || T.Options.ContainsKey(12) || T.Options.ContainsKey(33));
                     T.LimitationICompta = (utilisateursAvecAutorisationsPartielles.Contains(T.idId) && T.bIcompta) ? BRIDATOEnrWebuser_isuite.Limitation.Partiel : fonctionAffectationLimitation(T.bIcompta);
                     return T;
                 }).ToArray();
@@ -183,7 +183,7 @@ namespace BRIDATO.DiaClient.Metier
 
                 utilisateurs = utilisateurs.Select((BRIDATOEnrWebuser_isuite T) =>
                 {
-                    T.bIpaie = (T.Options.Contains(7) || T.Options.Contains(6) || T.Options.Contains(5));
+                    T.bIpaie = (T.Options.ContainsKey(7) || T.Options.ContainsKey(6) || T.Options.ContainsKey(5));
                     T.LimitationIPaie = (T.bIpaie && usersAvecAutorisationPartiel.Contains(T.idId)) ? BRIDATOEnrWebuser_isuite.Limitation.Partiel : fonctionAffectationLimitation(T.bIpaie);
                     return T;
                 }).ToArray();
@@ -206,7 +206,7 @@ namespace BRIDATO.DiaClient.Metier
 
                 utilisateurs = utilisateurs.Select((BRIDATOEnrWebuser_isuite T) =>
                 {
-                    if (T.Options.Contains(29) || T.Options.Contains(31) || T.Options.Contains(32))
+                    if (T.Options.ContainsKey(29) || T.Options.ContainsKey(31) || T.Options.ContainsKey(32))
                     {
                         BRIDATO.PaieExpert.Gestion.Dossier.BRIDATOEnrWuser_droit[] droits = metierDroitUtilisateur.Recuperer(T.idId, BRIDATOEnumTypeDroitUtilisateur.Profil);
 
@@ -232,7 +232,7 @@ namespace BRIDATO.DiaClient.Metier
             long[] usersAvecAutorisationPartielIGed = new BRIDATOTableWebuser_arboged(this.cnx).recupUserIdAvecLimitation(this.cnxDia.adresseEnCours).Select((BRIDATOEnrWebuser_isuite T) => T.idId).ToArray();
             utilisateurs = utilisateurs.Select((BRIDATOEnrWebuser_isuite T) =>
             {
-                T.bIged = T.Options.Contains(2);
+                T.bIged = T.Options.ContainsKey(2);
                 T.LimitationIGed = (usersAvecAutorisationPartielIGed.Contains(T.idId) && T.bIged) ? BRIDATOEnrWebuser_isuite.Limitation.Partiel : fonctionAffectationLimitation(T.bIged);
                 return T;
             }).ToArray();
@@ -241,7 +241,7 @@ namespace BRIDATO.DiaClient.Metier
             long[] usersAvecAutorisationPartielIDepot = tablePanierWuser.RecupererUtilisateursAvecLimitations(cnxDia.adresseEnCours).ToArray();
             utilisateurs = utilisateurs.Select((BRIDATOEnrWebuser_isuite T) =>
             {
-                T.bIdepot = T.Options.Contains(1);
+                T.bIdepot = T.Options.ContainsKey(1);
                 T.LimitationIDepot = (usersAvecAutorisationPartielIDepot.Contains(T.idId) && T.bIdepot) ? BRIDATOEnrWebuser_isuite.Limitation.Partiel : fonctionAffectationLimitation(T.bIdepot);
                 return T;
             }).ToArray();
@@ -390,7 +390,7 @@ namespace BRIDATO.DiaClient.Metier
             {
                 if (liaison.isOptionWuserType(BRIDATOEnrWebuser_adresse.EnumWuserType.Administrateur))
                 {
-                    utilisateur.Options = new HashSet<int>();
+                    utilisateur.Options = new Dictionary<int, string>();
                 }
                 liaison.delOptionWuserType(BRIDATOEnrWebuser_adresse.EnumWuserType.Administrateur);
             }
@@ -421,7 +421,7 @@ namespace BRIDATO.DiaClient.Metier
                 new BRIDATO.iCompta.Gestion.BRIDATOTableWuser_droit(cnxICompta).SupprimerWuser_droits(enr.idId);
             }
 
-            var filtre = new BRIDATOFiltreWeb_connexion() { webusers = new BRIDATOEnrWebuser_isuite[] { enr }, dossiers = new BRIDATOMetierDossier(this.cnxDia).getDossiers(new BRIDATODossierFiltre() { AdrId = dossier.idId }) };
+            var filtre = new BRIDATOFiltreWeb_connexion() { webusers = new BRIDATOEnrWebuser_isuite[] { enr }, dossiers = new BRIDATOMetierDossier(this.cnxDia).getDossiers(new BRIDATODossierFiltre() { adrId = dossier.idId }) };
 
 
             var tableconnections = new BRIDATOTableWeb_connexion(this.cnxDia);
@@ -493,7 +493,7 @@ namespace BRIDATO.DiaClient.Metier
 
         public void AjouterUtilisateurArboged(long idUtilisateur, long idBranche)
         {
-            BRIDATOEnrWebuser_adresse utilisateurLiaison = new BRIDATOTableWebuser_adresse(this.cnx).RecupererLiaisonUtilisateur(idUtilisateur, this.cnxDia.adresseEnCours.idId);
+            BRIDATOEnrWebuser_adresse utilisateurLiaison = new BRIDATOTableWebuser_adresse(this.cnx).RecupererLiaisonUtilisateur(new BRIDATOEnrWebuser_isuite() { idId = idUtilisateur }, this.cnxDia.adresseEnCours);
 
             List<BRIDATOEnrWebuser_arboged> data = new List<BRIDATOEnrWebuser_arboged>();
 
@@ -512,7 +512,7 @@ namespace BRIDATO.DiaClient.Metier
 
         public void SupprimerUtilisateurArboged(long idUtilisateur, long idBranche)
         {
-            BRIDATOEnrWebuser_adresse utilisateurLiaison = new BRIDATOTableWebuser_adresse(this.cnx).RecupererLiaisonUtilisateur(idUtilisateur, this.cnxDia.adresseEnCours.idId);
+            BRIDATOEnrWebuser_adresse utilisateurLiaison = new BRIDATOTableWebuser_adresse(this.cnx).RecupererLiaisonUtilisateur(new BRIDATOEnrWebuser_isuite() { idId = idUtilisateur }, this.cnxDia.adresseEnCours);
             if (utilisateurLiaison == null) throw new BRIDATO.Util.BRIDATOException("Cet utilisateur n'existe pas sur le dossier en cours");
 
             List<long> branches = new List<long>();
@@ -776,10 +776,10 @@ namespace BRIDATO.DiaClient.Metier
             if (liaison.oWebuser_isuite.Options == null)
             {
                 var tableWUser = new BRIDATOTableWebuser_isuite(this.cnx);
-                liaison.oWebuser_isuite.Options = tableWUser.RecupererOptions(liaison.oWebuser_isuite, new BRIDATOTableAdresse(this.cnx).SelectUnEnregistrement(liaison.idAdr));
+                liaison.oWebuser_isuite.Options = new Dictionary<int, string>(tableWUser.getOptionsWebUserAdresse(liaison.oWebuser_isuite, new BRIDATOTableAdresse(this.cnx).SelectUnEnregistrement(liaison.idAdr)));
             }
             List<int> aupprimers = new List<int>();
-            foreach (int option in liaison.oWebuser_isuite.Options)
+            foreach (int option in liaison.oWebuser_isuite.Options.Keys)
             {
                 if (!affectations.Contains(option))
                 {
@@ -791,7 +791,7 @@ namespace BRIDATO.DiaClient.Metier
             List<BRIDATOEnrWebuser_affectation> aAjouter = new List<BRIDATOEnrWebuser_affectation>();
             foreach (int affectation in affectations)
             {
-                if (!liaison.oWebuser_isuite.Options.Contains(affectation))
+                if (!liaison.oWebuser_isuite.Options.ContainsKey(affectation))
                 {
                     BRIDATOEnrWebuser_affectation enreg1 = new BRIDATOEnrWebuser_affectation();
                     enreg1.idWuserAdresse = liaison.id;
@@ -911,14 +911,14 @@ namespace BRIDATO.DiaClient.Metier
                 }
 
                 // l'utilisateur essaie de créer un utilisateur sur le dossier en cours alors qu'il n'est pas admin sur ce dossier
-                if (dossier.idId == cnxDia.adresseEnCours.idId && !this.cnxDia.isOptionDisponible(BRIDATOEnumOptionWeb.AdministrateurClient))
+                if (dossier.idId == cnxDia.adresseEnCours.idId && !this.cnxDia.isOptionDisponible(BRIDATOEnumOptionWeb._OPTION_IADMIN))
                 {
                     throw new BRIDATO.Util.BRIDATOException("Vous n'êtes pas autorisé à créer ou supprimer un utilisateur.");
                 }
 
                 if (this.cnxDia.estUnUtilisateur)
                 {
-                    if (!new BRIDATOTableWebuser_isuite(this.cnxDia).RecupererOptions(this.cnxDia.webuserEnCours, dossier).Contains((int)BRIDATOEnumOptionWeb.AdministrateurClient))
+                    if (!new BRIDATOTableWebuser_isuite(this.cnxDia).RecupererOptions(this.cnxDia.webuserEnCours, dossier).Contains((int)BRIDATOEnumOptionWeb._OPTION_IADMIN))
                     {
                         throw new BRIDATO.Util.BRIDATOException("Vous n'êtes pas autorisé à créer ou supprimer un utilisateur.");
                     }

@@ -52,7 +52,7 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite
 				var metierFournisseur = new BRIDATOMetierFournisseur(_cnxDia);
 				// Without the issuer account key the platform cannot be queried, so the error is
 				// only logged and nothing is written.
-				if (!(metierFournisseur.RecupererCleClientPic(statutOrigine, out Guid uuidCompteEmetteur, out string erreurCleEmetteur, contexte: null)))
+				if (!(metierFournisseur.RecupererCleClientPic(statutOrigine, out Guid uuidCompteEmetteur, out string erreurCleEmetteur)))
 				{
 					BRIDATO.Log.BRIDATOLog.Log(erreurCleEmetteur);
 					return;

@@ -292,7 +292,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePublie
                 requete.AppendLine("DELETE FROM LIGNE_ECRITURE");
                 // Relies on lignesEcriture not being null; the condition is built from every
                 // line's DIA code.
-                requete.AppendLine("WHERE " + bridatoChSql.construitConditionIn(ecriture.lignesEcriture.Select(le => le.getLE_CODE().ToString()), "LE_CODE_MDB"));
+                requete.AppendLine("WHERE " + bridatoChSql.construitConditionIn(ecriture.lignesEcriture.Select(le => le.getLE_CODE().ToString()).ToArray(), "LE_CODE_MDB"));
                 bdd.Exec(requete.ToString());
                 // Suppression echeances
                 if (ecriture.lignesEcriture.Any(T => T.echeances!=null && T.echeances.Count > 0))
@@ -304,7 +304,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePublie
                         .SelectMany(le => le.echeances)
                         .Where(ech => ech != null)
                         .Select(ech => ech.ECH_CODE).ToList()
-                        .Select(code => code.ToString()), "ECH_CODE_MDB"));
+                        .Select(code => code.ToString()).ToArray(), "ECH_CODE_MDB"));
                     bdd.Exec(requete.ToString());
                 }
                 // Deletes every split recorded by this instance, including ones saved for other

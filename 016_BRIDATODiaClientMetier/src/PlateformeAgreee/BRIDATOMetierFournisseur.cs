@@ -6,7 +6,7 @@ using BRIDATO.DiaClient.Metier.PlateformeAgreee.Modeles.Cdar;
 using BRIDATO.DiaClient.Metier.PlateformeAgreee.Modeles.Facture;
 using BRIDATO.DiaClient.Metier.PlateformeAgreee.Modeles.LigneAnnuaire;
 using BRIDATO.Log;
-using BRIDATO.LecutreXML;
+using BRIDATO.FacturX;
 using BRIDATO.SQL;
 using BRIDATO.Util;
 using System;
@@ -143,8 +143,9 @@ namespace BRIDATO.DiaClient.Metier.PlateformeAgreee
                 // before it is parsed.
                 var fichierFacturX = talvoDor.RecupererFactureX(fichierFacturXSource, fichierFacturXSource.Directory);
                 // Récupérer les informations de la facture
-                var lectureXml = new BRIDATOLectureXML();
-                var reussite = lectureXml.AnalyserFactureXML(fichierFacturX.FullName, BRIDATONatureFactureXML.FacturXNatif);
+                var lectureXml = new BRIDATOFacturX();
+                // La nature (achat ou vente) ne change rien aux informations du CDAR.
+                var reussite = lectureXml.AnalyseFacturX(fichierFacturX.FullName, BRIDATONatureFacturX.Achat);
 
                 (byte[] Contenu, string NomFichier) result = (null, null);
                 // The buyer's routing address is kept outside the parse branch so the client key

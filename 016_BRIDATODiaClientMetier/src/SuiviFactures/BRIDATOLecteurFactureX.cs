@@ -7,13 +7,13 @@ using TALRAVEX;
 using BRIDATO.DiaClient.Metier.Comptabilite.Entites.Compta;
 using BRIDATO.DiaClient.Metier.SuiviFactures.Modeles;
 using BRIDATO.DiaClient.Metier.SuiviFactures.Enums;
-using BRIDATO.LecutreXML;
+using BRIDATO.FacturX;
 
 namespace BRIDATO.DiaClient.Metier.SuiviFactures
 {
     /// <summary>
     /// Adapte la lecture Factur-X existante de COMPTEXPERT au modèle facture iFAC.
-    /// Cette classe ne remplace pas le parser BRIDATOLectureXML et ne lui ajoute aucune
+    /// Cette classe ne remplace pas le parser BRIDATOFacturX (TALRAVEX) et ne lui ajoute aucune
     /// logique de format spécifique.
     /// </summary>
     internal sealed class BRIDATOLecteurFactureX : IDisposable
@@ -62,10 +62,10 @@ namespace BRIDATO.DiaClient.Metier.SuiviFactures
             // Dispose.
             File.WriteAllText(_cheminXmlTemporaire, xml, _encodageUtf8SansBom);
 
-            BRIDATOLectureXML lecteur = new BRIDATOLectureXML();
+            BRIDATOFacturX lecteur = new BRIDATOFacturX();
             // The parser needs to know the direction: sales invoices are read as sent, everything
             // else as received.
-            bool reussite = lecteur.AnalyserFactureXML(
+            bool reussite = lecteur.AnalyseFacturX(
                 _cheminXmlTemporaire,
                 ConvertirNatureFacture(facture.Type));
 
@@ -74,7 +74,7 @@ namespace BRIDATO.DiaClient.Metier.SuiviFactures
                 throw new FormatException("L'analyse du mémo Factur-X a échoué");
             }
 
-            BRIDATOTalravex.Facture informations = lecteur.infosFactureXML();
+            BRIDATOTalravex.Facture informations = lecteur.getInfosFacturX();
             if (informations == null)
             {
                 throw new FormatException("Le lecteur Factur-X n'a retourné aucune information de facture");
@@ -170,8 +170,8 @@ namespace BRIDATO.DiaClient.Metier.SuiviFactures
                 // Codes 72 and 432 select the cash-receipt VAT regime; any other non-blank code
                 // means accrual. A blank code leaves the regime unchanged.
                 facture.RegimeTVA = codeRegime == "72" || codeRegime == "432"
-                    ? BRIDATOEnumTypeRegimeTVA.RemetteValeurEncaissement
-                    : BRIDATOEnumTypeRegimeTVA.SurDebit;
+                    ? BRIDATOEnumTypeRegimeTVA.Encaissement
+                    : BRIDATOEnumTypeRegimeTVA.Debit;
             }
 
             facture.TypeReglement = ConvertirTypeReglement(
@@ -383,11 +383,11 @@ namespace BRIDATO.DiaClient.Metier.SuiviFactures
             }
         }
 
-        private static BRIDATONatureFactureXML ConvertirNatureFacture(BRIDATOEnumTypeFacture type)
+        private static BRIDATONatureFacturX ConvertirNatureFacture(BRIDATOEnumTypeFacture type)
         {
             return type == BRIDATOEnumTypeFacture.Vente
-                ? BRIDATONatureFactureXML.ENVOI
-                : BRIDATONatureFactureXML.RECEPTION;
+                ? BRIDATONatureFacturX.Vente
+                : BRIDATONatureFacturX.Achat;
         }
 
         private static BRIDATOEnumTypeReglement ConvertirTypeReglement(string code, string libelle)

@@ -217,7 +217,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
 												montantTva = montantTVA,
 												poste = CpteHt.ToPoste(),
 												tva = tvaSelect.ToJsonTva(),
-												categorie = categ == null ? categ as object : categ.ToJsonCategorie()
+												categorie = categ == null ? null : categ.ToJsonCategorie()
 											});
 
 											// The method is null when the invoice comes from

@@ -699,7 +699,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                     CompteSystem.password,
                     DossierEnCours,
                     true,
-                    calculerBalance: false, tracer: log)
+                    tracer: log)
                    )
                 {
                     // The client range and list are filled, and the supplier and general slots
@@ -775,7 +775,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                     CompteSystem.password,
                     DossierEnCours,
                     true,
-                    calculerBalance: false, tracer: log)
+                    tracer: log)
                   )
                 {
                     // The supplier range goes in positions five and six, and the list goes in the
@@ -848,7 +848,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                     CompteSystem.password,
                     DossierEnCours,
                     true,
-                    calculerBalance: false, tracer: log)
+                    tracer: log)
                    )
                 {
                     // The general range and list fill the last pair and the last list slot.
@@ -926,7 +926,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                     CompteSystem.password,
                     DossierEnCours,
                     true,
-                    calculerBalance: false, tracer: log)
+                    tracer: log)
                     )
                 {
                     // Converting the double to decimal keeps about 15 significant digits, for
@@ -982,7 +982,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                     CompteSystem.password,
                     DossierEnCours,
                     true,
-                    calculerBalance: false, tracer: log)   
+                    tracer: log)   
                     )
                 {
                     // Client and supplier ranges are sent together, so one print can follow both
@@ -1029,7 +1029,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                            CompteSystem.password,
                            DossierEnCours,
                            false,
-                           calculerBalance: false, tracer: log)
+                           tracer: log)
                        )
                 {
                     // Both rights checks run inside the delegate, each time
@@ -1079,7 +1079,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                            CompteSystem.password,
                            DossierEnCours,
                            false,
-                           calculerBalance: false, tracer: log)
+                           tracer: log)
                        )
                 {
                     // DetailChiffreAffaire takes no arguments, and no rights flag is passed,

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using BRIDATO.ICompte.Gestion.Entites.Commun.C_Compta;
 using BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta;
 using BRIDATO.ICompte.Gestion.Logic;
@@ -130,6 +131,35 @@ namespace BRIDATO.DiaClient.Metier.iCompte
             {
                 throw new BRIDATOException($"DetailTresorerie : {ex.Message}");
             }
+        }
+
+        /// <summary>
+        /// Treasury balance (debit minus credit, pivot amounts) of the published file between two
+        /// dates, as DiaClient computes it on its own accounting base: treasury accounts are 512,
+        /// 514, 53, 59 and 50 to 508; simulation entries (SIMU_REP, SIMU_EXT) are left out; archived
+        /// entries count up to one year before dateFin.
+        /// </summary>
+        public double RecupererSoldeTresorerie(DateTime dateDebut, DateTime dateFin)
+        {
+            const string comptesTresorerie = "(CPT_CODE LIKE '512%' OR CPT_CODE LIKE '514%' OR CPT_CODE LIKE '53%' OR CPT_CODE LIKE '59%' OR (CPT_CODE BETWEEN '50%' AND '508~'))";
+            Func<string, bool> horsSimulation = reference => reference != "SIMU_REP" && reference != "SIMU_EXT";
+
+            ContexteD_Compta.TableLigneEcriture.SelectEnrsParCondition(comptesTresorerie, "", "");
+            ContexteD_Compta.TableEcriture.recupAll();
+            double montant = ContexteD_Compta.TableLigneEcriture.Entites
+                .Join(ContexteD_Compta.TableEcriture.Entites, l => l.EcrCode, e => e.Id, (l, e) => new { l, e, date = new DateTime(e.Annee, e.Mois, l.Jour) })
+                .Where(u => u.date >= dateDebut.Date && u.date <= dateFin.Date && horsSimulation(u.e.Ref))
+                .Sum(u => u.l.DebPiv - u.l.CrePiv);
+
+            DateTime finHisto = dateFin.Date.AddYears(-1);
+            ContexteD_Compta.TableHistoLigneEcriture.SelectEnrsParCondition(comptesTresorerie, "", "");
+            ContexteD_Compta.TableHistoEcriture.recupAll();
+            montant += ContexteD_Compta.TableHistoLigneEcriture.Entites
+                .Join(ContexteD_Compta.TableHistoEcriture.Entites, l => l.HeCode, e => e.Id, (l, e) => new { l, e, date = new DateTime(e.Annee, e.Mois, l.Jour) })
+                .Where(u => u.date >= dateDebut.Date && u.date <= finHisto && horsSimulation(u.e.Ref))
+                .Sum(u => u.l.DebPiv - u.l.CrePiv);
+
+            return montant;
         }
 
         public string DetailTresorerieNegative()

@@ -373,7 +373,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 // folder, and the D_Compta context below is rebuilt with it. The cached connection
                 // is otherwise kept even if the current folder changes.
                 if (_cnxD_Compta == null || forcerConnection)
-                    _cnxD_Compta = cnxDia.getConnexionComptabilite(DossierEnCours);
+                    _cnxD_Compta = (BRIDATOBddMySQLCnx)cnxDia.getConnexionComptabilite(DossierEnCours);
                 BRIDATOLog.Log(BRIDATOEnumLogMetier.CI, "ICOMPTE Demande=" + DossierEnCours?.sCode + "  Connexion=" + _cnxD_Compta?.database + $"adresse en cours { cnxDia.adresseEnCours }");
                 // A null connection means the folder's database could not be reached; the message
                 // asks for the folder to be published first.
@@ -451,7 +451,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
             get
             {
                 if (_cnxC_Compta == null)
-                    _cnxC_Compta = cnxDia.getConnexionIComptaCommun();
+                    _cnxC_Compta = (BRIDATOBddMySQLCnx)cnxDia.getConnexionIComptaCommun();
 
                 if (_cnxC_Compta == null)
                     throw new BRIDATOException("La connexion à la base C_COMPTA n'est pas initialisé !");

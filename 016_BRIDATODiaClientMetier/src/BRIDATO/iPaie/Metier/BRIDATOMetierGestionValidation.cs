@@ -128,7 +128,7 @@ namespace BRIDATO.iPaie.Metier
                             pHeureEffectives.rHeures = pPlaDetailjour.heurescalculee;
                             pHeureEffectives.dDate = BRIDATO.Util.BRIDATODate.DateTimeVersDateChaine(pPlaDetailjour.dateJour, BRIDATODate.Format.BRIDATO_DATEHEURESECMIN);
                         }
-                        pHeureEffectives.iEtat = (int)EACDIEtat.ETAT_VALIDEE;
+                        pHeureEffectives.iEtat = (int)BRIDATOEnumEvenementsEtat._VALIDE;
                         lstHeures.Add(pHeureEffectives);
                     }
                 }
@@ -158,7 +158,7 @@ namespace BRIDATO.iPaie.Metier
                 BRIDATOEnrEvenements[] listEvenements = tableEvent.recupEvenements(filtreEvent);
                 // The Select changes each event in place and returns it, so the array it produces
                 // holds the same records set to validated.
-                listEvenements = listEvenements.Select(T => { T.iEtat = (int)EACDIEtat.ETAT_VALIDEE; return T; }).ToArray();
+                listEvenements = listEvenements.Select(T => { T.iEtat = (int)BRIDATOEnumEvenementsEtat._VALIDE; return T; }).ToArray();
                 tableEvent.SauvegardeEnregistrements(listEvenements);
 
                 // parcours des activités pour les mettre à jour la saisie effective
@@ -182,8 +182,8 @@ namespace BRIDATO.iPaie.Metier
                         // or already validated with its entry validated.
                         if (dDateSortie <= dDateFinPeriode && activite.bSortieValide == false)
                         {
-                            if (activite.iEtat == (int)EACDIEtat.ETAT_CREE
-                                    || activite.iEtat == (int)EACDIEtat.ETAT_VALIDEE && activite.bEntreeValide)
+                            if (activite.iEtat == (int)BRIDATOEnumEvenementsEtat._CREE
+                                    || activite.iEtat == (int)BRIDATOEnumEvenementsEtat._VALIDE && activite.bEntreeValide)
                             {
                                 activite.bSortieValide = true;
                             }
@@ -199,7 +199,7 @@ namespace BRIDATO.iPaie.Metier
                         activite.bEntreeValide = true;
                     }
 
-                    activite.iEtat = (int)EACDIEtat.ETAT_VALIDEE;
+                    activite.iEtat = (int)BRIDATOEnumEvenementsEtat._VALIDE;
                 }
                 return new BRIDATOTableActivite(cnx).SauvegardeEnregistrements(activites);
             }
@@ -249,14 +249,14 @@ namespace BRIDATO.iPaie.Metier
 
                     // The state is set here, but activities are only written after the loop, once
                     // effective hours and events have been reset for all of them.
-                    activite.iEtat = (int)EACDIEtat.ETAT_CREE;
+                    activite.iEtat = (int)BRIDATOEnumEvenementsEtat._CREE;
 
                     // Suppression des saisies effectives
                     BRIDATOTableHeures_effectives tableHeure = new BRIDATOTableHeures_effectives(cnx);
                     BRIDATOEnrHeures_effectives[] heuresEff = tableHeure.recupHeuresEffectives(activite.idId, activite.dDateDebTepa, dDateFinSuppression);
                     // Effective hours are set back to created rather than deleted, so they remain
                     // stored.
-                    heuresEff = heuresEff.Select(T => { T.iEtat = (int)EACDIEtat.ETAT_CREE; return T; }).ToArray();
+                    heuresEff = heuresEff.Select(T => { T.iEtat = (int)BRIDATOEnumEvenementsEtat._CREE; return T; }).ToArray();
                     tableHeure.SauvegardeEnregistrements(heuresEff);
 
                     // Création des évenements de devalidation
@@ -265,7 +265,7 @@ namespace BRIDATO.iPaie.Metier
                     filtreEvent.tabActId = new long[] { activite.idId };
                     filtreEvent.bEvenementsADevalider = true;
                     BRIDATOEnrEvenements[] listEvenements = tableEvent.recupEvenements(filtreEvent);
-                    listEvenements = listEvenements.Select(T => { T.iEtat = (int)EACDIEtat.ETAT_CREE; return T; }).ToArray();
+                    listEvenements = listEvenements.Select(T => { T.iEtat = (int)BRIDATOEnumEvenementsEtat._CREE; return T; }).ToArray();
                     tableEvent.SauvegardeEnregistrements(listEvenements);
                 }
 

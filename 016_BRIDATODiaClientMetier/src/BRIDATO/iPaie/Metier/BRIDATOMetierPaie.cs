@@ -76,7 +76,7 @@ namespace BRIDATO.iPaie.Metier
 
             //on cherche le collab qui se trouve à ce code
             string sRubriqueNiveauCollab = "COL_CODE_N" + iniveauCollabPaie.ToString();
-            BRIDATOEnrCollab collab = new BRIDATOTableCollab(cnxDia).RecupererCollaborateur(cnxDia.adresseEnCours.getRubrique(sRubriqueNiveauCollab).ToString());
+            BRIDATOEnrCollab collab = new BRIDATOTableCollab(cnxDia).getCollab(cnxDia.adresseEnCours.getRubrique(sRubriqueNiveauCollab).ToString());
             // If no collaborator matches the code at that level, it falls back to the payroll
             // link.
             if (collab != null) return collab;

@@ -151,11 +151,11 @@ namespace BRIDATO.iPaie.Metier
             }
             // Options are reloaded for the current address, because rights are kept per web user
             // and address.
-            user.Options = tppol.RecupererOptions(user, cnxDia.adresseEnCours);
+            user.Options = new Dictionary<int, string>(tppol.getOptionsWebUserAdresse(user, cnxDia.adresseEnCours));
 
             // Option 9 is the right checked here and in getiSalarieGestion to mean the portal
             // access is active. Without it no token is created and an exception is thrown.
-            if (user.Options.Contains(9))
+            if (user.Options.ContainsKey(9))
             {
                 // The token is bound to the current address before it is generated.
                 user.idAdr = cnxDia.adresseEnCours.idId;
@@ -239,7 +239,7 @@ namespace BRIDATO.iPaie.Metier
                         BRIDATOEnrActivite activite = grEmp.FirstOrDefault();
                         // Access counts as granted only if a web user of the current address has
                         // the same e-mail, compared case-insensitively, and carries option 9.
-                        if(utilisateurs.Where(k => k.sEmail.Trim().Equals(activite.oEmploye.sEmail.Trim(), StringComparison.InvariantCultureIgnoreCase) && k.Options.Contains(9)).Any())
+                        if(utilisateurs.Where(k => k.sEmail.Trim().Equals(activite.oEmploye.sEmail.Trim(), StringComparison.InvariantCultureIgnoreCase) && k.Options.ContainsKey(9)).Any())
                         {
                             if (String.IsNullOrEmpty(activite.dDateSortie) || activite.dDateSortie.DateChaineVersDateTime(BRIDATODate.Format.JJMMAAAA) >= DateTime.Today)
                             {
@@ -311,7 +311,7 @@ namespace BRIDATO.iPaie.Metier
                 }else
                 {
                     webuser_adresse.oWebuser_isuite = webuser_isuite;
-                    webuser_adresse.oWebuser_isuite.Options = webuser.RecupererOptions(webuser_isuite, cnxDia.adresseEnCours);
+                    webuser_adresse.oWebuser_isuite.Options = new Dictionary<int, string>(webuser.getOptionsWebUserAdresse(webuser_isuite, cnxDia.adresseEnCours));
                 }
                 // From here on enr refers to the stored user, so the confirmation e-mail goes to
                 // the existing account.
@@ -340,13 +340,13 @@ namespace BRIDATO.iPaie.Metier
             // link already held it, the value appears twice in the list that is saved.
             if (webuser_adresse.oWebuser_isuite.Options != null)
             {
-                webUserOptions = new List<int>(webuser_adresse.oWebuser_isuite.Options);
-                webUserOptions.Add((int)BRIDATOEnumOptionWeb.IDENTITE_ISALARIE);
+                webUserOptions = new List<int>(webuser_adresse.oWebuser_isuite.Options.Keys);
+                webUserOptions.Add((int)BRIDATOEnumOptionWeb._OPTION_ISALARIE);
             }
             else
             {
                 webUserOptions = new List<int>();
-                webUserOptions.Add((int)BRIDATOEnumOptionWeb.IDENTITE_ISALARIE);
+                webUserOptions.Add((int)BRIDATOEnumOptionWeb._OPTION_ISALARIE);
             }
             metierIAdmin.sauvegardeAffectationsWebUserAdresse(webuser_adresse, webUserOptions);
 
@@ -378,10 +378,10 @@ namespace BRIDATO.iPaie.Metier
                     {
                         // Fresh options are read so that only the portal identity right is removed
                         // and every other right on this address stays.
-                        liaisonTable.oWebuser_isuite.Options = tppol.RecupererOptions(user, cnxDia.adresseEnCours);
-                        List<int> webuserOptions = new List<int>(liaisonTable.oWebuser_isuite.Options);
+                        liaisonTable.oWebuser_isuite.Options = new Dictionary<int, string>(tppol.getOptionsWebUserAdresse(user, cnxDia.adresseEnCours));
+                        List<int> webuserOptions = new List<int>(liaisonTable.oWebuser_isuite.Options.Keys);
                         // List.Remove drops only the first occurrence of the value.
-                        webuserOptions.Remove((int)BRIDATOEnumOptionWeb.IDENTITE_ISALARIE);
+                        webuserOptions.Remove((int)BRIDATOEnumOptionWeb._OPTION_ISALARIE);
                         new BRIDATOMetierIAdmin(cnxDia).sauvegardeAffectationsWebUserAdresse(liaisonTable, webuserOptions);
                     }
                 }
@@ -445,7 +445,7 @@ namespace BRIDATO.iPaie.Metier
                         // When the portal right is active, the change goes through the admin layer
                         // so the login and the web user follow the new address. Otherwise only the
                         // payroll record is updated.
-                        if (webuser.RecupererOptions(enr, cnxDia.adresseEnCours).Contains((int)BRIDATOEnumOptionWeb.IDENTITE_ISALARIE))
+                        if (webuser.RecupererOptions(enr, cnxDia.adresseEnCours).Contains((int)BRIDATOEnumOptionWeb._OPTION_ISALARIE))
                         {
                             BRIDATOMetierIAdmin metieriAdmin = new BRIDATOMetierIAdmin(cnxDia);
                             metieriAdmin.modifieEmail(enr, nouvelEmail);
@@ -678,7 +678,7 @@ namespace BRIDATO.iPaie.Metier
         /// </summary>
         public bool isMotifAffecte()
         {
-            return new BRIDATOTableWuser_droit(cnx).isSecuriteAffecte(Securite.CodeSecuriteTable.STEPOL);
+            return new BRIDATOTableWuser_droit(cnx).isSecuriteAffecte(BRIDATO.iPaie.Gestion.Securite.CodeSecuriteTable.Motif_Absence);
         }
 
         /// <summary>
@@ -800,7 +800,7 @@ namespace BRIDATO.iPaie.Metier
                 tabActIdPaie = idActes.ToArray()
             };
             BRIDATOEnrActivite[] tabAct = new BRIDATOMetierEmployeActivite(cnxDia).recupActivites(filtre);
-            string[] tabEmails = new BRIDATOTableWebuser_isuite(cnxDia).RecupererEmailsUtilisateursDuDossierSelonOptions(cnxDia.adresseEnCours, BRIDATOEnumOptionWeb.IDENTITE_ISALARIE);
+            string[] tabEmails = new BRIDATOTableWebuser_isuite(cnxDia).RecupererEmailsUtilisateursDuDossierSelonOptions(cnxDia.adresseEnCours, new[] { BRIDATOEnumOptionWeb._OPTION_ISALARIE });
             // Without any user holding the portal right at this address, nothing is distributed.
             if(tabEmails is null || tabEmails.Length == 0)
             {

@@ -48,8 +48,8 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Constructeurs
             EditionComptesType typeGrandLivre = p.TypeComptes;
 
             var (cptDeb, cptFin) = EditionBornesComptesResolver.Resoudre(p, p.TypeComptes);
-            // Every lettering mode other than NonLettreSeulement is folded into Tous, so the
-            // repository and the ledger rules only ever see these two modes.
+            // Every lettering mode other than NonLettreSeulement is folded into LettreEtNonLettre,
+            // so the repository and the ledger rules only ever see these two modes.
             BRIDATOEnumEditionModeLettrage modeLettrage = (p.Lettrage == BRIDATOEnumEditionModeLettrage.NonLettreSeulement)
                 ? BRIDATOEnumEditionModeLettrage.NonLettreSeulement
                 : BRIDATOEnumEditionModeLettrage.LettreEtNonLettre;
