@@ -26,7 +26,9 @@ namespace Talvodor.Pdf
         PU58_UriUniquenessViolation = 0x0A03003A,
         PU59_UriConformanceInformationConflict = 0x0A03003B,
         // Signature impossible (certificat, clé privée, fournisseur)
-        SIG_CreateError = 0x0A040001
+        SIG_CreateError = 0x0A040001,
+        // Code PIN du jeton refusé (lu par ZalraLin, 005)
+        SIG_PinIncorrect = unchecked((int)0x8A130102)
     }
 
     [Flags]

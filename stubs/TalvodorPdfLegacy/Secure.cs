@@ -1,19 +1,26 @@
 // Stand-in for the legacy vendor assembly Talvodor.PdfSecure (classes Secure and Signature), which
 // has no source here. PDFsharp (NuGet) reads the signature fields and their DocMDP permission, and
 // signs: the certificate is taken from the X.509 store by its fingerprint and the CMS signature is
-// made with BouncyCastle. Only the members PribeVia (020) and ZalraLin (005) call.
-// Not done by this stand-in: visual stamps (AddStamps keeps the file only) and signing through a
-// PKCS#11 provider (Signature.Provider / BeginSession): SaveAs then fails with a message.
+// made with BouncyCastle. With a PKCS#11 provider (Signature.Provider or BeginSession, "module;slot;pin"),
+// the module is opened with Pkcs11Interop, the certificate is found on the token by its fingerprint and
+// the token signs with the private key of the same CKA_ID. Only the members PribeVia (020) and ZalraLin
+// (005) call. Not done by this stand-in: visual stamps (AddStamps keeps the file only).
 // SetLicenseKey refuses every key (no licence is made).
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading.Tasks;
+using Net.Pkcs11Interop.Common;
+using Net.Pkcs11Interop.HighLevelAPI;
+using Org.BouncyCastle.Asn1;
+using Org.BouncyCastle.Asn1.Cms;
+using Org.BouncyCastle.Asn1.Pkcs;
 using Org.BouncyCastle.Cms;
+using Org.BouncyCastle.Crypto;
 using Org.BouncyCastle.Security;
-using Org.BouncyCastle.X509.Store;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.Advanced;
@@ -21,6 +28,7 @@ using PdfSharp.Pdf.Annotations;
 using PdfSharp.Pdf.IO;
 using PdfSharp.Pdf.Signatures;
 using Talvodor.Pdf;
+using AlgorithmIdentifier = Org.BouncyCastle.Asn1.X509.AlgorithmIdentifier;
 
 namespace Talvodor.PdfSecure
 {
@@ -98,7 +106,7 @@ namespace Talvodor.PdfSecure
         public bool BeginSession(string provider)
         {
             session = provider;
-            return false;
+            return true;
         }
 
         public bool EndSession()
@@ -109,6 +117,7 @@ namespace Talvodor.PdfSecure
 
         public bool SaveAs(string fileName, string userPassword, string ownerPassword, PDFPermission permissions, int keyLength, string strF, string stmF)
         {
+            IPkcs11Library module = null;
             try
             {
                 if (!string.IsNullOrEmpty(userPassword) || !string.IsNullOrEmpty(ownerPassword))
@@ -125,9 +134,20 @@ namespace Talvodor.PdfSecure
                 }
                 if (signatureAAjouter != null)
                 {
-                    if (!string.IsNullOrEmpty(signatureAAjouter.Provider) || session != null)
-                        throw new NotSupportedException("la signature par un fournisseur PKCS#11 n'est pas prise en charge");
-                    var signataire = new SignataireCms(Certificat(signatureAAjouter.SignerFingerprintStr));
+                    // Heure de signature : Signature.Date ("D:yyyyMMddHHmmss"), sinon l'heure courante
+                    AttributeTable attributs = signatureAAjouter.Date == null ? null : new AttributeTable(new Asn1EncodableVector())
+                        .Add(CmsAttributes.SigningTime, new Time(DateTime.ParseExact(signatureAAjouter.Date, "'D:'yyyyMMddHHmmss", CultureInfo.InvariantCulture)));
+                    string[] fournisseur = (string.IsNullOrEmpty(signatureAAjouter.Provider) ? session ?? "" : signatureAAjouter.Provider).Split(new[] { ';' }, 3);
+                    SignataireCms signataire;
+                    if (fournisseur[0] == "")
+                        signataire = new SignataireCms(Certificat(signatureAAjouter.SignerFingerprintStr), null, attributs);
+                    else
+                    {
+                        var fabriques = new Pkcs11InteropFactories();
+                        module = fabriques.Pkcs11LibraryFactory.LoadPkcs11Library(fabriques, fournisseur[0], AppType.MultiThreaded);
+                        var jeton = new SignatureJeton(module, fournisseur, signatureAAjouter.SignerFingerprintStr);
+                        signataire = new SignataireCms(jeton.Certificat, jeton, attributs);
+                    }
                     // Pour une certification, le gestionnaire d'apparence (appelé une fois le dictionnaire de
                     // signature créé) y ajoute la référence DocMDP.
                     bool certification = signatureAAjouter.DocMdpPermissions > 0;
@@ -144,9 +164,13 @@ namespace Talvodor.PdfSecure
             }
             catch (Exception ex)
             {
-                ErrorCode = PDFErrorCode.SIG_CreateError;
+                ErrorCode = (ex as Pkcs11Exception)?.RV == CKR.CKR_PIN_INCORRECT ? PDFErrorCode.SIG_PinIncorrect : PDFErrorCode.SIG_CreateError;
                 ErrorMessage = ex.Message;
                 return false;
+            }
+            finally
+            {
+                module?.Dispose();
             }
         }
 
@@ -235,14 +259,19 @@ namespace Talvodor.PdfSecure
             throw new InvalidOperationException("certificat " + empreinte + " introuvable ou sans clé privée");
         }
 
-        /// <summary>Signature CMS détachée (adbe.pkcs7.detached) faite avec BouncyCastle.</summary>
+        /// <summary>Signature CMS détachée (adbe.pkcs7.detached) faite avec BouncyCastle, par la clé privée du
+        /// certificat ou par le jeton PKCS#11.</summary>
         private class SignataireCms : IDigitalSigner
         {
             private readonly X509Certificate2 certificat;
+            private readonly ISignatureFactory jeton;
+            private readonly AttributeTable attributs;
 
-            public SignataireCms(X509Certificate2 certificat)
+            public SignataireCms(X509Certificate2 certificat, ISignatureFactory jeton, AttributeTable attributs)
             {
                 this.certificat = certificat;
+                this.jeton = jeton;
+                this.attributs = attributs;
             }
 
             public string CertificateName => certificat.GetNameInfo(X509NameType.SimpleName, false);
@@ -262,10 +291,58 @@ namespace Talvodor.PdfSecure
                     donnees.Write(tampon, 0, lus);
                 var certBc = DotNetUtilities.FromX509Certificate(certificat);
                 var generateur = new CmsSignedDataGenerator();
-                generateur.AddSigner(DotNetUtilities.GetKeyPair(certificat.PrivateKey).Private, certBc, CmsSignedGenerator.DigestSha256);
-                generateur.AddCertificates(X509StoreFactory.Create("Certificate/Collection", new X509CollectionStoreParameters(new[] { certBc })));
+                if (jeton == null)
+                    generateur.AddSigner(DotNetUtilities.GetKeyPair(certificat.PrivateKey).Private, certBc, CmsSignedGenerator.DigestSha256, attributs, null);
+                else
+                    generateur.AddSignerInfoGenerator(new SignerInfoGeneratorBuilder().WithSignedAttributeGenerator(new DefaultSignedAttributeTableGenerator(attributs)).Build(jeton, certBc));
+                generateur.AddCertificate(certBc);
                 return Task.FromResult(generateur.Generate(new CmsProcessableByteArray(donnees.ToArray()), false).GetEncoded());
             }
+        }
+
+        /// <summary>Signature des attributs signés CMS par la clé privée d'un jeton PKCS#11 (CKM_SHA256_RSA_PKCS) :
+        /// le certificat est cherché sur les jetons par son empreinte (ou sur celui de l'emplacement donné par
+        /// le fournisseur "module;slot;pin"), la clé par le CKA_ID du certificat, après connexion avec le code PIN.</summary>
+        private class SignatureJeton : ISignatureFactory, IStreamCalculator<IBlockResult>
+        {
+            private readonly ISession session;
+            private readonly IObjectHandle cle;
+            private MemoryStream donnees;
+
+            public X509Certificate2 Certificat { get; }
+
+            public SignatureJeton(IPkcs11Library module, string[] fournisseur, string empreinte)
+            {
+                foreach (ISlot slot in module.GetSlotList(SlotsType.WithTokenPresent).Where(s => fournisseur.Length < 2 || fournisseur[1] == "" || s.SlotId.ToString() == fournisseur[1]))
+                {
+                    session = slot.OpenSession(SessionType.ReadOnly);
+                    var fabrique = session.Factories.ObjectAttributeFactory;
+                    foreach (IObjectHandle objet in session.FindAllObjects(new List<IObjectAttribute> { fabrique.Create(CKA.CKA_CLASS, CKO.CKO_CERTIFICATE) }))
+                    {
+                        var valeurs = session.GetAttributeValue(objet, new List<CKA> { CKA.CKA_VALUE, CKA.CKA_ID });
+                        Certificat = new X509Certificate2(valeurs[0].GetValueAsByteArray());
+                        if (!string.Equals(Certificat.Thumbprint, empreinte, StringComparison.OrdinalIgnoreCase))
+                            continue;
+                        session.Login(CKU.CKU_USER, fournisseur.Length > 2 ? fournisseur[2] : "");
+                        cle = session.FindAllObjects(new List<IObjectAttribute> { fabrique.Create(CKA.CKA_CLASS, CKO.CKO_PRIVATE_KEY), fabrique.Create(CKA.CKA_ID, valeurs[1].GetValueAsByteArray()) })
+                            .FirstOrDefault() ?? throw new InvalidOperationException("clé privée du certificat " + empreinte + " introuvable sur le jeton");
+                        return;
+                    }
+                }
+                throw new InvalidOperationException("certificat " + empreinte + " introuvable sur le jeton");
+            }
+
+            public object AlgorithmDetails => new AlgorithmIdentifier(PkcsObjectIdentifiers.Sha256WithRsaEncryption, DerNull.Instance);
+
+            public IStreamCalculator<IBlockResult> CreateCalculator()
+            {
+                donnees = new MemoryStream();
+                return this;
+            }
+
+            public Stream Stream => donnees;
+
+            public IBlockResult GetResult() => new SimpleBlockResult(session.Sign(session.Factories.MechanismFactory.Create(CKM.CKM_SHA256_RSA_PKCS), cle, donnees.ToArray()));
         }
 
         /// <summary>Ajoute /Reference DocMDP au dictionnaire de signature en cours et /Perms au catalogue.</summary>
