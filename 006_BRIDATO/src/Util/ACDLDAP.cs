@@ -38,7 +38,10 @@ namespace BRIDATO.Util
         public const string AZPASS = "azpass";
 
         public const string DEF_PROP_TO_SEARCH = "ADsPath";
-        public const string URL_LDAP = "LDAP://";
+        /// <summary>Serveur LDAP (hôte:port) lu dans la variable d'environnement BRIDATO_LDAP_SERVEUR ;
+        /// absente : liaison sans serveur, au contrôleur du domaine de la session.</summary>
+        private static string SERVEUR_LDAP => Environment.GetEnvironmentVariable("BRIDATO_LDAP_SERVEUR");
+        public static string URL_LDAP => string.IsNullOrEmpty(SERVEUR_LDAP) ? "LDAP://" : "LDAP://" + SERVEUR_LDAP + "/";
 
         private const string REGISTRE_MACHINEGUID = "HKEY_LOCAL_MACHINE\\SOFTWARE\\Microsoft\\Cryptography";
         private const string REGISTRE_LOGON = "HKEY_LOCAL_MACHINE\\SOFTWARE\\Northwind Soft\\Cryptography";
@@ -562,7 +565,7 @@ namespace BRIDATO.Util
             try
             {
                 // get current connection entry
-                using (DirectoryEntry directoryEntry = new DirectoryEntry("LDAP://RootDSE"))
+                using (DirectoryEntry directoryEntry = new DirectoryEntry(string.IsNullOrEmpty(SERVEUR_LDAP) ? "LDAP://RootDSE" : URL_LDAP))
                 {
                     DomainDN = directoryEntry.Properties["defaultNamingContext"][0].ToString();
                     SchemaDN = directoryEntry.Properties["schemaNamingContext"][0].ToString();

@@ -151,7 +151,8 @@ namespace BRIDATO.Util
         {
             try
             {
-                string serv = service;
+                // La variable d'environnement BRIDATO_URL_INFOCLIENT, si présente, remplace l'adresse du service.
+                string serv = Environment.GetEnvironmentVariable("BRIDATO_URL_INFOCLIENT") ?? service;
                 string uri_contenttype = "";
                 string uri_method = "";
 

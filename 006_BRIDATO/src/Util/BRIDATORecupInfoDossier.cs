@@ -294,7 +294,8 @@ namespace BRIDATO.Util
             string address;
             bool valid;
             System.ServiceModel.BasicHttpBinding oHttpBinding = new System.ServiceModel.BasicHttpBinding();
-            System.ServiceModel.EndpointAddress eptaddr = new System.ServiceModel.EndpointAddress("http://ec.europa.eu/taxation_customs/vies/services/checkVatService");
+            // La variable d'environnement BRIDATO_URL_VIES, si présente, remplace l'adresse du service VIES.
+            System.ServiceModel.EndpointAddress eptaddr = new System.ServiceModel.EndpointAddress(Environment.GetEnvironmentVariable("BRIDATO_URL_VIES") ?? "http://ec.europa.eu/taxation_customs/vies/services/checkVatService");
             BRIDATO.SQL.checkVat.checkVatPortTypeClient client = new BRIDATO.SQL.checkVat.checkVatPortTypeClient(oHttpBinding, eptaddr);
 
             client.checkVat(ref countryCode, ref VAT2, out valid, out name, out address);
@@ -350,15 +351,17 @@ namespace BRIDATO.Util
         private static InfoDossier[] RecupAdresse(Filtre oFiltre, string CleAPIOpenDataSoft)
         {
             string url = "";
+            // La variable d'environnement BRIDATO_URL_OPENDATASOFT, si présente, remplace l'adresse des deux portails.
+            string portail = Environment.GetEnvironmentVariable("BRIDATO_URL_OPENDATASOFT");
             // Without a key the public portal is used; with one, the data portal and the "@public"
             // dataset name (written %40public) are used and the key is added to the query string.
             if (string.IsNullOrEmpty(CleAPIOpenDataSoft))
             {
-                url = "https://public.opendatasoft.com/api/records/1.0/search/?dataset=economicref-france-sirene-v3&q=" + Uri.EscapeDataString(ConstruitFiltre(oFiltre));
+                url = (portail ?? "https://public.opendatasoft.com") + "/api/records/1.0/search/?dataset=economicref-france-sirene-v3&q=" + Uri.EscapeDataString(ConstruitFiltre(oFiltre));
             }
             else
             {
-                url = "https://data.opendatasoft.com/api/records/1.0/search/?dataset=economicref-france-sirene-v3%40public&q=" + Uri.EscapeDataString(ConstruitFiltre(oFiltre)) + "&apikey=" + CleAPIOpenDataSoft;
+                url = (portail ?? "https://data.opendatasoft.com") + "/api/records/1.0/search/?dataset=economicref-france-sirene-v3%40public&q=" + Uri.EscapeDataString(ConstruitFiltre(oFiltre)) + "&apikey=" + CleAPIOpenDataSoft;
             }
 
             HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(url);
