@@ -145,6 +145,16 @@ namespace BRIDATO.DiaClient.Gestion
             }
         }
 
+        /// <summary>Valeurs de COL_I_TYPE ; RESSOURCE : ressource planifiée (salle, matériel).</summary>
+        public enum BRIDATOEnumType
+        {
+            INTERIMAIRE = 0,
+            PERMANENT = 1,
+            SOUS_TRAITANT = 2,
+            RESPONSABLE = 3,
+            RESSOURCE = 4
+        }
+
         [BRIDATO.SQL.BRIDATOAttributRubriqueBdd("COL_I_TYPE", false, BRIDATO.SQL.BRIDATOAttributRubriqueBdd.ACDSQLConst.EstNull, true, false, 7, 0)]
         private int private_iType;
 

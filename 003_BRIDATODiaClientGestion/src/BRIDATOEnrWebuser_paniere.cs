@@ -73,6 +73,19 @@ namespace BRIDATO.DiaClient.Gestion
             DeleteEnregistrements(outilSQL.construitConditionIn(new[] { liaison.id }, "WUSER_ADRESSE_ID") + " AND " + outilSQL.construitConditionIn(idTypes, "TIDEPOT_ID"));
         }
 
+        /// <summary>Utilisateurs limités à certains types de paniers sur le dossier.</summary>
+        internal long[] RecupererUtilisateursAvecLimitations(BRIDATOEnrAdresse adresse)
+        {
+            SQLSelectEnregistrements("WUSER_ADRESSE_ID IN (SELECT WUSER_ADRESSE_ID FROM webuser_adresse WHERE ADR_ID=" + adresse.idId.ToString() + ")");
+            return enregistrements.Select(T => T.idWuser).Distinct().ToArray();
+        }
+
+        /// <summary>Retire toutes les limitations de la liaison.</summary>
+        internal void SupprimerLimitationsUtilisateur(BRIDATOEnrWebuser_adresse liaison)
+        {
+            DeleteEnregistrements(outilSQL.construitConditionIn(new[] { liaison.id }, "WUSER_ADRESSE_ID"));
+        }
+
         private BRIDATOEnrWebuser_paniere[] RecupererLiaison(BRIDATOEnrWebuser_adresse liaison)
         {
             SQLSelectEnregistrements(outilSQL.construitConditionIn(new[] { liaison.id }, "WUSER_ADRESSE_ID"));

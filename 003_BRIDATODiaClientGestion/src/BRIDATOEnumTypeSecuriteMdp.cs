@@ -7,6 +7,7 @@ namespace BRIDATO.DiaClient.Gestion
     {
         _COLLAB = 0,
         _COLLAB_ADMIN = 1,
-        _IIXVINEX = 2
+        _IIXVINEX = 2,
+        GESTION_ACCES_API = 3
     }
 }

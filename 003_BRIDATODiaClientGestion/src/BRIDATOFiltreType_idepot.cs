@@ -18,6 +18,8 @@ namespace BRIDATO.DiaClient.Gestion
         public List<BRIDATOEnumFamilleType> Familles;
         /// <summary>Clause LIMIT de la requête, vide pour tous.</summary>
         public string Limit = "";
+        /// <summary>Seulement les types ouverts aux dossiers (pas réservés aux collaborateurs).</summary>
+        public bool Dossier;
 
         /// <summary>Condition SQL du filtre, "1" quand il ne restreint rien.</summary>
         public string getConditionSQL(BRIDATOBddCnx cnx)
@@ -28,6 +30,8 @@ namespace BRIDATO.DiaClient.Gestion
                 condition += " AND TYPE_IDEPOT.TIDEPOT_ID=" + Type.ToString();
             if (TypeParDefaut)
                 condition += " AND TYPE_IDEPOT.TIDEPOT_B_DEFAUT=1";
+            if (Dossier)
+                condition += " AND TYPE_IDEPOT.TIDEPOT_B_COLLAB=0";
             if (Familles != null && Familles.Count > 0)
                 condition += " AND " + chaineSQL.construitConditionIn(Familles.Select(T => (long)T).ToArray(), "TYPE_IDEPOT.TIDEPOT_I_TYPE");
             return condition;

@@ -315,6 +315,18 @@ namespace BRIDATO.DiaClient.Gestion
 
 
         /// <summary>
+        /// Vrai si le fichier a le même contenu (MD5) que le BLOB de la société.
+        /// </summary>
+        internal bool ComparerLogoMD5(BRIDATOEnrSociete societe, System.IO.FileInfo fichier, string snomrubrique)
+        {
+            if (!fichier.Exists) return false;
+            byte[] blob = base.getBlob(outilSQL.Quote(societe.sCode), snomrubrique);
+            if (blob == null) return false;
+            using (System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create())
+                return md5.ComputeHash(blob).SequenceEqual(md5.ComputeHash(System.IO.File.ReadAllBytes(fichier.FullName)));
+        }
+
+        /// <summary>
         /// lise le BLOB a partir du nom de rubrique et retourne  le résultat dans un fichier
         /// </summary>
         /// <param name="snomrubrique"></param>

@@ -113,23 +113,26 @@ namespace BRIDATO.DiaClient.Gestion
             String cle = param.Where(T => T.sSection == "LICENCE" && T.sEntree == "LICENCE").Select(T => T.sValeur).FirstOrDefault();
             String sInstall = param.Where(T => T.sSection == "LICENCE" && T.sEntree == "DATEINSTALL_CRYPTE").Select(T => T.sValeur).FirstOrDefault();
             DateTime dNow = DateTime.Now;
+            // La date d'installation est gardée en date et heure (AAAAMMJJHHMMSS) : en heure seule
+            // (Format.Heure = HHMM), elle n'était jamais valide et l'évaluation finissait dès la
+            // deuxième connexion.
             if (string.IsNullOrEmpty(sInstall))
             {
                 inbjourrestant = NB_JOUR_EVALUATION;
                 BRIDATO.DiaClient.Gestion.Parametres.BRIDATOParametres para = new BRIDATO.DiaClient.Gestion.Parametres.BRIDATOParametres(cnx);
-                para.setParam("LICENCE", "DATEINSTALL_CRYPTE", BRIDATOCryptographie.BRIDATOCrypte(BRIDATODate.DateTimeVersDateChaine(dNow, BRIDATODate.Format.Heure), false));
+                para.setParam("LICENCE", "DATEINSTALL_CRYPTE", BRIDATOCryptographie.BRIDATOCrypte(BRIDATODate.DateTimeVersDateChaine(dNow, BRIDATODate.Format.AAAAMMJJHHMMSS), false));
             }
             else
             {
                 sInstall = BRIDATOCryptographie.BRIDATODecrypte(sInstall, false);
-                if (!BRIDATODate.DateValide(sInstall, BRIDATODate.Format.Heure))
+                if (!BRIDATODate.DateValide(sInstall, BRIDATODate.Format.AAAAMMJJHHMMSS))
                 {
                     //Essai Violé
                     inbjourrestant = 0;
                 }
                 else
                 {
-                    dNow = BRIDATODate.DateChaineVersDateTime(sInstall, BRIDATODate.Format.Heure);
+                    dNow = BRIDATODate.DateChaineVersDateTime(sInstall, BRIDATODate.Format.AAAAMMJJHHMMSS);
                     inbjourrestant = NB_JOUR_EVALUATION - (int)(DateTime.Now - dNow).TotalDays;
                     if (inbjourrestant < 0)
                     {

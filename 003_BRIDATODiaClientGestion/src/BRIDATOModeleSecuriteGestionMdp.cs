@@ -24,6 +24,8 @@ namespace BRIDATO.DiaClient.Gestion
     public long iNB_JOUR_DELAI;
     public bool bMOT_IDENTIQUE;
     public long iNB_HISTORIQUE;
+    public bool bCONNEXION_2FA;
+    public long iINTERVALLE_2FA;
     //FIN_PARAM_REGLES_SECURITE_MDP
 
     public BRIDATOModeleSecuriteGestionMdp()

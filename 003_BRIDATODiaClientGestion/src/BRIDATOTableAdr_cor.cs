@@ -79,6 +79,26 @@ namespace BRIDATO.DiaClient.Gestion
             return enregistrements;
         }
         /// <summary>
+        /// Liens dossiers - correspondants répondant aux filtres de liaison, de correspondant et de
+        /// dossier.
+        /// </summary>
+        public BRIDATOEnrAdr_cor[] RecupererCorrespondantsAdresses(BRIDATOFiltreAdrCor filtre, BRIDATOFiltreCorresp filtreCorresp = null, BRIDATODossierFiltre dossierFiltre = null)
+        {
+            string sqlFiltre = filtre.getConditionSQL(cnx);
+            if (filtreCorresp != null)
+                sqlFiltre += " AND " + filtreCorresp.ToSqlQuery(cnx);
+            if (dossierFiltre != null)
+            {
+                dossierFiltre.bAvecCorresp = true;
+                string filtresqlDossier = dossierFiltre.ToSqlQuery(cnx);
+                if (!string.IsNullOrEmpty(filtresqlDossier))
+                    sqlFiltre += " AND " + filtresqlDossier;
+            }
+            SQLSelectEnregistrements(sqlFiltre, "", "");
+            return enregistrements;
+        }
+
+        /// <summary>
         /// Recupère les adresses correspondant à un filtre, avec leurs liens vers les correspondants
         /// </summary>
         /// <param name="filtre">filtre sur les dossiers</param>

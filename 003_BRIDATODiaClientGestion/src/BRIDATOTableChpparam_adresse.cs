@@ -15,5 +15,17 @@ namespace BRIDATO.DiaClient.Gestion
         {
             return typeof(BRIDATOEnrChpparam_adresse);
         }
+
+        /// <summary>Valeur du champ paramétrable (colonne de CHPPARAM_ADRESSE) du dossier, null sans valeur.</summary>
+        internal object getValeur(BRIDATOEnrAdresse adresse, string sRubrique)
+        {
+            if (adresse == null) return null;
+            using (ACDSQL sql = new ACDSQL(cnx))
+            {
+                if (sql.Exec("SELECT " + sRubrique + " FROM CHPPARAM_ADRESSE WHERE ADR_ID=" + adresse.idId.ToString()) && sql.Suivant())
+                    return sql.Col(0);
+            }
+            return null;
+        }
     }
 }

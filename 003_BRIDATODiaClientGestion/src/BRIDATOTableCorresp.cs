@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using BRIDATO.SQL;
 
 namespace BRIDATO.DiaClient.Gestion
@@ -24,6 +27,25 @@ namespace BRIDATO.DiaClient.Gestion
         internal BRIDATOEnrCorresp SauvegarderCorrespondant(BRIDATOEnrCorresp enr)
         {
             return SauvegardeEnregistrement(enr);
+        }
+
+        /// <summary>Correspondants répondant au filtre (ses conditions portent sur CORRESP et ADR_COR).</summary>
+        internal BRIDATOEnrCorresp[] RecupererCorrespondants(BRIDATOFiltreCorresp filtre)
+        {
+            SQLSelectEnregistrements("CORRESP.COR_ID IN (SELECT CORRESP.COR_ID FROM CORRESP LEFT JOIN ADR_COR ON ADR_COR.COR_ID=CORRESP.COR_ID WHERE " + filtre.ToSqlQuery(cnx) + ")");
+            return enregistrements;
+        }
+
+        /// <summary>Ecrit la photo du correspondant (COR_BLOB_PHOTO) dans le fichier ; faux s'il n'en a pas.</summary>
+        internal bool RecupererPhoto(BRIDATOEnrCorresp correspondant, FileInfo fichierSortie)
+        {
+            return getBlobToFile(correspondant.idId, "COR_BLOB_PHOTO", fichierSortie);
+        }
+
+        /// <summary>Ecrit les photos des correspondants (id, fichier) ; rend ceux qui en ont une.</summary>
+        internal Dictionary<long, FileInfo> RecupererPhotos(Dictionary<long, FileInfo> photos)
+        {
+            return photos.Where(T => getBlobToFile(T.Key, "COR_BLOB_PHOTO", T.Value)).ToDictionary(T => T.Key, T => T.Value);
         }
     }
 }

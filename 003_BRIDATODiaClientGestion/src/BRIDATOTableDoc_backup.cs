@@ -31,6 +31,16 @@ namespace BRIDATO.DiaClient.Gestion
             return docback;
         }
 
+        /// <summary>Extrait le fichier archivé dans un fichier temporaire portant son nom ; null si l'archive n'existe pas.</summary>
+        internal FileInfo recupArchive(long iDocbackId)
+        {
+            BRIDATOEnrDoc_backup docback = recupDocument(iDocbackId);
+            if (docback == null)
+                return null;
+            FileInfo fichier = BRIDATO.Util.BRIDATOFile.getNomFichierGed(docback.sNom, cnx.getIdentifiantBase(), cnx.getIdentifiantSessionWeb());
+            return getBlobToFileDecrypDezip(docback.idId, "DOCBACK_BLOB", fichier) ? fichier : null;
+        }
+
         /// <summary>
         /// Supprime les archives échues : DOCBACK_TIMESTP vaut par défaut 2038-01-18 03:14:07
         /// (jamais échue).

@@ -242,6 +242,11 @@ namespace BRIDATO.DiaClient.Gestion
             return SQLSelectUnEnregistrement(eveid, false);
         }
 
+        public int RecupererNombreEvenements(BRIDATOFiltreEvenement filtre)
+        {
+            return SQLCompte(filtre.ToSqlQuery(cnx));
+        }
+
         public BRIDATOEnrEvenement[] getEvenements(BRIDATOFiltreEvenement filtre)
         {
             SQLSelectEnregistrements(filtre.ToSqlQuery(cnx));

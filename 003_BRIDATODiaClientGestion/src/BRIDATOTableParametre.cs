@@ -127,6 +127,20 @@ namespace BRIDATO.DiaClient.Gestion
         }
 
         /// <summary>
+        /// Memo du paramètre d'un collaborateur et d'une société (codes vides : paramètre général).
+        /// </summary>
+        public string getParamBlob(string sSection, string sCle, string sCodeCollab, string sCodeSociete)
+        {
+            using (ACDSQL sql = new ACDSQL(cnx))
+            {
+                if (sql.Exec("SELECT PAR_MEMO FROM parametre WHERE PAR_SECTION=" + outilSQL.Quote(sSection) + " AND PAR_ENTREE=" + outilSQL.Quote(sCle)
+                    + " AND COL_CODE=" + outilSQL.Quote(sCodeCollab ?? "") + " AND SOC_CODE=" + outilSQL.Quote(sCodeSociete ?? "") + " LIMIT 1") && sql.Suivant())
+                    return sql.Col(0);
+            }
+            return "";
+        }
+
+        /// <summary>
         /// Premier paramètre d'une section et d'une clé, limité au collaborateur et à la société
         /// donnés quand leur code n'est pas null ; null quand rien ne correspond.
         /// </summary>

@@ -15,5 +15,11 @@ namespace BRIDATO.DiaClient.Gestion
         {
             return typeof(BRIDATOEnrWeb_connexion);
         }
+
+        internal BRIDATOEnrWeb_connexion[] RecupererWebConnexion(BRIDATOFiltreWeb_connexion filtre)
+        {
+            SQLSelectEnregistrements(filtre.getConditionSQL(cnx));
+            return enregistrements;
+        }
     }
 }

@@ -24,5 +24,13 @@ namespace BRIDATO.DiaClient.Gestion
             SQLSelectEnregistrements("WID_ID=" + idW.ToString());
             return enregistrements.GroupBy(T => T.sNom).ToDictionary(T => T.Key, T => T.Last().sValeur);
         }
+
+        /// <summary>Enregistre ces variables de l'identité web (une variable de même nom est remplacée).</summary>
+        internal void SauvegarderVariables(long idW, Dictionary<string, string> variables)
+        {
+            if (variables == null || variables.Count == 0) return;
+            DeleteEnregistrements("WID_ID=" + idW.ToString() + " AND " + outilSQL.construitConditionIn(variables.Keys.ToArray(), "WIDV_NOM"));
+            SauvegardeEnregistrements(variables.Select(T => new BRIDATOEnrWeb_identity_vars { idW = idW, sNom = T.Key, sValeur = T.Value ?? "" }).ToArray());
+        }
     }
 }

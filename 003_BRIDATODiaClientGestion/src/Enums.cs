@@ -198,7 +198,8 @@ namespace BRIDATO.DiaClient.Gestion
         CORRESP = 4,
         WEBUSER = 5,
         DOC_ARBO_ADR = 6,
-        PANIERE_DOC = 7
+        PANIERE_DOC = 7,
+        PLANCOMPTE = 8
     }
 
     public enum BRIDATOEnumLiaisonExtType
@@ -214,7 +215,9 @@ namespace BRIDATO.DiaClient.Gestion
         CECURITY = 9,
         JSE = 10,
         DEMATCOLLECT = 11,
-        JEFACTURE = 12
+        JEFACTURE = 12,
+        NetEntreprise = 13,
+        JeDeclare = 14
     }
 
     public enum BRIDATOEnumListesComposant
@@ -283,7 +286,25 @@ namespace BRIDATO.DiaClient.Gestion
         _SALARIE_NEW_EVENEMENT = 12,
         _SALARIE_ACCEPT_EVENEMENT = 13,
         _SALARIE_REJECT_EVENEMENT = 14,
-        _SALARIE_MODIFY_EVENEMENT = 15
+        _SALARIE_MODIFY_EVENEMENT = 15,
+        IDENTIFICATION_CONFIRMATION_WEBUSER_h = 26,
+        IDENTIFICATION_CONFIRMATION_CLIENT_h = 27,
+        IDENTIFICATION_CONFIRMATION_COLLABORATEUR_h = 28,
+        WEBUSER_CODE_2FA = 29,
+        CLIENT_CODE_2FA = 30,
+        COLLABORATEUR_CODE_2FA = 31
+    }
+
+    /// <summary>
+    /// Usage d'un jeton web (WEB_IDENTITY) : session, lien temporaire (réinitialisation du mot de
+    /// passe), lien définitif (création du mot de passe), confirmation de liaison de comptes.
+    /// </summary>
+    public enum BRIDATOEnumModeJeton
+    {
+        Session = 0,
+        Temporaire = 1,
+        Definitif = 2,
+        CONFIRMATION_LIAISON_COMPTE = 3
     }
 
     public enum BRIDATOEnumModeleEmailFamille

@@ -647,6 +647,8 @@ namespace BRIDATO.DiaClient.Gestion
             Salarie = 4,
             [Description("Webuser de type Invité")]
             Guest = 8,
+            [Description("Webuser de type Collaborateur expert")]
+            CollaborateurExpert = 16,
             [Description("Webuser de type Administrateur")]
             ADMINISTRATEUR = Administrateur,
             [Description("Webuser de type Administrateur")]

@@ -16,7 +16,7 @@ namespace BRIDATO.DiaClient.Metier
 		{
 			// Option 2 on the current web user gates the document-management module; the value is
 			// used as it stands.
-			return this.cnxDia.webuserEnCours.Options.Contains(2);
+			return this.cnxDia.webuserEnCours.Options.ContainsKey(2);
 		}
 
 
@@ -29,7 +29,7 @@ namespace BRIDATO.DiaClient.Metier
 			{
 				return false;
 			}
-			return new BRIDATO.iPaie.Gestion.BRIDATOTableWuser_droit(cnxIPaie).isFonctionAutorise(cnxDia.webuserEnCours.idId, BRIDATO.iPaie.Gestion.Securite.BRIDATOEnumSecuriteFct.GestionGedPaie);
+			return new BRIDATO.iPaie.Gestion.BRIDATOTableWuser_droit(cnxIPaie).isFonctionAutorise(cnxDia.webuserEnCours.idId, BRIDATO.iPaie.Gestion.Securite.BRIDATOEnumSecuriteFct.FCT_GED_FULL);
 		}
 
 		public bool isModuleIGedEmployeAutorise()
@@ -39,7 +39,7 @@ namespace BRIDATO.DiaClient.Metier
 			{
 				return false;
 			}
-			return new BRIDATO.iPaie.Gestion.BRIDATOTableWuser_droit(cnxIPaie).isFonctionAutorise(cnxDia.webuserEnCours.idId, BRIDATO.iPaie.Gestion.Securite.BRIDATOEnumSecuriteFct.ConsulterGedPaie);
+			return new BRIDATO.iPaie.Gestion.BRIDATOTableWuser_droit(cnxIPaie).isFonctionAutorise(cnxDia.webuserEnCours.idId, BRIDATO.iPaie.Gestion.Securite.BRIDATOEnumSecuriteFct.FCT_GED_EMPLOYE);
 		}
 
 		/// <summary>

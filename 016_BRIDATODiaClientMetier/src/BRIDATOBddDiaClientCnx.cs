@@ -50,6 +50,7 @@ namespace BRIDATO.DiaClient.Metier
         private string _sIdentifiantSessionWeb = "";
         private long _idIdentitySessionWeb;
         private string _ip;
+        private BRIDATOCompteSystem _compteConnexion;
 
         public BRIDATOBddDiaClientCnx()
         {
@@ -99,6 +100,7 @@ namespace BRIDATO.DiaClient.Metier
 
             Serveur = psServeur;
             Base = psBase;
+            _compteConnexion = new BRIDATOCompteSystem(psUser, psPass);
             initialiseContexte(psUser.ToUpper() == "ADMIN" ? BRIDATOEnumTypeConnexion.Administrateur : BRIDATOEnumTypeConnexion.Collaborateur);
 
             BRIDATOEnrCollab collab;
@@ -187,10 +189,18 @@ namespace BRIDATO.DiaClient.Metier
             _bGestionMaintenance = false;
         }
 
+        /// <summary>
+        /// Compte système donné au constructeur ; pour une connexion de collaborateur sans compte
+        /// système, le compte MySQL qui a ouvert la base (aucune base ne garde de compte système).
+        /// </summary>
         public BRIDATOCompteSystem RecupCompteSystem()
         {
             if (string.IsNullOrEmpty(UserSystem))
-                throw new BRIDATOException("Aucun compte système n'est défini pour cette connexion.");
+            {
+                if (_compteConnexion == null)
+                    throw new BRIDATOException("Aucun compte système n'est défini pour cette connexion.");
+                return _compteConnexion;
+            }
             return new BRIDATOCompteSystem(UserSystem, PassSystem);
         }
 
@@ -231,7 +241,7 @@ namespace BRIDATO.DiaClient.Metier
                 {
                     iMode = (int)mode,
                     sUuid = Guid.NewGuid().ToString(),
-                    dDate = BRIDATODate.DateTimeVersDateChaine(maintenant, BRIDATODate.Format.DDMMSMMAA),
+                    dDate = maintenant.ToString("ddMMyyyy"),
                     hHeure = BRIDATODate.DateTimeVersDateChaine(maintenant, BRIDATODate.Format.HHMM),
                     sIp = IP
                 });
@@ -270,6 +280,28 @@ namespace BRIDATO.DiaClient.Metier
                 }
                 return _ip;
             }
+        }
+
+        #endregion
+
+        #region Espace client
+
+        /// <summary>
+        /// Envoie au service des informations clients de l'espace client les versions et la
+        /// licence de la base (rubriques et paramètres de BRIDATOMetierInfosClients).
+        /// </summary>
+        public void majInfoDiaEspaceClient()
+        {
+            BRIDATOInformationClient informationClient = new BRIDATOInformationClient(IdentifiantBase, Base, Serveur,
+                parametres.getParam("INSTALL", "NUMERO_CLIENT"), parametres.getParam("INSTALL", "NUMERO_CONTRAT"));
+            informationClient.ajouteRubriqueValeur("VERSION_MYSQL", getVariable("version"));
+            informationClient.ajouteRubriqueValeur("VERSION_DC", parametres.getParam("VERSION", "VERSION_EXE"));
+            informationClient.ajouteRubriqueValeur("VERSION_DC_BDD", parametres.getParam("VERSION", "VERSION_BASE"));
+            informationClient.ajouteRubriqueValeur("DC_NOM_LICENCE", parametres.getParam("LICENCE", "NOM_LICENCE"));
+            informationClient.ajouteRubriqueValeur("DC_VILLE_LICENCE", parametres.getParam("LICENCE", "VILLE_LICENCE"));
+            informationClient.ajouteRubriqueValeur("DC_LICENCE", parametres.getParam("LICENCE", "LICENCE"));
+            informationClient.ajouteRubriqueValeur("VERSION_ISUITE", parametresWeb.getParam("VERSIONS", "IIXVINEX"));
+            informationClient.applique();
         }
 
         #endregion
@@ -320,9 +352,9 @@ namespace BRIDATO.DiaClient.Metier
         #region Contexte (IACDConnexionDia)
 
         public BRIDATOEnumTypeConnexion Mode { get { return _mode; } }
-        public BRIDATOEnrCollab collabEnCours { get { return _collabEnCours; } }
-        public BRIDATOEnrWebuser_isuite webuserEnCours { get { return _webuserEnCours; } }
-        public BRIDATOEnrAdresse adresseEnCours { get { return _adresseEnCours; } }
+        public BRIDATOEnrCollab collabEnCours { get { return _collabEnCours; } set { _collabEnCours = value; } }
+        public BRIDATOEnrWebuser_isuite webuserEnCours { get { return _webuserEnCours; } set { _webuserEnCours = value; } }
+        public BRIDATOEnrAdresse adresseEnCours { get { return _adresseEnCours; } set { _adresseEnCours = value; } }
         public long iAdrIdEnCours { get { return _adresseEnCours == null ? 0 : _adresseEnCours.idId; } }
         public BRIDATOSecurite Securite { get { return _securite; } }
         public BRIDATOParametres parametres { get { return _parametres; } }
@@ -463,14 +495,14 @@ namespace BRIDATO.DiaClient.Metier
         /// production comptable de sa société ; null si le dossier n'a pas de code comptable ou
         /// pas de base.
         /// </summary>
-        public BRIDATOBddCnx getConnexionComptabilite(BRIDATOEnrAdresse adresse)
+        public BRIDATOBddMySQLCnx getConnexionComptabilite(BRIDATOEnrAdresse adresse)
         {
             if (adresse == null || string.IsNullOrEmpty(adresse.sDosscpta)) return null;
             BRIDATOEnrEnvironnement env = adresse.oSociete == null ? null : Environnements.RecupererEnvironnement(adresse.oSociete.sEnvProdcpta, false);
             return connexionBase(new BRIDATOBddMySQLCnx(), env?.sSrvdata, "d_" + adresse.sDosscpta.ToLower());
         }
 
-        public BRIDATOBddCnx getConnexionICompta(BRIDATOEnrAdresse adresse)
+        public BRIDATOBddMySQLCnx getConnexionICompta(BRIDATOEnrAdresse adresse)
         {
             return getConnexionComptabilite(adresse);
         }
@@ -479,7 +511,7 @@ namespace BRIDATO.DiaClient.Metier
         /// Base commune comptable (c_compta) de l'environnement de production comptable du
         /// dossier en cours.
         /// </summary>
-        public BRIDATOBddCnx getConnexionIComptaCommun()
+        public BRIDATOBddMySQLCnx getConnexionIComptaCommun()
         {
             BRIDATOEnrEnvironnement env = _adresseEnCours?.oSociete == null ? null : Environnements.RecupererEnvironnement(_adresseEnCours.oSociete.sEnvProdcpta, false);
             return connexionBase(new BRIDATOBddMySQLCnx(), env?.sSrvcommun, "c_compta");

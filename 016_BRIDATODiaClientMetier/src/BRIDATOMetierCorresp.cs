@@ -142,7 +142,7 @@ namespace BRIDATO.DiaClient.Metier
             var filtre = new BRIDATOFiltreAdrCor
             {
                 IdsAdresses = idsAdresses,
-                TypeCorrespondants = new[] { BRIDATOEnumTypeCorrespondant.Dirigeant }
+                TypeCorrespondants = new[] { BRIDATOEnumTypeCorrespondant.Responsable }
             };
 
             return TableAdrCor.RecupererCorrespondantsAdresses(filtre);
@@ -317,7 +317,7 @@ namespace BRIDATO.DiaClient.Metier
         /// <param name="correspondantId">Id du correspondant concerné</param>
         public void SupprimerLiaisonsAdresseCorrespondant(string adresseCode, long correspondantId)
         {
-            var liaisons = TableAdrCor.RecupererCorrespondantsAdresses(new BRIDATOFiltreAdrCor { IdCorrespondant = correspondantId }, dossierFiltre: new BRIDATODossierFiltre { AdrCode = adresseCode });
+            var liaisons = TableAdrCor.RecupererCorrespondantsAdresses(new BRIDATOFiltreAdrCor { IdCorrespondant = correspondantId }, dossierFiltre: new BRIDATODossierFiltre { sAdrCode = adresseCode });
 
             // Finding no link is silently accepted here.
             if (liaisons == null || liaisons.Length == 0)

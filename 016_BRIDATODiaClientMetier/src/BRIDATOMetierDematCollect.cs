@@ -26,22 +26,22 @@ namespace BRIDATO.DiaClient.Metier
 		{
 
 			BRIDATOLiaisonExterneFiltre filtre = new BRIDATOLiaisonExterneFiltre();
-			filtre.typeLiaison = BRIDATOEnumLiaisonExtType.Demcat;
+			filtre.typeLiaison = BRIDATOEnumLiaisonExtType.DEMATCOLLECT;
 			filtre.rubriqueExterne = rubriqueExterne;
 			switch (this.cnxDia.Mode)
 			{
 				case BRIDATOEnumTypeConnexion.Collaborateur:
-					filtre.typeTable = BRIDATOEnumLiaisonExtTable.Collaborateur;
+					filtre.typeTable = BRIDATOEnumLiaisonExtTable.COLLAB;
 					filtre.valeur = this.cnxDia.collabEnCours.sCode;
 					break;
 
-				case BRIDATOEnumTypeConnexion.Externe:
-					filtre.typeTable = BRIDATOEnumLiaisonExtTable.Adresse;
+				case BRIDATOEnumTypeConnexion.Client:
+					filtre.typeTable = BRIDATOEnumLiaisonExtTable.ADRESSE;
 					filtre.valeur = this.cnxDia.adresseEnCours.sCode;
 					break;
 
-				case BRIDATOEnumTypeConnexion.Admin:
-					filtre.typeTable = BRIDATOEnumLiaisonExtTable.WebUser;
+				case BRIDATOEnumTypeConnexion.Utilisateur:
+					filtre.typeTable = BRIDATOEnumLiaisonExtTable.WEBUSER;
 					filtre.valeur = this.cnxDia.webuserEnCours.sEmail;
 					break;
 			}

@@ -131,7 +131,7 @@ namespace BRIDATO.DiaClient.Metier
                 var nombreJour = DateTime.DaysInMonth(dateDebut.Year, dateDebut.Month);
 
                 /// Récupération des évènements, heures, éléments variables
-                BRIDATOPlanningPeriode[] lstHeure = new BRIDATOMetierPlanning(cnxDia).recupPlanningHeure(dateDebut, tabId, nombreJour);
+                BRIDATOPlanningPeriode[] lstHeure = new BRIDATO.iPaie.Metier.BRIDATOMetierPlanning(cnxDia).recupPlanningHeure(dateDebut, tabId, nombreJour);
                 // Variable items are fetched once for the whole period and filtered per employee
                 // inside the loop, which avoids one query per employee.
                 ElementsVariables elementVariable = recupElementVariable(null);
@@ -472,7 +472,7 @@ namespace BRIDATO.DiaClient.Metier
 
         private BRIDATOEnrEvenements[] recupEvenementsFromActivites(BRIDATOEnrActivite[] activites)
         {
-            BRIDATOMetierPlanning metierPlanning = new BRIDATOMetierPlanning(cnxDia);
+            BRIDATO.iPaie.Metier.BRIDATOMetierPlanning metierPlanning = new BRIDATO.iPaie.Metier.BRIDATOMetierPlanning(cnxDia);
 
             long[] tabId = activites.Select(T => T.idId).ToArray();
             // Same period window as the hours: from the first day of the current pay period
@@ -507,7 +507,7 @@ namespace BRIDATO.DiaClient.Metier
         /// <returns>Le tableau de planning pour la période de chaque employé</returns>
         private List<BRIDATOPlanningPeriode> recupHeureFromActivite(BRIDATOEnrActivite[] activites)
         {
-            BRIDATOMetierPlanning planning = new BRIDATOMetierPlanning(cnxDia);
+            BRIDATO.iPaie.Metier.BRIDATOMetierPlanning planning = new BRIDATO.iPaie.Metier.BRIDATOMetierPlanning(cnxDia);
             DateTime dateDebutPeriode = BRIDATODate.DateChaineVersDateTime(cnxPaie.PeriodeEnCours, BRIDATODate.Format.YYYYMM);
 
             var retour = planning.recupPlanningHeure(dateDebutPeriode, activites.Select(T => T.idId).ToArray(), DateTime.DaysInMonth(dateDebutPeriode.Year, dateDebutPeriode.Month)).ToList();
@@ -692,7 +692,7 @@ namespace BRIDATO.DiaClient.Metier
                             {
                                 sSuffix = " période antérieure";
                             }
-                            else if (evt.iEtat == (int)BRIDATOEnumEvenementsStatut.INTEGRE)
+                            else if (evt.iEtat == (int)BRIDATOEnumEvenementsEtat._RECUPERE)
                             {
                                 sSuffix = " déjà intégré";
                             }
@@ -709,7 +709,7 @@ namespace BRIDATO.DiaClient.Metier
                             // A whole-day event shows only dates: one date when it starts and ends
                             // on the same day, otherwise a range. Other events also show the
                             // times.
-                            if (evt.plage == BRIDATOEnumEvenementsPlage.JOURNEE)
+                            if (evt.plage == BRIDATOEnumEvenementsPlage._JOURNEE_ENTIERE)
                             {
                                 if (evt.dDateDeb == evt.dDateFin)
                                 {
@@ -779,7 +779,7 @@ namespace BRIDATO.DiaClient.Metier
 
                                     // Whole-day events show only their label, while partial events
                                     // add their start and end times. Each entry ends with ", ".
-                                    if (evt.plage == BRIDATOEnumEvenementsPlage.JOURNEE)
+                                    if (evt.plage == BRIDATOEnumEvenementsPlage._JOURNEE_ENTIERE)
                                     {
                                         libelleEvenements = libelleEvenements + lib + ", ";
                                     }

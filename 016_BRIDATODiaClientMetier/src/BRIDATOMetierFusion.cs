@@ -83,22 +83,25 @@ namespace BRIDATO.DiaClient.Metier
             setTable("SOCIETE", this.adresse.oSociete);
 
             // Correspondant
-            var corresp = adresse.getCorresps(BRIDATOEnumTypeCorrespondant.client).FirstOrDefault();
-            if (corresp != null) setTable("MON_CORRESP", corresp.Correspondant);
+            var corresp = adresse.getCorresps(BRIDATOEnumTypeCorrespondant.MonCorresp).FirstOrDefault();
+            if (corresp != null) setTable("MON_CORRESP", corresp.oCorresp);
 
-            corresp = adresse.getCorresps(BRIDATOEnumTypeCorrespondant.n1).FirstOrDefault();
-            if (corresp != null) setTable("CORRESP_N1", corresp.Correspondant);
+            corresp = adresse.getCorresps(BRIDATOEnumTypeCorrespondant.Responsable).FirstOrDefault();
+            if (corresp != null) setTable("CORRESP_N1", corresp.oCorresp);
 
-            corresp = adresse.getCorresps(BRIDATOEnumTypeCorrespondant.n2).FirstOrDefault();
-            if (corresp != null) setTable("CORRESP_N2", corresp.Correspondant);
+            corresp = adresse.getCorresps(BRIDATOEnumTypeCorrespondant.Regulier).FirstOrDefault();
+            if (corresp != null) setTable("CORRESP_N2", corresp.oCorresp);
 
-            corresp = adresse.getCorresps(BRIDATOEnumTypeCorrespondant.n3).FirstOrDefault();
-            if (corresp != null) setTable("CORRESP_N3", corresp.Correspondant);
+            corresp = adresse.getCorresps(BRIDATOEnumTypeCorrespondant.Niveau3).FirstOrDefault();
+            if (corresp != null) setTable("CORRESP_N3", corresp.oCorresp);
         }
         public void setAdresse(long adrid)
         {
             BRIDATOMetierDossier mtdossier = new BRIDATOMetierDossier(cnxDia);
             adresse = mtdossier.getDossier(adrid, true);
+            // getDossier ne charge pas les liens aux correspondants : sans eux, setAdresse
+            // rechargerait le dossier sans fin.
+            if (adresse != null) new BRIDATOTableAdr_cor(cnxDia).RecupererCorrespondantsAdresses(new[] { adresse });
             setAdresse(adresse);
         }
 
@@ -205,7 +208,7 @@ namespace BRIDATO.DiaClient.Metier
 
             // Internal users start with the open dossier, if any, and their own staff record.
             // External and expert users start with their dossier only.
-            if (cnxDia.Mode == BRIDATOEnumTypeConnexion.UtilisateurInterne) // Un utilisateur Interne
+            if (cnxDia.Mode == BRIDATOEnumTypeConnexion.Collaborateur) // Un utilisateur Interne
             {
                 if (cnxDia.adresseEnCours != null)
                 {
@@ -215,7 +218,7 @@ namespace BRIDATO.DiaClient.Metier
                 this.setCollaborateur(cnxDia.collabEnCours);
             }
             else
-                if (cnxDia.Mode == BRIDATOEnumTypeConnexion.UtilisateurExterne || cnxDia.Mode == BRIDATOEnumTypeConnexion.UtilisateurExpert)
+                if (cnxDia.Mode == BRIDATOEnumTypeConnexion.Client || cnxDia.Mode == BRIDATOEnumTypeConnexion.Utilisateur)
             {
                 setAdresse(cnxDia.adresseEnCours.idId);
             }
@@ -425,7 +428,7 @@ namespace BRIDATO.DiaClient.Metier
                 {
                     switch ((BRIDATOEnumMetatype)v.iMetatype)
                     {
-                        case BRIDATOEnumMetatype.Dossier:
+                        case BRIDATOEnumMetatype.Adresse:
                             // Entries flagged chpParam take their key from the current dossier's
                             // parameter field of the same name, not from the parent record.
                             tablesFusionnables.Add(v.sRubrique, new tablefusionnable(v.sRubrique, v.sRubrique, typeof(BRIDATOTableAdresse), true));
@@ -433,8 +436,7 @@ namespace BRIDATO.DiaClient.Metier
                         case BRIDATOEnumMetatype.Collaborateur:
                             tablesFusionnables.Add(v.sRubrique, new tablefusionnable(v.sRubrique, v.sRubrique, typeof(BRIDATOTableCollab), true));
                             break;
-                        case BRIDATOEnumMetatype.Dossier_Collab:
-                        case BRIDATOEnumMetatype.Collab_Dossier:
+                        case BRIDATOEnumMetatype.CorrespondantInterne:
                             tablesFusionnables.Add(v.sRubrique, new tablefusionnable(v.sRubrique, v.sRubrique, typeof(BRIDATOTableCollab), true));
                             break;
                         default:
@@ -731,7 +733,7 @@ namespace BRIDATO.DiaClient.Metier
                         {
                             typedestinataire = ((BRIDATOEnrWebuser_isuite)entite).sEmail;
                         }
-                        tag.valeur = new BRIDATOMetieriIxviNex(cnxDia).GenererTOTP(typedestinataire);
+                        tag.valeur = new BRIDATOMetieriIxviNex(cnxDia).GenererTOTP(typedestinataire, BRIDATOEnumTypeTOTP.CONNEXION);
                         break;
                     }
                 case "MAIL_IDEPOT":

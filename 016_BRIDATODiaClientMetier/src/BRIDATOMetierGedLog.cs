@@ -45,7 +45,7 @@ namespace BRIDATO.DiaClient.Metier
 
         public void Ajouter(BRIDATOEnrDoc_arbo_adr docArboAdr, Gestion.GED.Enum.BRIDATOEnumTypeLog typeLog)
         {
-            tableDocLog.Ajouter(docArboAdr.oDocument, typeLog);
+            tableDocLog.Ajouter(docArboAdr.oDocument, typeLog, cnxDia.collabEnCours);
         }
     }
 }

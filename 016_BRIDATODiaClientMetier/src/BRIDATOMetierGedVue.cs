@@ -204,6 +204,9 @@ namespace BRIDATO.DiaClient.Metier
         {
             if(arboigedid > 0)
             {
+                // The tree is built from the rows the table holds: all of them are read first, the
+                // table keeping whatever an earlier call of this instance selected.
+                tableArboiGed.recupAll();
                 BRIDATOEnrArboiged[] enrpdc = BRIDATOTableArboiged.recuperePlanDeClassementAplat(tableArboiGed.recupPlanDeClassementArborescent(arboigedid));
                 if(enrpdc.Length > 0)
                 {
@@ -257,6 +260,7 @@ namespace BRIDATO.DiaClient.Metier
             long idvueiged = getIdRootVue(idvue);
             if(idvueiged > 0)
             {
+                tableArboiGed.recupAll();
                 BRIDATOEnrArboiged[] enrpdc = BRIDATOTableArboiged.recuperePlanDeClassementAplat(tableArboiGed.recupPlanDeClassementArborescent(idvueiged));
                 
                 int i = new BRIDATOTableArboiged_arboged(cnx).recupAiaFromArboigedid(enrpdc.Select(T => T.idId).ToArray()).ToList().Where(T => T.idArboged == arbogedid).Count();
@@ -292,6 +296,7 @@ namespace BRIDATO.DiaClient.Metier
                 throw new BRIDATOException("Le " + cnxDia.RecupererTerminologie("adresse").ToLower() + " ne possède pas de vue iGed.");
             }
             
+            tableArboiGed.recupAll();
             BRIDATOArboiGed enrpdc = tableArboiGed.recuperePlanDeClassementiGedFromVue(dossier.oGenre.idVueiged);
             if(enrpdc != null)
             {
@@ -326,6 +331,7 @@ namespace BRIDATO.DiaClient.Metier
             long idvueiged = getIdRootVue(idvue);
             if(idvueiged > 0)
             {
+                tableArboiGed.recupAll();
                 BRIDATOArboiGed enrpdc = tableArboiGed.recupPlanDeClassementArborescent(idvueiged);
                 if(enrpdc != null)
                 {

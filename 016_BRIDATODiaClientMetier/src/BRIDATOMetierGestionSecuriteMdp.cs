@@ -30,13 +30,13 @@ namespace BRIDATO.DiaClient.Metier
             var entree = string.Empty;
             switch (typeSecurite)
             {
-                case BRIDATOEnumTypeSecuriteMdp.GESTION_ACCES:
+                case BRIDATOEnumTypeSecuriteMdp._COLLAB:
                     entree = ENTREE_COLLAB;
                     break;
-                case BRIDATOEnumTypeSecuriteMdp.GESTION_ACCES_ADMIN:
+                case BRIDATOEnumTypeSecuriteMdp._COLLAB_ADMIN:
                     entree = ENTREE_COLLAB_ADMIN;
                 break;
-                case BRIDATOEnumTypeSecuriteMdp.GESTION_ACCES_ISUITE:
+                case BRIDATOEnumTypeSecuriteMdp._IIXVINEX:
                     entree = ENTREE_IIXVINEX;
                     break;
                 case BRIDATOEnumTypeSecuriteMdp.GESTION_ACCES_API:
@@ -92,7 +92,7 @@ namespace BRIDATO.DiaClient.Metier
                     }
                 }
             }
-            else if (typeSecurite == BRIDATOEnumTypeSecuriteMdp.GESTION_ACCES_ISUITE || typeSecurite == BRIDATOEnumTypeSecuriteMdp.GESTION_ACCES_API)
+            else if (typeSecurite == BRIDATOEnumTypeSecuriteMdp._IIXVINEX || typeSecurite == BRIDATOEnumTypeSecuriteMdp.GESTION_ACCES_API)
             {
                 if (connexion)
                 {
@@ -132,7 +132,7 @@ namespace BRIDATO.DiaClient.Metier
             {
                 // An empty password at an iSuite login is treated as a reset request, not a failed
                 // check.
-                if (typeSecurite == BRIDATOEnumTypeSecuriteMdp.GESTION_ACCES_ISUITE && string.IsNullOrEmpty(mdp))
+                if (typeSecurite == BRIDATOEnumTypeSecuriteMdp._IIXVINEX && string.IsNullOrEmpty(mdp))
                 {
                     var sIdentifiant = string.Empty;
 
@@ -182,7 +182,7 @@ namespace BRIDATO.DiaClient.Metier
                     ControlerSecuriteChaineMdp(objSecuriteMdp, mdp);
                     ControlerSecuriteHistoriqueMdp(objSecuriteMdp, mdp);
                 }
-                else if (typeSecurite == BRIDATOEnumTypeSecuriteMdp.GESTION_ACCES_ISUITE || typeSecurite == BRIDATOEnumTypeSecuriteMdp.GESTION_ACCES_API)
+                else if (typeSecurite == BRIDATOEnumTypeSecuriteMdp._IIXVINEX || typeSecurite == BRIDATOEnumTypeSecuriteMdp.GESTION_ACCES_API)
                 {
                     ControlerSecuriteMdpObligatoire(objSecuriteMdp, mdp);
                 }

@@ -157,7 +157,7 @@ namespace BRIDATO.DiaClient.Metier
                 var fonctions = metierICompte.RecupererFonctionApplication(BRIDATO.ICompte.Gestion.Entites.Enums.ListeApplication.Nom.ICompta);
                 // users avec droits complets pas indiqué en Partiel, on regarde si l'utilisateur a toutes les fonctions
                 utilisateursAvecAutorisationsPartielles = utilisateursAvecAutorisationsPartielles
-                    .Where(wuser => !metierICompte.VerifierUtilisateurPossedeTousLesDroits(BRIDATO.ICompte.Gestion.Entites.Enums.ListeApplication.Nom.ICompta, wuser, fonctions))
+                    .Where(wuser => !metierICompte.VerifierUtilisateurPossedeTousLesDroits(BRIDATO.ICompte.Gestion.Entites.Enums.ListeApplication.Nom.ICompta, wuser, fonctions, 0))
                     .ToArray();
 
                 utilisateurs = utilisateurs.Select((BRIDATOEnrWebuser_isuite T) =>
@@ -252,7 +252,7 @@ namespace BRIDATO.DiaClient.Metier
         public bool IsUtilisateurDossier(string webUserCode, long adrId, out BRIDATOEnrWebuser_isuite utilisateur)
         {
             utilisateur = null;
-            BRIDATOEnrWebuser_adresse[] liaisons = new BRIDATOTableWebuser_adresse(this.cnx).RecupererLiaisonsUtilisateurSansSecurite(webUserCode);
+            BRIDATOEnrWebuser_adresse[] liaisons = new BRIDATOTableWebuser_adresse(this.cnx).RecupererLiaisonsUtilisateur(webUserCode);
             if (liaisons != null && liaisons.Length > 0)
             {
                 utilisateur = liaisons[0].oWebuser_isuite;
@@ -315,7 +315,7 @@ namespace BRIDATO.DiaClient.Metier
                 }
                 if (envoiMail)
                 {
-                    metierEmail = new BRIDATOMetierEmail(this.cnxDia, BRIDATOEnumModeleEmail.confUserCouplage);
+                    metierEmail = new BRIDATOMetierEmail(this.cnxDia, BRIDATOEnumModeleEmail._USER_NEW_ADR);
                 }
 
             }
@@ -328,7 +328,7 @@ namespace BRIDATO.DiaClient.Metier
 
                 if (envoiMail)
                 {
-                    metierEmail = new BRIDATOMetierEmail(this.cnxDia, BRIDATOEnumModeleEmail.confUserCreationCompte);
+                    metierEmail = new BRIDATOMetierEmail(this.cnxDia, BRIDATOEnumModeleEmail._USER_NEW_ACCOUNT);
                 }
             }
 

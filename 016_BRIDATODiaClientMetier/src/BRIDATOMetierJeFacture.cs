@@ -170,9 +170,9 @@ namespace BRIDATO.DiaClient.Metier
                 BRIDATOFiltreType_idepot filtre = new BRIDATOFiltreType_idepot();
                 List<BRIDATOEnumFamilleType> lstFamille = new List<BRIDATOEnumFamilleType>();
                 if (typeFacture.Equals(TYPE_AC))
-                    lstFamille.Add(BRIDATOEnumFamilleType.DEPOTINCOMING);
+                    lstFamille.Add(BRIDATOEnumFamilleType._TYPE_FACTURES_ACHAT);
                 else
-                    lstFamille.Add(BRIDATOEnumFamilleType.DEPOTOUTCOMING);
+                    lstFamille.Add(BRIDATOEnumFamilleType._TYPE_FACTURES_VENTE);
 
                 filtre.Familles = lstFamille;
                 // Takes the first deposit type in the chosen family. It throws if the family has
@@ -184,8 +184,8 @@ namespace BRIDATO.DiaClient.Metier
 
                 BRIDATOTableLiaison_externe tableLiaison = new BRIDATOTableLiaison_externe(cnxDia);
                 BRIDATOLiaisonExterneFiltre lien = new BRIDATOLiaisonExterneFiltre();
-                lien.typeLiaison = BRIDATOEnumLiaisonExtType.FACTURE;
-                lien.typeTable = BRIDATOEnumLiaisonExtTable.iDEPOT;
+                lien.typeLiaison = BRIDATOEnumLiaisonExtType.JEFACTURE;
+                lien.typeTable = BRIDATOEnumLiaisonExtTable.PANIERE_DOC;
                 lien.rubriqueExterne = RUBRIQUE_EXTERNE_JEFACTURE;
                 lien.valeur = enregPanier.idId.ToString();
                 // The external value is the file name as the service sent it, before renaming.
@@ -212,7 +212,7 @@ namespace BRIDATO.DiaClient.Metier
             BRIDATOTableLiaison_externe liensExt = new BRIDATOTableLiaison_externe(cnxDia);
             BRIDATOLiaisonExterneFiltre filtreLiens = new BRIDATOLiaisonExterneFiltre();
             filtreLiens.typeTable = BRIDATOEnumLiaisonExtTable.SOCIETE;
-            filtreLiens.typeLiaison = BRIDATOEnumLiaisonExtType.FACTURE;
+            filtreLiens.typeLiaison = BRIDATOEnumLiaisonExtType.JEFACTURE;
             filtreLiens.rubriqueExterne = RUBRIQUE_EXTERNE_APIKEY;
             filtreLiens.valeur = socCode;
             BRIDATOEnrLiaison_externe[] arrayLiens = liensExt.recupLiaisons(filtreLiens);
@@ -407,10 +407,10 @@ namespace BRIDATO.DiaClient.Metier
         {
             BRIDATOTableLiaison_externe liensExt = new BRIDATOTableLiaison_externe(cnxDia);
             BRIDATOLiaisonExterneFiltre filtreLiens = new BRIDATOLiaisonExterneFiltre();
-            filtreLiens.typeLiaison = BRIDATOEnumLiaisonExtType.FACTURE;
+            filtreLiens.typeLiaison = BRIDATOEnumLiaisonExtType.JEFACTURE;
             filtreLiens.rubriqueExterne = RUBRIQUE_EXTERNE_JEFACTURE;
             filtreLiens.valeurExterne = id;
-            filtreLiens.typeTable = BRIDATOEnumLiaisonExtTable.iDEPOT;
+            filtreLiens.typeTable = BRIDATOEnumLiaisonExtTable.PANIERE_DOC;
             BRIDATOEnrLiaison_externe[] arrayLiens = liensExt.recupLiaisons(filtreLiens);
             if (arrayLiens != null && arrayLiens.Length > 0)
                 return true;

@@ -43,7 +43,7 @@ namespace BRIDATO.DiaClient.Metier
         public BRIDATOListePlanning recupListeDiaClient(long lstid)
         {
             var listeEnr = recupListe(lstid);
-            if (listeEnr.iComposant != (int)BRIDATOEnumListesComposant.PLANNING) throw new BRIDATOException("Cette liste n'est pas une liste planning DiaClient!");
+            if (listeEnr.iComposant != (int)BRIDATOEnumListesComposant._LST_CP_PLANNING) throw new BRIDATOException("Cette liste n'est pas une liste planning DiaClient!");
             var liste = new BRIDATOListePlanning(cnx);
 
             liste.chargeListe(
@@ -92,13 +92,13 @@ namespace BRIDATO.DiaClient.Metier
         public BRIDATOEnrListe[] recupListesWebPlanningCollab() {
             var webuser = (BRIDATOBddDiaClientCnx)cnx;
             if (!webuser.estUnCollaborateur) return null;
-            return new BRIDATOTableListe(cnx).recupListes(webuser.collabEnCours.sCode, BRIDATOEnumListesComposant.WEBPLANNING); ;
+            return new BRIDATOTableListe(cnx).recupListes(webuser.collabEnCours.sCode, BRIDATOEnumListesComposant._LST_WEB_PLANNING_COLLAB); ;
         }
 
         public BRIDATOEnrListe[] recupListesPlanningCollab() {
             var webuser = (BRIDATOBddDiaClientCnx)cnx;
             if (!webuser.estUnCollaborateur) return null;
-            return new BRIDATOTableListe(cnx).recupListes(webuser.collabEnCours.sCode, BRIDATOEnumListesComposant.PLANNING); ;
+            return new BRIDATOTableListe(cnx).recupListes(webuser.collabEnCours.sCode, BRIDATOEnumListesComposant._LST_CP_PLANNING); ;
         }
 
         public BRIDATOEnrListe recupListe(long lstId)
@@ -181,7 +181,7 @@ namespace BRIDATO.DiaClient.Metier
         {
             string listeDefaut = new BRIDATOParametres(cnx).getParamCollab(
                 "LISTE",
-                BRIDATOEnumListesComposant.WEBPLANNING.ToString()
+                BRIDATOEnumListesComposant._LST_WEB_PLANNING_COLLAB.ToString()
             );
             if (string.IsNullOrEmpty(listeDefaut)) return 0;
             else return Convert.ToInt64(listeDefaut);
@@ -199,7 +199,7 @@ namespace BRIDATO.DiaClient.Metier
             }
             new BRIDATOParametres(cnx).setParamCollab(
                 "LISTE",
-                BRIDATOEnumListesComposant.WEBPLANNING.ToString(),
+                BRIDATOEnumListesComposant._LST_WEB_PLANNING_COLLAB.ToString(),
                 ((BRIDATOBddDiaClientCnx)cnx).collabEnCours.sCode,
                 valeur
             );

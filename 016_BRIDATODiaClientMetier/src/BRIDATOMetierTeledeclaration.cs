@@ -64,12 +64,12 @@ namespace BRIDATO.DiaClient.Metier
             // two key spaces apart.
             if (enr is BRIDATOEnrAdresse adresse)
             {
-                filtre.AjouterTypeTable(BRIDATOEnumLiaisonExtTable.Adresse);
+                filtre.AjouterTypeTable(BRIDATOEnumLiaisonExtTable.ADRESSE);
                 filtre.AjouterValeur(adresse.idId.ToString());
             }
             else if (enr is BRIDATOEnrSociete socGrh)
             {
-                filtre.AjouterTypeTable(BRIDATOEnumLiaisonExtTable.Societe);
+                filtre.AjouterTypeTable(BRIDATOEnumLiaisonExtTable.SOCIETE);
                 filtre.AjouterValeur(socGrh.sCode);
             }
             else
@@ -104,7 +104,7 @@ namespace BRIDATO.DiaClient.Metier
 
             BRIDATOLiaisonExterneFiltre filtre = new BRIDATOLiaisonExterneFiltre()
             {
-                typeTable = BRIDATOEnumLiaisonExtTable.Adresse,
+                typeTable = BRIDATOEnumLiaisonExtTable.ADRESSE,
                 typeLiaison = BRIDATOEnumLiaisonExtType.JeDeclare,
                 valeur = adresse.idId.ToString(),
             };
@@ -178,12 +178,12 @@ namespace BRIDATO.DiaClient.Metier
 
             if (enr is BRIDATOEnrAdresse adresse)
             {
-                filtre.AjouterTypeTable(BRIDATOEnumLiaisonExtTable.Adresse);
+                filtre.AjouterTypeTable(BRIDATOEnumLiaisonExtTable.ADRESSE);
                 filtre.AjouterValeur(adresse.idId.ToString());
             }
             else if (enr is BRIDATOEnrSociete socGrh)
             {
-                filtre.AjouterTypeTable(BRIDATOEnumLiaisonExtTable.Societe);
+                filtre.AjouterTypeTable(BRIDATOEnumLiaisonExtTable.SOCIETE);
                 filtre.AjouterValeur(socGrh.sCode);
             }
             else
@@ -216,12 +216,12 @@ namespace BRIDATO.DiaClient.Metier
 
             if (enr is BRIDATOEnrAdresse adresse)
             {
-                filtre.AjouterTypeTable(BRIDATOEnumLiaisonExtTable.Adresse);
+                filtre.AjouterTypeTable(BRIDATOEnumLiaisonExtTable.ADRESSE);
                 filtre.AjouterValeur(adresse.idId.ToString());
             }
             else if (enr is BRIDATOEnrSociete socGrh)
             {
-                filtre.AjouterTypeTable(BRIDATOEnumLiaisonExtTable.Societe);
+                filtre.AjouterTypeTable(BRIDATOEnumLiaisonExtTable.SOCIETE);
                 filtre.AjouterValeur(socGrh.sCode);
             }
             else
@@ -246,12 +246,12 @@ namespace BRIDATO.DiaClient.Metier
 
             if (enr is BRIDATOEnrAdresse adresse)
             {
-                filtre.AjouterTypeTable(BRIDATOEnumLiaisonExtTable.Adresse);
+                filtre.AjouterTypeTable(BRIDATOEnumLiaisonExtTable.ADRESSE);
                 filtre.AjouterValeur(adresse.idId.ToString());
             }
             else if (enr is BRIDATOEnrSociete socGrh)
             {
-                filtre.AjouterTypeTable(BRIDATOEnumLiaisonExtTable.Societe);
+                filtre.AjouterTypeTable(BRIDATOEnumLiaisonExtTable.SOCIETE);
                 filtre.AjouterValeur(socGrh.sCode);
             }
             else
@@ -281,12 +281,12 @@ namespace BRIDATO.DiaClient.Metier
 
             if (enr is BRIDATOEnrAdresse adresse)
             {
-                filtre.AjouterTypeTable(BRIDATOEnumLiaisonExtTable.Adresse);
+                filtre.AjouterTypeTable(BRIDATOEnumLiaisonExtTable.ADRESSE);
                 filtre.AjouterValeur(adresse.idId.ToString());
             }
             else if (enr is BRIDATOEnrSociete socGrh)
             {
-                filtre.AjouterTypeTable(BRIDATOEnumLiaisonExtTable.Societe);
+                filtre.AjouterTypeTable(BRIDATOEnumLiaisonExtTable.SOCIETE);
                 filtre.AjouterValeur(socGrh.sCode);
             }
             else

@@ -47,7 +47,7 @@ namespace BRIDATO.DiaClient.Metier
             BRIDATOMetierGestionSecuriteMdp metierGestionSecuriteMdp = new BRIDATOMetierGestionSecuriteMdp(cnxDia);
             // Strength is checked before the null user and old-password checks, so a weak password
             // fails first with the message left in cnxDia.err_DernierMsgErreur.
-            if (!metierGestionSecuriteMdp.IsMdpSecurise(BRIDATOEnumTypeSecuriteMdp.Avec_Lettre_Chiffre_6CarMin, nouveauPass, false))
+            if (!metierGestionSecuriteMdp.IsMdpSecurise(BRIDATOEnumTypeSecuriteMdp._IIXVINEX, nouveauPass, false))
             {
                 throw new BRIDATOException(cnxDia.err_DernierMsgErreur);
             }
@@ -79,7 +79,7 @@ namespace BRIDATO.DiaClient.Metier
             BRIDATOEnrHisto_mp histo_Mp = new BRIDATOEnrHisto_mp()
             {
                 idWuserId = utilisateur.idId,
-                iType = (int)ENUM_HIS_MP.GERRANT_DOSSIER,
+                iType = (int)BRIDATOEnumTypeConnexionHistoMdp.Utilisateur,
                 sHash = BRIDATOCryptographie.GenererHash(nouveauPass, Secu.VersionHash.V1_HMAC_SHA256)
             };
             // The history row is written after the user record is saved; if this save throws, the
@@ -89,7 +89,7 @@ namespace BRIDATO.DiaClient.Metier
 
         public HashSet<int> RecupererOptionsWebUserAdresse(BRIDATOEnrWebuser_isuite webuser, BRIDATOEnrAdresse adresse)
         {
-            return tableWebuser_Isuite.RecupererOptions(webuser, adresse);
+            return new HashSet<int>(tableWebuser_Isuite.RecupererOptions(webuser, adresse));
         }
         #endregion
     }

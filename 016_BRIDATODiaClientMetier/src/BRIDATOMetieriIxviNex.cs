@@ -44,6 +44,24 @@ namespace BRIDATO.DiaClient.Metier
             return RecupererUrlWeb(BRIDATOEnumApplicationIIS.ISUITE_API);
         }
 
+        /// <summary>
+        /// URL d'i-Suite Expert du cabinet (RecupererUrliIxviNex), null si elle n'est pas paramétrée.
+        /// </summary>
+        public Uri getUrlIsuite()
+        {
+            string url = RecupererUrliIxviNex();
+            return string.IsNullOrEmpty(url) ? null : new Uri(url);
+        }
+
+        /// <summary>
+        /// Supprime les sessions web ouvertes avant aujourd'hui (jetons de session et leurs
+        /// variables) ; les liens envoyés par e-mail restent.
+        /// </summary>
+        public static int EpureSession(BRIDATOBddDiaClientCnx cnx)
+        {
+            return new BRIDATOTableWeb_identity(cnx).SupprimerSessionsAnterieures(cnx.getDateHeureServer().Date);
+        }
+
         public string RecupererUrlWeb(BRIDATOEnumApplicationIIS? application = null)
         {
             string urlPortail = cnxDia.parametresWeb.getParam("URL", "IIXVINEX", false);
@@ -380,7 +398,7 @@ namespace BRIDATO.DiaClient.Metier
             if (destinataire.GetType() == typeof(BRIDATOEnrWebuser_isuite))
             {
                 BRIDATOEnrWebuser_isuite webUser = (BRIDATOEnrWebuser_isuite)destinataire;
-                metier.RecupererModeleEmail(BRIDATOEnumModeleEmail.MOT_DE_PASSE_WEBUSER_h, null);
+                metier.RecupererModeleEmail(BRIDATOEnumModeleEmail._USER_RESET_MDP, null);
                 metier.FusionnerEmail(webUser, dossier);
                 metier.PreparerEtEnvoyerEmail(new string[] { webUser.sEmail });
             }
@@ -388,14 +406,14 @@ namespace BRIDATO.DiaClient.Metier
             {
                 BRIDATOEnrAdresse adr = (BRIDATOEnrAdresse)destinataire;
 
-                if (!adr.EstIsuiteAutorise())
+                if (!adr.isIsuiteAutorise())
                 {
                     throw new BRIDATO.Util.BRIDATOException("Vous n'êtes pas autorisé à vous connecter à iIxviNex. Veuillez contacter votre administrateur.");
                 }
 
                 if (!string.IsNullOrEmpty(adr.sEmail))
                 {
-                    metier.RecupererModeleEmail(BRIDATOEnumModeleEmail.MOT_DE_PASSE_CLIENT_h, null);
+                    metier.RecupererModeleEmail(BRIDATOEnumModeleEmail._DOSSIER_RESET_MDP, null);
                     metier.FusionnerEmail(adr);
                     metier.PreparerEtEnvoyerEmail(new string[] { adr.sEmail });
                 }
@@ -404,7 +422,7 @@ namespace BRIDATO.DiaClient.Metier
             {
                 BRIDATOEnrCollab col = (BRIDATOEnrCollab)destinataire;
 
-                if (col.iModecnxweb == (int)BRIDATOEnrCollab.BRIDATOEnumModecnxweb.AUCUNEUN)
+                if (col.iModecnxweb == (int)BRIDATOEnumCollabModeCnxWeb._ACCES_WEB_BLOQUE)
                 {
                     throw new BRIDATO.Util.BRIDATOException("Vous n'êtes pas autorisé à vous connecter au portail web. Veuillez contacter votre administrateur.");
                 }
@@ -416,7 +434,7 @@ namespace BRIDATO.DiaClient.Metier
 
                 if (col != null && !string.IsNullOrEmpty(col.sEmail))
                 {
-                    metier.RecupererModeleEmail(BRIDATOEnumModeleEmail.MOT_DE_PASSE_COLLABORATEUR_h, null);
+                    metier.RecupererModeleEmail(BRIDATOEnumModeleEmail._COLLAB_RESET_MDP, null);
                     metier.FusionnerEmail(col);
                     metier.PreparerEtEnvoyerEmail(new string[] { col.sEmail });
                 }
@@ -436,7 +454,7 @@ namespace BRIDATO.DiaClient.Metier
                     destinataire = collaborateur;
                     expediteur = collaborateur.oSociete;
                     break;
-                case BRIDATOEnumTypeConnexion.Adresse:
+                case BRIDATOEnumTypeConnexion.Client:
                     var dossier = new BRIDATOMetierDossier(cnxDia).getDossier(code, false);
                     destinataire = dossier;
                     expediteur = dossier.oSociete;
@@ -479,7 +497,7 @@ namespace BRIDATO.DiaClient.Metier
             {
                 BRIDATOEnrCollab col = (BRIDATOEnrCollab)destinataire;
 
-                if (col.iModecnxweb == (int)BRIDATOEnrCollab.BRIDATOEnumModecnxweb.AUCUNEUN)
+                if (col.iModecnxweb == (int)BRIDATOEnumCollabModeCnxWeb._ACCES_WEB_BLOQUE)
                 {
                     return;
                 }
@@ -514,8 +532,8 @@ namespace BRIDATO.DiaClient.Metier
                     enrCon.idWuser = 0;
                     enrCon.sCol = cnxDia.collabEnCours.sCode;
                     break;
-                case BRIDATOEnumTypeConnexion.Adresse:
-                    enrCon.idWuser = cnxDia.webuserEnCours != null && cnxDia.webuserEnCours.HasRole(BRIDATOEnrWebuser_adresse.EnumWuserType.ADMINISTRATEUR_CLIENT) ? cnxDia.webuserEnCours.idId : 0;
+                case BRIDATOEnumTypeConnexion.Client:
+                    enrCon.idWuser = cnxDia.webuserEnCours != null && cnxDia.webuserEnCours.HasRole(BRIDATOEnrWebuser_adresse.EnumWuserType.Administrateur) ? cnxDia.webuserEnCours.idId : 0;
                     enrCon.sCol = string.Empty;
                     break;
             }

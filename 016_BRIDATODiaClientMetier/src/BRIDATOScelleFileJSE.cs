@@ -9,10 +9,10 @@ namespace BRIDATO.DiaClient.Metier
         public string FilePath { get; }
         public System.IO.FileInfo Fileout { get; }
         /// <summary>
-        /// With no original name, the base gets the file name of filepath; otherwise nomOriginal
-        /// plus ".pdf", e.g. "contrat" gives "contrat.pdf".
+        /// With no original name, the base gets the file name of filepath without extension;
+        /// otherwise nomOriginal (the base adds ".pdf", e.g. "contrat" gives "contrat.pdf").
         /// </summary>
-        public BRIDATOScelleFileJSE(string filepath, System.IO.FileInfo filein, System.IO.FileInfo fileout, string nomOriginal = null) : base(string.IsNullOrEmpty(nomOriginal) ? System.IO.Path.GetFileName(filepath) : $"{nomOriginal}.pdf", filein)
+        public BRIDATOScelleFileJSE(string filepath, System.IO.FileInfo filein, System.IO.FileInfo fileout, string nomOriginal = null) : base(filein, string.IsNullOrEmpty(nomOriginal) ? System.IO.Path.GetFileNameWithoutExtension(filepath) : nomOriginal, fileout)
         {
             FilePath = filepath;
             Fileout = fileout;

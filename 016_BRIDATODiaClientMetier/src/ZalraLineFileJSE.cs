@@ -5,10 +5,9 @@ namespace BRIDATO.DiaClient.Metier
         public string Name { get; }
         public long DaaId { get; }
         /// <summary>
-        /// The base receives the name with ".pdf" appended, while Name keeps it without the
-        /// extension.
+        /// The base receives the name without extension (it adds ".pdf") and the DAAID.
         /// </summary>
-        public ZalraLineFileJSE(string name, System.IO.FileInfo filein, long daaId) : base($"{name}.pdf", filein)
+        public ZalraLineFileJSE(string name, System.IO.FileInfo filein, long daaId) : base(filein, name, daaId)
         {
             Name = name;
             DaaId = daaId;

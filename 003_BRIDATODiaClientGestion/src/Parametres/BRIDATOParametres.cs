@@ -82,6 +82,29 @@ namespace BRIDATO.DiaClient.Gestion.Parametres
         }
 
         /// <summary>
+        /// Paramètre memo d'un collaborateur ou d'une société (codes vides : paramètre général).
+        /// </summary>
+        public string getParamMemo(string sSection, string sCle, string sCodeCollab, string sCodeSociete)
+        {
+            return ((BRIDATOTableParametre)tableParametre).getParamBlob(sSection, sCle, sCodeCollab, sCodeSociete);
+        }
+
+        /// <summary>
+        /// Paramètres de la section et de l'entrée lus en base, de ce collaborateur et de cette
+        /// société quand ils sont donnés (null : tous).
+        /// </summary>
+        public IEnumerable<IACDEnrParametre> RecupererParametresEnBase(string sSection, string sCle, string sCodeCollab, string sCodeSociete)
+        {
+            return tableParametre.recupParametres().Where(T => T.sSection == sSection && T.sEntree == sCle
+                && (sCodeCollab == null || T.sColCode == sCodeCollab) && (sCodeSociete == null || T.sSocCode == sCodeSociete)).ToArray();
+        }
+
+        public IACDEnrParametre RecupererParametreEnBase(string sSection, string sCle, string sCodeCollab, string sCodeSociete)
+        {
+            return ((BRIDATOTableParametre)tableParametre).RecupererParametre(sSection, sCle, sCodeCollab, sCodeSociete);
+        }
+
+        /// <summary>
         /// Methode permettant de dernander les différentes entrées d'une section
         /// </summary>
         /// <param name="sSection">Section croncernée dans la table des paramètres</param>

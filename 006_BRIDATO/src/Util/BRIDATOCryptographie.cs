@@ -228,7 +228,7 @@ namespace BRIDATO.Util
                 BRIDATOCrypto.DecryptFile(data, fileTemporaire, "BRIDATO");
                 using (FileStream fileSpurce = fileTemporaire.OpenRead())
                 using (GZipStream fileDestination = new GZipStream(fileSpurce, CompressionMode.Decompress))
-                using (FileStream fileDestinationFinal = fichier.OpenWrite())
+                using (FileStream fileDestinationFinal = new FileStream(fichier.FullName, FileMode.Create))
                 {
                     fileDestination.CopyTo(fileDestinationFinal);
                 }

@@ -37,7 +37,7 @@ namespace BRIDATO.DiaClient.Metier.Objet
         {
             BRIDATODossierFiltre filtre = new BRIDATODossierFiltre
             {
-                AdrId = adrId
+                adrId = adrId
             };
 
             BRIDATOEnrAdresse[] dossier = new BRIDATOTableAdresse(cnxDia).getDossiers(filtre, true);

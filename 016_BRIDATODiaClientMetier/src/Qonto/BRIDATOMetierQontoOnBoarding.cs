@@ -44,7 +44,10 @@ namespace BRIDATO.DiaClient.Metier.Qonto
                 if (_clientHttpOnBoarding == null)
                 {
                     _clientHttpOnBoarding = new HttpClient();
-                    _clientHttpOnBoarding.BaseAddress = new Uri(ModeBacASable ? qontoOnBoardingUrlApiBacASable : qontoOnBoardingUrlApiProd);
+                    // Le paramètre web QONTO / URL_API_ONBOARDING, s'il est renseigné, remplace l'URL de l'API
+                    // (serveur de substitution local pour les essais).
+                    string urlApi = cnxDia.parametresWeb.getParam("QONTO", "URL_API_ONBOARDING");
+                    _clientHttpOnBoarding.BaseAddress = new Uri(!string.IsNullOrEmpty(urlApi) ? urlApi : ModeBacASable ? qontoOnBoardingUrlApiBacASable : qontoOnBoardingUrlApiProd);
                     _clientHttpOnBoarding.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", ConfigurationApis?.OnBoardingApiJeton);
                     _clientHttpOnBoarding.DefaultRequestHeaders.Add("Qonto-Partner-Id", ConfigurationApis?.OnBoardingApiId);
                     if (ModeBacASable)

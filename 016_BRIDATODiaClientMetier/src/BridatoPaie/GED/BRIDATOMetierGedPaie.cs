@@ -191,7 +191,7 @@ namespace BRIDATO.DiaClient.Metier.BridatoPaie.GED
             }
         }
 
-        protected BRIDATOGedFiltre ObtenirFiltreParCriteres(IEnumerable<BRIDATOGedFiltreCritere.BRIDATOGedConditionCritere> criteres) => new BRIDATOGedFiltre { Criteres = true, filtreAvance = new BRIDATOGedFiltreAvance { filtreCritere = new BRIDATOGedFiltreCritere { criteres = criteres.ToArray() } } };
+        protected BRIDATOGedFiltre ObtenirFiltreParCriteres(params BRIDATOGedFiltreCritere.BRIDATOGedConditionCritere[] criteres) => new BRIDATOGedFiltre { Criteres = true, filtreAvance = new BRIDATOGedFiltreAvance { filtreCritere = new BRIDATOGedFiltreCritere { criteres = criteres.ToArray() } } };
 
         public BRIDATOGedFiltre ObtenirFiltreParCritere(string nomCritId, string valCritId) => ObtenirFiltreParCritere(nomCritId, new[] { valCritId });
 

@@ -169,6 +169,13 @@ namespace BRIDATO.DiaClient.Metier.BridatoPaie.GED
                     .ToDictionary(c => c.Item1, c => string.IsNullOrEmpty(c.Item2) ? 0 : int.Parse(c.Item2));
         }
 
+        /// <summary>
+        /// DSN_ID du document d'historique dont le critère nomCritId vaut l'identifiant donné par le
+        /// service de dépôt (par exemple FLUX_ID) ; 0 s'il n'y en a pas.
+        /// </summary>
+        public int RecupererIdDsnDepuisIdService(long adrId, string nomCritId, string valCritId) =>
+            RecupererIdDsnDepuisValeursCritere(adrId, nomCritId, new[] { valCritId }).TryGetValue(valCritId, out int idDsn) ? idDsn : 0;
+
         #region Rapports
 
         /// <summary>
@@ -201,6 +208,8 @@ namespace BRIDATO.DiaClient.Metier.BridatoPaie.GED
         /// </summary>
         public BRIDATOEnrDoc_arbo_adr[] RecupererRapportsDsn(string nomCritId, IEnumerable<string> valsCritId, long adrId) => RecupererRapports(nomCritId, valsCritId, adrId, pcBRIDATOPaie_Teledeclaration_Dsn_Reception);
 
+        public BRIDATOEnrDoc_arbo_adr[] RecupererRapportsDsn(string nomCritId, string valCritId, long adrId) => RecupererRapportsDsn(nomCritId, new[] { valCritId }, adrId);
+
         private BRIDATOEnrDoc_arbo_adr[] RecupererDocumentsDsnParCritere(BRIDATOEnrArboged planClassement, string nomCritId, IEnumerable<string> valsCritId, long adrId) => RecupererDocuments(planClassement, adrId, ObtenirFiltreParCritere(nomCritId, valsCritId));
 
         /// <summary>
@@ -223,6 +232,8 @@ namespace BRIDATO.DiaClient.Metier.BridatoPaie.GED
             ChargerLesPlansDeClassement();
             return RecupererRapports(nomCritId, valsCritId, adrId, pcBRIDATOPaie_Teledeclaration_Dsn_FicheParamOC);
         }
+
+        public BRIDATOEnrDoc_arbo_adr[] RecupererRapportsFicheParam(string nomCritId, string valCritId, long adrId) => RecupererRapportsFicheParam(nomCritId, new[] { valCritId }, adrId);
 
         private BRIDATOEnrDoc_arbo_adr[] RecupererRapports(string nomCritId, IEnumerable<string> valsCritId, long adrId, BRIDATOEnrArboged arboged) => RecupererDocuments(arboged, adrId, ObtenirFiltreParCritere(nomCritId, valsCritId));
 

@@ -61,7 +61,7 @@ namespace BRIDATO.DiaClient.Metier.DiaClient.Entite
                     return (BRIDATOEnumTypeNaf)_naf.iType;
                 }
 
-                return BRIDATOEnumTypeNaf.Inconnu;
+                return BRIDATOEnumTypeNaf._NON_DEFINI;
             }
             set
             {

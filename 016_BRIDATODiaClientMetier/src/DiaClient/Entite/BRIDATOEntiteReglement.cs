@@ -60,7 +60,7 @@ namespace BRIDATO.DiaClient.Metier.DiaClient.Entite
                     return (BRIDATOEnumTypeReglement)_reglement.iType;
                 }
 
-                return BRIDATOEnumTypeReglement.Inconnu;
+                return BRIDATOEnumTypeReglement._NON_DEFINI;
             }
             set
             {
@@ -81,7 +81,7 @@ namespace BRIDATO.DiaClient.Metier.DiaClient.Entite
                     return (BRIDATOEnumSousTypeReglement)_reglement.iSoustype;
                 }
 
-                return BRIDATOEnumSousTypeReglement.Inconnu;
+                return BRIDATOEnumSousTypeReglement._NON_DEFINI;
             }
             set
             {

@@ -316,7 +316,7 @@ namespace BRIDATO.iPaie.Metier
                 // From here on enr refers to the stored user, so the confirmation e-mail goes to
                 // the existing account.
                 enr = webuser_isuite;
-                BRIDATOModeleEmail modeleEmail = metierEmail.RecupererModeleEmail(BRIDATOEnumModeleEmail.USER_REACTIVATION);
+                BRIDATOModeleEmailModele modeleEmail = metierEmail.RecupererModeleEmail(BRIDATOEnumModeleEmail._SALARIE_NEW_ADR);
             }
             else
             {
@@ -331,7 +331,7 @@ namespace BRIDATO.iPaie.Metier
                     };
                 liaison.SauvegardeEnregistrement(webuser_adresse);
 
-                BRIDATOModeleEmail modeleEmail = metierEmail.RecupererModeleEmail(BRIDATOEnumModeleEmail.USER_ACTIVATION_AUTOISALARIE);
+                BRIDATOModeleEmailModele modeleEmail = metierEmail.RecupererModeleEmail(BRIDATOEnumModeleEmail._SALARIE_NEW_ACCOUNT);
             }
 
             // Création des droits d'accès web i-Salarié

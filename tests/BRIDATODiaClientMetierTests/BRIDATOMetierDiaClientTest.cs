@@ -1,0 +1,204 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using BRIDATO.DiaClient.Gestion;
+using BRIDATO.DiaClient.Metier;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+using MySqlConnector;
+
+namespace BRIDATODiaClientMetierTests
+{
+    /// <summary>
+    /// Base DiaClient créée à partir de 003 Schema/DiaClient.sql sur le MariaDB local
+    /// (bash .ci/mariadb.sh), ouverte par la connexion système de 016 sur un dossier.
+    /// </summary>
+    [TestClass]
+    public class BRIDATOMetierDiaClientTest
+    {
+        const string Serveur = "127.0.0.1", User = "bridato", Pass = "bridato";
+        static string sBase;
+        static long idDossier;
+
+        [ClassInitialize]
+        public static void CreeBase(TestContext ctx)
+        {
+            sBase = "diaclient_metier_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string script = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Schema", "DiaClient.sql"));
+            using (var c = new MySqlConnection($"server={Serveur};user={User};password={Pass}"))
+            {
+                c.Open();
+                new MySqlCommand("CREATE DATABASE " + sBase, c).ExecuteNonQuery();
+                c.ChangeDatabase(sBase);
+                string delimiteur = ";";
+                var instruction = new System.Text.StringBuilder();
+                foreach (string ligne in script.Split('\n'))
+                {
+                    Match m = Regex.Match(ligne, @"^DELIMITER\s+(\S+)");
+                    if (m.Success) { delimiteur = m.Groups[1].Value; continue; }
+                    if (ligne.TrimStart().StartsWith("--")) continue;
+                    instruction.AppendLine(ligne);
+                    string texte = instruction.ToString().TrimEnd();
+                    if (texte.EndsWith(delimiteur))
+                    {
+                        new MySqlCommand(texte.Substring(0, texte.Length - delimiteur.Length), c).ExecuteNonQuery();
+                        instruction.Clear();
+                    }
+                }
+            }
+            Execute("INSERT INTO SOCIETE (SOC_CODE, SOC_NOM) VALUES ('CAB', 'Cabinet Durand')");
+            Execute("INSERT INTO ADRESSE (ADR_CODE, ADR_NOM, ADR_EMAIL, SOC_CODE) VALUES ('DUPONT', 'Dupont SARL', 'contact@dupont.fr', 'CAB')");
+            idDossier = Convert.ToInt64(Scalaire("SELECT ADR_ID FROM ADRESSE WHERE ADR_CODE='DUPONT'"));
+        }
+
+        [ClassCleanup]
+        public static void SupprimeBase()
+        {
+            using (var c = new MySqlConnection($"server={Serveur};user={User};password={Pass}"))
+            {
+                c.Open();
+                new MySqlCommand("DROP DATABASE IF EXISTS " + sBase, c).ExecuteNonQuery();
+            }
+        }
+
+        static void Execute(string sql) => Scalaire(sql);
+
+        static object Scalaire(string sql)
+        {
+            using (var c = new MySqlConnection($"server={Serveur};user={User};password={Pass};database={sBase}"))
+            {
+                c.Open();
+                return new MySqlCommand(sql, c).ExecuteScalar();
+            }
+        }
+
+        static BRIDATOBddDiaClientCnx Connexion()
+        {
+            var cnx = new BRIDATOBddDiaClientCnx(Serveur, sBase, User, Pass);
+            Assert.IsTrue(cnx.ConnectSystem(), cnx.err_DernierMsgErreur);
+            Assert.IsTrue(cnx.changeDossierCourant(idDossier));
+            return cnx;
+        }
+
+        // Puits SMTP d'une connexion : renvoie les lignes reçues
+        static Task<List<string>> Puits(TcpListener ecoute) => Task.Run(() =>
+        {
+            var lignes = new List<string>();
+            using (var client = ecoute.AcceptTcpClient())
+            using (var flux = client.GetStream())
+            {
+                var lecteur = new StreamReader(flux);
+                var ecrivain = new StreamWriter(flux) { NewLine = "\r\n", AutoFlush = true };
+                ecrivain.WriteLine("220 puits");
+                bool donnees = false;
+                for (string ligne; (ligne = lecteur.ReadLine()) != null;)
+                {
+                    lignes.Add(ligne);
+                    if (donnees) { if (ligne == ".") { donnees = false; ecrivain.WriteLine("250 ok"); } }
+                    else if (ligne.StartsWith("DATA")) { donnees = true; ecrivain.WriteLine("354 suite"); }
+                    else if (ligne.StartsWith("QUIT")) { ecrivain.WriteLine("221 fin"); break; }
+                    else ecrivain.WriteLine("250 ok");
+                }
+            }
+            return lignes;
+        });
+
+        [TestMethod]
+        public void Email_ModeleDuDossierFusionneEtEnvoyeParLeServeurSmtp()
+        {
+            var ecoute = new TcpListener(IPAddress.Loopback, 0);
+            ecoute.Start();
+            int port = ((IPEndPoint)ecoute.LocalEndpoint).Port;
+            Execute("DELETE FROM PARAMETRE WHERE PAR_SECTION='SMTP'");
+            Execute("INSERT INTO PARAMETRE (PAR_SECTION, PAR_ENTREE, PAR_VAL) VALUES ('SMTP', 'SERVEUR', '127.0.0.1'), ('SMTP', 'PORT', '" + port + "'), ('SMTP', 'EXPEDITEUR', 'cabinet@durand.fr')");
+            Execute("INSERT INTO MODELE_EMAIL_MEM (MEM_I_TYPE, MEM_CODE, MEM_DESCRIPTION, MEM_MEMO_OBJET, MEM_MEMO_CORPS) VALUES ("
+                + (int)BRIDATOEnumModeleEmail._DOSSIER_RESET_MDP + ", 'DEFAUT', 'Mot de passe', 'Votre acces @ADRESSE.ADR_NOM@', '<p>Bonjour @ADRESSE.ADR_NOM@ (@SOCIETE.SOC_NOM@)</p>')");
+            var recu = Puits(ecoute);
+
+            var cnx = Connexion();
+            var metierEmail = new BRIDATOMetierEmail(cnx);
+            Assert.IsNotNull(metierEmail.RecupererModeleEmail(BRIDATOEnumModeleEmail._DOSSIER_RESET_MDP));
+            metierEmail.FusionnerEmail(cnx.adresseEnCours);
+            metierEmail.PreparerEtEnvoyerEmail(new[] { cnx.adresseEnCours.sEmail });
+
+            Assert.IsTrue(recu.Wait(10000));
+            ecoute.Stop();
+            string texte = string.Join("\n", recu.Result);
+            StringAssert.Contains(texte, "MAIL FROM:<cabinet@durand.fr>");
+            StringAssert.Contains(texte, "RCPT TO:<contact@dupont.fr>");
+            StringAssert.Contains(texte, "Subject: Votre acces Dupont SARL");
+            StringAssert.Contains(texte, "Bonjour Dupont SARL (Cabinet Durand)");
+        }
+
+        [TestMethod]
+        public void Email_ModeleDuCabinetSauveRemplaceLePredefiniJusquaLaReinitialisation()
+        {
+            var type = BRIDATOEnumModeleEmail._USER_NEW_ACCOUNT;
+            Execute("INSERT INTO MODELE_EMAIL_MEM (MEM_I_TYPE, MEM_CODE, MEM_DESCRIPTION, MEM_MEMO_OBJET, MEM_MEMO_CORPS) VALUES ("
+                + (int)type + ", 'DEFAUT', 'Nouveau compte', 'Bienvenue', 'Texte prédéfini')");
+            var metierEmail = new BRIDATOMetierEmail(Connexion());
+
+            var modele = metierEmail.RecupererModeleEmail(type);
+            Assert.AreEqual("Texte prédéfini", modele.sCorps);
+            Assert.AreEqual(BRIDATOEnumModeleEmailFamille._UTILISATEUR, modele.famille);
+
+            modele.sCorps = "Texte du cabinet";
+            var sauve = metierEmail.SauvegarderModeleEmail(modele);
+            Assert.IsTrue(sauve.idId > 0 && sauve.idId != modele.idId, "le prédéfini est copié, pas modifié");
+            Assert.AreEqual("Texte du cabinet", metierEmail.RecupererModeleEmail(type).sCorps);
+            Assert.AreEqual("Texte prédéfini", metierEmail.RecupererModeleEmailDefaut(type).sCorps);
+            Assert.IsTrue(metierEmail.RecupererModelesEmailsWeb().Any(T => T.iType == (int)type && T.sCorps == "Texte du cabinet"));
+
+            Assert.AreEqual("Texte prédéfini", metierEmail.ReinitialiserModeleEmail(type).sCorps);
+            Assert.AreEqual("Texte prédéfini", metierEmail.RecupererModeleEmail(type).sCorps);
+            Assert.AreEqual(1L, Convert.ToInt64(Scalaire("SELECT COUNT(*) FROM MODELE_EMAIL_MEM WHERE MEM_I_TYPE=" + (int)type)));
+        }
+
+        [TestMethod]
+        public void SessionWeb_VariablesDeLaSessionPuisEpurationDesAnciennes()
+        {
+            var cnx = Connexion();
+            var collab = new BRIDATOEnrCollab { sCode = "C1", sEmail = "c1@durand.fr" };
+            var sessionWeb = new BRIDATOMetierSessionWeb(cnx);
+            string uuid = sessionWeb.GenererJetonIdentification(collab, new Dictionary<string, string> { { "APPLI", "COMPTA" } });
+            var identity = sessionWeb.getIdentityFromUUID(uuid);
+            Assert.IsNotNull(identity);
+            Assert.AreEqual((int)BRIDATOEnumTypeConnexion.Collaborateur, identity.iMode);
+            sessionWeb.creerVariablesSessionDossier(identity, new Dictionary<string, string> { { "APPLI", "GED" } }, cnx.adresseEnCours);
+            Assert.AreEqual("GED", Scalaire("SELECT WIDV_VALEUR FROM WEB_IDENTITY_VARS WHERE WIDV_NOM='APPLI' AND WID_ID=" + identity.idId));
+            Assert.AreEqual("C1", Scalaire("SELECT WIDV_VALEUR FROM WEB_IDENTITY_VARS WHERE WIDV_NOM='COL_CODE' AND WID_ID=" + identity.idId));
+
+            // Une session d'hier est épurée, un lien de réinitialisation d'hier est gardé.
+            string lien = new BRIDATOMetierSessionWeb(cnx).GenererJetonIdentification(collab, null);
+            Execute("UPDATE WEB_IDENTITY SET WID_DATE='01012000'");
+            Execute("UPDATE WEB_IDENTITY_VARS SET WIDV_VALEUR='Temporaire' WHERE WIDV_NOM='MODE_JETON' AND WID_ID=(SELECT WID_ID FROM WEB_IDENTITY WHERE WID_UUID='" + lien + "')");
+            Assert.AreEqual(1, BRIDATOMetieriIxviNex.EpureSession(cnx));
+            Assert.IsNull(sessionWeb.getIdentityFromUUID(uuid));
+            Assert.IsNotNull(sessionWeb.getIdentityFromUUID(lien));
+            Assert.AreEqual(0L, Convert.ToInt64(Scalaire("SELECT COUNT(*) FROM WEB_IDENTITY_VARS WHERE WID_ID=" + identity.idId)));
+        }
+
+        [TestMethod]
+        public void IAdmin_UtilisateurAjouteAuDossierAvecSesOptionsPuisSupprime()
+        {
+            var cnx = Connexion();
+            var iadmin = new BRIDATOMetierIAdmin(cnx);
+            var utilisateur = iadmin.AjouterUtilisateur(new BRIDATOEnrWebuser_isuite { sEmail = "paul@dupont.fr", sNom = "Martin", sPrenom = "Paul" },
+                cnx.adresseEnCours, new List<int> { (int)BRIDATOEnumOptionWeb._OPTION_IGED, 6 }, false);
+
+            Assert.AreEqual("paul@dupont.fr", utilisateur.sEmail);
+            // Les options iPaie vont ensemble : 6 donne 5, 6 et 7.
+            CollectionAssert.AreEquivalent(new[] { 2, 5, 6, 7 }, utilisateur.Options.Keys.ToArray());
+            Assert.IsTrue(iadmin.IsUtilisateurDossierCourant("paul@dupont.fr", out _));
+            Assert.ThrowsException<BRIDATO.Util.BRIDATOException>(() => iadmin.AjouterUtilisateur(new BRIDATOEnrWebuser_isuite { sEmail = "paul@dupont.fr" }, cnx.adresseEnCours, null, false));
+
+            Assert.IsTrue(iadmin.SupprimerUtilisateur(utilisateur, cnx.adresseEnCours));
+            Assert.IsNull(iadmin.RecupererUtilisateur("paul@dupont.fr"));
+            Assert.AreEqual(0L, Convert.ToInt64(Scalaire("SELECT COUNT(*) FROM WEBUSER_AFFECTATION")));
+        }
+    }
+}
