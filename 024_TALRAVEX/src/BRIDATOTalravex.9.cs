@@ -906,6 +906,11 @@ namespace TALRAVEX
             public string telephone = "";
             public string libre = "";
             public string email = "";
+            /// <summary>SIRET, code postal, ville et n° de TVA du tiers d'une facture Factur-X.</summary>
+            public string siret = "";
+            public string CodePostal = "";
+            public string Ville = "";
+            public string tvaIntracomm = "";
             public intelligenceTiers intelligence;
             public int diagnostic;
             public positionMot position;

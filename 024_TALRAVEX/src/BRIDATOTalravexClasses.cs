@@ -101,6 +101,10 @@ namespace TALRAVEX
                 /// </summary>
                 public string regexNumeroFacture { get; set; }
                 /// <summary>
+                /// Dernier N° de facture connu du tiers (modèle de numéro, renseigné par la comptabilité)
+                /// </summary>
+                public string ModeleNumeroPiece { get; set; }
+                /// <summary>
                 /// Direction ou chercher le montant TTC
                 /// </summary>
                 public BRIDATOTalravex.directionRecherche directionTTC { get; set; }
@@ -397,10 +401,50 @@ namespace TALRAVEX
             /// Indicateur comme quoi on est en présence d'un avoir.
             /// </summary>
             public bool bavoir;
+            /// <summary>
+            /// Champs des factures Factur-X (BRIDATOFacturX) : type de document (nom de
+            /// BRIDATOTypeFacturX), bon de commande, factures référencées, autofacturation,
+            /// exigibilité de la TVA (DueDateTypeCode), moyen de paiement, lignes et échéances.
+            /// </summary>
+            public string typeFacture;
+            public string NumeroBonCommande;
+            public List<string> NumerosFacturesLiees;
+            public bool AutoFacturation;
+            public string CodeRegimeTVA;
+            public string CodeMethodePaiement;
+            public string LibelleMethodePaiement;
+            public List<BRIDATOTalravex.Article> ListArticle;
+            public List<BRIDATOTalravex.EcheanceFactureXML> EcheancesXML;
             public Facture()
             {
                 
             }
+        }
+
+        /// <summary>
+        /// Ligne d'une facture Factur-X : Prix est le montant net de la ligne, TVA son taux en
+        /// pourcentage.
+        /// </summary>
+        public class Article
+        {
+            public string LigneFact;
+            public string Nom;
+            public string Description;
+            public double Quantite;
+            public string Unite;
+            public double Prix;
+            public double TVA;
+        }
+
+        /// <summary>
+        /// Échéance d'une facture Factur-X, avec le moyen de paiement de la facture.
+        /// </summary>
+        public class EcheanceFactureXML
+        {
+            public DateTime DateEcheance;
+            public string CodeMethodePaiement;
+            public string LibelleMethodePaiement;
+            public double Montant;
         }
 
         public  class SortPiecesByDistance : IComparer<BRIDATOTalravex.positionMotPiece>

@@ -30,6 +30,25 @@ namespace BRIDATO.FacturX
 
 		bool AnalyseFacturX(string texteXML, BRIDATONatureFacturX natureFacture);
 	}
+	/// <summary>
+	/// Informations d'une facture Factur-X reprises dans un message de cycle de vie (CDAR).
+	/// </summary>
+	public class BRIDATOInfoFactureXMLCDAR
+	{
+		public string NumeroFacture { get; set; }
+		public DateTime DateEmission { get; set; }
+		public string CodeTypeFacture { get; set; }
+		public string VendeurRaisonSociale { get; set; }
+		public string AcheteurRaisonSociale { get; set; }
+		public string SiretVendeur { get; set; }
+		public string SiretAcheteur { get; set; }
+		public string RoutageVendeur { get; set; }
+		public string SchemeRoutageVendeur { get; set; }
+		public string RoutageAcheteur { get; set; }
+		public string SchemeRoutageAcheteur { get; set; }
+		public decimal? MontantTtc { get; set; }
+		public decimal? TauxTva { get; set; }
+	}
 	[ClassInterface(ClassInterfaceType.None)]
 	public class BRIDATOFacturX : IACDFacturX
 	{
@@ -73,9 +92,28 @@ namespace BRIDATO.FacturX
 
 		private BRIDATONatureFacturX natureFacture;
 
+		private string codeTypeFacture;
+
+		private XmlNode noeudVendeur;
+
+		private XmlNode noeudAcheteur;
+
+		private List<string> numerosFacturesLiees;
+
+		private string codeRegimeTVA;
+
+		private string codeMethodePaiement;
+
+		private string libelleMethodePaiement;
+
+		private List<TALRAVEX.BRIDATOTalravex.Article> articles;
+
+		private List<TALRAVEX.BRIDATOTalravex.EcheanceFactureXML> echeances;
+
 		private const int FORMAT_DATE_VALIDE = 102;
 		private const string FORMAT_SCHEMA_ID_TIERS = "0002";
 		private const string FORMAT_SHEMA_ID_TVA = "VA";
+		private const string FORMAT_SCHEMA_ID_SIRET = "0009";
 
 		/// <summary>
 		/// Takes a file path, whatever the interface calls it. Returns false when the file is
@@ -182,6 +220,45 @@ namespace BRIDATO.FacturX
 				totalMontantHT = getDoubleXml("//rsm:SupplyChainTradeTransaction//ram:ApplicableHeaderTradeSettlement//ram:SpecifiedTradeSettlementHeaderMonetarySummation//ram:TaxBasisTotalAmount");
 				totalMontantTVA = getDoubleXml("//rsm:SupplyChainTradeTransaction//ram:ApplicableHeaderTradeSettlement//ram:SpecifiedTradeSettlementHeaderMonetarySummation//ram:TaxTotalAmount");
 				totalMontantTTC = getDoubleXml("//rsm:SupplyChainTradeTransaction//ram:ApplicableHeaderTradeSettlement//ram:SpecifiedTradeSettlementHeaderMonetarySummation//ram:GrandTotalAmount");
+				// Tiers, lignes, échéances, règlement, exigibilité de la TVA et factures référencées
+				codeTypeFacture = getTexteXML("//rsm:ExchangedDocument//ram:TypeCode");
+				noeudVendeur = fichierXML.DocumentElement.SelectSingleNode("//rsm:SupplyChainTradeTransaction//ram:ApplicableHeaderTradeAgreement//ram:SellerTradeParty", nameSpaceXml);
+				noeudAcheteur = fichierXML.DocumentElement.SelectSingleNode("//rsm:SupplyChainTradeTransaction//ram:ApplicableHeaderTradeAgreement//ram:BuyerTradeParty", nameSpaceXml);
+				numerosFacturesLiees = new List<string>();
+				foreach(XmlNode noeud in fichierXML.DocumentElement.SelectNodes("//ram:InvoiceReferencedDocument/ram:IssuerAssignedID", nameSpaceXml))
+					numerosFacturesLiees.Add(noeud.InnerText);
+				codeRegimeTVA = getTexteXML("//rsm:SupplyChainTradeTransaction//ram:ApplicableHeaderTradeSettlement/ram:ApplicableTradeTax/ram:DueDateTypeCode");
+				codeMethodePaiement = getTexteXML("//rsm:SupplyChainTradeTransaction//ram:ApplicableHeaderTradeSettlement/ram:SpecifiedTradeSettlementPaymentMeans/ram:TypeCode");
+				libelleMethodePaiement = getTexteXML("//rsm:SupplyChainTradeTransaction//ram:ApplicableHeaderTradeSettlement/ram:SpecifiedTradeSettlementPaymentMeans/ram:Information");
+				articles = new List<TALRAVEX.BRIDATOTalravex.Article>();
+				foreach(XmlNode ligne in fichierXML.DocumentElement.SelectNodes("//rsm:SupplyChainTradeTransaction/ram:IncludedSupplyChainTradeLineItem", nameSpaceXml))
+				{
+					articles.Add(new TALRAVEX.BRIDATOTalravex.Article
+					{
+						LigneFact = getTexteNoeud(ligne, "ram:AssociatedDocumentLineDocument/ram:LineID"),
+						Nom = getTexteNoeud(ligne, "ram:SpecifiedTradeProduct/ram:Name"),
+						Description = getTexteNoeud(ligne, "ram:SpecifiedTradeProduct/ram:Description"),
+						Quantite = getDoubleNoeud(ligne, "ram:SpecifiedLineTradeDelivery/ram:BilledQuantity"),
+						Unite = getTexteNoeud(ligne, "ram:SpecifiedLineTradeDelivery/ram:BilledQuantity/@unitCode"),
+						Prix = getDoubleNoeud(ligne, "ram:SpecifiedLineTradeSettlement/ram:SpecifiedTradeSettlementLineMonetarySummation/ram:LineTotalAmount"),
+						TVA = getDoubleNoeud(ligne, "ram:SpecifiedLineTradeSettlement/ram:ApplicableTradeTax/ram:RateApplicablePercent")
+					});
+				}
+				// A term without its own amount is due for the amount payable of the invoice.
+				echeances = new List<TALRAVEX.BRIDATOTalravex.EcheanceFactureXML>();
+				double netAPayer = getDoubleXml("//rsm:SupplyChainTradeTransaction//ram:ApplicableHeaderTradeSettlement//ram:SpecifiedTradeSettlementHeaderMonetarySummation//ram:DuePayableAmount");
+				foreach(XmlNode terme in fichierXML.DocumentElement.SelectNodes("//rsm:SupplyChainTradeTransaction//ram:ApplicableHeaderTradeSettlement/ram:SpecifiedTradePaymentTerms", nameSpaceXml))
+				{
+					string dateEcheance = getTexteNoeud(terme, "ram:DueDateDateTime/udt:DateTimeString");
+					string montant = getTexteNoeud(terme, "ram:PartialPaymentAmount");
+					echeances.Add(new TALRAVEX.BRIDATOTalravex.EcheanceFactureXML
+					{
+						DateEcheance = dateEcheance.Equals("") ? DateTime.MinValue : BRIDATODate.DateChaineVersDateTime(dateEcheance, BRIDATODate.Format.aaaaMMjj),
+						CodeMethodePaiement = codeMethodePaiement,
+						LibelleMethodePaiement = libelleMethodePaiement,
+						Montant = montant.Equals("") ? netAPayer : getDoubleNoeud(terme, "ram:PartialPaymentAmount")
+					});
+				}
 				return true;
 
 			}
@@ -213,6 +290,17 @@ namespace BRIDATO.FacturX
 			facture.Telephones = new TALRAVEX.BRIDATOTalravex.positionMot[1];
 			facture.Telephones[0] = new TALRAVEX.BRIDATOTalravex.positionMot();
 			facture.tiers = new TALRAVEX.BRIDATOTalravex.Tiers();
+			facture.typeFacture = typeFacture.ToString();
+			facture.NumeroBonCommande = numeroBonDeCommande;
+			facture.NumerosFacturesLiees = numerosFacturesLiees;
+			facture.AutoFacturation = (typeFacture == BRIDATOTypeFacturX.FactureAutofacturation) || (typeFacture == BRIDATOTypeFacturX.AvoirAutofacturation);
+			facture.CodeRegimeTVA = codeRegimeTVA;
+			facture.CodeMethodePaiement = codeMethodePaiement;
+			facture.LibelleMethodePaiement = libelleMethodePaiement;
+			facture.ListArticle = articles;
+			facture.EcheancesXML = echeances;
+			// The third party is the seller of a purchase and the buyer of a sale.
+			remplirTiers(facture.tiers, natureFacture == BRIDATONatureFacturX.Achat ? noeudVendeur : noeudAcheteur);
 			// Both kinds of credit note set the credit flag.
 			facture.bavoir = (typeFacture == BRIDATOTypeFacturX.Avoir) || (typeFacture == BRIDATOTypeFacturX.AvoirAutofacturation);
 			facture.Piece.text = numeroFacture;
@@ -295,6 +383,70 @@ namespace BRIDATO.FacturX
 			// Only the lines read are kept, so bdiagnostic and callers meet no empty slot.
 			facture.Montant.HT = Array.FindAll(facture.Montant.HT, h => h != null);
 			return facture;
+		}
+
+		/// <summary>
+		/// Informations de la facture lue utiles à un message de cycle de vie (CDAR) : numéro,
+		/// date, type, parties (identifiant légal, raison sociale, adresse électronique de
+		/// routage et son schéma), total TTC et premier taux de TVA. Après AnalyseFacturX.
+		/// </summary>
+		public BRIDATOInfoFactureXMLCDAR InfoFactureXMLCDAR()
+		{
+			return new BRIDATOInfoFactureXMLCDAR
+			{
+				NumeroFacture = numeroFacture,
+				DateEmission = dateEmission,
+				CodeTypeFacture = codeTypeFacture,
+				VendeurRaisonSociale = vendeurRaisonSociale,
+				AcheteurRaisonSociale = acheteurRaisonSociale,
+				SiretVendeur = getTexteNoeud(noeudVendeur, "ram:SpecifiedLegalOrganization/ram:ID"),
+				SiretAcheteur = getTexteNoeud(noeudAcheteur, "ram:SpecifiedLegalOrganization/ram:ID"),
+				RoutageVendeur = getTexteNoeud(noeudVendeur, "ram:URIUniversalCommunication/ram:URIID"),
+				SchemeRoutageVendeur = getTexteNoeud(noeudVendeur, "ram:URIUniversalCommunication/ram:URIID/@schemeID"),
+				RoutageAcheteur = getTexteNoeud(noeudAcheteur, "ram:URIUniversalCommunication/ram:URIID"),
+				SchemeRoutageAcheteur = getTexteNoeud(noeudAcheteur, "ram:URIUniversalCommunication/ram:URIID/@schemeID"),
+				MontantTtc = (decimal)totalMontantTTC,
+				TauxTva = (tauxTVA != null && tauxTVA.Count > 0) ? (decimal?)tauxTVA[0] : null
+			};
+		}
+
+		/// <summary>
+		/// Raison sociale, identifiants (SIREN schéma 0002, SIRET schéma 0009, TVA), contact et
+		/// adresse du tiers ; rien sans noeud.
+		/// </summary>
+		private void remplirTiers(TALRAVEX.BRIDATOTalravex.Tiers tiers, XmlNode partie)
+		{
+			if(partie == null)
+				return;
+			tiers.libelle = getTexteNoeud(partie, "ram:Name");
+			string schemaLegal = getTexteNoeud(partie, "ram:SpecifiedLegalOrganization/ram:ID/@schemeID");
+			string identifiantLegal = getTexteNoeud(partie, "ram:SpecifiedLegalOrganization/ram:ID");
+			if(schemaLegal.Equals(FORMAT_SCHEMA_ID_TIERS))
+				tiers.siren = identifiantLegal;
+			tiers.siret = schemaLegal.Equals(FORMAT_SCHEMA_ID_SIRET) ? identifiantLegal : getTexteNoeud(partie, "ram:GlobalID[@schemeID='" + FORMAT_SCHEMA_ID_SIRET + "']");
+			tiers.telephone = getTexteNoeud(partie, "ram:DefinedTradeContact/ram:TelephoneUniversalCommunication/ram:CompleteNumber");
+			tiers.email = getTexteNoeud(partie, "ram:DefinedTradeContact/ram:EmailURIUniversalCommunication/ram:URIID");
+			tiers.CodePostal = getTexteNoeud(partie, "ram:PostalTradeAddress/ram:PostcodeCode");
+			tiers.Ville = getTexteNoeud(partie, "ram:PostalTradeAddress/ram:CityName");
+			tiers.tvaIntracomm = getTexteNoeud(partie, "ram:SpecifiedTaxRegistration/ram:ID[@schemeID='" + FORMAT_SHEMA_ID_TVA + "']");
+		}
+
+		/// <summary>
+		/// Texte du chemin relatif au noeud, "" si le noeud ou le chemin manque.
+		/// </summary>
+		private string getTexteNoeud(XmlNode noeud, string chemin)
+		{
+			XmlNode trouve = noeud?.SelectSingleNode(chemin, nameSpaceXml);
+			return trouve == null ? "" : trouve.InnerText;
+		}
+
+		/// <summary>
+		/// Nombre du chemin relatif au noeud (point décimal), 0 s'il manque ou est invalide.
+		/// </summary>
+		private double getDoubleNoeud(XmlNode noeud, string chemin)
+		{
+			double valeur;
+			return double.TryParse(getTexteNoeud(noeud, chemin), NumberStyles.Float, CultureInfo.InvariantCulture, out valeur) ? valeur : 0;
 		}
 
 		/// <summary>
