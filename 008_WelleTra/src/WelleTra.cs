@@ -652,7 +652,6 @@ namespace WelleTra
             ClientSize = new System.Drawing.Size(484, 434);
             Controls.Add(pnlPrincipal);
             Description = "";
-            Icon = (System.Drawing.Icon)resources.GetObject("$this.Icon");
             Name = "WelleTra";
             Text = "Assistant Virtuel Comptable";
             Titre = "Configuration du service \"Assistant Virtuel Comptable\"";

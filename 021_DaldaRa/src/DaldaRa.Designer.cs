@@ -455,7 +455,6 @@ namespace DaldaRa
             this.ClientSize = new System.Drawing.Size(509, 500);
             this.Controls.Add(this.pnlPrincipal);
             this.Description = "";
-            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.KeyPreview = true;
             this.MinimumSize = new System.Drawing.Size(500, 445);
             this.Name = "DaldaRa";

@@ -2,6 +2,7 @@ using BRIDATO.DiaClient.Gestion;
 using BRIDATO.DiaClient.Metier;
 using BRIDATO.Util;
 using BRIDATOParamService;
+using Bridato.PaieExpert.WindowsService.Config;
 using System;
 using System.IO;
 using System.Linq;
@@ -406,7 +407,15 @@ namespace DaldaRa
         /// </summary>
         private bool verifierPresenceInstalleService(string nomService)
         {
-            return ServiceController.GetServices(Environment.MachineName).FirstOrDefault(s => s.ServiceName == nomService) != null;
+            try
+            {
+                return ServiceController.GetServices(Environment.MachineName).FirstOrDefault(s => s.ServiceName == nomService) != null;
+            }
+            catch (NotImplementedException)
+            {
+                // Mono (Linux) has no Windows service manager to list: no service is installed there.
+                return false;
+            }
         }
 
         private void buttonSrvDefaut_Click(object sender, EventArgs e)
