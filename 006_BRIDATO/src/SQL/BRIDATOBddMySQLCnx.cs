@@ -62,7 +62,10 @@ namespace BRIDATO.SQL
                 throw new BRIDATOBddMySQLCnx.BRIDATOMySQLException("Résolution du nom du serveur SQL impossible (" + se.Message + ")");
             }
 
-            string connStr = String.Format("server={0};user={1};database={2};port={3};password={4};convert zero datetime=True;Pooling=True;", server.host, suser, psBase, server.port, new BRIDATOChaineSQL(this).Quote(spass));
+            // AutoEnlist=false : le code ne travaille pas en transaction System.Transactions ; sous Mono,
+            // ServiceHost.Open laisse une transaction ambiante sur le thread qui l'ouvre, où la
+            // connexion s'inscrirait sinon et dont ses écritures ne seraient jamais validées.
+            string connStr = String.Format("server={0};user={1};database={2};port={3};password={4};convert zero datetime=True;Pooling=True;AutoEnlist=false;", server.host, suser, psBase, server.port, new BRIDATOChaineSQL(this).Quote(spass));
 
             string sconnStrSecurise = String.Format("server={0};user={1};database={2};port={3};password=******;convert zero datetime=True", server.host, suser, psBase, server.port);
 
