@@ -444,9 +444,9 @@ namespace BRIDATO.SQL
     {
       string sRep = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\";
 
-      if (!File.Exists(sRep + "Mysql.exe"))
+      if (!File.Exists(sRep + "mysql.exe"))
       {
-        throw new BRIDATOBddMySQLCnx.BRIDATOMySQLException("Le fichier Mysql.exe n'existe pas dans : " + sRep);
+        throw new BRIDATOBddMySQLCnx.BRIDATOMySQLException("Le fichier mysql.exe n'existe pas dans : " + sRep);
       }
 
       if (!File.Exists(sRep + "gzip.exe"))

@@ -3,7 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
-using Bridato.PaieExpert.Calcul.Cache;
+using BRIDATO.PaieExpert.Calcul.Cache;
 using Bridato.UtilsDivers;
 using Bridato.UtilsDivers.Threading;
 using Bridato.PaieExpert.WindowsService.Config;
@@ -33,7 +33,7 @@ namespace Bridato.PaieExpert.WindowsService.MiseAJour
 		private static readonly BRIDATOReaderWriterLock verrouMaj = new BRIDATOReaderWriterLock("VerouMiseAJourPaie");
 		private const int TimeoutDefautMilliseconde = 300000;
 		public const string BridatoPaieProgrammeParametrage = "Paramétrage d'Acdpaie";
-		public const string BridatoPaieProgrammeService = "acdpaieservice";
+		public const string BridatoPaieProgrammeService = "BRIDATOPaieService";
 
 		/// <summary>
 		/// Récupère le résultat de la dernière mise à jour
@@ -343,7 +343,7 @@ namespace Bridato.PaieExpert.WindowsService.MiseAJour
 
 			try
 			{
-				BridatoFichier.TelechargerFichier(prog.LienTelechargement, version.LienTelechargement);
+				TelechargerFichier(prog.LienTelechargement, version.LienTelechargement);
 			}
 			catch (Exception e)
 			{
@@ -354,7 +354,7 @@ namespace Bridato.PaieExpert.WindowsService.MiseAJour
 			{
 				try
 				{
-					BridatoFichier.TelechargerFichier(prog.LienLisezMoi, version.LienLisezMoi);
+					TelechargerFichier(prog.LienLisezMoi, version.LienLisezMoi);
 				}
 				catch
 				{
@@ -363,6 +363,24 @@ namespace Bridato.PaieExpert.WindowsService.MiseAJour
 			}
 
 			return version;
+		}
+
+		/// <summary>
+		/// Télécharge le fichier et attend la fin du transfert ; un échec lève une exception.
+		/// </summary>
+		private static void TelechargerFichier(string url, string destination)
+		{
+			bool succes = false;
+			string message = null;
+			using (var fin = new System.Threading.ManualResetEventSlim())
+			{
+				var http = new BRIDATOHttp();
+				http.FinTransfert += (ok, msg) => { succes = ok; message = msg; fin.Set(); };
+				http.TelechargerFichier(url, destination);
+				fin.Wait();
+			}
+			if (!succes)
+				throw new Exception(message);
 		}
 
 		/// <summary>

@@ -1,5 +1,4 @@
 using BRIDATO.Diagnostics;
-using BRIDATO.Extensions;
 using BRIDATO.PaieExpert.Calcul;
 using BRIDATO.PaieExpert.Calcul.Dossier.Bulletin;
 using BRIDATO.PaieExpert.Gestion.Superviseur;

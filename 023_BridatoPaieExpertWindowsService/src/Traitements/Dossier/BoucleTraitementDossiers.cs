@@ -1,7 +1,6 @@
 using BRIDATO.DiaClient.Gestion;
 using BRIDATO.DiaClient.Metier;
 using BRIDATO.Diagnostics;
-using BRIDATO.Extensions;
 using BRIDATO.PaieExpert.Calcul.Cache;
 using BRIDATO.PaieExpert.Gestion.Superviseur;
 using BRIDATO.PaieExpert.Metier;
