@@ -220,7 +220,8 @@ namespace BRIDATO.DiaClient.Metier
                 prefixeBaseCompta = string.IsNullOrEmpty(_codeDossier) ? "" : "compta_" + _codeDossier;
 
                 //Si la requête s'effectue sur une base commune : 
-                string connString = string.Format(CONNECTIONSTRING_MySQL, srvCommun, portCommun,"prod_commun", cnxDia.UserSystem, cnxDia.PassSystem);
+                var compte = cnxDia.RecupCompteSystem();
+                string connString = string.Format(CONNECTIONSTRING_MySQL, srvCommun, portCommun,"prod_commun", compte.user, compte.password);
                 if (isCommon)
                 {
                     //On retourne la connexion qui nous permet d'accéder directement à la base commune.
@@ -249,7 +250,7 @@ namespace BRIDATO.DiaClient.Metier
                             if (reader.GetBoolean(0))// => Le dossier est contenu dans le répertoire issu des inforamtions de la configuration SQL.
                             {
                                 //On retourne la connexion qui nous permet d'accéder directement à la base du dossier.
-                                return new MySqlConnection(string.Format(CONNECTIONSTRING_MySQL,srvData, portData, prefixeBaseCompta, cnxDia.UserSystem, cnxDia.PassSystem));
+                                return new MySqlConnection(string.Format(CONNECTIONSTRING_MySQL,srvData, portData, prefixeBaseCompta, compte.user, compte.password));
                             }
                         }
                         else

@@ -1,7 +1,6 @@
 using BRIDATO.DiaClient.Gestion;
 using BRIDATO.DiaClient.Metier;
 using BRIDATO.Log;
-using BRIDATO.SharedClass;
 using BRIDATO.SQL;
 using System;
 using System.Collections.Generic;

@@ -1496,7 +1496,7 @@ namespace ProxyWdl
 
         public BRIDATOGedRacine getPlanDeClassementDossieriGed(Int64 iadrid)
         {
-            ACDiGedRacine oracine = metierGed.recuperePlanDeClassementDossieriGed(iadrid, paramPDC);
+            ACDiGedRacine oracine = new BRIDATOMetierGedVue(cnx).recuperePlanDeClassementDossieriGed(iadrid, paramPDC);
             arbreWindev.razArbre();
             transformeArborescenceEnArbre("", oracine);
             racine = oracine;
@@ -1505,7 +1505,7 @@ namespace ProxyWdl
 
         public BRIDATOGedRacine getPlanDeClassementVueiGed(Int64 idvue)
         {
-            ACDiGedRacine oracine = metierGed.recuperePlanDeClassementiGed(idvue);
+            ACDiGedRacine oracine = new BRIDATOMetierGedVue(cnx).recuperePlanDeClassementiGed(idvue);
             if (oracine != null)
             {
                 arbreWindev.razArbre();
@@ -1517,19 +1517,19 @@ namespace ProxyWdl
 
         public Int64 creerVue(string nomvue)
         {
-            return metierGed.creeVue(nomvue);
+            return new BRIDATOMetierGedVue(cnx).creeVue(nomvue);
         }
 
         public Int64 creerVueAutomatique(string nomvue, string genrecode)
         {
             if (!string.IsNullOrEmpty(nomvue) && !string.IsNullOrEmpty(genrecode))
-                return metierGed.creeVueAutomatique(nomvue, genrecode);
+                return new BRIDATOMetierGedVue(cnx).creeVueAutomatique(nomvue, genrecode);
             return 0;
         }
 
         public bool affecteGenresVue(Int64 idvue, string[] genrescodes)
         {
-            return metierGed.affecteGenresVue(idvue, genrescodes);
+            return new BRIDATOMetierGedVue(cnx).affecteGenresVue(idvue, genrescodes);
         }
 
         public Int64 creePlanDeClassementiGed(string nom, Int64 idvue, Int64 idarboigedparent = 0)
@@ -1539,34 +1539,34 @@ namespace ProxyWdl
                 BRIDATOArbreWindev.BRIDATOBrancheArbre branche = GetBrancheParent(idarboigedparent.ToString());
                 BRIDATOEnrArboged oparent = (BRIDATOEnrArboged)branche.data;
                 SelectBranche(branche);
-                return metierGed.creePlanDeClassementiGed(nom, idvue, oparent.idId);
+                return new BRIDATOMetierGedVue(cnx).creePlanDeClassementiGed(nom, idvue, oparent.idId);
             }
-            return metierGed.creePlanDeClassementiGed(nom, idvue, idarboigedparent);
+            return new BRIDATOMetierGedVue(cnx).creePlanDeClassementiGed(nom, idvue, idarboigedparent);
         }
 
         public bool supprimePlanDeClassementiGed(Int64 arboigedid)
         {
-            return metierGed.supprimePlanDeClassementiGed(arboigedid);
+            return new BRIDATOMetierGedVue(cnx).supprimePlanDeClassementiGed(arboigedid);
         }
 
         public bool supprimeVue(Int64 idvue)
         {
-            return metierGed.supprimeVue(idvue);
+            return new BRIDATOMetierGedVue(cnx).supprimeVue(idvue);
         }
 
         public bool renommePlanDeClassementiGed(Int64 arboigedid, string nom)
         {
-            return metierGed.renommePlanDeClassementiGed(arboigedid, nom);
+            return new BRIDATOMetierGedVue(cnx).renommePlanDeClassementiGed(arboigedid, nom);
         }
 
         public bool affectePlanDeClassementiGed(Int64 idvue, Int64 arboigedid, Int64 arbogedid, bool avecfils)
         {
-            return metierGed.affectePlanDeClassementiGed(idvue, arboigedid, arbogedid, avecfils);
+            return new BRIDATOMetierGedVue(cnx).affectePlanDeClassementiGed(idvue, arboigedid, arbogedid, avecfils);
         }
 
         public bool supprimerAffectationPlanDeClassementiGed(Int64 arboigedid, Int64 arbogedid)
         {
-            return metierGed.supprimerAffectationPlanDeClassementiGed(arboigedid, arbogedid);
+            return new BRIDATOMetierGedVue(cnx).supprimerAffectationPlanDeClassementiGed(arboigedid, arbogedid);
         }
     }
 }

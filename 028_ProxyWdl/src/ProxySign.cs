@@ -5,6 +5,7 @@ using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 
 using BRIDATO.Sign;
+using BRIDATO.Sign.Enum;
 using BRIDATO.Util;
 
 namespace ProxyWdl

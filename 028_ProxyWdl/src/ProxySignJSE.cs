@@ -3,12 +3,6 @@ using System.IO;
 using System.Collections.Generic;
 using System.Linq;
 using BRIDATO.SQL;
-using BRIDATO.Diacamptable;
-using BRIDATO.Diasql;
-using BRIDATO.Diaenregistrement;
-using BRIDATO.PaieExpert.Enregistrement;
-using BRIDATO.Reflexion;
-using BRIDATO.Diaconstante;
 using BRIDATO.DiaClient.Metier;
 using BRIDATO.DiaClient.Gestion;
 using BRIDATO.Log;
@@ -449,7 +443,7 @@ namespace ProxyWdl
                     // Default stamp is page -1 at the bottom right when signing, while sealing
                     // defaults to page 1; the default is then kept for later calls on this
                     // instance.
-                    this.positionTampon = new BRIDATOPositionTamponJSE(-1, BRIDATOEnumPositionJSE.BAS_DROIT);
+                    this.positionTampon = new BRIDATOPositionTamponJSE(-1, BRIDATOEnumPositionJSE.BAS_DROITE);
                 }
 
                 return this.metierJSE.SigneDocuments(this.jseFiles.ToArray(), this.signataires.ToArray(), this.positionTampon, brouillon, reference);
@@ -539,7 +533,7 @@ namespace ProxyWdl
                 {
                     // Sealing defaults to page 1, unlike signing's -1; whichever default is
                     // created first stays in place for the other operation too.
-                    this.positionTampon = new BRIDATOPositionTamponJSE(1, BRIDATOEnumPositionJSE.BAS_DROIT);
+                    this.positionTampon = new BRIDATOPositionTamponJSE(1, BRIDATOEnumPositionJSE.BAS_DROITE);
                 }
 
                 return this.metierJSE.ScelleDocuments(this.jseFiles.ToArray(), this.positionTampon, brouillon, reference);

@@ -642,7 +642,7 @@ namespace ProxyWdl
                 else
                 {
                     BRIDATOLicenceDia licDia = new BRIDATOLicenceDia(cnx);
-                    List<BRIDATOEnrParametre> buttons = licDia.RecupererOptionsWebDossier(folder);
+                    var buttons = licDia.RecupererOptionsWebDossier(folder);
                     // The count comes from the licence's web options for the client file, so it
                     // already reflects the licence restrictions.
                     return buttons.Count;

@@ -1,17 +1,18 @@
 #!/usr/bin/env python3
 """Stand-in for the archiving web service of P6 (ProxyCecurity -> 016 BRIDATOMetierCecurity, which
-is still to be written: this file fixes the contract). Accounts are the service's own (comptes.json);
-documents are kept in DIR. All JSON; the base URL is the setting PARAMETRE CECURITY/URL.
+calls these routes). Accounts are the service's own (comptes.json); documents are kept in DIR.
+All JSON; the base URL is the setting PARAMETRE CECURITY/URL.
  POST /api/v1/session {compte, motDePasse}            -> 200 {jeton} | 401 {erreur}   (account check)
  POST /api/v1/archives {nom, reference, contenu(b64)} -> 201 {cecurityId, nom, reference, empreinte, dateArchivage}
  GET  /api/v1/archives/{cecurityId}?type=document|attestation -> the archived file | its deposit
-      certificate (text: name, SHA-256, date, account) | 404
+      certificate (text: name, SHA-256, date, account) | 404; its name in Content-Disposition
+      (filename*=UTF-8'': the archive's nom, or "attestation_<nom>.txt")
  archives routes need "Authorization: Bearer <jeton>" (401 otherwise); an account sees its own archives.
 Start: python3 stubs/Cecurity/cecurity.py [--port 8724] [--dir /tmp/bridato-cecurity]"""
 import argparse, base64, hashlib, json, os, secrets, threading, uuid
 from datetime import datetime
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
-from urllib.parse import urlsplit, parse_qs
+from urllib.parse import urlsplit, parse_qs, quote
 
 ICI = os.path.dirname(os.path.abspath(__file__))
 COMPTES = {c["compte"]: c for c in json.load(open(os.path.join(ICI, "comptes.json"), encoding="utf-8"))}
@@ -20,10 +21,12 @@ jetons, verrou = {}, threading.Lock()
 class Handler(BaseHTTPRequestHandler):
     protocol_version = "HTTP/1.1"
 
-    def envoie(self, code, corps, type_="application/json; charset=utf-8"):
+    def envoie(self, code, corps, type_="application/json; charset=utf-8", nom=None):
         data = corps if isinstance(corps, bytes) else json.dumps(corps, ensure_ascii=False).encode("utf-8")
         self.send_response(code)
         self.send_header("Content-Type", type_)
+        if nom:
+            self.send_header("Content-Disposition", "attachment; filename*=UTF-8''" + quote(nom))
         self.send_header("Content-Length", str(len(data)))
         self.end_headers()
         self.wfile.write(data)
@@ -80,10 +83,11 @@ class Handler(BaseHTTPRequestHandler):
             return self.envoie(404, {"erreur": "Archive inconnue"})
         type_ = parse_qs(u.query).get("type", ["document"])[0]
         if type_ == "document":
-            return self.envoie(200, open(base + ".bin", "rb").read(), "application/octet-stream")
+            return self.envoie(200, open(base + ".bin", "rb").read(), "application/octet-stream", meta["nom"])
         if type_ == "attestation":
             return self.envoie(200, ("Attestation de dépôt\nArchive: %(cecurityId)s\nDocument: %(nom)s\nSHA-256: %(empreinte)s\n"
-                                     "Déposé le: %(dateArchivage)s\nCompte: %(compte)s\n" % meta).encode("utf-8"), "text/plain; charset=utf-8")
+                                     "Déposé le: %(dateArchivage)s\nCompte: %(compte)s\n" % meta).encode("utf-8"), "text/plain; charset=utf-8",
+                               "attestation_%s.txt" % os.path.splitext(meta["nom"])[0])
         self.envoie(400, {"erreur": "type inconnu: " + type_})
 
 if __name__ == "__main__":

@@ -1,10 +1,10 @@
 #!/usr/bin/env python3
-"""Stand-in for the HR web service of P16 (proxymeg -> 016 BRIDATOMetierMeg, which is still to be
-written: this file fixes the contract). Base URL = the firm's SOC_MEG_URLSERVICE, account =
-SOC_MEG_IDENTIFIANTSITE / SOC_MEG_PASSWORD; site accounts are the service's own (comptes.json).
+"""Stand-in for the HR web service of P16 (proxymeg -> 016 BRIDATOMetierMeg, which calls these routes).
+Base URL = SOC_MEG_URLSERVICE of the connected collaborator's firm, account = SOC_MEG_IDENTIFIANTSITE /
+SOC_MEG_PASSWORD; site accounts are the service's own (comptes.json).
  POST /api/authentification {identifiantSite, motDePasse} -> 200 {jeton} | 401 {erreur}
  GET  /api/entreprises?siret=S            -> [entreprise...] of the account (isEntrepriseExiste)
- GET  /api/entreprises/{id}               -> entreprise | 404
+ GET  /api/entreprises/{id}               -> entreprise | 404 (the file's linked company still there?)
  POST /api/entreprises {raisonSociale, siret, adresse, codePostal, ville} -> 201 entreprise (id > 0)
  PUT  /api/entreprises/{id} {...}         -> 200 entreprise                 (creeModifEntreprise)
  GET  /api/entreprises/{id}/sites         -> [{id, nom, siret}]             (getSites; the head office

@@ -1,15 +1,20 @@
 #!/usr/bin/env python3
-"""Stand-in for the online signing API of P25 (ProxySignJSE -> 016 BRIDATOMetierJSE, which is still
-to be written: this file fixes the contract, after BRIDATORetourSignature's "{api}/extranet/positioning/
-{transactionId}/reset"). Offices are the service's own (comptes.json). Base URL: PARAMETRE JSE/URL_API.
- GET  /oauth/authorize?...   the interactive sign-in page (AuthApiJse): refuses every sign-in (401)
- POST /oauth/token (form) grant_type=client_credentials&client_id=<officeId>&client_secret=..., or
-      grant_type=refresh_token&refresh_token=... -> {access_token, refresh_token, expires_in, token_type}
-      | 400/401 {error}; authorization_code never succeeds (no sign-in does)
+"""Stand-in for the online signing API of P25 (ProxySignJSE -> 016 BRIDATOMetierJSE, which calls these
+routes; BRIDATORetourSignature gives "{api}/extranet/positioning/{transactionId}/reset").
+Offices are the service's own (comptes.json). Base URL: PARAMETRE JSE/URL_API.
+ GET  /oauth/authorize?response_type=code&state=<collab>  the interactive sign-in page (AuthApiJse):
+      refuses every sign-in (401). A sign-in would leave the office's refresh token in the base
+      (LIAISON_EXTERNE JSE/COLLAB, value = collab code, field = officeId); tests put one there that
+      they get by client_credentials.
+ POST /oauth/token (form) grant_type=refresh_token&refresh_token=... (BRIDATOMetierJSE), or
+      grant_type=client_credentials&client_id=<officeId>&client_secret=... (tests)
+      -> {access_token, refresh_token, expires_in, token_type} | 400/401 {error}; a refresh token
+      is good once (the answer carries the next one); authorization_code never succeeds
  GET  /extranet/offices -> [{id, nom}]                                         (GetListeCabinet)
  POST /extranet/transactions {type: signature|cachet, brouillon, reference, position: {page, position},
       signataires: [{firstname, lastname, email, mobile}], documents: [{nom, id, contenu(b64 PDF)}]}
-      -> 201 {transactionId, statut, documents: [{nom, id, erreur}]}  (a seal is applied at once)
+      -> 201 {transactionId, statut, documents: [{nom, id, erreur}]}  (a seal is applied at once;
+      accepted documents are numbered n = 0.. in their order) | 413 if the PDFs weigh 10 MB or more
  GET  /extranet/transactions/{id} -> {transactionId, reference, type, statut, position, documents, signataires}
  POST /extranet/transactions/{id}/signataires/{n}/signature -> what signer n's signing page does
  GET  /extranet/transactions/{id}/documents/{n} -> the PDF (once signed: with a trailing signature note)
@@ -88,12 +93,15 @@ class Handler(BaseHTTPRequestHandler):
                 sig = d.get("signataires") or []
                 if d["type"] == "signature" and (not sig or any(not s.get("email") or not s.get("mobile") for s in sig)):
                     return self.envoie(400, {"error": "au moins un signataire, avec email et mobile"})
-                docs = []
+                docs, contenus = [], []
                 for x in d["documents"]:
                     try:
-                        contenu = base64.b64decode(x.get("contenu") or "", validate=True)
+                        contenus.append(base64.b64decode(x.get("contenu") or "", validate=True))
                     except Exception:
-                        contenu = b""
+                        contenus.append(b"")
+                if sum(map(len, contenus)) >= 10485760:
+                    return self.envoie(413, {"error": "taille totale des documents >= 10 Mo"})
+                for x, contenu in zip(d["documents"], contenus):
                     nom = x.get("nom") or ""
                     err = ("Seuls les fichiers PDF sont acceptés" if not contenu.startswith(b"%PDF-") else
                            "Nom de fichier trop long (100 caractères)" if not nom or len(nom) > 100 else "")
