@@ -1,7 +1,11 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using System.Xml;
 using BRIDATO.DiaClient.Gestion;
 using BRIDATO.DiaClient.Gestion.PA.Enum;
@@ -9,6 +13,8 @@ using BRIDATO.DiaClient.Metier;
 using BRIDATO.DiaClient.Metier.CreationFactureX;
 using BRIDATO.DiaClient.Metier.CreationFactureX.Enums;
 using BRIDATO.DiaClient.Metier.PlateformeAgreee;
+using BRIDATO.DiaClient.Metier.Qonto;
+using BRIDATO.DiaClient.Metier.Qonto.Modeles.API.Onboarding;
 using BRIDATO.Util;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using MySqlConnector;
@@ -16,7 +22,8 @@ using MySqlConnector;
 namespace BRIDATODiaClientMetierTests
 {
     /// <summary>
-    /// Création Factur-X (CII) d'une facture d'honoraires et adressage de la plateforme agréée, sur
+    /// Création Factur-X (CII) d'une facture d'honoraires, adressage de la plateforme agréée et
+    /// ouverture de compte Qonto (API servie par un serveur HTTP local), sur
     /// une base DiaClient créée à partir de 003 Schema/DiaClient.sql sur le MariaDB local.
     /// </summary>
     [TestClass]
@@ -170,6 +177,37 @@ namespace BRIDATODiaClientMetierTests
             Assert.ThrowsException<BRIDATOException>(() => fournisseur.VerifierMailleAdressageSaisie("123456789", "98765432100015"));
             Assert.ThrowsException<BRIDATOException>(() => fournisseur.VerifierMailleAdressageSaisie("987654321_73282932000074", "98765432100015"));
             Assert.ThrowsException<BRIDATOException>(() => fournisseur.VerifierMailleAdressageSaisie("987654321_é", "98765432100015"));
+        }
+
+        [TestMethod]
+        public async Task Qonto_WebhookMetAJourLeStatutDeLEnregistrementDuDossier()
+        {
+            var reserve = new TcpListener(IPAddress.Loopback, 0);
+            reserve.Start();
+            int port = ((IPEndPoint)reserve.LocalEndpoint).Port;
+            reserve.Stop();
+            var api = new HttpListener();
+            api.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            api.Start();
+            Execute("INSERT INTO WEB_PARAMETRE (WPAR_SECTION, WPAR_ENTREE, WPAR_VAL) VALUES ('QONTO', 'URL_API_ONBOARDING', 'http://127.0.0.1:" + port + "/')");
+            Execute("INSERT INTO ADRESSE_QONTO (ADR_ID, ADRQONTO_ID_ENREGISTREMENT, ADRQONTO_STATUT_ENREGISTREMENT) VALUES (" + idDossier + ", 'reg-1', 'pending')");
+            // Qonto rend l'enregistrement demandé, désormais terminé.
+            Task<string> chemin = Task.Run(() =>
+            {
+                HttpListenerContext requete = api.GetContext();
+                byte[] corps = Encoding.UTF8.GetBytes("{\"registration\":{\"id\":\"reg-1\",\"status\":\"completed\"}}");
+                requete.Response.ContentType = "application/json";
+                requete.Response.OutputStream.Write(corps, 0, corps.Length);
+                requete.Response.Close();
+                return requete.Request.Url.AbsolutePath;
+            });
+
+            var enregistrement = await new BRIDATOMetierQontoOnBoarding(Connexion()).MiseAJourStatutEnregistrement(new AppelWebhook { IdentifiantRessource = "reg-1" }, null);
+            api.Stop();
+
+            Assert.AreEqual("/register/registrations/reg-1", await chemin);
+            Assert.AreEqual("completed", enregistrement.sStatutEnregistrement);
+            Assert.AreEqual("completed", Scalaire("SELECT ADRQONTO_STATUT_ENREGISTREMENT FROM ADRESSE_QONTO WHERE ADRQONTO_ID_ENREGISTREMENT='reg-1'"));
         }
     }
 }
