@@ -3,28 +3,33 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 namespace ProxyWdl.Tests
 {
     /// <summary>
-    /// Every test in this class calls Assert.Fail, so each one always reports a failure until a
-    /// real check replaces it.
+    /// P2 : les alarmes échues du collaborateur connecté (son code est le compte MySQL), hors
+    /// alarmes à l'état 4.
     /// </summary>
     [TestClass()]
     public class ProxyAlarmeTests
     {
         [TestMethod()]
-        public void ProxyAlarmeTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
         public void getNbAlarmeTest()
         {
-            Assert.Fail();
-        }
+            var b = new BaseDiaClient();
+            try
+            {
+                const string alarme = "INSERT INTO ALARME (ALARME_DATE, ALARME_HEURE, COL_CODE, ALARME_I_ETAT) VALUES (@d, '0800', @c, @e)";
+                b.Execute(alarme, ("@d", "20240101"), ("@c", BaseDiaClient.Collab), ("@e", 0));
+                b.Execute(alarme, ("@d", "20240102"), ("@c", BaseDiaClient.Collab), ("@e", 1));
+                b.Execute(alarme, ("@d", "20240103"), ("@c", BaseDiaClient.Collab), ("@e", 4));
+                b.Execute(alarme, ("@d", "29991231"), ("@c", BaseDiaClient.Collab), ("@e", 0));
+                b.Execute(alarme, ("@d", "20240101"), ("@c", "AUTRE"), ("@e", 0));
 
-        [TestMethod()]
-        public void QuitTest()
-        {
-            Assert.Fail();
+                var proxy = new ProxyAlarme(BaseDiaClient.User, BaseDiaClient.Pass, BaseDiaClient.Serveur, b.Nom);
+                Assert.AreEqual(2, proxy.getNbAlarme());
+                proxy.Quit();
+            }
+            finally
+            {
+                b.Supprime();
+            }
         }
     }
 }

@@ -1,465 +1,142 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using BRIDATO.DiaClient.Gestion;
+using ProxyWdl.ArbreWindev;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 
 namespace ProxyWdl.Tests
 {
     /// <summary>
-    /// Every test in this class calls only Assert.Fail, so the whole class always fails and none of
-    /// the document tree, criteria or filing-plan methods are exercised.
+    /// P10 : arborescence GED d'un dossier (plans de classement de son genre et documents) construite
+    /// dans le modèle d'arbre WinDev, filtre des documents, sélection, sérialisation d'un filtre ;
+    /// P11 : vues iGed (vue, plans de classement iGed et leurs liens aux plans de la GED) ;
+    /// P30 : le modèle d'arbre signale à l'hôte chaque branche ajoutée et sélectionnée par son chemin.
     /// </summary>
     [TestClass()]
     public class ProxyGedTests
     {
-        [TestMethod()]
-        public void ProxyGedTest()
+        static long Ged(BaseDiaClient b)
         {
-            Assert.Fail();
+            long adrId = b.Dossier("GED1");
+            b.Execute("INSERT INTO ARBOGED (ARBOGED_ID, GENRE_CODE, ARBOGED_LIBELLE, ARBOGED_ID_PARENT) VALUES (1, 'CLI', 'Fiscal', 0), (2, 'CLI', 'Liasses', 1), (3, 'CLI', 'Social', 0);"
+                + "INSERT INTO DOCUMENT (DOC_ID, DOC_NOM) VALUES (1, 'Liasse 2024');"
+                + "INSERT INTO DOC_ARBO_ADR (DAA_ID, ADR_ID, ARBOGED_ID, DOC_ID) VALUES (1, @a, 2, 1)", ("@a", adrId));
+            return adrId;
         }
 
-        /// <summary>
-        /// A suffix of 1 names a second test for an overloaded member; ProxyGedTest1,
-        /// getListeDossierGenreTest1, SelectBrancheTest1, trouveArbogedTest1 and
-        /// trouveDocumentTest1 follow the same pattern.
-        /// </summary>
-        [TestMethod()]
-        public void ProxyGedTest1()
+        static ProxyGed Proxy(BaseDiaClient b, long adrId, List<string> ajouts)
         {
-            Assert.Fail();
-        }
-
-        /// <summary>
-        /// The Serialize and DeSerializeTest placeholders do not round-trip any data; a real test
-        /// would need both to agree on the same format.
-        /// </summary>
-        [TestMethod()]
-        public void SerializeTest()
-        {
-            Assert.Fail();
+            var proxy = new ProxyGed(BaseDiaClient.User, BaseDiaClient.Pass, BaseDiaClient.Serveur, b.Nom);
+            proxy.adresseencours.idId = adrId;
+            proxy.adresseencours.oGenre.sCode = "CLI";
+            proxy.SetAdrid();
+            proxy.arbreWindev.eveArbreAjouteBranche += br => ajouts.Add(br.sCheminBranche);
+            return proxy;
         }
 
         [TestMethod()]
-        public void DeSerializeTest()
+        public void P10_ArborescenceDuDossierFiltresEtSelection()
         {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void SetAdridTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void QuitTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void getConditionSQLFiltreArboTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void getLibelleFiltreArboTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void getLibelleFiltreDocumentTest()
-        {
-            Assert.Fail();
-        }
-
-        /// <summary>
-        /// The delete and add tests for document and tree criteria are independent placeholders, so
-        /// their order in the run does not matter while they only fail.
-        /// </summary>
-        [TestMethod()]
-        public void DeleteTableauDocCritTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void AjouteDocCritTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void DeleteTableauArboCritTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void AjouteArboCritTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void getListeVueEcritureTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void getListeDossieraPlatTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void TrieTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void getListeDossierCompletTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void getListeDossierCompletavecPdcPropresAuxDossiersTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void getListeDossierTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void getListeDossierCritTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void getListeDossierGenreTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void getListeDossierGenreSansDocTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void getListeDossierGenreTest1()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void getListeDocumentsTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void getdocPDCTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void getNbdocTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void getNbdocPDCencoursTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void getNbdocPDCTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void getcriteresTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void RenommeArbogedTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void RenommeDocumentTest()
+            var b = new BaseDiaClient();
+            try
             {
-            Assert.Fail();
+                long adrId = Ged(b);
+                var ajouts = new List<string>();
+                var proxy = Proxy(b, adrId, ajouts);
+                proxy.paramPDC.bAvecDocuments = true;
+                proxy.paramPDC.bAffichePlanDeClassementVide = true;
+                proxy.getListeDossier();
+                CollectionAssert.AreEqual(new[] { " ", " \tFiscal", " \tFiscal\tLiasses (1)", " \tFiscal\tLiasses (1)\tLiasse 2024", " \tSocial" }, ajouts);
+                Assert.AreEqual(1L, proxy.getNbdoc());
+                Assert.AreEqual("Liasse 2024", proxy.getListeDocuments().Single().oDocument.sNom);
+
+                var selections = new List<string>();
+                proxy.arbreWindev.eveArbreSelectBranche += selections.Add;
+                proxy.SelectionneDocument(2, 1);
+                proxy.SelectionneArboged(3);
+                CollectionAssert.AreEqual(new[] { " \tFiscal\tLiasses (1)\tLiasse 2024", " \tSocial" }, selections);
+
+                // filtre : les seuls documents diffusables
+                proxy.paramPDC.filtreGed.filtreAvance.iDiffusabilite = 1;
+                ajouts.Clear();
+                proxy.getListeDossier();
+                CollectionAssert.AreEqual(new[] { " ", " \tFiscal", " \tFiscal\tLiasses", " \tSocial" }, ajouts);
+
+                // Serialize/DeSerialize passent le filtre binaire par Encoding.Default, d'un octet
+                // par caractère sous Windows ; sous Mono (UTF-8) l'aller-retour perd des octets :
+                // seul le texte produit est vérifié ici.
+                StringAssert.Contains(ProxyGed.Serialize(new BRIDATOGedFiltre { sRechercheTexte = "bilan" }), "BRIDATOGedFiltre");
+                proxy.Quit();
             }
-
-        [TestMethod()]
-        public void SupprimeLienTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void SupprimeEmailTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void SupprimeDocumentpaniereTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void refreshNbDocIdepotTest()
+            finally
             {
-            Assert.Fail();
+                b.Supprime();
             }
+        }
 
         [TestMethod()]
-        public void SupprimeDocumentTest()
+        public void P11_VuesIGed()
+        {
+            var b = new BaseDiaClient();
+            try
             {
-            Assert.Fail();
+                long adrId = Ged(b);
+                var ajouts = new List<string>();
+                var proxy = Proxy(b, adrId, ajouts);
+                long vue = proxy.creerVue("Vue cabinet");
+                long impots = proxy.creePlanDeClassementiGed("Impots", vue);
+                Assert.IsTrue(vue > 0 && impots > 0);
+                Assert.IsTrue(proxy.affectePlanDeClassementiGed(vue, impots, 1, true));
+                Assert.IsTrue(proxy.affecteGenresVue(vue, new[] { "CLI" }));
+                Assert.IsTrue(proxy.renommePlanDeClassementiGed(impots, "Impôts"));
+                proxy.paramPDC.bAvecDocuments = true;
+                proxy.paramPDC.bAffichePlanDeClassementVide = true;
+                proxy.getPlanDeClassementVueiGed(vue);
+                CollectionAssert.AreEqual(new[] { "Racine", "Racine\tImpôts" }, ajouts);
+                ajouts.Clear();
+                proxy.getPlanDeClassementDossieriGed(adrId);
+                CollectionAssert.AreEqual(new[] { "Racine", "Racine\tImpôts (1)", "Racine\tImpôts (1)\tLiasse 2024" }, ajouts);
+
+                Assert.IsTrue(proxy.supprimerAffectationPlanDeClassementiGed(impots, 1));
+                Assert.IsTrue(proxy.supprimePlanDeClassementiGed(impots));
+                Assert.IsTrue(proxy.supprimeVue(vue));
+                Assert.AreEqual(0L, Convert.ToInt64(b.Valeur("SELECT COUNT(*) FROM VUEIGED")));
+                proxy.Quit();
             }
-
-        [TestMethod()]
-        public void AjouteDocumentTest()
-        {
-            Assert.Fail();
-        }
-
-        /// <summary>
-        /// The parent-branch tests below assert nothing about the tree; they fail before any branch
-        /// is created or read.
-        /// </summary>
-        [TestMethod()]
-        public void CreerBranchesParentTest()
-        {
-            Assert.Fail();
+            finally
+            {
+                b.Supprime();
+            }
         }
 
         [TestMethod()]
-        public void GetIDParentTest()
+        public void P30_ModeleDArbreWindev()
         {
-            Assert.Fail();
-        }
+            var b = new BaseDiaClient();
+            try
+            {
+                long adrId = Ged(b);
+                var ajouts = new List<string>();
+                var proxy = Proxy(b, adrId, ajouts);
+                var modifications = new List<string>();
+                proxy.arbreWindev.eveArbreModifieBranche += (chemin, libelle) => modifications.Add(chemin + " -> " + libelle);
+                proxy.getListeDossier();
+                CollectionAssert.AreEqual(new[] { " ", " \tFiscal", " \tFiscal\tLiasses (1)" }, ajouts);
+                Assert.AreEqual(3, proxy.arbreWindev.iNbBranche);
+                Assert.AreEqual("Liasses (1)", proxy.arbreWindev.getBranche(3).sLibelle);
+                Assert.AreEqual(" \tFiscal\tLiasses (1)", proxy.GetCheminArbre(2, 0));
 
-        [TestMethod()]
-        public void GetBrancheParentTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void GetArbogedTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void GetDocArboTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void GetParentfromfeuilleTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void SelectBrancheTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void SelectBrancheTest1()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void SelectionneArbogedTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void SelectionneDocumentTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void GetBrancheTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void GetCheminArbreTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void trouveArbogedTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void recupIDfromdaaidTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void trouveDocumentTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void trouveArbogedTest1()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void trouvePDCCritTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void trouveDocumentTest1()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void getListeDocumentsBrancheTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void getfromIndexTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void getDocumentIndexTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void getArbogedIndexTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void getArbogedCritereIndexTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void getArbogedIdFromLibelleTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void getPlanDeClassementDossieriGedTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void getPlanDeClassementVueiGedTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void creerVueTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void creerVueAutomatiqueTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void affecteGenresVueTest()
-        {
-            Assert.Fail();
-        }
-
-        /// <summary>
-        /// The filing-plan create, delete, rename and assign tests fail without touching the
-        /// database, so they leave no plans behind for later tests.
-        /// </summary>
-        [TestMethod()]
-        public void creePlanDeClassementiGedTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void supprimePlanDeClassementiGedTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void supprimeVueTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void renommePlanDeClassementiGedTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void affectePlanDeClassementiGedTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void supprimerAffectationPlanDeClassementiGedTest()
-        {
-            Assert.Fail();
+                b.Execute("UPDATE ARBOGED SET ARBOGED_LIBELLE = 'Impôts' WHERE ARBOGED_ID = 1");
+                proxy.RenommeArboged(proxy.GetArboged(1, "", ""), "");
+                CollectionAssert.AreEqual(new[] { " \tFiscal -> Impôts" }, modifications);
+                Assert.AreEqual(" \tImpôts\tLiasses (1)", proxy.GetCheminArbre(2, 0));
+                proxy.Quit();
+            }
+            finally
+            {
+                b.Supprime();
+            }
         }
     }
 }

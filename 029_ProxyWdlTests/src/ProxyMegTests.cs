@@ -1,97 +1,47 @@
-using System.Linq;
+using System;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 
 namespace ProxyWdl.Tests
 {
     /// <summary>
-    /// These tests build a live ProxyMeg with real connection arguments, so they pass only when
-    /// that server and the web service can be reached.
+    /// P16 : service RH (doublure stubs/Meg, compte de site du cabinet sur la société) :
+    /// accessibilité, entreprise du dossier créée puis retrouvée avec ses sites, adresse SSO d'un
+    /// collaborateur, lien du dossier supprimé.
     /// </summary>
     [TestClass()]
     public class ProxyMegTests
     {
-        /// <summary>
-        /// Each test assigns a new instance before using it, so no test depends on another's
-        /// leftover state.
-        /// </summary>
-        private ProxyMeg prox;
         [TestMethod()]
-        public void ProxyMegTest()
+        public void P16_EntrepriseDuDossierAuServiceRh()
         {
-            // The four arguments are passed positionally; their order has to match the ProxyMeg
-            // constructor.
-            prox = new ProxyMeg("admin", "PASSWORD_PLACEHOLDER", "dbserver.example", "expert_test");
-            Assert.IsTrue(prox.isConnecte());
-        }
+            var b = new BaseDiaClient();
+            int port = BaseDiaClient.PortLibre();
+            var doublure = BaseDiaClient.Doublure("Meg/meg.py", port);
+            try
+            {
+                b.Execute("UPDATE SOCIETE SET SOC_MEG_URLSERVICE = @u, SOC_MEG_IDENTIFIANTSITE = 'MEG-SITE-01', SOC_MEG_PASSWORD = 'Meg-Site-01'", ("@u", "http://127.0.0.1:" + port));
+                long adrId = b.Dossier("MEG1", "Dupont SARL");
+                b.Execute("UPDATE ADRESSE SET ADR_SIRET = '53211038700024', ADR_VILLE = 'ANGERS', POSTAL_CODE = '49100'");
+                var proxy = new ProxyMeg(BaseDiaClient.User, BaseDiaClient.Pass, BaseDiaClient.Serveur, b.Nom);
+                proxy.SetAdrId(adrId);
 
-        [TestMethod()]
-        public void isEntrepriseExisteTest()
-        {
-            // SetAdrId must come before any company call, because the calls act on the company
-            // selected by that id.
-            prox = new ProxyMeg("admin", "PASSWORD_PLACEHOLDER", "dbserver.example", "expert_test");
-            prox.SetAdrId(348);
-            // This calls another test method so the company exists first; a failed assert in it
-            // fails this test too.
-            creeModifEntrepriseTest();
-            Assert.IsTrue(prox.isEntrepriseExiste());
-        }
-
-        [TestMethod()]
-        public void isWebServiceMegAccessibleTest()
-        {
-            prox = new ProxyMeg("admin", "PASSWORD_PLACEHOLDER", "dbserver.example", "expert_test");
-            prox.SetAdrId(348);
-            Assert.IsTrue(prox.isWebServiceMegAccessible());
-        }
-
-        [TestMethod()]
-        public void getUrlSsoTest()
-        {
-            prox = new ProxyMeg("admin", "PASSWORD_PLACEHOLDER", "dbserver.example", "expert_test");
-            prox.SetAdrId(348);
-            // Only a non-null result is checked, so an empty address would still pass.
-            Assert.IsNotNull(prox.getUrlSso("testuser@client.example"));
-        }
-
-        [TestMethod()]
-        public void creeModifEntrepriseTest()
-        {
-            prox = new ProxyMeg("admin", "PASSWORD_PLACEHOLDER", "dbserver.example", "expert_test");
-            prox.SetAdrId(348);
-            Assert.IsTrue(prox.creeModifEntreprise());
-        }
-
-        [TestMethod()]
-        public void supprimeLienMegTest()
-        {
-            prox = new ProxyMeg("admin", "PASSWORD_PLACEHOLDER", "dbserver.example", "expert_test");
-            prox.SetAdrId(348);
-            // The link is removed on the same id 348 that the other tests use, so running this
-            // before them can make their asserts fail.
-            Assert.IsTrue(prox.supprimeLienMeg());
-        }
-
-        [TestMethod()]
-        public void recupereSitesTest()
-        {
-            prox = new ProxyMeg("admin", "PASSWORD_PLACEHOLDER", "dbserver.example", "expert_test");
-            prox.SetAdrId(348);
-            var lst = prox.recupereSites();
-            // Count() comes from System.Linq; the test throws if recupereSites returns null, and
-            // fails if the list is empty.
-            Assert.IsTrue(lst.Count() > 0);
-        }
-
-        [TestMethod()]
-        public void QuitTest()
-        {
-            prox = new ProxyMeg("admin", "PASSWORD_PLACEHOLDER", "dbserver.example", "expert_test");
-            prox.SetAdrId(348);
-            prox.Quit();
-            // This assert always holds, so the test fails only when Quit or the setup before it
-            // throws.
-            Assert.IsTrue(true);
+                Assert.IsTrue(proxy.isWebServiceMegAccessible(), proxy.errmsg);
+                Assert.IsFalse(proxy.isEntrepriseExiste(), proxy.errmsg);
+                Assert.IsTrue(proxy.creeModifEntreprise(), proxy.errmsg);
+                Assert.IsTrue(proxy.isEntrepriseExiste(), proxy.errmsg);
+                Assert.AreEqual(1L, Convert.ToInt64(b.Valeur("SELECT COUNT(*) FROM LIAISON_EXTERNE")));
+                Assert.AreEqual("53211038700024", proxy.recupereSites()[0].siret);
+                StringAssert.Contains(proxy.getUrlSso("paul.martin@cabinet.test"), "http://127.0.0.1:" + port + "/sso/");
+                // le lien du dossier à l'entreprise est supprimé ; l'entreprise reste au service
+                Assert.IsTrue(proxy.supprimeLienMeg(), proxy.errmsg);
+                Assert.AreEqual(0L, Convert.ToInt64(b.Valeur("SELECT COUNT(*) FROM LIAISON_EXTERNE")));
+                proxy.Quit();
+            }
+            finally
+            {
+                doublure.Kill();
+                b.Supprime();
+            }
         }
     }
 }

@@ -1,122 +1,100 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using BRIDATO.TalvoDor;
+using BRIDATO.TalvoDor.Enum;
+using BRIDATOTalvoDorTests;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 
 namespace ProxyWdl.Tests
 {
     /// <summary>
-    /// Every test in this class is a placeholder that fails at once.
+    /// P18 à P20 : traitements PDF de ProxyPDF par PribeVia (020), sur des PDF fabriqués par
+    /// DocumentsDeTest (tests de 020). PribeVia pose ses licences talvodor à sa création ; le
+    /// projet n'en a pas et les SDK les refusent : créer ProxyPDF échoue, et les tests commencent
+    /// derrière ce contrôle, sur un ProxyPDF et un PribeVia dont les constructeurs n'ont pas tourné.
     /// </summary>
     [TestClass()]
     public class ProxyPDFTests
     {
-        [TestMethod()]
-        public void ProxyPDFTest()
+        static DocumentsDeTest docs;
+        static ProxyPDF proxy;
+        const string XmlFacturX = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><rsm:CrossIndustryInvoice xmlns:rsm=\"urn:un:unece:uncefact:data:standard:CrossIndustryInvoice:100\"/>";
+
+        [ClassInitialize]
+        public static void Initialise(TestContext contexte)
         {
-            Assert.Fail();
+            Exception refus = null;
+            try { new ProxyPDF(); } catch (Exception e) { refus = e; }
+            Assert.IsNotNull(refus, "les licences talvodor ne doivent pas être acceptées");
+            proxy = (ProxyPDF)FormatterServices.GetUninitializedObject(typeof(ProxyPDF));
+            typeof(ProxyPDF).GetField("talvoDor", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(proxy, FormatterServices.GetUninitializedObject(typeof(PribeVia)));
+            docs = new DocumentsDeTest();
+        }
+
+        [ClassCleanup]
+        public static void Nettoie() => docs.Dispose();
+
+        [TestMethod()]
+        public void P18_TraiteAnalyseEtRepare()
+        {
+            FileInfo endommage = docs.Endommage(docs.Cree("p18.pdf", 2), "p18_endommage.pdf");
+            StringAssert.StartsWith(proxy.infoAnalyse(endommage.FullName), "[");
+            string repare = proxy.analyseRepareDocument(endommage.FullName, docs.Fichier("p18_repare.pdf").FullName);
+            Assert.AreEqual(docs.Fichier("p18_repare.pdf").FullName, repare, proxy.errmsgComplet);
+            StringAssert.StartsWith(proxy.infoAnalyse(repare), "[AUCUNE_ERREUR]");
+
+            PribeViaParam param = proxy.recupereParamProfil(BRIDATOEnumProfileOptimize.MOYENNE_QUALITE);
+            Assert.AreEqual(docs.Fichier("p18_traite.pdf").FullName, proxy.traiteDocument(param, repare, docs.Fichier("p18_traite.pdf").FullName), proxy.errmsgComplet);
+            Assert.IsFalse(File.Exists(repare));
+            Assert.AreEqual(2, DocumentsDeTest.Pages(docs.Fichier("p18_traite.pdf")));
+            StringAssert.Contains(DocumentsDeTest.Xmp(docs.Fichier("p18_traite.pdf")), "pdfaid:part");
+
+            FileInfo signe = docs.Signe(docs.Cree("p18_b.pdf", 1), "p18_signe.pdf");
+            Assert.AreEqual("", proxy.traiteDocument(param, signe.FullName, docs.Fichier("p18_refus.pdf").FullName));
+            Assert.AreEqual("Le traitement du document n'est pas disponible car le fichier est signé", proxy.errmsg);
         }
 
         [TestMethod()]
-        public void recupereParamProfilTest()
+        public void P19_DecoupeAssembleCompteEtSignatures()
         {
-            Assert.Fail();
-        }
+            FileInfo trois = docs.Cree("p19.pdf", 3), image = docs.Cree("p19_image.pdf", 1, image: true);
+            Assert.AreEqual(3, proxy.getNbPage(trois.FullName));
+            Assert.IsTrue(proxy.decoupeDocument(trois.FullName, docs.Fichier("p19_2_3.pdf").FullName, 2, 3), proxy.errmsgComplet);
+            Assert.AreEqual(2, proxy.getNbPage(docs.Fichier("p19_2_3.pdf").FullName));
+            string[] pages = proxy.decoupeDocumentenunepage(trois.FullName);
+            Assert.AreEqual(3, pages.Length, proxy.errmsgComplet);
+            Assert.IsTrue(proxy.concateneDocuments(new[] { trois.FullName, image.FullName, docs.Fichier("absent.pdf").FullName }, docs.Fichier("p19_tout.pdf").FullName));
+            Assert.AreEqual(4, proxy.getNbPage(docs.Fichier("p19_tout.pdf").FullName));
+            Assert.IsFalse(proxy.concateneDocuments(new[] { docs.Fichier("absent.pdf").FullName }, docs.Fichier("p19_rien.pdf").FullName));
 
-        /// <summary>
-        /// traiteDocument and traiteDocumentSansSupression have separate tests, so each can check
-        /// its own side effects on the input file.
-        /// </summary>
-        [TestMethod()]
-        public void traiteDocumentTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void traiteDocumentSansSupressionTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void analyseRepareDocumentTest()
-        {
-            Assert.Fail();
+            FileInfo signe = docs.Signe(trois, "p19_signe.pdf"), certifie = docs.Signe(trois, "p19_certifie.pdf", docMdp: 2);
+            Assert.IsTrue(proxy.isDcoumentsigne(signe.FullName));
+            Assert.IsFalse(proxy.isDcoumentsigne(trois.FullName));
+            Assert.AreEqual((int)BRIDATOEnumTypeSignature.NO_SIGNATURE, proxy.recupereTypeSignature(trois.FullName));
+            Assert.AreEqual((int)BRIDATOEnumTypeSignature.SIGN, proxy.recupereTypeSignature(signe.FullName));
+            Assert.AreEqual((int)BRIDATOEnumTypeSignature.CERTIFICATED, proxy.recupereTypeSignature(certifie.FullName));
+            string liste = proxy.listeDocuments(image.FullName, docs.Fichier("p19_images.txt").FullName);
+            CollectionAssert.AreEqual(new[] { "Page 1 : 4x2 pixels, 8 bits" }, File.ReadAllLines(liste));
         }
 
         [TestMethod()]
-        public void infoAnalyseTest()
+        public void P20_FactureXEtSuppressionDuScellement()
         {
-            Assert.Fail();
-        }
+            FileInfo pdf = docs.Cree("p20.pdf", 1);
+            File.WriteAllText(docs.Fichier("p20.xml").FullName, XmlFacturX);
+            Assert.IsFalse(proxy.isFactureX(pdf.FullName));
+            string facture = proxy.genereFactureX(pdf.FullName, docs.Fichier("p20.xml").FullName, docs.Fichier("p20_facturx.pdf").FullName);
+            Assert.AreEqual(docs.Fichier("p20_facturx.pdf").FullName, facture, proxy.errmsgComplet);
+            Assert.IsTrue(proxy.isFactureX(facture));
 
-        [TestMethod()]
-        public void decoupeDocumentTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void concateneDocumentsTest()
-        {
-            Assert.Fail();
-        }
-
-        /// <summary>
-        /// The single-page split has its own test, apart from the general decoupeDocument one.
-        /// </summary>
-        [TestMethod()]
-        public void decoupeDocumentenunepageTest()
-        {
-            Assert.Fail();
-        }
-
-        /// <summary>
-        /// The misspelling in this name is kept as it stands, so renaming it would break name
-        /// matching to its member.
-        /// </summary>
-        [TestMethod()]
-        public void isDcoumentsigneTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void listeDocumentsTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void recupereTypeSignatureTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void getNbPageTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void ReparationCompleteTest()
-        {
-            Assert.Fail();
-        }
-
-        /// <summary>
-        /// The isFactureX test and the genereFactureX test can later be chained, since generating
-        /// can be checked by the detection member.
-        /// </summary>
-        [TestMethod()]
-        public void isFactureXTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void genereFactureXTest()
-        {
-            Assert.Fail();
+            FileInfo certifie = docs.Signe(pdf, "p20_certifie.pdf", docMdp: 2);
+            string sans = proxy.SupprimerSignatureScellement(certifie.FullName, docs.Fichier("p20_sans.pdf").FullName);
+            Assert.AreEqual(docs.Fichier("p20_sans.pdf").FullName, sans, proxy.errmsgComplet);
+            Assert.IsFalse(File.Exists(certifie.FullName));
+            Assert.IsFalse(proxy.isDcoumentsigne(sans));
         }
     }
 }

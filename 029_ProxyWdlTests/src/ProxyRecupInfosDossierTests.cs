@@ -1,35 +1,50 @@
+using System;
+using System.Linq;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 
 namespace ProxyWdl.Tests
 {
     /// <summary>
-    /// Each lookup key has its own placeholder test, and each one fails until it is given a body.
+    /// P22 : fiche d'une entreprise d'après le registre SIRENE (par SIRET, SIREN ou nom) et d'après
+    /// son numéro de TVA intracommunautaire (VIES) ; les deux services sont joués par la doublure
+    /// stubs/RecupInfosDossier.
     /// </summary>
     [TestClass()]
     public class ProxyRecupInfosDossierTests
     {
         [TestMethod()]
-        public void RecupFromSiretTest()
+        public void P22_RecupereLEntrepriseParSiretSirenNomEtTva()
         {
-            Assert.Fail();
-        }
+            int port = BaseDiaClient.PortLibre();
+            var doublure = BaseDiaClient.Doublure("RecupInfosDossier/registre.py", port);
+            Environment.SetEnvironmentVariable("BRIDATO_URL_OPENDATASOFT", "http://127.0.0.1:" + port);
+            Environment.SetEnvironmentVariable("BRIDATO_URL_VIES", "http://127.0.0.1:" + port + "/taxation_customs/vies/services/checkVatService");
+            try
+            {
+                var siege = ProxyRecupInfosDossier.RecupFromSiret("53211038700024", "").Single();
+                Assert.AreEqual("ATELIERS DU BOCAGE", siege.RaisonSociale);
+                Assert.AreEqual("532110387", siege.SIREN);
+                Assert.AreEqual("00024", siege.NIC);
+                Assert.AreEqual("49100", siege.CodePostal);
+                Assert.AreEqual("ANGERS", siege.Ville);
+                Assert.AreEqual("6201Z", siege.APE);
+                Assert.AreEqual("FR39532110387", siege.Num_IntraCom);
 
-        [TestMethod()]
-        public void RecupFromSirenTest()
-        {
-            Assert.Fail();
-        }
+                CollectionAssert.IsSubsetOf(new[] { "00024", "00032" }, ProxyRecupInfosDossier.RecupFromSiren("532110387", "", "", "", "").Select(T => T.NIC).ToArray());
+                Assert.AreEqual("00032", ProxyRecupInfosDossier.RecupFromNom("ATELIERS DU BOCAGE", "NANTES", "", "", "").Single().NIC);
 
-        [TestMethod()]
-        public void RecupFromNomTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void RecupFromTVATest()
-        {
-            Assert.Fail();
+                var tva = ProxyRecupInfosDossier.RecupFromTVA("FR39532110387").Single();
+                Assert.AreEqual("ATELIERS DU BOCAGE", tva.RaisonSociale);
+                Assert.AreEqual("532110387", tva.SIREN);
+                Assert.AreEqual("49100", tva.CodePostal);
+                Assert.AreEqual("ANGERS", tva.Ville);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("BRIDATO_URL_OPENDATASOFT", null);
+                Environment.SetEnvironmentVariable("BRIDATO_URL_VIES", null);
+                doublure.Kill();
+            }
         }
     }
 }

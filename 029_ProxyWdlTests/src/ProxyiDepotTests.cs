@@ -1,155 +1,88 @@
-using Microsoft.VisualStudio.TestTools.UnitTesting;
+using System;
+using System.IO;
 using BRIDATO.DiaClient.Gestion;
+using BRIDATO.Util;
+using BRIDATOTalvoDorTests;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
 
 namespace ProxyWdl.Tests
 {
     /// <summary>
-    /// Unlike the other classes, these tests connect to the test database and add real documents,
-    /// so a run changes its data.
+    /// P26 : panier iDépôt d'un dossier. Un dépôt passe par PribeVia (détection Factur-X), dont
+    /// les licences talvodor sont refusées : l'ajout échoue, et la suite commence derrière ce
+    /// contrôle, sur un dépôt déjà au panier (fichier remplacé puis relu, normalisation d'un PDF
+    /// signé refusée et notée, archive d'origine, factures saisies par le client, dossier AVAC).
+    /// P27 : chiffrement d'un fichier en blob et retour, libellé d'une erreur OCR.
     /// </summary>
     [TestClass()]
     public class ProxyiDepotTests
-
     {
-        /// <summary>
-        /// Set only by ProxyiDepotTest; other tests create their own proxy instead of reusing this
-        /// one.
-        /// </summary>
-        ProxyiDepot prox ;
-        /// <summary>
-        /// Shared across tests, so each test resets it before use to avoid reading an id left by an
-        /// earlier test.
-        /// </summary>
-        long pid = 0;
-
         [TestMethod()]
-        public void ProxyiDepotTest()
+        public void P26_PanierIDepotDuDossier()
         {
-            prox = new ProxyiDepot("admin", "<password>", "dbserver.example", "expert_test");
-            // Passes only when the test database server can be reached with these credentials.
-            Assert.IsTrue(prox.isConnecte());
+            var b = new BaseDiaClient();
+            var docs = new DocumentsDeTest();
+            try
+            {
+                long adrId = b.Dossier("IDP1");
+                string pdf = docs.Cree("facture.pdf", 1).FullName, autre = docs.Cree("autre.pdf", 2).FullName;
+                b.Execute("INSERT INTO TYPE_IDEPOT (TIDEPOT_ID, TIDEPOT_LIBELLE, TIDEPOT_B_DEFAUT) VALUES (1, 'Factures', 1)");
+                var proxy = new ProxyiDepot(BaseDiaClient.User, BaseDiaClient.Pass, BaseDiaClient.Serveur, b.Nom);
 
-        }
+                Assert.AreEqual(0L, proxy.ajouteDocument(new BRIDATOEnrPaniere_doc { idAdr = adrId }, pdf, ""));
+                Assert.AreNotEqual("", proxy.errDernierMessageErreur);
 
-        /// <summary>
-        /// Returns the new id so other tests can call it to create a document first; when called
-        /// that way its assertion still runs and can fail the caller.
-        /// </summary>
-        [TestMethod()]
-        public long ajouteDocumentTest()
-        {
-            pid = 0;
-            ProxyiDepot px = new ProxyiDepot("admin", "<password>", "dbserver.example", "expert_test");
-            BRIDATOEnrPaniere_doc enr = new BRIDATOEnrPaniere_doc();
-            // Address 348 must exist in the test database for the insert to succeed.
-            enr.idAdr = 348;
-            enr.addOptionType(BRIDATOEnrPaniere_doc.EnumType.Coda);
-            // Requires the PDF at this path on the machine running the tests; the empty third
-            // argument is the case with no backup file.
-            pid = px.ajouteDocument(enr, @"C:\pdf\Facture 3_decoupe_21.pdf", "");
-            // Any id above zero counts as success; the document is not removed afterwards.
-            Assert.IsTrue(pid > 0);
-            return pid;
-        }
-        /// <summary>
-        /// Without a TestMethod attribute the runner never executes this method.
-        /// </summary>
-        public void ajouteDocumentAvecBackUpTest()
-        {
-            pid = 0;
-            ProxyiDepot px = new ProxyiDepot("admin", "<password>", "dbserver.example", "expert_test");
-            BRIDATOEnrPaniere_doc enr = new BRIDATOEnrPaniere_doc();
-            enr.idAdr = 348;
-            enr.addOptionType(BRIDATOEnrPaniere_doc.EnumType.Coda);
-            // Same call as ajouteDocumentTest, but passing the same PDF path as the third
-            // argument.
-            pid = px.ajouteDocument(enr, @"C:\pdf\Facture 3_decoupe_21.pdf", @"C:\pdf\Facture 3_decoupe_21.pdf");
-            Assert.IsTrue(pid > 0);
+                b.Execute("INSERT INTO PANIERE_DOC (PDOC_ID, ADR_ID, PDOCBLOB_ID, PDOC_NOM_FICHIER, TIDEPOT_ID, PDOC_I_AVAC) VALUES (10, @a, 1, 'facture.pdf', 1, 1);"
+                    + "CREATE TABLE paniere_blob_" + adrId + " LIKE PANIERE_BLOB; INSERT INTO paniere_blob_" + adrId + " (PDOCBLOB_ID) VALUES (1)", ("@a", adrId));
+                Assert.IsTrue(proxy.modifieDocument(10, autre), proxy.errDernierMessageErreur);
+                CollectionAssert.AreEqual(File.ReadAllBytes(autre), File.ReadAllBytes(proxy.getDocument(10)), proxy.errDernierMessageErreur);
+                Assert.AreEqual(1, proxy.getNbFactureSaiseClient(adrId), proxy.errDernierMessageErreur);
+
+                string signe = docs.Signe(new FileInfo(pdf), "signe.pdf").FullName;
+                Assert.AreEqual("", proxy.appliqueTraitementPdf(signe, 10));
+                Assert.AreEqual((long)BRIDATOEnrPaniere_doc.EnumErreur.Signe, Convert.ToInt64(b.Valeur("SELECT PDOC_BTM_ERREUR FROM PANIERE_DOC WHERE PDOC_ID = 10")));
+
+                FileInfo archive = BRIDATOFile.CrypteZip(new FileInfo(pdf));
+                b.Execute("INSERT INTO DOC_BACKUP (DOCBACK_ID, ADR_ID, ADR_CODE, DOCBACK_NOM, DOCBACK_BLOB) VALUES (5, @a, 'IDP1', 'origine.pdf', @b)", ("@a", adrId), ("@b", File.ReadAllBytes(archive.FullName)));
+                archive.Delete();
+                CollectionAssert.AreEqual(File.ReadAllBytes(pdf), File.ReadAllBytes(proxy.getFichierArchive(5)));
+                Assert.AreEqual("", proxy.getFichierArchive(6));
+
+                Assert.IsFalse(proxy.isDossierAVAC(adrId));
+                b.Execute("UPDATE ADRESSE SET ADR_I_AVAC = 1");
+                Assert.IsTrue(proxy.isDossierAVAC(adrId), proxy.errDernierMessageErreur);
+                proxy.Quit();
+            }
+            finally
+            {
+                docs.Dispose();
+                b.Supprime();
+            }
         }
 
         [TestMethod()]
-        public void modifieDocumentTest()
+        public void P27_ChiffreUnBlobEtLibelleLesErreursOcr()
         {
-            pid = 0;
-            ProxyiDepot px = new ProxyiDepot("admin", "<password>", "dbserver.example", "expert_test");
+            string rep = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "proxyidepot_" + Guid.NewGuid().ToString("N"))).FullName;
+            try
+            {
+                string clair = Path.Combine(rep, "note.txt"), blob = Path.Combine(rep, "note.blob"), retour = Path.Combine(rep, "retour.txt");
+                File.WriteAllText(clair, "Relevé de banque de mars");
+                Assert.IsTrue(ProxyiDepot.cryptBlob(clair, blob));
+                CollectionAssert.AreNotEqual(File.ReadAllBytes(clair), File.ReadAllBytes(blob));
+                Assert.IsTrue(ProxyiDepot.decryptBlob(blob, retour));
+                Assert.AreEqual("Relevé de banque de mars", File.ReadAllText(retour));
+                Assert.IsFalse(ProxyiDepot.decryptBlob(clair, Path.Combine(rep, "illisible.txt")));
 
-            // The document to modify comes from ajouteDocumentTest, so a failed insert fails this
-            // test before the modification is tried.
-            pid = ajouteDocumentTest();
-
-            BRIDATOEnrPaniere_doc enr = new BRIDATOEnrPaniere_doc();
-            enr.idAdr = 348;
-            enr.addOptionType(BRIDATOEnrPaniere_doc.EnumType.Coda);
-            // This adds a second document whose id is discarded; the modification below targets
-            // only the first id.
-            px.ajouteDocument(enr, @"C:\pdf\Facture 3_decoupe_21.pdf", @"C:\pdf\Facture 3_decoupe_21.pdf");
-            // Replaces the file of the first document with the same PDF and expects a true result.
-            Assert.IsTrue(px.modifieDocument(pid, @"C:\pdf\Facture 3_decoupe_21.pdf"));
-        }
-
-        /// <summary>
-        /// An empty test body always passes because nothing is asserted.
-        /// </summary>
-        [TestMethod()]
-        public void getDocumentTest()
-        {
-        }
-
-        [TestMethod()]
-        public void appliqueTraitementPdfTest()
-        {
-            ProxyiDepot px = new ProxyiDepot("admin", "<password>", "dbserver.example", "expert_test");
-
-            // A document is inserted into the database before the unconditional failure below, so
-            // each run leaves one more document.
-            pid = ajouteDocumentTest();
-
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void getFichierArchiveTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void QuitTest()
-        {
-            Assert.Fail();
-        }
-
-        /// <summary>
-        /// The crypt and decrypt placeholders check no round trip between the two methods.
-        /// </summary>
-        [TestMethod()]
-        public void decryptBlobTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void cryptBlobTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void getErreurOcrTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void getNbFactureSaiseClientTest()
-        {
-            Assert.Fail();
-        }
-
-        [TestMethod()]
-        public void isDossierAVACTest()
-        {
-            Assert.Fail();
+                string erreurs = ProxyiDepot.getErreurOcr((int)(BRIDATOEnrPaniere_doc.EnumErreur.Fichiercorrompu | BRIDATOEnrPaniere_doc.EnumErreur.Pagesblanchesseu));
+                StringAssert.Contains(erreurs, "Erreur : Le fichier d'entrée est corrompu\r\n");
+                StringAssert.Contains(erreurs, "Le document ne comporte que des pages blanches\r\n");
+                Assert.IsFalse(erreurs.Contains("Erreur : Le PDF est signé"));
+            }
+            finally
+            {
+                Directory.Delete(rep, true);
+            }
         }
     }
 }

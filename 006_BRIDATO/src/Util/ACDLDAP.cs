@@ -197,19 +197,24 @@ namespace BRIDATO.Util
                         var result = searcher.FindOne();
                         if (result == null)
                         {
-                            using (DirectoryEntry attributes = directoryObject.Children.Add("CN=" + _BRIDATOAttribs[i], "attributeSchema"))
+                            // Valeurs écrites telles que LDAP les porte (chaînes : nombres en décimal, TRUE/FALSE) ;
+                            // objectClass posé aussi, Mono ne le tirant pas du nom de classe donné à Children.Add ;
+                            // parent propre à l'attribut : sous Mono, libérer l'enfant ferme la connexion de son parent
+                            using (DirectoryEntry schema = new DirectoryEntry(URL_LDAP + SchemaDN, _loginAdmin.UserName, _loginAdmin.Password))
+                            using (DirectoryEntry attributes = schema.Children.Add("CN=" + _BRIDATOAttribs[i], "attributeSchema"))
                             {
-                                attributes.Properties["instanceType"].Value = 0x00000004;
+                                attributes.Properties["objectClass"].Value = "attributeSchema";
+                                attributes.Properties["instanceType"].Value = "4";
                                 attributes.Properties["attributeID"].Value = string.Format("1.2.840.113556.1.8000.2554.9888.24753.{0}", i + 1);
                                 attributes.Properties["attributeSyntax"].Value = "2.5.5.4";
-                                attributes.Properties["isSingleValued"].Value = true;
-                                attributes.Properties["rangeUpper"].Value = 1024;
-                                attributes.Properties["showInAdvancedViewOnly"].Value = false;
+                                attributes.Properties["isSingleValued"].Value = "TRUE";
+                                attributes.Properties["rangeUpper"].Value = "1024";
+                                attributes.Properties["showInAdvancedViewOnly"].Value = "FALSE";
                                 attributes.Properties["adminDisplayName"].Value = _BRIDATOAttribs[i];
                                 attributes.Properties["adminDescription"].Value = _BRIDATOAttribs[i];
-                                attributes.Properties["oMSyntax"].Value = 20;
+                                attributes.Properties["oMSyntax"].Value = "20";
                                 attributes.Properties["lDAPDisplayName"].Value = _BRIDATOAttribs[i];
-                                attributes.Properties["systemOnly"].Value = false;
+                                attributes.Properties["systemOnly"].Value = "FALSE";
 
                                 attributes.Properties["objectCategory"].Value = "CN=Attribute-Schema," + SchemaDN;
 
@@ -428,7 +433,8 @@ namespace BRIDATO.Util
             {
                 using (DirectoryEntry directoryEntry = (IsAdmin ? new DirectoryEntry(URL_LDAP + distinguishedName, _loginAdmin.UserName, _loginAdmin.Password) : new DirectoryEntry(URL_LDAP + distinguishedName)))
                 {
-                    directoryEntry.Properties[property].Value = values;
+                    directoryEntry.Properties[property].Clear();
+                    directoryEntry.Properties[property].AddRange(values);
                     directoryEntry.CommitChanges();
                     return true;
                 }
@@ -456,7 +462,8 @@ namespace BRIDATO.Util
                     }
 
                     var user = sr.GetDirectoryEntry();
-                    user.Properties[property].Value = values;
+                    user.Properties[property].Clear();
+                    user.Properties[property].AddRange(values);
                     user.CommitChanges();
 
                     return true;
@@ -485,7 +492,7 @@ namespace BRIDATO.Util
 
                     if(filtre.SortOpt != null)
                     {
-                        dSearcher.Sort = filtre.SortOpt;
+                        dSearcher.PropertiesToLoad.Add(filtre.SortOpt.PropertyName);
                     }
 
                     dSearcher.PropertiesToLoad.AddRange(filtre.PropertiesToLoad.ToArray());
@@ -504,6 +511,12 @@ namespace BRIDATO.Util
                         }
 
                         users.Add(userLdap);
+                    }
+
+                    if (filtre.SortOpt != null)
+                    {
+                        // Tri fait ici sur la propriété chargée : le DirectorySearcher de Mono n'accepte pas l'option Sort
+                        users.Sort((A, B) => (filtre.SortOpt.Direction == SortDirection.Ascending ? 1 : -1) * string.Compare(A.GetFirstProperty(filtre.SortOpt.PropertyName), B.GetFirstProperty(filtre.SortOpt.PropertyName), StringComparison.CurrentCultureIgnoreCase));
                     }
                 }
             }
