@@ -17,6 +17,8 @@ CREATE TABLE compte (
   cpt_lib VARCHAR(30) NULL,
   cpt_lettrable VARCHAR(1) NULL,
   cpt_regroup_ec VARCHAR(20) NULL,
+  cpt_cpt_col VARCHAR(13) NULL,
+  cpt_type_tva VARCHAR(1) NULL,
   PRIMARY KEY (cpt_code)
 );
 

@@ -51,7 +51,7 @@ namespace BRIDATO.iPaie.Metier
             BRIDATOEnrHeures_effectives[] heurEffs = new BRIDATOTableHeures_effectives(cnx).recupHeuresEffectives(dateDebut, activites, inbjour);
 
             // Recuperation des événements en annommalie depuis le début de la période
-            BRIDATOEnrEvenements[] eveAnom = new BRIDATOTableEvenements(cnx).recupEvenementsEnAnomalies(BRIDATODate.DateChaineVersDateTime(((BRIDATOBddiPaieCnx)cnx).PeriodeEnCours, BRIDATODate.Format.Date), activites);
+            BRIDATOEnrEvenements[] eveAnom = new BRIDATOTableEvenements(cnx).recupEvenementsEnAnomalies(BRIDATODate.DateChaineVersDateTime(((BRIDATOBddiPaieCnx)cnx).PeriodeEnCours, BRIDATODate.Format.BRIDATO_ANNEEMOIS), activites);
 
             // Period events and anomalies are merged only to collect document ids. An idDaa of 0
             // means no document, so those events are left out of the document lookup.
@@ -449,7 +449,7 @@ namespace BRIDATO.iPaie.Metier
 
 
             // Recuperation des événements en annommalie depuis le début de la période
-            BRIDATOEnrEvenements[] evenementsEnAnomalies = new BRIDATOTableEvenements(cnx).RecupererEvenementsEnAnomalies(BRIDATODate.DateChaineVersDateTime(((BRIDATOBddiPaieCnx)cnx).PeriodeEnCours, BRIDATODate.Format.Date), activites, heuresTheoriques);
+            BRIDATOEnrEvenements[] evenementsEnAnomalies = new BRIDATOTableEvenements(cnx).RecupererEvenementsEnAnomalies(BRIDATODate.DateChaineVersDateTime(((BRIDATOBddiPaieCnx)cnx).PeriodeEnCours, BRIDATODate.Format.BRIDATO_ANNEEMOIS), activites, heuresTheoriques);
 
 
             // Only events with a document are merged here, to build one distinct list of ids for

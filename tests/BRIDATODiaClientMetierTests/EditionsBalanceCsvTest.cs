@@ -1,0 +1,80 @@
+using System;
+using System.IO;
+using System.Text;
+using System.Threading;
+using BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions;
+using BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Contrats;
+using BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Contrats.Enums;
+using BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Contrats.Params;
+using BRIDATO.SQL;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+using MySqlConnector;
+
+namespace BRIDATODiaClientMetierTests
+{
+    /// <summary>
+    /// Editions de la comptabilité publiée (Editions.RenderAsync) : balance des comptes généraux en
+    /// CSV seul (le PDF demande des modèles non livrés) sur une base D_Compta créée à partir de
+    /// 012 sql/D_Compta.sql. Les colonnes de COMPTE que l'édition lit en plus (collectif, type de
+    /// TVA) sont ajoutées par l'essai.
+    /// </summary>
+    [TestClass]
+    public class EditionsBalanceCsvTest
+    {
+        const string Serveur = "127.0.0.1", User = "bridato", Pass = "bridato";
+
+        [TestMethod]
+        public void Balance_CsvDesComptesGenerauxSurLaPeriode()
+        {
+            string sBase = "zz016_edition_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string script = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Schema", "D_Compta.sql"));
+            using (var c = new MySqlConnection($"server={Serveur};user={User};password={Pass};AllowUserVariables=true"))
+            {
+                c.Open();
+                new MySqlCommand("CREATE DATABASE " + sBase, c).ExecuteNonQuery();
+                c.ChangeDatabase(sBase);
+                new MySqlCommand(script, c).ExecuteNonQuery();
+                new MySqlCommand("INSERT INTO compte (cpt_code, cpt_lib, cpt_regroup_ec, cpt_type_tva) VALUES ('512000', 'Banque', NULL, NULL), ('607000', 'Achats', NULL, 'D'), ('706000', 'Ventes', 'VT', 'E'), ('CDUPONT', 'Dupont', NULL, NULL);"
+                    + "INSERT INTO ecriture (ecr_code, ecr_annee, ecr_mois, ecr_ref, jnl_code) VALUES (1, 2024, 1, '', 'AC'), (2, 2024, 2, '', 'VT'), (3, 2024, 4, '', 'AC'), (4, 2024, 3, '', 'VT');"
+                    + "INSERT INTO ligne_ecriture (le_code, ecr_code, le_jour, cpt_code, le_deb_piv, le_cre_piv) VALUES"
+                    + " (1, 1, 15, '607000', 100, 0), (2, 1, 15, '512000', 0, 100),"
+                    + " (3, 2, 10, '512000', 250.5, 0), (4, 2, 10, '706000', 0, 250.5),"
+                    + " (5, 3, 2, '607000', 40, 0), (6, 3, 2, '512000', 0, 40),"   // avril : hors période
+                    + " (7, 4, 5, 'CDUPONT', 30, 0), (8, 4, 5, '706000', 0, 30)", c).ExecuteNonQuery();
+            }
+            try
+            {
+                var cnx = new BRIDATOBddMySQLCnx();
+                Assert.IsTrue(cnx.Connect(User, Pass, Serveur, sBase, false));
+                var requete = new EditionRequest<BalanceParams>(EditionDocument.Balance, new BalanceParams
+                {
+                    TypeComptes = EditionComptesType.General,
+                    DateDebut = new DateTime(2024, 1, 1),
+                    DateFin = new DateTime(2024, 3, 31)
+                })
+                { GenerateCsv = true, GeneratePdf = false, Contexte = new ContexteEditionICompte("DOS1", cnx) };
+
+                EditionResult res = Editions.RenderAsync(requete, CancellationToken.None).GetAwaiter().GetResult();
+                cnx.Deconnect();
+
+                Assert.IsFalse(res.HasPdf);
+                Assert.AreEqual("BalanceGeneraux.csv", res.CsvFileName);
+                // Sommes du 1er janvier au 31 mars, le tiers CDUPONT hors des comptes généraux
+                string attendu = string.Join(Environment.NewLine,
+                    "Compte;Libellé;Débit-01/01/2024-31/03/2024;Crédit-01/01/2024-31/03/2024;Code regr;Deb/Enc",
+                    "512000;Banque;       250,50;       100,00;;",
+                    "607000;Achats;       100,00;         0,00;;D",
+                    "706000;Ventes;         0,00;       280,50;VT;E") + Environment.NewLine;
+                Assert.AreEqual(attendu, Encoding.GetEncoding(1252).GetString(res.CsvBytes));
+            }
+            finally
+            {
+                using (var c = new MySqlConnection($"server={Serveur};user={User};password={Pass}"))
+                {
+                    c.Open();
+                    new MySqlCommand("DROP DATABASE IF EXISTS " + sBase, c).ExecuteNonQuery();
+                }
+            }
+        }
+    }
+}
