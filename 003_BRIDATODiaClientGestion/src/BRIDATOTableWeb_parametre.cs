@@ -42,6 +42,31 @@ namespace BRIDATO.DiaClient.Gestion
 
 
         #region Methodes
+        /// <summary>Mémo (WPAR_MEMO) du paramètre web commun de la section et de la clé, "" s'il n'y en a pas.</summary>
+        public string getParamBlob(string sSection, string sCle)
+        {
+            using (ACDSQL sql = new ACDSQL(cnx))
+            {
+                if (sql.Exec("SELECT WPAR_MEMO FROM web_parametre WHERE WPAR_SECTION=" + outilSQL.Quote(sSection) + " AND WPAR_ENTREE=" + outilSQL.Quote(sCle)
+                    + " AND COL_CODE='' AND SOC_CODE='' LIMIT 1") && sql.Suivant())
+                    return sql.Col(0);
+            }
+            return "";
+        }
+
+        /// <summary>Écrit le mémo (WPAR_MEMO) du paramètre web commun de la section et de la clé, créé au besoin.</summary>
+        public void SauvegarderParametreMemo(string sSection, string sCle, string sMemo)
+        {
+            SQLSelectEnregistrements("WPAR_SECTION=" + outilSQL.Quote(sSection) + " AND WPAR_ENTREE=" + outilSQL.Quote(sCle)
+                + " AND COL_CODE='' AND SOC_CODE=''", "", "LIMIT 1");
+            BRIDATOEnrWeb_parametre enr = premierEnregistrementExist() ? enregistrements[0]
+                : SauvegardeEnregistrement(new BRIDATOEnrWeb_parametre { sSection = sSection, sEntree = sCle, sColCode = "", sSocCode = "", sVal = "" });
+            using (ACDSQL sql = new ACDSQL(cnx))
+            {
+                sql.ExecClose("UPDATE web_parametre SET WPAR_MEMO=" + outilSQL.Quote(sMemo) + " WHERE WPAR_ID=" + enr.idId.ToString());
+            }
+        }
+
         /// <summary>
         /// Upsert on the exact user, company, section and key. Empty codes address the shared row,
         /// not every row.

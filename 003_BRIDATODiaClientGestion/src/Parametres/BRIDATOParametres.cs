@@ -78,6 +78,9 @@ namespace BRIDATO.DiaClient.Gestion.Parametres
         {
             // Reads the blob directly, with no cache and no company or collaborator hierarchy. It
             // only works when tableParametre is a BRIDATOTableParametre.
+            // Les paramètres web portent leur mémo dans WEB_PARAMETRE (WPAR_MEMO).
+            if (tableParametre is BRIDATOTableWeb_parametre tableWeb)
+                return tableWeb.getParamBlob(sSection, sCle);
             return ((BRIDATOTableParametre)tableParametre).getParamBlob(sSection, sCle);
         }
 
@@ -239,6 +242,11 @@ namespace BRIDATO.DiaClient.Gestion.Parametres
         /// </summary>
         public void setParamMemo(string sSection, string sCle, string sMemo)
         {
+            if (tableParametre is BRIDATOTableWeb_parametre tableWeb)
+            {
+                tableWeb.SauvegarderParametreMemo(sSection, sCle, sMemo);
+                return;
+            }
             ((BRIDATOTableParametre)tableParametre).SauvegarderParametreMemo(sSection, sCle, sMemo);
         }
         /// <summary>
