@@ -120,7 +120,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 // The settings are saved and the import runs only when the journal code and
                 // account length pass validation. Otherwise the validator's message is returned as
                 // the result string.
-                if(ctrl.VerifierParametreImportAPI(CodeJnl, LongCpt))
+                if(ctrl.VerifierParametreImportAPI(LongCpt, CodeJnl))
                 {
                     Dictionary<string, object> ListeCleValeur = new Dictionary<string, object>();
                     ListeCleValeur.Add("CodeJnl", CodeJnl);
