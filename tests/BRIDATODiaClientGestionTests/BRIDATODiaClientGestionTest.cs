@@ -1,13 +1,11 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
 using BRIDATO.DiaClient.Gestion;
 using BRIDATO.DiaClient.Gestion.Parametres;
 using BRIDATO.DiaClient.Gestion.Securite;
 using BRIDATO.SQL;
+using BRIDATOTests.Commun;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
-using MySqlConnector;
 
 namespace BRIDATODiaClientGestionTests
 {
@@ -18,8 +16,8 @@ namespace BRIDATODiaClientGestionTests
     [TestClass]
     public class BRIDATODiaClientGestionTest
     {
-        const string Serveur = "127.0.0.1", User = "bridato", Pass = "bridato";
-        static string sBase;
+        const string Serveur = BaseDiaClientTemporaire.Serveur, User = BaseDiaClientTemporaire.User, Pass = BaseDiaClientTemporaire.Pass;
+        static BaseDiaClientTemporaire baseDia;
 
         /// <summary>
         /// Connexion de test : la connexion DiaClient (016) n'est pas dans cette partie ; celle-ci
@@ -50,59 +48,24 @@ namespace BRIDATODiaClientGestionTests
         [ClassInitialize]
         public static void CreeBase(TestContext ctx)
         {
-            sBase = "diaclient_test_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            string script = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Schema", "DiaClient.sql"));
-            using (var c = new MySqlConnection($"server={Serveur};user={User};password={Pass}"))
-            {
-                c.Open();
-                new MySqlCommand("CREATE DATABASE " + sBase, c).ExecuteNonQuery();
-                c.ChangeDatabase(sBase);
-                // Le script se charge aussi par le client mariadb : une ligne DELIMITER y change le
-                // separateur des instructions.
-                string delimiteur = ";";
-                var instruction = new System.Text.StringBuilder();
-                foreach (string ligne in script.Split('\n'))
-                {
-                    Match m = Regex.Match(ligne, @"^DELIMITER\s+(\S+)");
-                    if (m.Success) { delimiteur = m.Groups[1].Value; continue; }
-                    if (ligne.TrimStart().StartsWith("--")) continue;
-                    instruction.AppendLine(ligne);
-                    string texte = instruction.ToString().TrimEnd();
-                    if (texte.EndsWith(delimiteur))
-                    {
-                        new MySqlCommand(texte.Substring(0, texte.Length - delimiteur.Length), c).ExecuteNonQuery();
-                        instruction.Clear();
-                    }
-                }
-            }
+            baseDia = new BaseDiaClientTemporaire("diaclient_test");
         }
 
         [ClassCleanup]
         public static void SupprimeBase()
         {
-            using (var c = new MySqlConnection($"server={Serveur};user={User};password={Pass}"))
-            {
-                c.Open();
-                new MySqlCommand("DROP DATABASE IF EXISTS " + sBase, c).ExecuteNonQuery();
-            }
+            baseDia.Supprime();
         }
 
         static CnxTest Connexion(BRIDATOEnumTypeConnexion mode, BRIDATOEnrCollab collab = null)
         {
             var cnx = new CnxTest { Mode = mode, collabEnCours = collab };
-            Assert.IsTrue(cnx.Connect(User, Pass, Serveur, sBase, false));
+            Assert.IsTrue(cnx.Connect(User, Pass, Serveur, baseDia.sBase, false));
             cnx.Securite = new BRIDATOSecurite(cnx);
             return cnx;
         }
 
-        static void Execute(string sql)
-        {
-            using (var c = new MySqlConnection($"server={Serveur};user={User};password={Pass};database={sBase}"))
-            {
-                c.Open();
-                new MySqlCommand(sql, c).ExecuteNonQuery();
-            }
-        }
+        static void Execute(string sql) => baseDia.Execute(sql);
 
         [TestMethod]
         public void UtilisateurWeb_SauveEtRelu_AvecRolesEtOptionsDuDossier()

@@ -1,6 +1,7 @@
 using System.Linq;
 using BRIDATO.DiaClient.Gestion;
 using BRIDATO.DiaClient.Metier.AccueilCollaborateur.Metier;
+using BRIDATOTests.Commun;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 
 namespace BRIDATODiaClientMetierTests

@@ -1,11 +1,9 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
 using BRIDATO.DiaClient.Gestion;
 using BRIDATO.DiaClient.Metier;
+using BRIDATOTests.Commun;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
-using MySqlConnector;
 
 namespace BRIDATODiaClientMetierTests
 {
@@ -16,60 +14,32 @@ namespace BRIDATODiaClientMetierTests
     [TestClass]
     public class BRIDATOMetierAvcproductionTest
     {
-        const string Serveur = "127.0.0.1", User = "bridato", Pass = "bridato";
-        static string sBase;
+        static BaseDiaClientTemporaire baseDia;
 
         [ClassInitialize]
         public static void CreeBase(TestContext ctx)
         {
-            sBase = "diaclient_avc_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            string script = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Schema", "DiaClient.sql"));
-            using (var c = new MySqlConnection($"server={Serveur};user={User};password={Pass}"))
-            {
-                c.Open();
-                new MySqlCommand("CREATE DATABASE " + sBase, c).ExecuteNonQuery();
-                c.ChangeDatabase(sBase);
-                string delimiteur = ";";
-                var instruction = new System.Text.StringBuilder();
-                foreach (string ligne in script.Split('\n'))
-                {
-                    Match m = Regex.Match(ligne, @"^DELIMITER\s+(\S+)");
-                    if (m.Success) { delimiteur = m.Groups[1].Value; continue; }
-                    if (ligne.TrimStart().StartsWith("--")) continue;
-                    instruction.AppendLine(ligne);
-                    string texte = instruction.ToString().TrimEnd();
-                    if (texte.EndsWith(delimiteur))
-                    {
-                        new MySqlCommand(texte.Substring(0, texte.Length - delimiteur.Length), c).ExecuteNonQuery();
-                        instruction.Clear();
-                    }
-                }
-                // Famille comptable (type 10, sous-type TEAM) : nombre d'écritures par journal, TVA affichée
-                new MySqlCommand("INSERT INTO AVCPRODUCTIONFAMILLE (AVCPRODFAM_CODE, AVCPRODFAM_LIBELLE, AVCPRODFAM_I_ORDRE, AVCPRODFAM_I_TYPE, AVCPRODFAM_I_STYPE) VALUES ('ECR', 'Ecritures', 1, 10, 1);"
-                    + "INSERT INTO AVCPRODUCTION (AVCPROD_ID, AVCPROD_CODE, AVCPROD_LIBELLE, AVCPROD_I_ORDRE, AVCPROD_B_VISIBLE, AVCPROD_B_REGROUP_2, AVCPRODFAM_CODE) VALUES (1, 'TVA', 'TVA', 2, 1, 0, 'ECR'), (2, 'NB_ECR', 'Ecritures', 1, 0, 1, 'ECR');"
-                    + "INSERT INTO AVCPRODUCTIONADR (ADR_ID, AVCPROD_ID, AVCPRODADR_AAAAMM, AVCPRODADR_REGROUP2, AVCPRODADR_M_REAL) VALUES (1, 2, '202401', 'AC', 5), (1, 2, '202401', 'VT', 3), (1, 2, '202402', 'AC', 2), (1, 1, '202401', '', 1);"
-                    // Famille paie (type 20) : bulletins par établissement (NIC) du dossier 2
-                    + "INSERT INTO AVCPRODUCTIONFAMILLE (AVCPRODFAM_CODE, AVCPRODFAM_LIBELLE, AVCPRODFAM_I_ORDRE, AVCPRODFAM_I_TYPE, AVCPRODFAM_I_STYPE) VALUES ('BUL', 'Bulletins', 2, 20, 1);"
-                    + "INSERT INTO AVCPRODUCTION (AVCPROD_ID, AVCPROD_CODE, AVCPROD_LIBELLE, AVCPROD_I_ORDRE, AVCPROD_B_VISIBLE, AVCPROD_B_REGROUP, AVCPRODFAM_CODE) VALUES (3, 'NB_BUL', 'Bulletins', 1, 1, 1, 'BUL');"
-                    + "INSERT INTO AVCPRODUCTIONADR (ADR_ID, AVCPROD_ID, AVCPRODADR_AAAAMM, AVCPRODADR_REGROUP, AVCPRODADR_M_REAL) VALUES (2, 3, '202401', '00012', 10), (2, 3, '202401', '00034', 4)", c).ExecuteNonQuery();
-            }
+            baseDia = new BaseDiaClientTemporaire("diaclient_avc");
+            // Famille comptable (type 10, sous-type TEAM) : nombre d'écritures par journal, TVA affichée
+            baseDia.Execute("INSERT INTO AVCPRODUCTIONFAMILLE (AVCPRODFAM_CODE, AVCPRODFAM_LIBELLE, AVCPRODFAM_I_ORDRE, AVCPRODFAM_I_TYPE, AVCPRODFAM_I_STYPE) VALUES ('ECR', 'Ecritures', 1, 10, 1);"
+                + "INSERT INTO AVCPRODUCTION (AVCPROD_ID, AVCPROD_CODE, AVCPROD_LIBELLE, AVCPROD_I_ORDRE, AVCPROD_B_VISIBLE, AVCPROD_B_REGROUP_2, AVCPRODFAM_CODE) VALUES (1, 'TVA', 'TVA', 2, 1, 0, 'ECR'), (2, 'NB_ECR', 'Ecritures', 1, 0, 1, 'ECR');"
+                + "INSERT INTO AVCPRODUCTIONADR (ADR_ID, AVCPROD_ID, AVCPRODADR_AAAAMM, AVCPRODADR_REGROUP2, AVCPRODADR_M_REAL) VALUES (1, 2, '202401', 'AC', 5), (1, 2, '202401', 'VT', 3), (1, 2, '202402', 'AC', 2), (1, 1, '202401', '', 1);"
+                // Famille paie (type 20) : bulletins par établissement (NIC) du dossier 2
+                + "INSERT INTO AVCPRODUCTIONFAMILLE (AVCPRODFAM_CODE, AVCPRODFAM_LIBELLE, AVCPRODFAM_I_ORDRE, AVCPRODFAM_I_TYPE, AVCPRODFAM_I_STYPE) VALUES ('BUL', 'Bulletins', 2, 20, 1);"
+                + "INSERT INTO AVCPRODUCTION (AVCPROD_ID, AVCPROD_CODE, AVCPROD_LIBELLE, AVCPROD_I_ORDRE, AVCPROD_B_VISIBLE, AVCPROD_B_REGROUP, AVCPRODFAM_CODE) VALUES (3, 'NB_BUL', 'Bulletins', 1, 1, 1, 'BUL');"
+                + "INSERT INTO AVCPRODUCTIONADR (ADR_ID, AVCPROD_ID, AVCPRODADR_AAAAMM, AVCPRODADR_REGROUP, AVCPRODADR_M_REAL) VALUES (2, 3, '202401', '00012', 10), (2, 3, '202401', '00034', 4)");
         }
 
         [ClassCleanup]
         public static void SupprimeBase()
         {
-            using (var c = new MySqlConnection($"server={Serveur};user={User};password={Pass}"))
-            {
-                c.Open();
-                new MySqlCommand("DROP DATABASE IF EXISTS " + sBase, c).ExecuteNonQuery();
-            }
+            baseDia.Supprime();
         }
 
         [TestMethod]
         public void Avc_ValeursComptaParJournalTotaliseesPuisSaisieEnregistree()
         {
-            var cnx = new BRIDATOBddDiaClientCnx(Serveur, sBase, User, Pass);
-            Assert.IsTrue(cnx.ConnectSystem(), cnx.err_DernierMsgErreur);
+            var cnx = baseDia.Connexion();
             var avc = new BRIDATOMetierAvcproduction(cnx);
 
             Assert.AreEqual("NB_ECR,TVA,NB_BUL", string.Join(",", avc.recupCodesProd().Select(T => T.sCode)));
@@ -98,8 +68,7 @@ namespace BRIDATODiaClientMetierTests
         [TestMethod]
         public void Avc_ValeursPaieParNicAvecLaPeriode00DeJanvier()
         {
-            var cnx = new BRIDATOBddDiaClientCnx(Serveur, sBase, User, Pass);
-            Assert.IsTrue(cnx.ConnectSystem(), cnx.err_DernierMsgErreur);
+            var cnx = baseDia.Connexion();
 
             var dossier = new BRIDATOMetierAvcproduction(cnx).recupValeursPeriodePaie("202401", "202401", new long[] { 2 }).Single();
             Assert.AreEqual("00012:202401=10,202400=0|00034:202401=4,202400=0", string.Join("|", dossier.tabnic.Select(n => n.sNic + ":" + string.Join(",", n.tabcode.Single().tabjournal.Single().tabvaleur.Select(v => v.sAaaamm + "=" + v.rValeur.ToString("0"))))));

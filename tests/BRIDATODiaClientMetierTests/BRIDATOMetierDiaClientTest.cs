@@ -4,12 +4,11 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using BRIDATO.DiaClient.Gestion;
 using BRIDATO.DiaClient.Metier;
+using BRIDATOTests.Commun;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
-using MySqlConnector;
 
 namespace BRIDATODiaClientMetierTests
 {
@@ -20,36 +19,13 @@ namespace BRIDATODiaClientMetierTests
     [TestClass]
     public class BRIDATOMetierDiaClientTest
     {
-        const string Serveur = "127.0.0.1", User = "bridato", Pass = "bridato";
-        static string sBase;
+        static BaseDiaClientTemporaire baseDia;
         static long idDossier;
 
         [ClassInitialize]
         public static void CreeBase(TestContext ctx)
         {
-            sBase = "diaclient_metier_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            string script = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Schema", "DiaClient.sql"));
-            using (var c = new MySqlConnection($"server={Serveur};user={User};password={Pass}"))
-            {
-                c.Open();
-                new MySqlCommand("CREATE DATABASE " + sBase, c).ExecuteNonQuery();
-                c.ChangeDatabase(sBase);
-                string delimiteur = ";";
-                var instruction = new System.Text.StringBuilder();
-                foreach (string ligne in script.Split('\n'))
-                {
-                    Match m = Regex.Match(ligne, @"^DELIMITER\s+(\S+)");
-                    if (m.Success) { delimiteur = m.Groups[1].Value; continue; }
-                    if (ligne.TrimStart().StartsWith("--")) continue;
-                    instruction.AppendLine(ligne);
-                    string texte = instruction.ToString().TrimEnd();
-                    if (texte.EndsWith(delimiteur))
-                    {
-                        new MySqlCommand(texte.Substring(0, texte.Length - delimiteur.Length), c).ExecuteNonQuery();
-                        instruction.Clear();
-                    }
-                }
-            }
+            baseDia = new BaseDiaClientTemporaire("diaclient_metier");
             Execute("INSERT INTO SOCIETE (SOC_CODE, SOC_NOM) VALUES ('CAB', 'Cabinet Durand')");
             Execute("INSERT INTO ADRESSE (ADR_CODE, ADR_NOM, ADR_EMAIL, SOC_CODE) VALUES ('DUPONT', 'Dupont SARL', 'contact@dupont.fr', 'CAB')");
             idDossier = Convert.ToInt64(Scalaire("SELECT ADR_ID FROM ADRESSE WHERE ADR_CODE='DUPONT'"));
@@ -58,31 +34,14 @@ namespace BRIDATODiaClientMetierTests
         [ClassCleanup]
         public static void SupprimeBase()
         {
-            using (var c = new MySqlConnection($"server={Serveur};user={User};password={Pass}"))
-            {
-                c.Open();
-                new MySqlCommand("DROP DATABASE IF EXISTS " + sBase, c).ExecuteNonQuery();
-            }
+            baseDia.Supprime();
         }
 
-        static void Execute(string sql) => Scalaire(sql);
+        static void Execute(string sql) => baseDia.Execute(sql);
 
-        static object Scalaire(string sql)
-        {
-            using (var c = new MySqlConnection($"server={Serveur};user={User};password={Pass};database={sBase}"))
-            {
-                c.Open();
-                return new MySqlCommand(sql, c).ExecuteScalar();
-            }
-        }
+        static object Scalaire(string sql) => baseDia.Scalaire(sql);
 
-        static BRIDATOBddDiaClientCnx Connexion()
-        {
-            var cnx = new BRIDATOBddDiaClientCnx(Serveur, sBase, User, Pass);
-            Assert.IsTrue(cnx.ConnectSystem(), cnx.err_DernierMsgErreur);
-            Assert.IsTrue(cnx.changeDossierCourant(idDossier));
-            return cnx;
-        }
+        static BRIDATOBddDiaClientCnx Connexion() => baseDia.ConnexionDossier(idDossier);
 
         // Puits SMTP d'une connexion : renvoie les lignes reçues
         static Task<List<string>> Puits(TcpListener ecoute) => Task.Run(() =>

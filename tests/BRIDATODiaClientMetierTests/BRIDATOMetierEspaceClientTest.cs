@@ -8,6 +8,7 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using BRIDATO.DiaClient.Metier.EspaceClient;
+using BRIDATOTests.Commun;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 
 namespace BRIDATODiaClientMetierTests

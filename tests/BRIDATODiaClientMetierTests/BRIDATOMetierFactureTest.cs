@@ -4,7 +4,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Xml;
 using BRIDATO.DiaClient.Gestion;
@@ -16,8 +15,8 @@ using BRIDATO.DiaClient.Metier.PlateformeAgreee;
 using BRIDATO.DiaClient.Metier.Qonto;
 using BRIDATO.DiaClient.Metier.Qonto.Modeles.API.Onboarding;
 using BRIDATO.Util;
+using BRIDATOTests.Commun;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
-using MySqlConnector;
 
 namespace BRIDATODiaClientMetierTests
 {
@@ -29,36 +28,13 @@ namespace BRIDATODiaClientMetierTests
     [TestClass]
     public class BRIDATOMetierFactureTest
     {
-        const string Serveur = "127.0.0.1", User = "bridato", Pass = "bridato";
-        static string sBase;
+        static BaseDiaClientTemporaire baseDia;
         static long idDossier;
 
         [ClassInitialize]
         public static void CreeBase(TestContext ctx)
         {
-            sBase = "diaclient_facture_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            string script = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Schema", "DiaClient.sql"));
-            using (var c = new MySqlConnection($"server={Serveur};user={User};password={Pass}"))
-            {
-                c.Open();
-                new MySqlCommand("CREATE DATABASE " + sBase, c).ExecuteNonQuery();
-                c.ChangeDatabase(sBase);
-                string delimiteur = ";";
-                var instruction = new System.Text.StringBuilder();
-                foreach (string ligne in script.Split('\n'))
-                {
-                    Match m = Regex.Match(ligne, @"^DELIMITER\s+(\S+)");
-                    if (m.Success) { delimiteur = m.Groups[1].Value; continue; }
-                    if (ligne.TrimStart().StartsWith("--")) continue;
-                    instruction.AppendLine(ligne);
-                    string texte = instruction.ToString().TrimEnd();
-                    if (texte.EndsWith(delimiteur))
-                    {
-                        new MySqlCommand(texte.Substring(0, texte.Length - delimiteur.Length), c).ExecuteNonQuery();
-                        instruction.Clear();
-                    }
-                }
-            }
+            baseDia = new BaseDiaClientTemporaire("diaclient_facture");
             Execute("INSERT INTO TERMINOLOGIE_DEFAUT (TERMI_CODE, TERMI_I_LANGUE, TERMI_SINGULIER, TERMI_PLURIEL) VALUES ('SOCIETE', 5, 'Cabinet', 'Cabinets'), ('ADRESSE', 5, 'Client', 'Clients'), ('FACTURE', 5, 'Facture', 'Factures')");
             Execute("INSERT INTO PAYS (PAYS_CODE, PAYS_LIBELLE, PAYS_CODEA2) VALUES ('FR', 'FRANCE', 'FR')");
             Execute("INSERT INTO SOCIETE (SOC_CODE, SOC_NOM, SOC_ADR1, POSTAL_CODE, SOC_VILLE, SOC_SIRET, SOC_NUMTVA, PAYS_CODE) "
@@ -70,31 +46,14 @@ namespace BRIDATODiaClientMetierTests
         [ClassCleanup]
         public static void SupprimeBase()
         {
-            using (var c = new MySqlConnection($"server={Serveur};user={User};password={Pass}"))
-            {
-                c.Open();
-                new MySqlCommand("DROP DATABASE IF EXISTS " + sBase, c).ExecuteNonQuery();
-            }
+            baseDia.Supprime();
         }
 
-        static void Execute(string sql) => Scalaire(sql);
+        static void Execute(string sql) => baseDia.Execute(sql);
 
-        static object Scalaire(string sql)
-        {
-            using (var c = new MySqlConnection($"server={Serveur};user={User};password={Pass};database={sBase}"))
-            {
-                c.Open();
-                return new MySqlCommand(sql, c).ExecuteScalar();
-            }
-        }
+        static object Scalaire(string sql) => baseDia.Scalaire(sql);
 
-        static BRIDATOBddDiaClientCnx Connexion()
-        {
-            var cnx = new BRIDATOBddDiaClientCnx(Serveur, sBase, User, Pass);
-            Assert.IsTrue(cnx.ConnectSystem(), cnx.err_DernierMsgErreur);
-            Assert.IsTrue(cnx.changeDossierCourant(idDossier));
-            return cnx;
-        }
+        static BRIDATOBddDiaClientCnx Connexion() => baseDia.ConnexionDossier(idDossier);
 
         /// <summary>Facture éditée de 100 € HT à 20 % du cabinet CAB au dossier, avec une ligne.</summary>
         static long CreeFacture(string numero, string codeSociete = "CAB")

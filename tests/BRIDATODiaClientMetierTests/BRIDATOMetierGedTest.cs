@@ -2,14 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
 using BRIDATO.DiaClient.Gestion;
 using BRIDATO.DiaClient.Gestion.GED.Enum;
 using BRIDATO.DiaClient.Metier;
 using BRIDATO.DiaClient.Metier.BridatoPaie.GED;
 using BRIDATO.Util;
+using BRIDATOTests.Commun;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
-using MySqlConnector;
 
 namespace BRIDATODiaClientMetierTests
 {
@@ -21,36 +20,13 @@ namespace BRIDATODiaClientMetierTests
     [TestClass]
     public class BRIDATOMetierGedTest
     {
-        const string Serveur = "127.0.0.1", User = "bridato", Pass = "bridato";
-        static string sBase;
+        static BaseDiaClientTemporaire baseDia;
         static string sFichier;
 
         [ClassInitialize]
         public static void CreeBase(TestContext ctx)
         {
-            sBase = "diaclient_ged_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            string script = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Schema", "DiaClient.sql"));
-            using (var c = new MySqlConnection($"server={Serveur};user={User};password={Pass}"))
-            {
-                c.Open();
-                new MySqlCommand("CREATE DATABASE " + sBase, c).ExecuteNonQuery();
-                c.ChangeDatabase(sBase);
-                string delimiteur = ";";
-                var instruction = new System.Text.StringBuilder();
-                foreach (string ligne in script.Split('\n'))
-                {
-                    Match m = Regex.Match(ligne, @"^DELIMITER\s+(\S+)");
-                    if (m.Success) { delimiteur = m.Groups[1].Value; continue; }
-                    if (ligne.TrimStart().StartsWith("--")) continue;
-                    instruction.AppendLine(ligne);
-                    string texte = instruction.ToString().TrimEnd();
-                    if (texte.EndsWith(delimiteur))
-                    {
-                        new MySqlCommand(texte.Substring(0, texte.Length - delimiteur.Length), c).ExecuteNonQuery();
-                        instruction.Clear();
-                    }
-                }
-            }
+            baseDia = new BaseDiaClientTemporaire("diaclient_ged");
             Execute("INSERT INTO GENRE (GENRE_CODE, GENRE_LIBELLE) VALUES ('CLI', 'Client')");
             Execute("INSERT INTO COLLAB (COL_CODE, COL_NOM) VALUES ('ADMIN', 'Administrateur')");
             Execute("INSERT INTO ADRESSE (ADR_ID, ADR_CODE, ADR_NOM, GENRE_CODE) VALUES (1, 'DUPONT', 'Dupont', 'CLI'), (2, 'DURAND', 'Durand', 'CLI')");
@@ -61,31 +37,17 @@ namespace BRIDATODiaClientMetierTests
         [ClassCleanup]
         public static void SupprimeBase()
         {
-            using (var c = new MySqlConnection($"server={Serveur};user={User};password={Pass}"))
-            {
-                c.Open();
-                new MySqlCommand("DROP DATABASE IF EXISTS " + sBase, c).ExecuteNonQuery();
-            }
+            baseDia.Supprime();
             File.Delete(sFichier);
         }
 
         static void Execute(string sql, byte[] blob = null)
         {
-            using (var c = new MySqlConnection($"server={Serveur};user={User};password={Pass};database={sBase}"))
-            {
-                c.Open();
-                var cmd = new MySqlCommand(sql, c);
-                if (blob != null) cmd.Parameters.AddWithValue("@blob", blob);
-                cmd.ExecuteNonQuery();
-            }
+            if (blob != null) baseDia.Execute(sql, ("@blob", blob));
+            else baseDia.Execute(sql);
         }
 
-        static BRIDATOBddDiaClientCnx Connexion()
-        {
-            var cnx = new BRIDATOBddDiaClientCnx(Serveur, sBase, User, Pass);
-            Assert.IsTrue(cnx.ConnectSystem(), cnx.err_DernierMsgErreur);
-            return cnx;
-        }
+        static BRIDATOBddDiaClientCnx Connexion() => baseDia.Connexion();
 
         static FileInfo Fichier(string contenu)
         {

@@ -2,6 +2,7 @@ using System.Linq;
 using BRIDATO.DiaClient.Gestion;
 using BRIDATO.DiaClient.Metier;
 using BRIDATO.DiaClient.Metier.GestionAcces;
+using BRIDATOTests.Commun;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 
 namespace BRIDATODiaClientMetierTests

@@ -3,6 +3,7 @@ using System.Reflection;
 using BRIDATO.ICompte.Gestion.Dossier.D_Compta;
 using BRIDATO.SQL;
 using BRIDATO.DiaClient.Metier.iCompte;
+using BRIDATOTests.Commun;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 
 namespace BRIDATODiaClientMetierTests
@@ -38,8 +39,7 @@ namespace BRIDATODiaClientMetierTests
                     if (rubrique != null) baseCompta.Scalaire("ALTER TABLE journal ADD COLUMN IF NOT EXISTS " + rubrique.sNomRubrique + " VARCHAR(255) NULL");
                 }
                 baseCompta.Scalaire("INSERT INTO journal (jnl_code, jnl_lib) VALUES ('AC', 'Achats')");
-                var cnx = baseDia.Connexion(sCompteSysteme, sCompteSysteme);
-                Assert.IsTrue(cnx.changeDossierCourant(Convert.ToInt64(baseDia.Scalaire("SELECT ADR_ID FROM ADRESSE WHERE ADR_CODE='A001'"))));
+                var cnx = baseDia.ConnexionDossier(Convert.ToInt64(baseDia.Scalaire("SELECT ADR_ID FROM ADRESSE WHERE ADR_CODE='A001'")), sCompteSysteme, sCompteSysteme);
                 var metier = new ACDiCompteMetier(cnx);
 
                 Assert.AreEqual("Code Journal inexistant !", metier.ImporterAPI("ecritures.txt", "ZZ", "9", false, false, false));

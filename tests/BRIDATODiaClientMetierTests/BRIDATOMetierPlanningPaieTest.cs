@@ -1,12 +1,10 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
 using BRIDATO.DiaClient.Metier;
 using BRIDATO.iPaie.Gestion;
 using BRIDATO.iPaie.Metier;
+using BRIDATOTests.Commun;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
-using MySqlConnector;
 
 namespace BRIDATODiaClientMetierTests
 {
@@ -18,27 +16,6 @@ namespace BRIDATODiaClientMetierTests
     [TestClass]
     public class BRIDATOMetierPlanningPaieTest
     {
-        const string Serveur = "127.0.0.1", User = "bridato", Pass = "bridato";
-
-        static void Executer(MySqlConnection c, string script)
-        {
-            string delimiteur = ";";
-            var instruction = new System.Text.StringBuilder();
-            foreach (string ligne in script.Split('\n'))
-            {
-                Match m = Regex.Match(ligne, @"^DELIMITER\s+(\S+)");
-                if (m.Success) { delimiteur = m.Groups[1].Value; continue; }
-                if (ligne.TrimStart().StartsWith("--")) continue;
-                instruction.AppendLine(ligne);
-                string texte = instruction.ToString().TrimEnd();
-                if (texte.EndsWith(delimiteur))
-                {
-                    new MySqlCommand(texte.Substring(0, texte.Length - delimiteur.Length), c).ExecuteNonQuery();
-                    instruction.Clear();
-                }
-            }
-        }
-
         [TestMethod]
         public void Planning_HeuresDeLaSemaineDepuisHorairesAbsenceEtSaisie()
         {
@@ -46,35 +23,21 @@ namespace BRIDATODiaClientMetierTests
             string sBaseDia = "zz016_dia_" + suffixe, sCodePaie = "HL" + suffixe, sBasePaie = "ipaie_" + sCodePaie.ToLower();
             // Compte système administrateur (acdsys...), seul admis par les outils MySQL de 006 qui ouvrent la base iPaie du dossier
             string sCompte = "acdsys" + suffixe;
-            string dossier = AppDomain.CurrentDomain.BaseDirectory;
-            using (var c = new MySqlConnection($"server={Serveur};user={User};password={Pass}"))
-            {
-                c.Open();
-                new MySqlCommand($"CREATE USER '{sCompte}'@'127.0.0.1' IDENTIFIED BY '{sCompte}'; GRANT ALL PRIVILEGES ON *.* TO '{sCompte}'@'127.0.0.1';"
-                    + "CREATE DATABASE " + sBaseDia + "; CREATE DATABASE " + sBasePaie, c).ExecuteNonQuery();
-                c.ChangeDatabase(sBaseDia);
-                Executer(c, File.ReadAllText(Path.Combine(dossier, "Schema", "DiaClient.sql")));
-                new MySqlCommand("INSERT INTO SOCIETE (SOC_CODE, SOC_NOM) VALUES ('CAB', 'Cabinet');"
-                    + "INSERT INTO ADRESSE (ADR_CODE, ADR_NOM, SOC_CODE, ADR_DOSSPAIE) VALUES ('DUPONT', 'Dupont SARL', 'CAB', '" + sCodePaie + "');"
-                    + "INSERT INTO PP_TBORD (ADR_ID, PPT_AAAAMM_IPAIE) SELECT ADR_ID, '202403' FROM ADRESSE", c).ExecuteNonQuery();
-                c.ChangeDatabase(sBasePaie);
-                Executer(c, File.ReadAllText(Path.Combine(dossier, "Schema", "iPaie.sql")));
-            }
+            BaseDiaClientTemporaire.ExecuteServeur($"CREATE USER '{sCompte}'@'127.0.0.1' IDENTIFIED BY '{sCompte}'; GRANT ALL PRIVILEGES ON *.* TO '{sCompte}'@'127.0.0.1'");
+            var baseDia = new BaseDiaClientTemporaire(sBaseDia, nomExact: true);
+            baseDia.Execute("INSERT INTO SOCIETE (SOC_CODE, SOC_NOM) VALUES ('CAB', 'Cabinet');"
+                + "INSERT INTO ADRESSE (ADR_CODE, ADR_NOM, SOC_CODE, ADR_DOSSPAIE) VALUES ('DUPONT', 'Dupont SARL', 'CAB', '" + sCodePaie + "');"
+                + "INSERT INTO PP_TBORD (ADR_ID, PPT_AAAAMM_IPAIE) SELECT ADR_ID, '202403' FROM ADRESSE");
+            var basePaie = new BaseDiaClientTemporaire(sBasePaie, "iPaie.sql", true);
             try
             {
-                var cnx = new BRIDATOBddDiaClientCnx(Serveur, sBaseDia, sCompte, sCompte);
-                Assert.IsTrue(cnx.ConnectSystem(), cnx.err_DernierMsgErreur);
-                Assert.IsTrue(cnx.changeDossierCourant(1));
+                var cnx = baseDia.ConnexionDossier(1, sCompte, sCompte);
 
                 // Salarié de l'établissement E1 entré le 01/01/2024, sans horaires propres (semaine par défaut 9h-12h / 14h-18h du lundi au vendredi)
-                using (var c = new MySqlConnection($"server={Serveur};user={User};password={Pass};database={sBasePaie}"))
-                {
-                    c.Open();
-                    new MySqlCommand("INSERT INTO TITRE VALUES ('M', 'Monsieur'); INSERT INTO ETABLISSEMENT (ETAB_CODE, ETAB_LIBELLE) VALUES ('E1', 'Siege');"
-                        + "INSERT INTO EMPLOYE (EMP_ID, TITRE_CODE, EMP_NOM, EMP_PRENOM) VALUES (1, 'M', 'Martin', 'Paul');"
-                        + "INSERT INTO ACTIVITE (ACT_ID, EMP_ID, ETAB_CODE, ACT_DATE_ENTREE) VALUES (1, 1, 'E1', '20240101');"
-                        + "INSERT INTO MOTIF_ABS (MOTIFABS_CODE, MOTIFABS_LIBELLE, MOTIFABS_B_DECOMPTE) VALUES ('ABS', 'Absence', 1)", c).ExecuteNonQuery();
-                }
+                basePaie.Execute("INSERT INTO TITRE VALUES ('M', 'Monsieur'); INSERT INTO ETABLISSEMENT (ETAB_CODE, ETAB_LIBELLE) VALUES ('E1', 'Siege');"
+                    + "INSERT INTO EMPLOYE (EMP_ID, TITRE_CODE, EMP_NOM, EMP_PRENOM) VALUES (1, 'M', 'Martin', 'Paul');"
+                    + "INSERT INTO ACTIVITE (ACT_ID, EMP_ID, ETAB_CODE, ACT_DATE_ENTREE) VALUES (1, 1, 'E1', '20240101');"
+                    + "INSERT INTO MOTIF_ABS (MOTIFABS_CODE, MOTIFABS_LIBELLE, MOTIFABS_B_DECOMPTE) VALUES ('ABS', 'Absence', 1)");
                 var metier = new BRIDATO.iPaie.Metier.BRIDATOMetierPlanning(cnx);
                 // Mardi 5 mars : absence décomptée de 14h à 17h30 ; mercredi 6 : 5 heures saisies
                 metier.sauvegardeEvenement(new BRIDATOEnrEvenements
@@ -94,11 +57,9 @@ namespace BRIDATODiaClientMetierTests
             }
             finally
             {
-                using (var c = new MySqlConnection($"server={Serveur};user={User};password={Pass}"))
-                {
-                    c.Open();
-                    new MySqlCommand("DROP DATABASE IF EXISTS " + sBaseDia + "; DROP DATABASE IF EXISTS " + sBasePaie + $"; DROP USER IF EXISTS '{sCompte}'@'127.0.0.1'", c).ExecuteNonQuery();
-                }
+                baseDia.Supprime();
+                basePaie.Supprime();
+                BaseDiaClientTemporaire.ExecuteServeur($"DROP USER IF EXISTS '{sCompte}'@'127.0.0.1'");
             }
         }
     }

@@ -10,8 +10,8 @@ using System.Text;
 using System.Text.RegularExpressions;
 using BRIDATO.DiaClient.Gestion;
 using BRIDATO.DiaClient.Metier;
+using BRIDATOTests.Commun;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
-using MySqlConnector;
 using Newtonsoft.Json.Linq;
 
 namespace BRIDATODiaClientMetierTests
@@ -26,36 +26,13 @@ namespace BRIDATODiaClientMetierTests
     [TestClass]
     public class BRIDATOMetierServicesWebTest
     {
-        const string Serveur = "127.0.0.1", User = "bridato", Pass = "bridato";
-        static string sBase;
+        static BaseDiaClientTemporaire baseDia;
         static long idDossier;
 
         [ClassInitialize]
         public static void CreeBase(TestContext ctx)
         {
-            sBase = "diaclient_web_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            string script = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Schema", "DiaClient.sql"));
-            using (var c = new MySqlConnection($"server={Serveur};user={User};password={Pass}"))
-            {
-                c.Open();
-                new MySqlCommand("CREATE DATABASE " + sBase, c).ExecuteNonQuery();
-                c.ChangeDatabase(sBase);
-                string delimiteur = ";";
-                var instruction = new StringBuilder();
-                foreach (string ligne in script.Split('\n'))
-                {
-                    Match m = Regex.Match(ligne, @"^DELIMITER\s+(\S+)");
-                    if (m.Success) { delimiteur = m.Groups[1].Value; continue; }
-                    if (ligne.TrimStart().StartsWith("--")) continue;
-                    instruction.AppendLine(ligne);
-                    string texte = instruction.ToString().TrimEnd();
-                    if (texte.EndsWith(delimiteur))
-                    {
-                        new MySqlCommand(texte.Substring(0, texte.Length - delimiteur.Length), c).ExecuteNonQuery();
-                        instruction.Clear();
-                    }
-                }
-            }
+            baseDia = new BaseDiaClientTemporaire("diaclient_web");
             Execute("INSERT INTO SOCIETE (SOC_CODE, SOC_NOM) VALUES ('CAB', 'Cabinet test')");
             Execute("INSERT INTO COLLAB (COL_CODE, COL_NOM, COL_EMAIL, SOC_CODE) VALUES ('BRIDATO', 'Martin', 'paul.martin@cabinet.test', 'CAB')");
             Execute("INSERT INTO GENRE (GENRE_CODE, GENRE_LIBELLE) VALUES ('CLI', 'Client')");
@@ -67,25 +44,13 @@ namespace BRIDATODiaClientMetierTests
         [ClassCleanup]
         public static void SupprimeBase()
         {
-            using (var c = new MySqlConnection($"server={Serveur};user={User};password={Pass}"))
-            {
-                c.Open();
-                new MySqlCommand("DROP DATABASE IF EXISTS " + sBase, c).ExecuteNonQuery();
-            }
+            baseDia.Supprime();
         }
 
         static void Execute(string sql, params object[] valeurs) => Valeur(sql, valeurs);
 
-        static object Valeur(string sql, params object[] valeurs)
-        {
-            using (var c = new MySqlConnection($"server={Serveur};user={User};password={Pass};database={sBase}"))
-            using (var cmd = new MySqlCommand(sql, c))
-            {
-                c.Open();
-                for (int i = 0; i < valeurs.Length; i++) cmd.Parameters.AddWithValue("@p" + i, valeurs[i]);
-                return cmd.ExecuteScalar();
-            }
-        }
+        static object Valeur(string sql, params object[] valeurs) =>
+            baseDia.Scalaire(sql, valeurs.Select((v, i) => ("@p" + i, v)).ToArray());
 
         /// <summary>Connexion du collaborateur comme ProxyBase.Connect, sur le dossier DUPONT.</summary>
         static BRIDATOBddDiaClientCnx Connexion(bool vueSecurite = false)
@@ -93,7 +58,7 @@ namespace BRIDATODiaClientMetierTests
             var cnx = new BRIDATOBddDiaClientCnx();
             cnx.desactiveGestionMaintenance();
             if (!vueSecurite) cnx.desactiveCreationVueSecurité();
-            Assert.IsTrue(cnx.Connect(User, Pass, Serveur, sBase, true), cnx.err_DernierMsgErreur);
+            Assert.IsTrue(cnx.Connect(BaseDiaClientTemporaire.User, BaseDiaClientTemporaire.Pass, BaseDiaClientTemporaire.Serveur, baseDia.sBase, true), cnx.err_DernierMsgErreur);
             Assert.IsTrue(cnx.changeDossierCourant(idDossier));
             return cnx;
         }

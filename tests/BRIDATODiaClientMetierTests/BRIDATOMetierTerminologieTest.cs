@@ -1,5 +1,6 @@
 using System.Linq;
 using BRIDATO.DiaClient.Metier;
+using BRIDATOTests.Commun;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 
 namespace BRIDATODiaClientMetierTests

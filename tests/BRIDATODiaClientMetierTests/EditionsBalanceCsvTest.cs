@@ -7,8 +7,8 @@ using BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Contrats;
 using BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Contrats.Enums;
 using BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Contrats.Params;
 using BRIDATO.SQL;
+using BRIDATOTests.Commun;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
-using MySqlConnector;
 
 namespace BRIDATODiaClientMetierTests
 {
@@ -21,31 +21,21 @@ namespace BRIDATODiaClientMetierTests
     [TestClass]
     public class EditionsBalanceCsvTest
     {
-        const string Serveur = "127.0.0.1", User = "bridato", Pass = "bridato";
-
         [TestMethod]
         public void Balance_CsvDesComptesGenerauxSurLaPeriode()
         {
-            string sBase = "zz016_edition_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            string script = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Schema", "D_Compta.sql"));
-            using (var c = new MySqlConnection($"server={Serveur};user={User};password={Pass};AllowUserVariables=true"))
-            {
-                c.Open();
-                new MySqlCommand("CREATE DATABASE " + sBase, c).ExecuteNonQuery();
-                c.ChangeDatabase(sBase);
-                new MySqlCommand(script, c).ExecuteNonQuery();
-                new MySqlCommand("INSERT INTO compte (cpt_code, cpt_lib, cpt_regroup_ec, cpt_type_tva) VALUES ('512000', 'Banque', NULL, NULL), ('607000', 'Achats', NULL, 'D'), ('706000', 'Ventes', 'VT', 'E'), ('CDUPONT', 'Dupont', NULL, NULL);"
-                    + "INSERT INTO ecriture (ecr_code, ecr_annee, ecr_mois, ecr_ref, jnl_code) VALUES (1, 2024, 1, '', 'AC'), (2, 2024, 2, '', 'VT'), (3, 2024, 4, '', 'AC'), (4, 2024, 3, '', 'VT');"
-                    + "INSERT INTO ligne_ecriture (le_code, ecr_code, le_jour, cpt_code, le_deb_piv, le_cre_piv) VALUES"
-                    + " (1, 1, 15, '607000', 100, 0), (2, 1, 15, '512000', 0, 100),"
-                    + " (3, 2, 10, '512000', 250.5, 0), (4, 2, 10, '706000', 0, 250.5),"
-                    + " (5, 3, 2, '607000', 40, 0), (6, 3, 2, '512000', 0, 40),"   // avril : hors période
-                    + " (7, 4, 5, 'CDUPONT', 30, 0), (8, 4, 5, '706000', 0, 30)", c).ExecuteNonQuery();
-            }
+            var baseCompta = new BaseDiaClientTemporaire("zz016_edition", "D_Compta.sql");
+            baseCompta.Execute("INSERT INTO compte (cpt_code, cpt_lib, cpt_regroup_ec, cpt_type_tva) VALUES ('512000', 'Banque', NULL, NULL), ('607000', 'Achats', NULL, 'D'), ('706000', 'Ventes', 'VT', 'E'), ('CDUPONT', 'Dupont', NULL, NULL);"
+                + "INSERT INTO ecriture (ecr_code, ecr_annee, ecr_mois, ecr_ref, jnl_code) VALUES (1, 2024, 1, '', 'AC'), (2, 2024, 2, '', 'VT'), (3, 2024, 4, '', 'AC'), (4, 2024, 3, '', 'VT');"
+                + "INSERT INTO ligne_ecriture (le_code, ecr_code, le_jour, cpt_code, le_deb_piv, le_cre_piv) VALUES"
+                + " (1, 1, 15, '607000', 100, 0), (2, 1, 15, '512000', 0, 100),"
+                + " (3, 2, 10, '512000', 250.5, 0), (4, 2, 10, '706000', 0, 250.5),"
+                + " (5, 3, 2, '607000', 40, 0), (6, 3, 2, '512000', 0, 40),"   // avril : hors période
+                + " (7, 4, 5, 'CDUPONT', 30, 0), (8, 4, 5, '706000', 0, 30)");
             try
             {
                 var cnx = new BRIDATOBddMySQLCnx();
-                Assert.IsTrue(cnx.Connect(User, Pass, Serveur, sBase, false));
+                Assert.IsTrue(cnx.Connect(BaseDiaClientTemporaire.User, BaseDiaClientTemporaire.Pass, BaseDiaClientTemporaire.Serveur, baseCompta.sBase, false));
                 var requete = new EditionRequest<BalanceParams>(EditionDocument.Balance, new BalanceParams
                 {
                     TypeComptes = EditionComptesType.General,
@@ -67,14 +57,7 @@ namespace BRIDATODiaClientMetierTests
                     "706000;Ventes;         0,00;       280,50;VT;E") + Environment.NewLine;
                 Assert.AreEqual(attendu, Encoding.GetEncoding(1252).GetString(res.CsvBytes));
             }
-            finally
-            {
-                using (var c = new MySqlConnection($"server={Serveur};user={User};password={Pass}"))
-                {
-                    c.Open();
-                    new MySqlCommand("DROP DATABASE IF EXISTS " + sBase, c).ExecuteNonQuery();
-                }
-            }
+            finally { baseCompta.Supprime(); }
         }
     }
 }

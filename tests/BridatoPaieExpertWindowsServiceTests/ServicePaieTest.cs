@@ -21,6 +21,7 @@ using BRIDATO.PaieExpert.Calcul.TraitementMensuel;
 using BRIDATO.PaieExpert.Gestion.Dossier;
 using BRIDATO.PaieExpert.Metier;
 using BRIDATO.Util;
+using BRIDATOTests.Commun;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using MySqlConnector;
 
@@ -96,24 +97,8 @@ namespace BridatoPaieExpertWindowsServiceTests
             // MySQL de 006 ; l'ORM passe les mots de passe en minuscules.
             compteSysteme = "acdsys" + id;
             Sql(null, $"CREATE USER '{compteSysteme}'@'127.0.0.1' IDENTIFIED BY '{compteSysteme}'; GRANT ALL PRIVILEGES ON *.* TO '{compteSysteme}'@'127.0.0.1'");
-            Sql(null, "CREATE DATABASE " + baseDia);
-            // Le script de 003 se charge aussi par le client mariadb : une ligne DELIMITER y change
-            // le séparateur des instructions.
-            string delimiteur = ";";
-            var instruction = new StringBuilder();
-            foreach (string ligne in File.ReadAllLines(Path.Combine(Rep, "Schema", "DiaClient.sql")))
-            {
-                Match m = Regex.Match(ligne, @"^DELIMITER\s+(\S+)");
-                if (m.Success) { delimiteur = m.Groups[1].Value; continue; }
-                if (ligne.TrimStart().StartsWith("--")) continue;
-                instruction.AppendLine(ligne);
-                string texte = instruction.ToString().TrimEnd();
-                if (texte.EndsWith(delimiteur))
-                {
-                    Sql(baseDia, texte.Substring(0, texte.Length - delimiteur.Length));
-                    instruction.Clear();
-                }
-            }
+            // Base créée et chargée de Schema/DiaClient.sql ; SupprimerBases la supprime avec les autres.
+            new BaseDiaClientTemporaire(baseDia, nomExact: true);
             Sql(baseDia, "INSERT INTO ENVIRONNEMENT (ENV_CODE, ENV_SRVCOMMUN_ACDPAIE, ENV_SRVDATA_ACDPAIE) VALUES (@e, '127.0.0.1', '127.0.0.1');" +
                 "INSERT INTO SOCIETE (SOC_CODE, SOC_ENV_PRODPAIE) VALUES ('S1', @e); INSERT INTO ADRESSE (ADR_CODE, ADR_NOM, SOC_CODE) VALUES (@c, 'Dossier paie', 'S1')",
                 ("@e", env), ("@c", codeDossier));

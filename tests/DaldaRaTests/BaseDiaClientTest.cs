@@ -1,10 +1,7 @@
 using System;
-using System.IO;
 using System.Reflection;
-using System.Text;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using MySqlConnector;
+using BRIDATOTests.Commun;
 
 namespace BRIDATOParamServiceTests
 {
@@ -15,55 +12,27 @@ namespace BRIDATOParamServiceTests
     /// </summary>
     static class BaseDiaClientTest
     {
-        public const string Serveur = "127.0.0.1", MdpCollab = "mdpcollab", Environnement = "PROD";
-        const string Admin = "server=127.0.0.1;user=bridato;password=bridato";
+        public const string Serveur = BaseDiaClientTemporaire.Serveur, MdpCollab = "mdpcollab", Environnement = "PROD";
         public static string Base, Collab;
+        static BaseDiaClientTemporaire baseDia;
 
         public static void Creer()
         {
             string id = Guid.NewGuid().ToString("N").Substring(0, 8);
             Base = "dlg_test_" + id;
             Collab = "c" + id;
-            string script = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Schema", "DiaClient.sql"));
-            using (var c = new MySqlConnection(Admin))
-            {
-                c.Open();
-                new MySqlCommand("CREATE DATABASE " + Base, c).ExecuteNonQuery();
-                c.ChangeDatabase(Base);
-                string delimiteur = ";";
-                var instruction = new StringBuilder();
-                foreach (string ligne in script.Split('\n'))
-                {
-                    Match m = Regex.Match(ligne, @"^DELIMITER\s+(\S+)");
-                    if (m.Success) { delimiteur = m.Groups[1].Value; continue; }
-                    if (ligne.TrimStart().StartsWith("--")) continue;
-                    instruction.AppendLine(ligne);
-                    string texte = instruction.ToString().TrimEnd();
-                    if (texte.EndsWith(delimiteur))
-                    {
-                        new MySqlCommand(texte.Substring(0, texte.Length - delimiteur.Length), c).ExecuteNonQuery();
-                        instruction.Clear();
-                    }
-                }
-                var cmd = new MySqlCommand("INSERT INTO COLLAB (COL_CODE, COL_NOM) VALUES (@c, 'Test');" +
-                    "INSERT INTO ENVIRONNEMENT (ENV_CODE, ENV_SRVDATA_ACDPAIE) VALUES (@e, @s);", c);
-                cmd.Parameters.AddWithValue("@c", Collab);
-                cmd.Parameters.AddWithValue("@e", Environnement);
-                cmd.Parameters.AddWithValue("@s", Serveur);
-                cmd.ExecuteNonQuery();
-                // Le compte MySQL du collaborateur sert de compte système (016 RecupCompteSystem) :
-                // la fenêtre de paie le contrôle sur la base "mysql" du serveur de l'environnement.
-                new MySqlCommand($"CREATE USER '{Collab}'@'%' IDENTIFIED BY '{MdpCollab}'; GRANT ALL ON {Base}.* TO '{Collab}'@'%'; GRANT SELECT ON mysql.* TO '{Collab}'@'%'", c).ExecuteNonQuery();
-            }
+            baseDia = new BaseDiaClientTemporaire(Base, nomExact: true);
+            baseDia.Execute("INSERT INTO COLLAB (COL_CODE, COL_NOM) VALUES (@c, 'Test');" +
+                "INSERT INTO ENVIRONNEMENT (ENV_CODE, ENV_SRVDATA_ACDPAIE) VALUES (@e, @s);", ("@c", Collab), ("@e", Environnement), ("@s", Serveur));
+            // Le compte MySQL du collaborateur sert de compte système (016 RecupCompteSystem) :
+            // la fenêtre de paie le contrôle sur la base "mysql" du serveur de l'environnement.
+            baseDia.Execute($"CREATE USER '{Collab}'@'%' IDENTIFIED BY '{MdpCollab}'; GRANT ALL ON {Base}.* TO '{Collab}'@'%'; GRANT SELECT ON mysql.* TO '{Collab}'@'%'");
         }
 
         public static void Supprimer()
         {
-            using (var c = new MySqlConnection(Admin))
-            {
-                c.Open();
-                new MySqlCommand($"DROP DATABASE IF EXISTS {Base}; DROP USER IF EXISTS '{Collab}'@'%'", c).ExecuteNonQuery();
-            }
+            baseDia.Supprime();
+            BaseDiaClientTemporaire.ExecuteServeur($"DROP USER IF EXISTS '{Collab}'@'%'");
         }
 
         /// <summary>Saisie de connexion du collaborateur dans la fenêtre.</summary>

@@ -154,23 +154,33 @@ namespace BRIDATO.Teledeclaration.Metier.NetEntreprise
         public bool RegimeGeneral { get; set; }
 
         /// <summary>
+        /// La variable d'environnement BRIDATO_URL_NETENTREPRISES (ex. http://127.0.0.1:8731), si
+        /// elle est définie, remplace le serveur des URL ci-dessous en gardant leur chemin.
+        /// </summary>
+        private static string UrlServeur(string url)
+        {
+            string serveur = Environment.GetEnvironmentVariable("BRIDATO_URL_NETENTREPRISES");
+            return string.IsNullOrEmpty(serveur) ? url : serveur.TrimEnd('/') + new Uri(url).AbsolutePath;
+        }
+
+        /// <summary>
         /// Test and production share the same authentication URL across both regimes; only the
         /// request body's service code differs.
         /// </summary>
-        private const string UrlConnectRGTest = "https://test-services.net-entreprises.fr/authentifier/1.0/";
-        private const string UrlConnectMSATest = "https://test-services.net-entreprises.fr/authentifier/1.0/";
-        private const string UrlConnectRG = "https://services.net-entreprises.fr/authentifier/1.0/";
-        private const string UrlConnectMSA = "https://services.net-entreprises.fr/authentifier/1.0/";
-        private const string UrlRechercheRGTest = "https://consultation-edit.dsnrg.net-entreprises.fr/";
-        private const string UrlRechercheMSATest = "https://consultation-formation.dsnra.net-entreprises.fr/";
-        private const string UrlRechercheRG = "https://consultation.dsnrg.net-entreprises.fr/";
-        private const string UrlRechercheMSA = "https://consultation.dsnra.net-entreprises.fr/";
-        private const string UrlDepotRGTest = "https://depot-edit.dsnrg.net-entreprises.fr/deposer-dsn/1.0/";
-        private const string UrlDepotMSATest = "https://depot-formation.dsnra.net-entreprises.fr/deposer-dsn/1.0/";
-        private const string UrlDepotRG = "https://depot.dsnrg.net-entreprises.fr/deposer-dsn/1.0/";
-        private const string UrlDepotMSA = "https://depot.dsnra.net-entreprises.fr/deposer-dsn/1.0/";
-        private const string UrlFicheParamTest = "https://test-fpoc.net-entreprises.fr/lister-fiches-siren/1.0/";
-        private const string UrlFicheParam = "https://fpoc.net-entreprises.fr/lister-fiches-siren/1.0/";
+        private static readonly string UrlConnectRGTest = UrlServeur("https://test-services.net-entreprises.fr/authentifier/1.0/");
+        private static readonly string UrlConnectMSATest = UrlServeur("https://test-services.net-entreprises.fr/authentifier/1.0/");
+        private static readonly string UrlConnectRG = UrlServeur("https://services.net-entreprises.fr/authentifier/1.0/");
+        private static readonly string UrlConnectMSA = UrlServeur("https://services.net-entreprises.fr/authentifier/1.0/");
+        private static readonly string UrlRechercheRGTest = UrlServeur("https://consultation-edit.dsnrg.net-entreprises.fr/");
+        private static readonly string UrlRechercheMSATest = UrlServeur("https://consultation-formation.dsnra.net-entreprises.fr/");
+        private static readonly string UrlRechercheRG = UrlServeur("https://consultation.dsnrg.net-entreprises.fr/");
+        private static readonly string UrlRechercheMSA = UrlServeur("https://consultation.dsnra.net-entreprises.fr/");
+        private static readonly string UrlDepotRGTest = UrlServeur("https://depot-edit.dsnrg.net-entreprises.fr/deposer-dsn/1.0/");
+        private static readonly string UrlDepotMSATest = UrlServeur("https://depot-formation.dsnra.net-entreprises.fr/deposer-dsn/1.0/");
+        private static readonly string UrlDepotRG = UrlServeur("https://depot.dsnrg.net-entreprises.fr/deposer-dsn/1.0/");
+        private static readonly string UrlDepotMSA = UrlServeur("https://depot.dsnra.net-entreprises.fr/deposer-dsn/1.0/");
+        private static readonly string UrlFicheParamTest = UrlServeur("https://test-fpoc.net-entreprises.fr/lister-fiches-siren/1.0/");
+        private static readonly string UrlFicheParam = UrlServeur("https://fpoc.net-entreprises.fr/lister-fiches-siren/1.0/");
 
         /// <summary>
         /// Every public method reports through these codes instead of throwing: "00" means success

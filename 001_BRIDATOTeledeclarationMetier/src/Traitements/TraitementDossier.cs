@@ -2,14 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using BRIDATO.DiaClient.Core;
 using BRIDATO.DiaClient.Gestion;
 using BRIDATO.DiaClient.Metier;
 using BRIDATO.DiaClient.Metier.BridatoPaie.GED;
-using BRIDATO.DiaClient.Metier.BridatoRequest.Models;
-using BRIDATO.DiaClient.Metier.BridatoWebApi;
 using BRIDATO.DiaClient.Metier.Entite;
-using BRIDATO.DiaClient.Metier.Outils;
 using BRIDATO.Diagnostics;
 using BRIDATO.PaieExpert.Metier;
 using BRIDATO.PaieExpert.Metier.Dgfip;
@@ -204,12 +200,12 @@ namespace BRIDATO.Teledeclaration.Metier.Traitements {
             return String.Compare(criteres["DATE_PROD"], fiche.production) >= 0 && (String.Compare(criteres["DATE_PUBL"], fiche.publication) >= 0);
         }
 
-        private void ExtraireDonneesRetourNE(WebServiceNE webSvc, CompteNE compte, retoursFluxRetour retour, int idDsn, out FileInfo fichier, out Dictionary<string, string> criteres) {
+        private void ExtraireDonneesRetourNE(WebServiceNE webSvc, CompteNE compte, retoursFluxRetour retour, int idDsn, string idFlux, out FileInfo fichier, out Dictionary<string, string> criteres) {
             webSvc.TelechargerUrl(compte, BRIDATO.Util.BRIDATOFile.getRepertoireTemporaire().FullName, retour.url, out string nomFichier);
             fichier = new FileInfo(nomFichier);
             criteres = new Dictionary<string, string>() {
                 {"DSN_ID", idDsn.ToString() },
-                {"FLUX_ID", retour.id},
+                {"FLUX_ID", idFlux},
                 {"STATUT", retour.statut},
                 {"CAISSE_ID", retour.ops},
                 {"DELEG", retour.delegataire},
@@ -343,7 +339,7 @@ namespace BRIDATO.Teledeclaration.Metier.Traitements {
             }
 
             /* Téléchargement du fichier pour l'ajout en GED */
-            ExtraireDonneesRetourNE(webSvc, compte, retour, idDsn, out FileInfo fichier, out Dictionary<string, string> critRetour);
+            ExtraireDonneesRetourNE(webSvc, compte, retour, idDsn, idFlux, out FileInfo fichier, out Dictionary<string, string> critRetour);
 
             /* Importation du fichier en base en tant que rapport */
             metierGed.AjouterRapportDSN(fichier, critRetour, CnxDia.iAdrIdEnCours);
