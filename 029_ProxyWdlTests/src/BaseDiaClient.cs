@@ -3,9 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Text;
-using System.Text.RegularExpressions;
-using MySqlConnector;
+using BRIDATOTests.Commun;
 
 namespace ProxyWdl.Tests
 {
@@ -17,32 +15,12 @@ namespace ProxyWdl.Tests
     /// </summary>
     internal class BaseDiaClient
     {
-        public const string Serveur = "127.0.0.1", User = "bridato", Pass = "bridato", Collab = "BRIDATO";
-        public readonly string Nom = "proxywdl_test_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        public const string Serveur = BaseDiaClientTemporaire.Serveur, User = BaseDiaClientTemporaire.User, Pass = BaseDiaClientTemporaire.Pass, Collab = "BRIDATO";
+        readonly BaseDiaClientTemporaire baseDia = new BaseDiaClientTemporaire("proxywdl_test");
+        public string Nom => baseDia.sBase;
 
         public BaseDiaClient()
         {
-            string script = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Schema", "DiaClient.sql"));
-            using (var c = new MySqlConnection($"server={Serveur};user={User};password={Pass}"))
-            {
-                c.Open();
-                new MySqlCommand("CREATE DATABASE " + Nom, c).ExecuteNonQuery();
-                c.ChangeDatabase(Nom);
-                // Le script est celui du client mariadb : DELIMITER y change le séparateur.
-                string delimiteur = ";";
-                var instruction = new StringBuilder();
-                foreach (string ligne in script.Split('\n'))
-                {
-                    Match m = Regex.Match(ligne, @"^DELIMITER\s+(\S+)");
-                    if (m.Success) { delimiteur = m.Groups[1].Value; continue; }
-                    if (ligne.TrimStart().StartsWith("--")) continue;
-                    instruction.AppendLine(ligne);
-                    string texte = instruction.ToString().TrimEnd();
-                    if (!texte.EndsWith(delimiteur)) continue;
-                    new MySqlCommand(texte.Substring(0, texte.Length - delimiteur.Length), c).ExecuteNonQuery();
-                    instruction.Clear();
-                }
-            }
             // la terminologie par défaut d'une base DiaClient (le schéma n'en livre pas)
             Execute("INSERT INTO TERMINOLOGIE_DEFAUT (TERMI_CODE, TERMI_I_LANGUE, TERMI_SINGULIER, TERMI_PLURIEL) VALUES"
                 + " ('ADRESSE', 5, 'Dossier', 'Dossiers'), ('COLLAB', 5, 'Collaborateur', 'Collaborateurs'), ('SOCIETE', 5, 'Cabinet', 'Cabinets')");
@@ -76,26 +54,13 @@ namespace ProxyWdl.Tests
 
         public void Execute(string sql, params (string, object)[] valeurs) => Valeur(sql, valeurs);
 
-        public object Valeur(string sql, params (string, object)[] valeurs)
-        {
-            using (var c = new MySqlConnection($"server={Serveur};user={User};password={Pass};database={Nom}"))
-            using (var cmd = new MySqlCommand(sql, c))
-            {
-                c.Open();
-                foreach (var (nom, val) in valeurs) cmd.Parameters.AddWithValue(nom, val);
-                return cmd.ExecuteScalar();
-            }
-        }
+        public object Valeur(string sql, params (string, object)[] valeurs) => baseDia.Scalaire(sql, valeurs);
 
         public void Supprime()
         {
-            using (var c = new MySqlConnection($"server={Serveur};user={User};password={Pass}"))
-            {
-                c.Open();
-                new MySqlCommand("DROP DATABASE IF EXISTS " + Nom, c).ExecuteNonQuery();
-                if (administrateur != null)
-                    new MySqlCommand("DROP USER IF EXISTS '" + administrateur + "'@'127.0.0.1'", c).ExecuteNonQuery();
-            }
+            baseDia.Supprime();
+            if (administrateur != null)
+                BaseDiaClientTemporaire.ExecuteServeur("DROP USER IF EXISTS '" + administrateur + "'@'127.0.0.1'");
         }
 
         /// <summary>Un port TCP libre de 127.0.0.1, pour une doublure de service.</summary>

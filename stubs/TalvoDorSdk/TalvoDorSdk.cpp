@@ -59,36 +59,6 @@ enum { AF_SOURCE = 1, AF_DATA = 2, AF_ALTERNATIVE = 3, AF_SUPPLEMENT = 4, AF_UNS
 enum { INVOICE_ZUGFERD = 1, INVOICE_FACTURX = 2 };
 enum { REMOVE_NONE = 1, REMOVE_SIGNED = 2, REMOVE_ALL = 3 };
 
-struct Document : Object {
-    std::shared_ptr<PdfData> pdf;
-};
-
-Document* newDocument(std::string bytes, const std::string& password)
-{
-    auto* d = new Document;
-    d->pdf = openPdf(std::move(bytes), password);
-    return d;
-}
-
-template <typename T> T* as(void* handle)
-{
-    auto* t = dynamic_cast<T*>(static_cast<Object*>(handle));
-    if (!t) setError(E_ILLEGAL_ARGUMENT, "Invalid handle.");
-    return t;
-}
-
-// Runs f and turns exceptions into the error state; returns fail on exception.
-template <typename R, typename F> R guarded(R fail, F f)
-{
-    clearError();
-    try {
-        return f();
-    } catch (std::exception& e) {
-        setQpdfError(e);
-    }
-    return fail;
-}
-
 bool isSigned(QPDF& q)
 {
     QPDFAcroFormDocumentHelper af(q);
@@ -492,35 +462,11 @@ void* imagesToPdf(Image2PdfConverter*, const std::vector<std::shared_ptr<ImageDo
 
 }  // namespace
 
-// ---- Errors, release, licence -------------------------------------------------------------------
+// ---- Errors, release, licence, opening and closing a document (stub_common.h) --------------------
 
-STUB_API int TalvoDor_GetLastError() { return lastError; }
-
-STUB_API size_t TalvoDor_GetLastErrorMessageW(char16_t* buffer, size_t size)
-{
-    return lastMessage.empty() ? 0 : copyString(lastMessage, buffer, size);
-}
-
-STUB_API void TalvoDor_Release(void* handle) { delete static_cast<Object*>(handle); }
-
-// No licence key exists for this stand-in: every key is refused.
-STUB_API BOOL TalvoDor_Sdk_InitializeW(const char16_t* license, const char16_t* producerSuffix)
-{
-    clearError();
-    setError(E_LICENSE, "The license key is not valid.");
-    return 0;
-}
+STUB_COMMON_ENTRY_POINTS(TalvoDor, TalvoDorPdf)
 
 // ---- Document -----------------------------------------------------------------------------------
-
-STUB_API void* TalvoDorPdf_Document_OpenW(const StreamDescriptor* stream, const char16_t* password)
-{
-    return guarded<void*>(nullptr, [&]() -> void* {
-        std::string bytes;
-        if (!readAll(stream, bytes)) return nullptr;
-        return newDocument(std::move(bytes), toUtf8(password));
-    });
-}
 
 STUB_API int TalvoDorPdf_Document_GetType(void* handle) { return 0; }
 
@@ -553,13 +499,6 @@ STUB_API BOOL TalvoDorPdf_Document_GetPermissions(void* handle, int* permissions
                        (q.allowModifyAssembly() ? 0x400 : 0) | (q.allowPrintHighRes() ? 0x800 : 0);
         return 1;
     });
-}
-
-STUB_API BOOL TalvoDorPdf_Document_Close(void* handle)
-{
-    clearError();
-    delete static_cast<Object*>(handle);
-    return 1;
 }
 
 // ---- Document assembly --------------------------------------------------------------------------

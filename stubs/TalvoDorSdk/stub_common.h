@@ -151,6 +151,14 @@ struct MemoryStream {
 // Base of every object handed out as a handle; the Release functions delete it.
 struct Object { virtual ~Object() = default; };
 
+// The object behind a handle, or null with E_ILLEGAL_ARGUMENT when it is of another kind.
+template <typename T> T* as(void* handle)
+{
+    auto* t = dynamic_cast<T*>(static_cast<Object*>(handle));
+    if (!t) setError(E_ILLEGAL_ARGUMENT, "Invalid handle.");
+    return t;
+}
+
 // A PDF opened by qpdf, with the bytes and password it was opened from. Shared, so that pages
 // copied to another document stay readable after the source Document is closed.
 struct PdfData {
@@ -181,6 +189,30 @@ inline std::shared_ptr<PdfData> openPdf(std::string bytes, const std::string& pa
     return d;
 }
 
+// Runs f and turns exceptions into the error state; returns fail on exception.
+template <typename R, typename F> R guarded(R fail, F f)
+{
+    clearError();
+    try {
+        return f();
+    } catch (std::exception& e) {
+        setQpdfError(e);
+    }
+    return fail;
+}
+
+// A document handle.
+struct Document : Object {
+    std::shared_ptr<PdfData> pdf;
+};
+
+inline Document* newDocument(std::string bytes, const std::string& password)
+{
+    auto* d = new Document;
+    d->pdf = openPdf(std::move(bytes), password);
+    return d;
+}
+
 // Serialises a qpdf document (decrypted unless the encryption is kept).
 inline std::string writePdf(QPDF& q, bool preserveEncryption = false)
 {
@@ -194,3 +226,39 @@ inline std::string writePdf(QPDF& q, bool preserveEncryption = false)
 }
 
 }  // namespace stub
+
+// The entry points both libraries export, under their own prefixes (TalvoDor/TalvoDorPdf for
+// TalvoDorSdk, Ptx/PtxPdf for TalvoDor_Toolbox): the error state, Release, the licence (no key
+// exists for these stand-ins: every key is refused), and opening and closing a document.
+#define STUB_COMMON_ENTRY_POINTS(P, PPdf)                                                                 \
+    STUB_API int P##_GetLastError() { return stub::lastError; }                                           \
+                                                                                                          \
+    STUB_API size_t P##_GetLastErrorMessageW(char16_t* buffer, size_t size)                               \
+    {                                                                                                     \
+        return stub::lastMessage.empty() ? 0 : stub::copyString(stub::lastMessage, buffer, size);         \
+    }                                                                                                     \
+                                                                                                          \
+    STUB_API void P##_Release(void* handle) { delete static_cast<stub::Object*>(handle); }                \
+                                                                                                          \
+    STUB_API BOOL P##_Sdk_InitializeW(const char16_t* license, const char16_t* producerSuffix)            \
+    {                                                                                                     \
+        stub::clearError();                                                                               \
+        stub::setError(E_LICENSE, "The license key is not valid.");                                       \
+        return 0;                                                                                         \
+    }                                                                                                     \
+                                                                                                          \
+    STUB_API void* PPdf##_Document_OpenW(const stub::StreamDescriptor* stream, const char16_t* password)  \
+    {                                                                                                     \
+        return stub::guarded<void*>(nullptr, [&]() -> void* {                                             \
+            std::string bytes;                                                                            \
+            if (!stub::readAll(stream, bytes)) return nullptr;                                            \
+            return stub::newDocument(std::move(bytes), stub::toUtf8(password));                           \
+        });                                                                                               \
+    }                                                                                                     \
+                                                                                                          \
+    STUB_API BOOL PPdf##_Document_Close(void* handle)                                                     \
+    {                                                                                                     \
+        stub::clearError();                                                                               \
+        delete static_cast<stub::Object*>(handle);                                                        \
+        return 1;                                                                                         \
+    }

@@ -20,28 +20,6 @@ using namespace stub;
 
 namespace {
 
-template <typename T> T* as(void* handle)
-{
-    auto* t = dynamic_cast<T*>(static_cast<Object*>(handle));
-    if (!t) setError(E_ILLEGAL_ARGUMENT, "Invalid handle.");
-    return t;
-}
-
-template <typename R, typename F> R guarded(R fail, F f)
-{
-    clearError();
-    try {
-        return f();
-    } catch (std::exception& e) {
-        setQpdfError(e);
-    }
-    return fail;
-}
-
-struct Document : Object {
-    std::shared_ptr<PdfData> pdf;
-};
-
 struct FileReference {
     std::string name;
     QPDFObjectHandle fileSpec;
@@ -432,44 +410,11 @@ struct IntegerSize { int width, height; };
 
 }  // namespace
 
-// ---- Errors, release, licence -------------------------------------------------------------------
+// ---- Errors, release, licence, opening and closing a document (stub_common.h) --------------------
 
-STUB_API int Ptx_GetLastError() { return lastError; }
-
-STUB_API size_t Ptx_GetLastErrorMessageW(char16_t* buffer, size_t size)
-{
-    return lastMessage.empty() ? 0 : copyString(lastMessage, buffer, size);
-}
-
-STUB_API void Ptx_Release(void* handle) { delete static_cast<Object*>(handle); }
-
-// No licence key exists for this stand-in: every key is refused.
-STUB_API BOOL Ptx_Sdk_InitializeW(const char16_t* license, const char16_t* producerSuffix)
-{
-    clearError();
-    setError(E_LICENSE, "The license key is not valid.");
-    return 0;
-}
+STUB_COMMON_ENTRY_POINTS(Ptx, PtxPdf)
 
 // ---- Document and embedded files ----------------------------------------------------------------
-
-STUB_API void* PtxPdf_Document_OpenW(const StreamDescriptor* stream, const char16_t* password)
-{
-    return guarded<void*>(nullptr, [&]() -> void* {
-        std::string bytes;
-        if (!readAll(stream, bytes)) return nullptr;
-        auto* d = new Document;
-        d->pdf = openPdf(std::move(bytes), toUtf8(password));
-        return d;
-    });
-}
-
-STUB_API BOOL PtxPdf_Document_Close(void* handle)
-{
-    clearError();
-    delete static_cast<Object*>(handle);
-    return 1;
-}
 
 // The files of the EmbeddedFiles name tree, of the document's associated files (/AF) and of the
 // file attachment annotations, each once.
