@@ -43,28 +43,6 @@ namespace BRIDATODiaClientMetierTests
 
         static BRIDATOBddDiaClientCnx Connexion() => baseDia.ConnexionDossier(idDossier);
 
-        // Puits SMTP d'une connexion : renvoie les lignes reçues
-        static Task<List<string>> Puits(TcpListener ecoute) => Task.Run(() =>
-        {
-            var lignes = new List<string>();
-            using (var client = ecoute.AcceptTcpClient())
-            using (var flux = client.GetStream())
-            {
-                var lecteur = new StreamReader(flux);
-                var ecrivain = new StreamWriter(flux) { NewLine = "\r\n", AutoFlush = true };
-                ecrivain.WriteLine("220 puits");
-                bool donnees = false;
-                for (string ligne; (ligne = lecteur.ReadLine()) != null;)
-                {
-                    lignes.Add(ligne);
-                    if (donnees) { if (ligne == ".") { donnees = false; ecrivain.WriteLine("250 ok"); } }
-                    else if (ligne.StartsWith("DATA")) { donnees = true; ecrivain.WriteLine("354 suite"); }
-                    else if (ligne.StartsWith("QUIT")) { ecrivain.WriteLine("221 fin"); break; }
-                    else ecrivain.WriteLine("250 ok");
-                }
-            }
-            return lignes;
-        });
 
         [TestMethod]
         public void Email_ModeleDuDossierFusionneEtEnvoyeParLeServeurSmtp()
@@ -76,7 +54,7 @@ namespace BRIDATODiaClientMetierTests
             Execute("INSERT INTO PARAMETRE (PAR_SECTION, PAR_ENTREE, PAR_VAL) VALUES ('SMTP', 'SERVEUR', '127.0.0.1'), ('SMTP', 'PORT', '" + port + "'), ('SMTP', 'EXPEDITEUR', 'cabinet@durand.fr')");
             Execute("INSERT INTO MODELE_EMAIL_MEM (MEM_I_TYPE, MEM_CODE, MEM_DESCRIPTION, MEM_MEMO_OBJET, MEM_MEMO_CORPS) VALUES ("
                 + (int)BRIDATOEnumModeleEmail._DOSSIER_RESET_MDP + ", 'DEFAUT', 'Mot de passe', 'Votre acces @ADRESSE.ADR_NOM@', '<p>Bonjour @ADRESSE.ADR_NOM@ (@SOCIETE.SOC_NOM@)</p>')");
-            var recu = Puits(ecoute);
+            var recu = PuitsSmtp.Puits(ecoute);
 
             var cnx = Connexion();
             var metierEmail = new BRIDATOMetierEmail(cnx);

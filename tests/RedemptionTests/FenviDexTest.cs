@@ -7,6 +7,7 @@ using System.Net.Sockets;
 using System.Threading.Tasks;
 using BRIDATO.Outlook;
 using BRIDATO.Util;
+using BRIDATOTests.Commun;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Microsoft.Win32;
 using MimeKit;
@@ -39,28 +40,6 @@ namespace RedemptionTests
             File.WriteAllLines(Path.Combine(profil, "profile.ini"), new[] { "Name=Cabinet", "SMTPAddress=cabinet@exemple.fr", "SMTPServer=127.0.0.1", "SMTPPort=" + port });
         }
 
-        // Puits SMTP d'une connexion: renvoie les lignes reçues
-        static Task<List<string>> Puits(TcpListener ecoute) => Task.Run(() =>
-        {
-            var lignes = new List<string>();
-            using (var client = ecoute.AcceptTcpClient())
-            using (var flux = client.GetStream())
-            {
-                var lecteur = new StreamReader(flux);
-                var ecrivain = new StreamWriter(flux) { NewLine = "\r\n", AutoFlush = true };
-                ecrivain.WriteLine("220 puits");
-                bool donnees = false;
-                for (string ligne; (ligne = lecteur.ReadLine()) != null;)
-                {
-                    lignes.Add(ligne);
-                    if (donnees) { if (ligne == ".") { donnees = false; ecrivain.WriteLine("250 ok"); } }
-                    else if (ligne.StartsWith("DATA")) { donnees = true; ecrivain.WriteLine("354 suite"); }
-                    else if (ligne.StartsWith("QUIT")) { ecrivain.WriteLine("221 fin"); break; }
-                    else ecrivain.WriteLine("250 ok");
-                }
-            }
-            return lignes;
-        });
 
         [TestMethod]
         public void UnMailCacheEstEnvoyeParLeServeurSmtp()
@@ -70,7 +49,7 @@ namespace RedemptionTests
             Compte(((IPEndPoint)ecoute.LocalEndpoint).Port);
             string pj = Path.Combine(profil, "releve.txt");
             File.WriteAllText(pj, "solde 42");
-            var recu = Puits(ecoute);
+            var recu = PuitsSmtp.Puits(ecoute);
 
             using (var outlook = new FenviDex())
             {
