@@ -77,11 +77,13 @@ namespace ProxyWdl
             System.IO.MemoryStream s = new System.IO.MemoryStream();
             ((System.Runtime.Serialization.IFormatter)(new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter())).Serialize(s, filtreGed);
             s.Position = 0;
-            return new StreamReader(s, System.Text.Encoding.Default).ReadToEnd().ToString();
+            // Windows-1252, one byte per character, as Encoding.Default on the Windows hosts: under
+            // Mono the default is UTF-8, which loses the filter's bytes on the way back.
+            return new StreamReader(s, System.Text.Encoding.GetEncoding(1252)).ReadToEnd().ToString();
         }
         public static BRIDATOGedFiltre DeSerialize(string myStr)
         {
-            MemoryStream stream = new MemoryStream(System.Text.Encoding.Default.GetBytes(myStr));
+            MemoryStream stream = new MemoryStream(System.Text.Encoding.GetEncoding(1252).GetBytes(myStr));
             var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
             return (BRIDATOGedFiltre)formatter.Deserialize(stream);
 

@@ -63,10 +63,8 @@ namespace ProxyWdl.Tests
                 proxy.getListeDossier();
                 CollectionAssert.AreEqual(new[] { " ", " \tFiscal", " \tFiscal\tLiasses", " \tSocial" }, ajouts);
 
-                // Serialize/DeSerialize passent le filtre binaire par Encoding.Default, d'un octet
-                // par caractère sous Windows ; sous Mono (UTF-8) l'aller-retour perd des octets :
-                // seul le texte produit est vérifié ici.
-                StringAssert.Contains(ProxyGed.Serialize(new BRIDATOGedFiltre { sRechercheTexte = "bilan" }), "BRIDATOGedFiltre");
+                // le filtre sérialisé pour l'hôte revient tel quel
+                Assert.AreEqual("bilan", ProxyGed.DeSerialize(ProxyGed.Serialize(new BRIDATOGedFiltre { sRechercheTexte = "bilan" })).sRechercheTexte);
                 proxy.Quit();
             }
             finally
