@@ -1,20 +1,47 @@
-using System.Runtime.InteropServices;
+using System.IO;
+using System.IO.Compression;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 
 namespace ProxyWdl.Tests
 {
     /// <summary>
-    /// P9 : ProxyExcel ouvre Excel par COM dès sa création. Excel n'est pas installé ici (doublure
-    /// stubs/Excel) : la création échoue comme COM pour une classe non enregistrée.
+    /// P9 : ProxyExcel sur la doublure d'Excel (stubs/Excel) : un classeur .xlsm porte des macros
+    /// quand son paquet contient xl/vbaProject.bin ; les autres fichiers sont refusés avant Excel.
     /// </summary>
     [TestClass()]
     public class ProxyExcelTests
     {
-        [TestMethod()]
-        public void P9_SansExcelLaCreationEchoue()
+        static string Classeur(string nom, params string[] parties)
         {
-            var ex = Assert.ThrowsException<COMException>(() => new ProxyExcel());
-            Assert.AreEqual(unchecked((int)0x80040154), ex.ErrorCode);
+            string fichier = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + nom);
+            using (var zip = ZipFile.Open(fichier, ZipArchiveMode.Create))
+                foreach (string partie in parties)
+                    using (var w = new StreamWriter(zip.CreateEntry(partie).Open())) w.Write("x");
+            return fichier;
+        }
+
+        [TestMethod()]
+        public void P9_MacrosDUnClasseurPuisFermetureDExcel()
+        {
+            string avec = Classeur(".xlsm", "xl/workbook.xml", "xl/vbaProject.bin");
+            string sans = Classeur(".xlsm", "xl/workbook.xml");
+            string texte = Classeur(".txt", "xl/vbaProject.bin");
+            try
+            {
+                var proxy = new ProxyExcel();
+                Assert.IsTrue(proxy.PossedeMacro(avec));
+                Assert.IsFalse(proxy.PossedeMacro(sans));
+                Assert.AreEqual("", proxy.errDernierMessageErreur);
+                Assert.IsFalse(proxy.PossedeMacro(texte));
+                StringAssert.Contains(proxy.errDernierMessageErreur, "prenant en charge les macros");
+                Assert.IsFalse(proxy.PossedeMacro(avec + ".absent"));
+                Assert.AreEqual("Le fichier spécifié n'existe pas.", proxy.errDernierMessageErreur);
+                Assert.IsTrue(proxy.QuitExcel());
+            }
+            finally
+            {
+                File.Delete(avec); File.Delete(sans); File.Delete(texte);
+            }
         }
     }
 }

@@ -28,15 +28,16 @@ namespace BRIDATO.Util
             EXCEL.Workbook book = books.Open(file.FullName);
             bool hasMacro = book.HasVBProject;
             books.Close();
-            Marshal.ReleaseComObject(book);
-            Marshal.ReleaseComObject(books);
+            // Without COM (Mono) the interop objects are plain objects: nothing to release.
+            if (Marshal.IsComObject(book)) Marshal.ReleaseComObject(book);
+            if (Marshal.IsComObject(books)) Marshal.ReleaseComObject(books);
             return hasMacro;
         }
 
         public bool Quit()
         {
             _excelApp.Quit();
-            Marshal.ReleaseComObject(_excelApp);
+            if (Marshal.IsComObject(_excelApp)) Marshal.ReleaseComObject(_excelApp);
             return true;
         }
     }
