@@ -133,7 +133,7 @@ namespace BRIDATO.ICompte.Gestion.Logic {
                .ObtenirSoldeComptesMensuels(cnx, parametresDossier, RACINE_COMPTE_DETAIL_TRESORERIE, possedeNP1, possedeNM1);
 
             comptes.TableauComptes = GestionnaireSoldeCompteMensuel
-                .AgregerSoldesMensuelsParComptes(soldesComptes);
+                .AgregerSoldesMensuelsParComptes(soldesComptes, parametresDossier);
 
             // Here groupings are resolved before opening balances are read. The opening balances
             // are then applied and cumulated straight onto the account table, unlike the spreading
@@ -172,7 +172,7 @@ namespace BRIDATO.ICompte.Gestion.Logic {
                 .ObtenirSoldeComptesMensuels(cnx, parametresDossier, racineCompte, possedeNP1, possedeNM1);
            
             comptes.TableauComptes = GestionnaireSoldeCompteMensuel
-                .AgregerSoldesMensuelsParComptes(soldesComptes);
+                .AgregerSoldesMensuelsParComptes(soldesComptes, parametresDossier);
 
             GestionnaireRegroupements.ResoudreRegroupements(comptes.TableauComptes, comptes.Regroupements, mode);
 
@@ -210,7 +210,7 @@ namespace BRIDATO.ICompte.Gestion.Logic {
                     .ObtenirSoldeComptesMensuels(cnx, parametresDossier, racineCompteTresorerieNegative, possedeNP1, possedeNM1);
 
                 comptes.TableauComptes = GestionnaireSoldeCompteMensuel
-                    .AgregerSoldesMensuelsParComptes(soldesComptes);
+                    .AgregerSoldesMensuelsParComptes(soldesComptes, parametresDossier);
 
                 GestionnaireRegroupements.ResoudreRegroupements(comptes.TableauComptes, comptes.Regroupements, mode);
 

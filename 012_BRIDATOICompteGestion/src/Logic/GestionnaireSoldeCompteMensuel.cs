@@ -15,7 +15,7 @@ namespace BRIDATO.ICompte.Gestion.Logic
         /// <summary>
         /// Accounts come out sorted by code and take the label of their first row.
         /// </summary>
-        public static Compte[] AgregerSoldesMensuelsParComptes(IEnumerable<SoldeCompteMensuel> soldesMensuels)
+        public static Compte[] AgregerSoldesMensuelsParComptes(IEnumerable<SoldeCompteMensuel> soldesMensuels, Entites.Dossier.D_Compta.ParametreDossier parametresDossier)
         {
             if (soldesMensuels == null) { throw new ArgumentNullException(nameof(soldesMensuels)); }
 
@@ -28,7 +28,9 @@ namespace BRIDATO.ICompte.Gestion.Logic
 
                     foreach (var groupeExercice in groupeCompte.GroupBy(s => s.Exercice))
                     {
-                        var soldesParMois = ConstruireTableauSoldeMensuel(groupeExercice);
+                        // First month of the fiscal year: N at DebEx0, N+1 the day after FinEx0, N-1 at DebEx1.
+                        var debutExercice = groupeExercice.Key == 1 ? parametresDossier.FinEx0.AddDays(1) : groupeExercice.Key == 2 ? parametresDossier.DebEx1 : parametresDossier.DebEx0;
+                        var soldesParMois = ConstruireTableauSoldeMensuel(groupeExercice, debutExercice.Month);
 
                         // Fiscal year keys: 0 is N, 1 is N+1, 2 is N-1; other keys are ignored.
                         switch (groupeExercice.Key)
@@ -51,13 +53,14 @@ namespace BRIDATO.ICompte.Gestion.Logic
         }
 
         /// <summary>
-        /// Index i holds month i+1 summed over rows; missing months are 0, and the length is the
-        /// highest month, e.g. months 1 and 3 give [a, 0, c].
+        /// Index i holds month i+1 of the fiscal year summed over rows; missing months are 0, and the
+        /// length is the highest such month, e.g. months 1 and 3 of a January year give [a, 0, c],
+        /// months 7 and 1 of a July year give [g, 0, 0, 0, 0, 0, a].
         /// </summary>
-        private static decimal[] ConstruireTableauSoldeMensuel(IEnumerable<SoldeCompteMensuel> soldesMensuels)
+        private static decimal[] ConstruireTableauSoldeMensuel(IEnumerable<SoldeCompteMensuel> soldesMensuels, int premierMois)
         {
             var soldeParMois = soldesMensuels
-                .GroupBy(s => s.Mois)
+                .GroupBy(s => (s.Mois + 12 - premierMois) % 12 + 1)
                 .ToDictionary(g => g.Key, g => g.Sum(x => x.Solde));
 
             if (soldeParMois.Count == 0)

@@ -84,9 +84,9 @@ namespace BRIDATO.ICompte.Gestion.Factories.SQL
             strRequete.AppendLine("SELECT EXISTS (SELECT 1 FROM histo_ecriture INNER JOIN histo_ligne_ecriture");
             strRequete.AppendLine("ON histo_ecriture.he_code = histo_ligne_ecriture.he_code");
             strRequete.AppendLine("WHERE");
-            strRequete.AppendLine("(he_annee >= ").Append(anneeDebutExerciceNM1).Append(')');
-            strRequete.AppendLine("AND");
-            strRequete.AppendLine("(he_mois >= ").Append(moisDebutExerciceNM1).Append(')');
+            strRequete.AppendLine("(he_annee > ").Append(anneeDebutExerciceNM1).Append(' ');
+            strRequete.AppendLine("OR");
+            strRequete.AppendLine("(he_annee = ").Append(anneeDebutExerciceNM1).Append(" AND he_mois >= ").Append(moisDebutExerciceNM1).Append("))");
             strRequete.AppendLine(" AND");
             strRequete.AppendLine(ClauseWhereSQLFactory.ConstruireClauseWhereCompte(racineCompte));
             strRequete.AppendLine(") AS possede_ecriture_nm1;");
