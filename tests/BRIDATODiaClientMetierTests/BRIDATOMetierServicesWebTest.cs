@@ -63,8 +63,8 @@ namespace BRIDATODiaClientMetierTests
             return cnx;
         }
 
-        /// <summary>Lance python3 stubs/&lt;script&gt; --port PORT sur un port libre ; rend son URL.</summary>
-        static string Doublure(string script, List<Process> lancees)
+        /// <summary>Lance python3 stubs/&lt;script&gt; --port PORT [options] sur un port libre ; rend son URL.</summary>
+        internal static string Doublure(string script, List<Process> lancees, string options = "")
         {
             var l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
@@ -73,7 +73,7 @@ namespace BRIDATODiaClientMetierTests
             string racine = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(racine, "stubs"))) racine = Path.GetDirectoryName(racine);
             string dossier = Path.Combine(Path.GetTempPath(), "doublure_" + port);
-            lancees.Add(Process.Start(new ProcessStartInfo("python3", $"{Path.Combine(racine, "stubs", script)} --port {port}" + (script.Contains("cecurity") ? " --dir " + dossier : "")) { UseShellExecute = false }));
+            lancees.Add(Process.Start(new ProcessStartInfo("python3", $"{Path.Combine(racine, "stubs", script)} --port {port}" + (script.Contains("cecurity") ? " --dir " + dossier : "") + " " + options) { UseShellExecute = false }));
             for (int i = 0; i < 100; i++)
             {
                 try { using (new TcpClient("127.0.0.1", port)) return "http://127.0.0.1:" + port; }
