@@ -46,8 +46,10 @@ namespace BRIDATO.DiaClient.Metier.EspaceClient
         {
             get
             {
-                // Le parametre fait fonction d'interrupteur pour activer le mode bac à sable de l'espace client
-                urlApiEspaceClient ??= ModeBacASable ? "https://bac-a-sable.espace-client.example/EspaceClient/" : "https://www.espace-client.example/EspaceClient/";
+                // Le paramètre ESPACE_CLIENT/URL, s'il est renseigné, désigne l'espace client (comme pour la facturation de BRIDATOMetierForfaitIA)
+                string urlParametre = urlApiEspaceClient == null ? cnxDia.parametres.getParam("ESPACE_CLIENT", "URL", false)?.Trim().TrimEnd('/') : null;
+                // Sinon le parametre fait fonction d'interrupteur pour activer le mode bac à sable de l'espace client
+                urlApiEspaceClient ??= !string.IsNullOrEmpty(urlParametre) ? urlParametre + "/EspaceClient/" : ModeBacASable ? "https://bac-a-sable.espace-client.example/EspaceClient/" : "https://www.espace-client.example/EspaceClient/";
                 return urlApiEspaceClient;
             }
         }
