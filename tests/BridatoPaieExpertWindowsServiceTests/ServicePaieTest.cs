@@ -348,46 +348,38 @@ namespace BridatoPaieExpertWindowsServiceTests
         }
 
         /// <summary>
-        /// S4 : la boucle vérifie la version en ligne (espace client joué sur 127.0.0.1) et installe le
-        /// paramétrage téléchargé : c_paieacd restaurée, version du paramétrage enregistrée.
+        /// S4 : la boucle vérifie la version en ligne (espace client : la doublure stubs/EspaceClient,
+        /// désignée par ESPACE_CLIENT/URL_API, sert l'archive déposée dans son dossier de versions) et
+        /// installe le paramétrage téléchargé : c_paieacd restaurée, version du paramétrage enregistrée.
         /// </summary>
         [TestMethod]
         public void S4_MiseAJourDuParametrage()
         {
-            var http = new HttpListener();
             var l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
             int port = ((IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
-            string url = $"http://127.0.0.1:{port}/";
-            http.Prefixes.Add(url);
-            http.Start();
+            string url = $"http://127.0.0.1:{port}";
+            // Le paramétrage de la version du service (programme 532), dans le dossier de versions de la doublure.
             string version = typeof(Bridato.PaieExpert.WindowsService.ServiceBridatoPaie).Assembly.GetName().Version.ToString();
-            var zip = new MemoryStream();
-            using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
+            string versions = Path.Combine(Path.GetTempPath(), "versions_" + port);
+            Directory.CreateDirectory(Path.Combine(versions, "532"));
+            using (var archive = new ZipArchive(File.Create(Path.Combine(versions, "532", version + ".zip")), ZipArchiveMode.Create))
             using (var gz = new GZipStream(archive.CreateEntry("c_paieacd.gz").Open(), CompressionMode.Compress))
             {
                 var dump = Encoding.UTF8.GetBytes(File.ReadAllText(Path.Combine(Rep, "Schema", "c_paieacd.sql")) +
                     "\nINSERT INTO RUBRIQUE VALUES ('CSG', 'CSG', 10, 0), ('VIEIL', 'Vieillesse', 10, 15), ('MAJ', 'Paramétrage mis à jour', 0, 0);\n");
                 gz.Write(dump, 0, dump.Length);
             }
-            var serveurHttp = new Thread(() =>
-            {
-                while (http.IsListening)
-                {
-                    HttpListenerContext ctx;
-                    try { ctx = http.GetContext(); } catch { return; }
-                    byte[] corps = ctx.Request.Url.AbsolutePath.EndsWith("/derniere-version")
-                        ? Encoding.UTF8.GetBytes($"{{\"idProgramme\":532,\"version\":\"{version}\",\"lienTelechargement\":\"{url}parametrage.zip\",\"date\":\"\",\"lienLisezMoi\":\"\"}}")
-                        : zip.ToArray();
-                    ctx.Response.ContentType = ctx.Request.Url.AbsolutePath.EndsWith(".zip") ? "application/zip" : "application/json";
-                    ctx.Response.OutputStream.Write(corps, 0, corps.Length);
-                    ctx.Response.Close();
-                }
-            }) { IsBackground = true };
-            serveurHttp.Start();
+            string racine = Rep;
+            while (!Directory.Exists(Path.Combine(racine, "stubs"))) racine = Path.GetDirectoryName(racine);
+            var doublure = Process.Start(new ProcessStartInfo("python3", $"{Path.Combine(racine, "stubs", "EspaceClient", "espace_client.py")} --port {port} --versions {versions}") { UseShellExecute = false });
+            Assert.IsTrue(Attendre(() => { try { using (new TcpClient("127.0.0.1", port)) return true; } catch (SocketException) { return false; } }, 10));
+            // Le portail connaît le client CL1 (contrat C1) et son dossier 1.
+            using (var http = new System.Net.Http.HttpClient())
+                http.PostAsync(url + "/admin/clients", new System.Net.Http.StringContent("{\"identifiant\":\"CL1\",\"mdp\":\"C1\",\"dossiers\":[1]}")).Result.EnsureSuccessStatusCode();
             Sql(baseDia, "INSERT INTO PARAMETRE (PAR_SECTION, PAR_ENTREE, PAR_VAL) VALUES ('INSTALL', 'NUMERO_CONTRAT', 'C1'), ('INSTALL', 'NUMERO_CLIENT', 'CL1'), " +
-                "('INSTALL', 'ADR_ID_ESPACECLIENT', '1'), ('ESPACE_CLIENT', 'URL_API', @u)", ("@u", url.TrimEnd('/')));
+                "('INSTALL', 'ADR_ID_ESPACECLIENT', '1'), ('ESPACE_CLIENT', 'URL_API', @u)", ("@u", url));
             try
             {
                 using (var service = new Instance(c => c.ExecuterCalculBulletin = true))
@@ -405,7 +397,8 @@ namespace BridatoPaieExpertWindowsServiceTests
             finally
             {
                 Sql(baseDia, "DELETE FROM PARAMETRE WHERE PAR_SECTION IN ('INSTALL', 'ESPACE_CLIENT')");
-                http.Stop();
+                doublure.Kill();
+                Directory.Delete(versions, true);
             }
         }
     }
