@@ -120,7 +120,10 @@ namespace BRIDATOTeledeclarationMetierTests
             new TraitementDossier(cnx, () => false, reponses).Executer();
 
             Assert.AreEqual(0, ged.GetDsnADeposer(1).Length);
-            string idFlux = Critere(ged.RecupererDocumentsDsnHistoriqueParDsnId(new[] { 7 }, 1).Single(), "FLUX_ID");
+            var historique = ged.RecupererDocumentsDsnHistoriqueParDsnId(new[] { 7 }, 1).Single();
+            string idFlux = Critere(historique, "FLUX_ID");
+            // DATE_DEPOT : l'heure d'enregistrement que le stand-in vient de donner, sur 24 heures.
+            Assert.AreEqual(0, (int)(DateTime.Now - DateTime.ParseExact(Critere(historique, "DATE_DEPOT"), "yyyyMMddHHmmss", null)).TotalHours);
             var rapport = ged.RecupererRapportsDsn("FLUX_ID", idFlux, 1).Single();
             Assert.AreEqual("11 OK 7", $"{Critere(rapport, "NATURE")} {Critere(rapport, "STATUT")} {Critere(rapport, "DSN_ID")}");
             StringAssert.Contains(File.ReadAllText(ged.RecupererFichierDocument(rapport).FullName), $"idflux=\"{idFlux}\"");

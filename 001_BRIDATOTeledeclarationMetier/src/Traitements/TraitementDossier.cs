@@ -32,10 +32,9 @@ namespace BRIDATO.Teledeclaration.Metier.Traitements {
         /// </summary>
         private const int PERIODE_RECUP_RETOURS_MINUTES = 360;
         /// <summary>
-        /// "hh" is the 12-hour clock, so 14:05:09 and 02:05:09 on the same day give the same
-        /// string.
+        /// "HH" is the 24-hour clock: 14:05:09 and 02:05:09 on the same day stay apart.
         /// </summary>
-        private const string CRIT_PROD_FMT_DATETIME = "yyyyMMddhhmmss";
+        private const string CRIT_PROD_FMT_DATETIME = "yyyyMMddHHmmss";
 
         private enum TypeService {
             NonDefini,
