@@ -129,11 +129,11 @@ namespace ProxyWdl
 
                 #region Préparation de la ligne d'adresse
                 // The street line is built as number, repetition, long street type, then name. For
-                // example "12", "B", "AV" and "Foch" give "12 BAVENUE Foch": no space is added
-                // before the type.
+                // example "12", "B", "AV" and "Foch" give "12 B AVENUE Foch"; without a repetition,
+                // "12 AVENUE Foch".
                 string lignevoie = oSource.Adr_Type ?? "";
                 string lignevoie1 = oSource.Adr_Numero ?? "";
-                lignevoie1 = lignevoie1 + " " + oSource.Adr_Repetition;
+                lignevoie1 = lignevoie1 + " " + (string.IsNullOrEmpty(oSource.Adr_Repetition) ? "" : oSource.Adr_Repetition + " ");
                 // A null street type becomes an empty string first, because ContainsKey throws on
                 // a null key.
                 lignevoie1=lignevoie1+TrouveLibLongTypeVoie(lignevoie) + " ";

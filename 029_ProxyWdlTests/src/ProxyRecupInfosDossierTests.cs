@@ -29,9 +29,11 @@ namespace ProxyWdl.Tests
                 Assert.AreEqual("ANGERS", siege.Ville);
                 Assert.AreEqual("6201Z", siege.APE);
                 Assert.AreEqual("FR39532110387", siege.Num_IntraCom);
+                Assert.AreEqual("12 B RUE DES TANNEURS", siege.Adr_1);
 
                 CollectionAssert.IsSubsetOf(new[] { "00024", "00032" }, ProxyRecupInfosDossier.RecupFromSiren("532110387", "", "", "", "").Select(T => T.NIC).ToArray());
-                Assert.AreEqual("00032", ProxyRecupInfosDossier.RecupFromNom("ATELIERS DU BOCAGE", "NANTES", "", "", "").Single().NIC);
+                var nantes = ProxyRecupInfosDossier.RecupFromNom("ATELIERS DU BOCAGE", "NANTES", "", "", "").Single();
+                Assert.AreEqual("00032 4 AVENUE JEAN JAURES", nantes.NIC + " " + nantes.Adr_1);
 
                 var tva = ProxyRecupInfosDossier.RecupFromTVA("FR39532110387").Single();
                 Assert.AreEqual("ATELIERS DU BOCAGE", tva.RaisonSociale);
