@@ -400,6 +400,7 @@ namespace BRIDATO.DiaClient.Gestion
         /// <summary>
         /// Décrit un critère (format unique pour toutes les méthodes webservices)
         /// </summary>
+        [Serializable()]
         public class BRIDATOGedConditionCritere
         {
             public string codeCritere;

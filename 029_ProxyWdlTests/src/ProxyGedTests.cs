@@ -63,8 +63,13 @@ namespace ProxyWdl.Tests
                 proxy.getListeDossier();
                 CollectionAssert.AreEqual(new[] { " ", " \tFiscal", " \tFiscal\tLiasses", " \tSocial" }, ajouts);
 
-                // le filtre sérialisé pour l'hôte revient tel quel
-                Assert.AreEqual("bilan", ProxyGed.DeSerialize(ProxyGed.Serialize(new BRIDATOGedFiltre { sRechercheTexte = "bilan" })).sRechercheTexte);
+                // le filtre sérialisé pour l'hôte revient tel quel, critère documentaire compris
+                var filtre = proxy.paramPDC.filtreGed;
+                filtre.sRechercheTexte = "bilan";
+                filtre.filtreAvance.filtreCritere = new BRIDATOGedFiltreCritere { criteres = new[] { new BRIDATOGedFiltreCritere.BRIDATOGedConditionCritere("EXERCICE", new[] { "2024" }) } };
+                filtre = ProxyGed.DeSerialize(ProxyGed.Serialize(filtre));
+                var critere = filtre.filtreAvance.filtreCritere.criteres.Single();
+                Assert.AreEqual("bilan 1 EXERCICE=2024", $"{filtre.sRechercheTexte} {filtre.filtreAvance.iDiffusabilite} {critere.codeCritere}={critere.valeurs.Single()}");
                 proxy.Quit();
             }
             finally
