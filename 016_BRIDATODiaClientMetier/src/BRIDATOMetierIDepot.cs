@@ -94,10 +94,11 @@ namespace BRIDATO.DiaClient.Metier
         public FileInfo appliqueNormalisationPdf(FileInfo fichier, long paniereid)
         {
             BRIDATOEnrPaniere_doc.EnumErreur erreur = BRIDATOEnrPaniere_doc.EnumErreur.None;
-            if (PribeVia.alreadySigned(fichier))
-                erreur = BRIDATOEnrPaniere_doc.EnumErreur.Signe;
-            else if (PribeVia.isSecure(fichier))
+            // Un PDF protégé ne s'ouvre pas sans son mot de passe : il est reconnu avant la signature.
+            if (PribeVia.isSecure(fichier))
                 erreur = BRIDATOEnrPaniere_doc.EnumErreur.Securise;
+            else if (PribeVia.alreadySigned(fichier))
+                erreur = BRIDATOEnrPaniere_doc.EnumErreur.Signe;
             if (erreur != BRIDATOEnrPaniere_doc.EnumErreur.None)
             {
                 BRIDATOTablePaniere_doc table = new BRIDATOTablePaniere_doc(cnx);

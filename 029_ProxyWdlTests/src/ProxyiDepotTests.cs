@@ -11,7 +11,8 @@ namespace ProxyWdl.Tests
     /// P26 : panier iDépôt d'un dossier. Un dépôt passe par PribeVia (détection Factur-X), dont
     /// les licences talvodor sont refusées : l'ajout échoue, et la suite commence derrière ce
     /// contrôle, sur un dépôt déjà au panier (fichier remplacé puis relu, normalisation d'un PDF
-    /// signé refusée et notée, archive d'origine, factures saisies par le client, dossier AVAC).
+    /// signé ou protégé refusée et notée, archive d'origine, factures saisies par le client,
+    /// dossier AVAC).
     /// P27 : chiffrement d'un fichier en blob et retour, libellé d'une erreur OCR.
     /// </summary>
     [TestClass()]
@@ -41,6 +42,10 @@ namespace ProxyWdl.Tests
                 string signe = docs.Signe(new FileInfo(pdf), "signe.pdf").FullName;
                 Assert.AreEqual("", proxy.appliqueTraitementPdf(signe, 10));
                 Assert.AreEqual((long)BRIDATOEnrPaniere_doc.EnumErreur.Signe, Convert.ToInt64(b.Valeur("SELECT PDOC_BTM_ERREUR FROM PANIERE_DOC WHERE PDOC_ID = 10")));
+                string protege = docs.Fichier("protege.pdf").FullName;
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("qpdf", $"--encrypt util proprio 256 -- {pdf} {protege}") { UseShellExecute = false }).WaitForExit();
+                Assert.AreEqual("", proxy.appliqueTraitementPdf(protege, 10));
+                Assert.AreEqual((long)(BRIDATOEnrPaniere_doc.EnumErreur.Signe | BRIDATOEnrPaniere_doc.EnumErreur.Securise), Convert.ToInt64(b.Valeur("SELECT PDOC_BTM_ERREUR FROM PANIERE_DOC WHERE PDOC_ID = 10")));
 
                 FileInfo archive = BRIDATOFile.CrypteZip(new FileInfo(pdf));
                 b.Execute("INSERT INTO DOC_BACKUP (DOCBACK_ID, ADR_ID, ADR_CODE, DOCBACK_NOM, DOCBACK_BLOB) VALUES (5, @a, 'IDP1', 'origine.pdf', @b)", ("@a", adrId), ("@b", File.ReadAllBytes(archive.FullName)));
