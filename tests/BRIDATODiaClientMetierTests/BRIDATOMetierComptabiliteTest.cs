@@ -1,0 +1,115 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using BRIDATO.DiaClient.Metier;
+using BRIDATO.DiaClient.Metier.Comptabilite;
+using BRIDATO.Util;
+using BRIDATOTests.Commun;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+
+namespace BRIDATODiaClientMetierTests
+{
+    /// <summary>
+    /// API comptable (BRIDATOMetierComptabilite) et suivi des factures (BRIDATOMetierSuiviFactures)
+    /// pour le dossier DUPONT (dossier comptable DUP) du cabinet de CNX propre au test : le service
+    /// web de la comptabilité est sa doublure stubs/ServiceCompta, désignée comme dans le code par
+    /// le port de l'adresse du portail (paramètre web URL/IIXVINEX) et le CNX (GENERAL/CNX) ; ses
+    /// bases C_COMMUN et COMPTA_DUP sont les bases &lt;cnx&gt;_c_commun et &lt;cnx&gt;_compta_dup du
+    /// MariaDB local. Le collaborateur ouvre une session web, dont la clé chiffre les échanges.
+    /// </summary>
+    [TestClass]
+    public class BRIDATOMetierComptabiliteTest
+    {
+        static BaseDiaClientTemporaire baseDia, baseCompta;
+        static string cnxCabinet;
+        static long idDossier;
+        static Process doublure;
+
+        [ClassInitialize]
+        public static void CreeBases(TestContext ctx)
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            string racine = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(racine, "stubs"))) racine = Path.GetDirectoryName(racine);
+            doublure = Process.Start(new ProcessStartInfo("python3", $"{Path.Combine(racine, "stubs", "ServiceCompta", "service_compta.py")} --port {port}") { UseShellExecute = false });
+
+            cnxCabinet = "cpt" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            baseDia = new BaseDiaClientTemporaire("diaclient_compta");
+            baseDia.Execute("INSERT INTO WEB_PARAMETRE (WPAR_SECTION, WPAR_ENTREE, WPAR_VAL) VALUES ('URL', 'IIXVINEX', @p0), ('GENERAL', 'CNX', @p1)", ("@p0", "http://127.0.0.1:" + port), ("@p1", cnxCabinet));
+            baseDia.Execute("INSERT INTO SOCIETE (SOC_CODE, SOC_NOM) VALUES ('CAB', 'Cabinet test')");
+            baseDia.Execute("INSERT INTO COLLAB (COL_CODE, COL_NOM, SOC_CODE, COL_MOTPASSE_CRYPTE) VALUES ('BRIDATO', 'Martin', 'CAB', @p0)", ("@p0", BRIDATOCryptographie.BRIDATOCrypte("Collab-1")));
+            baseDia.Execute("INSERT INTO ADRESSE (ADR_CODE, ADR_NOM, ADR_DOSSCPTA, SOC_CODE) VALUES ('DUPONT', 'Dupont SARL', 'DUP', 'CAB')");
+            idDossier = Convert.ToInt64(baseDia.Scalaire("SELECT ADR_ID FROM ADRESSE WHERE ADR_CODE = 'DUPONT'"));
+
+            // Communs de la comptabilité : le dossier DUP, exercice 2025, base migrée en SQL (COMPTA_DUP).
+            BaseDiaClientTemporaire.ExecuteServeur($"CREATE DATABASE {cnxCabinet}_c_commun; "
+                + $"CREATE TABLE {cnxCabinet}_c_commun.DOSSIER (DOS_CODE VARCHAR(10) PRIMARY KEY, CAB_CODE VARCHAR(10), DOS_DEB_EX0 DATE, DOS_FIN_EX0 DATE, DOS_MON_EX0 VARCHAR(1), DOS_SIREN VARCHAR(9), "
+                + "DOS_MIGRE TINYINT(1), DOS_PUBLI_WEB TINYINT(1), BQE_CODE INT, PR_CODE VARCHAR(10), DOS_REG VARCHAR(5), DOS_NAF VARCHAR(6)); "
+                + $"INSERT INTO {cnxCabinet}_c_commun.DOSSIER VALUES ('DUP', 'CAB', '2025-01-01', '2025-12-31', 'E', '987654321', 1, 0, 0, '', 'CA3', '6920Z')");
+            baseCompta = new BaseDiaClientTemporaire(cnxCabinet + "_compta_dup", "D_Compta.sql", true);
+            // Déclarations de TVA (absentes de D_Compta.sql) : l'en-tête CERFA_TVA et ses lignes.
+            baseCompta.Execute("CREATE TABLE IF NOT EXISTS CERFA_TVA (CT_CODE INT PRIMARY KEY, CT_ANNEE SMALLINT, CT_MOIS TINYINT, CT_EDITE TINYINT(1) DEFAULT 0, CT_TRANSMIS TINYINT(1) DEFAULT 0, "
+                + "CT_COMPTA TINYINT(1) DEFAULT 0, CT_GROUPE TINYINT(1) DEFAULT 0, CT_REMB VARCHAR(1) DEFAULT 'N', CT_DOS_REG VARCHAR(5), CT_DAA_ID INT DEFAULT 0, "
+                + "CT_CUM_CA_HT DOUBLE DEFAULT 0, CT_CUM_CA_TVA DOUBLE DEFAULT 0, CT_CUM_F_HT DOUBLE DEFAULT 0, CT_CUM_F_TVA DOUBLE DEFAULT 0, CT_DEJA_DECL_TVA DOUBLE DEFAULT 0); "
+                + "CREATE TABLE IF NOT EXISTS LIGNE_CERFA_TVA (LCT_CODE INT AUTO_INCREMENT PRIMARY KEY, CT_CODE INT, LCT_REF VARCHAR(5), LCT_HT DOUBLE DEFAULT 0, LCT_TVA DOUBLE DEFAULT 0, LCT_TEXTE VARCHAR(50))");
+        }
+
+        [ClassCleanup]
+        public static void SupprimeBases()
+        {
+            doublure.Kill();
+            BaseDiaClientTemporaire.ExecuteServeur($"DROP DATABASE IF EXISTS {cnxCabinet}_c_commun");
+            baseCompta.Supprime();
+            baseDia.Supprime();
+        }
+
+        /// <summary>Le collaborateur BRIDATO connecté, en session web, sur le dossier DUPONT.</summary>
+        static BRIDATOBddDiaClientCnx Connexion()
+        {
+            var cnx = new BRIDATOBddDiaClientCnx();
+            cnx.desactiveGestionMaintenance();
+            cnx.desactiveCreationVueSecurité();
+            Assert.IsTrue(cnx.Connect(BaseDiaClientTemporaire.User, BaseDiaClientTemporaire.Pass, BaseDiaClientTemporaire.Serveur, baseDia.sBase, true), cnx.err_DernierMsgErreur);
+            Assert.IsTrue(cnx.valideCodePass("BRIDATO", "Collab-1", true));
+            Assert.IsTrue(cnx.changeDossierCourant(idDossier));
+            return cnx;
+        }
+
+        [TestMethod]
+        public void Tva_DeclarationsDuDossierCalculeesDesLignesCerfa()
+        {
+            // Janvier (CA3) : HT 10 000 (08), TVA collectée 2 000,40 arrondie à 2 000, déductible 2 600 (20),
+            // remboursement demandé 100 (26). Février : HT 5 000 (08) + 1 000 (9B), TVA 1 000 + 55, déductible 300.
+            // Mars est hors de la période demandée.
+            baseCompta.Execute("INSERT INTO CERFA_TVA (CT_CODE, CT_ANNEE, CT_MOIS, CT_EDITE, CT_DOS_REG) VALUES (1, 2025, 1, 1, 'CA3'), (2, 2025, 2, 0, 'CA3'), (3, 2025, 3, 0, 'CA3'); "
+                + "INSERT INTO LIGNE_CERFA_TVA (CT_CODE, LCT_REF, LCT_HT, LCT_TVA) VALUES (1, '08', 10000, 2000.4), (1, '20', 0, 2600), (1, '26', 0, 100), "
+                + "(2, '08', 5000, 1000), (2, '9B', 1000, 55), (2, '20', 0, 300), (3, '08', 900, 180)");
+
+            var declarations = new BRIDATOMetierComptabilite(Connexion(), false).RecupererDeclarationsTVA(new DateTime(2025, 1, 1), new DateTime(2025, 2, 28));
+
+            Assert.AreEqual(2, declarations.Count);
+            var janvier = declarations[0];
+            Assert.AreEqual(1, janvier.Mois);
+            Assert.IsTrue(janvier.Edite);
+            Assert.AreEqual(10000, janvier.HorsTaxe);
+            Assert.AreEqual(2000, janvier.CumulCaTVA);
+            Assert.AreEqual(2600, janvier.CumulFournisseurTVA);
+            // Crédit 2 000 - 2 600 = -600, dont 100 remboursés : 500 reportés, rien à payer.
+            Assert.AreEqual(0m, janvier.APayer);
+            Assert.AreEqual(500, janvier.AReporter);
+            var fevrier = declarations[1];
+            Assert.AreEqual(6000, fevrier.HorsTaxe);
+            Assert.AreEqual(1055, fevrier.CumulCaTVA);
+            // Sans report propre, février reprend les 500 de janvier : 1 055 - 300 - 500 = 255 à payer.
+            Assert.AreEqual(500, fevrier.ReportCredit);
+            Assert.AreEqual(255m, fevrier.APayer);
+            Assert.AreEqual(0, fevrier.AReporter);
+        }
+    }
+}
