@@ -6,6 +6,9 @@ using System.Net;
 using System.Net.Sockets;
 using BRIDATO.DiaClient.Metier;
 using BRIDATO.DiaClient.Metier.Comptabilite;
+using BRIDATO.DiaClient.Metier.SuiviFactures;
+using BRIDATO.DiaClient.Metier.SuiviFactures.Enums;
+using BRIDATO.DiaClient.Metier.SuiviFactures.Modeles;
 using BRIDATO.Util;
 using BRIDATOTests.Commun;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
@@ -110,6 +113,47 @@ namespace BRIDATODiaClientMetierTests
             Assert.AreEqual(500, fevrier.ReportCredit);
             Assert.AreEqual(255m, fevrier.APayer);
             Assert.AreEqual(0, fevrier.AReporter);
+        }
+
+        [TestMethod]
+        public void SuiviFactures_FacturesDeVenteDuMoisAvecLeurReglement()
+        {
+            // Colonnes et tables du suivi absentes de D_Compta.sql.
+            baseCompta.Execute("ALTER TABLE LIGNE_ECRITURE ADD COLUMN IF NOT EXISTS LE_FACTURE VARCHAR(20), ADD COLUMN IF NOT EXISTS LE_DEB_ORG DOUBLE DEFAULT 0, "
+                + "ADD COLUMN IF NOT EXISTS LE_CRE_ORG DOUBLE DEFAULT 0, ADD COLUMN IF NOT EXISTS LE_REGL VARCHAR(1); "
+                + "CREATE TABLE IF NOT EXISTS ECHEANCE (ECH_CODE INT AUTO_INCREMENT PRIMARY KEY, LE_CODE INT, ECH_DATE DATE, ECH_MONTANT DOUBLE, ECH_REGL VARCHAR(1), ECH_VAL_ECR INT DEFAULT 0); "
+                + "CREATE TABLE IF NOT EXISTS STATUT_PA (SP_CODE INT AUTO_INCREMENT PRIMARY KEY, ECR_CODE INT, SP_STATUT INT, SP_DATE DATETIME, SP_DOC_PIC VARCHAR(40)); "
+                + "CREATE TABLE IF NOT EXISTS PARAMETRE_COMPTA (PAR_CABDOS VARCHAR(10), PAR_SEUIL_VALIDATEURS_BAP_BAE INT DEFAULT 1)");
+            // F001 (15/01, 120 TTC) lettrée AA avec l'encaissement de banque du 10/02 ; F002 (20/01, 240 TTC)
+            // ouverte, échéance au 28/02.
+            baseCompta.Execute("INSERT INTO PARAMETRE_COMPTA (PAR_CABDOS) VALUES ('DUP'); "
+                + "INSERT INTO JOURNAL (JNL_CODE, JNL_LIB, JNL_NATURE) VALUES ('VT', 'Ventes', 2), ('BQ', 'Banque', 3); "
+                + "INSERT INTO COMPTE (CPT_CODE, CPT_LIB, CPT_LETTRABLE) VALUES ('C001', 'Martin SA', 'O'), ('C002', 'Durand SARL', 'O'), ('706000', 'Prestations', 'N'), ('445710', 'TVA collectée', 'N'), ('512000', 'Banque', 'N'); "
+                + "INSERT INTO ECRITURE (ECR_CODE, ECR_ANNEE, ECR_MOIS, JNL_CODE, ECR_GED) VALUES (1, 2025, 1, 'VT', 'GED;11'), (2, 2025, 1, 'VT', 'GED;12'), (3, 2025, 2, 'BQ', ''); "
+                + "INSERT INTO LIGNE_ECRITURE (LE_CODE, ECR_CODE, LE_JOUR, CPT_CODE, LE_PIECE, LE_FACTURE, LE_DEB_ORG, LE_CRE_ORG, LE_LET) VALUES "
+                + "(1, 1, 15, 'C001', 'P1', 'F001', 120, 0, 'AA'), (2, 1, 15, '706000', 'P1', 'F001', 0, 100, ''), (3, 1, 15, '445710', 'P1', 'F001', 0, 20, ''), "
+                + "(4, 2, 20, 'C002', 'P2', 'F002', 240, 0, ''), (5, 2, 20, '706000', 'P2', 'F002', 0, 200, ''), (6, 2, 20, '445710', 'P2', 'F002', 0, 40, ''), "
+                + "(7, 3, 10, 'C001', 'R1', '', 0, 120, 'AA'), (8, 3, 10, '512000', 'R1', '', 120, 0, ''); "
+                + "INSERT INTO ECHEANCE (LE_CODE, ECH_DATE, ECH_MONTANT) VALUES (4, '2025-02-28', 240)");
+
+            var factures = new BRIDATOMetierSuiviFactures(Connexion(), false).RecupererFactures(new FiltreFacture
+            { TypeFacture = BRIDATOEnumTypeFacture.Vente, DateEmissionDebut = new DateTime(2025, 1, 1), DateEmissionFin = new DateTime(2025, 1, 31) }).ToList();
+
+            CollectionAssert.AreEqual(new[] { "F001", "F002" }, factures.Select(f => f.NumeroFacture).ToArray());
+            var f1 = factures[0];
+            Assert.AreEqual(11L, f1.IdentifiantGed);
+            Assert.AreEqual(120, f1.MontantTTC);
+            Assert.AreEqual(100, f1.MontantHT);
+            Assert.AreEqual(20, f1.Taxe.Single().Montant);
+            Assert.AreEqual(new DateTime(2025, 2, 10), f1.Echeances.Single().DateReglement);
+            Assert.AreEqual(BRIDATOEnumEtat.Traitee, f1.Etat);
+            var f2 = factures[1];
+            Assert.AreEqual("Durand SARL", f2.LibelleCompte);
+            Assert.AreEqual(200, f2.MontantHT);
+            Assert.AreEqual(new DateTime(2025, 2, 28), f2.Echeances.Single().DateEcheance);
+            Assert.AreEqual(240, f2.Echeances.Single().MontantTTC);
+            Assert.IsNull(f2.Echeances.Single().DateReglement);
+            Assert.AreEqual(BRIDATOEnumEtat.AEncaisser, f2.Etat);
         }
     }
 }
