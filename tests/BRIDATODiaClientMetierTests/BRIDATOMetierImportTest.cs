@@ -1,7 +1,4 @@
 using System;
-using System.Reflection;
-using BRIDATO.ICompte.Gestion.Dossier.D_Compta;
-using BRIDATO.SQL;
 using BRIDATO.DiaClient.Metier.iCompte;
 using BRIDATOTests.Commun;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
@@ -31,13 +28,6 @@ namespace BRIDATODiaClientMetierTests
             {
                 baseDia.Scalaire("INSERT INTO SOCIETE (SOC_CODE, SOC_NOM) VALUES ('CAB', 'Cabinet Durand')");
                 baseDia.Scalaire("INSERT INTO ADRESSE (ADR_CODE, ADR_NOM, SOC_CODE, ADR_DOSSCPTA) VALUES ('A001', 'ALPHA', 'CAB', '" + sDosscpta + "')");
-                // 012 D_Compta.sql ne tient que les colonnes des tableaux de bord : la table journal
-                // reçoit ici les autres colonnes que lit l'enregistrement journal de 012.
-                foreach (var champ in typeof(BRIDATOEnrJournal).GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
-                {
-                    var rubrique = champ.GetCustomAttribute<BRIDATOAttributRubriqueBdd>();
-                    if (rubrique != null) baseCompta.Scalaire("ALTER TABLE journal ADD COLUMN IF NOT EXISTS " + rubrique.sNomRubrique + " VARCHAR(255) NULL");
-                }
                 baseCompta.Scalaire("INSERT INTO journal (jnl_code, jnl_lib) VALUES ('AC', 'Achats')");
                 var cnx = baseDia.ConnexionDossier(Convert.ToInt64(baseDia.Scalaire("SELECT ADR_ID FROM ADRESSE WHERE ADR_CODE='A001'")), sCompteSysteme, sCompteSysteme);
                 var metier = new ACDiCompteMetier(cnx);

@@ -1,6 +1,8 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions;
 using BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Contrats;
@@ -14,15 +16,14 @@ namespace BRIDATODiaClientMetierTests
 {
     /// <summary>
     /// Editions de la comptabilité publiée (Editions.RenderAsync) : balance des comptes généraux en
-    /// CSV seul (le PDF demande des modèles non livrés) sur une base D_Compta créée à partir de
-    /// 012 sql/D_Compta.sql. Les colonnes de COMPTE que l'édition lit en plus (collectif, type de
-    /// TVA) sont ajoutées par l'essai.
+    /// CSV et en PDF (modèle embarqué TemplatesEditions/balance imprimé par wkhtmltopdf, relu par
+    /// pdftotext) sur une base D_Compta créée à partir de 012 sql/D_Compta.sql.
     /// </summary>
     [TestClass]
-    public class EditionsBalanceCsvTest
+    public class EditionsBalanceTest
     {
         [TestMethod]
-        public void Balance_CsvDesComptesGenerauxSurLaPeriode()
+        public void Balance_CsvEtPdfDesComptesGenerauxSurLaPeriode()
         {
             var baseCompta = new BaseDiaClientTemporaire("zz016_edition", "D_Compta.sql");
             baseCompta.Execute("INSERT INTO compte (cpt_code, cpt_lib, cpt_regroup_ec, cpt_type_tva) VALUES ('512000', 'Banque', NULL, NULL), ('607000', 'Achats', NULL, 'D'), ('706000', 'Ventes', 'VT', 'E'), ('CDUPONT', 'Dupont', NULL, NULL);"
@@ -42,12 +43,11 @@ namespace BRIDATODiaClientMetierTests
                     DateDebut = new DateTime(2024, 1, 1),
                     DateFin = new DateTime(2024, 3, 31)
                 })
-                { GenerateCsv = true, GeneratePdf = false, Contexte = new ContexteEditionICompte("DOS1", cnx) };
+                { GenerateCsv = true, GeneratePdf = true, Contexte = new ContexteEditionICompte("DOS1", cnx) };
 
                 EditionResult res = Editions.RenderAsync(requete, CancellationToken.None).GetAwaiter().GetResult();
                 cnx.Deconnect();
 
-                Assert.IsFalse(res.HasPdf);
                 Assert.AreEqual("BalanceGeneraux.csv", res.CsvFileName);
                 // Sommes du 1er janvier au 31 mars, le tiers CDUPONT hors des comptes généraux
                 string attendu = string.Join(Environment.NewLine,
@@ -56,6 +56,19 @@ namespace BRIDATODiaClientMetierTests
                     "607000;Achats;       100,00;         0,00;;D",
                     "706000;Ventes;         0,00;       280,50;VT;E") + Environment.NewLine;
                 Assert.AreEqual(attendu, Encoding.GetEncoding(1252).GetString(res.CsvBytes));
+
+                // Le PDF : l'en-tête du modèle et les mêmes comptes et sommes
+                string pdf = Path.GetTempFileName();
+                File.WriteAllBytes(pdf, res.PdfBytes);
+                var pdftotext = Process.Start(new ProcessStartInfo("pdftotext", "-layout " + pdf + " -") { UseShellExecute = false, RedirectStandardOutput = true });
+                string texte = pdftotext.StandardOutput.ReadToEnd();
+                pdftotext.WaitForExit();
+                File.Delete(pdf);
+                StringAssert.Contains(texte, "Balance des comptes Généraux");
+                StringAssert.Contains(texte, "Du 01/01/2024 au 31/03/2024");
+                StringAssert.Matches(texte, new Regex(@"512000\s+Banque\s+150,50"));
+                StringAssert.Matches(texte, new Regex(@"607000\s+Achats\s+100,00"));
+                StringAssert.Matches(texte, new Regex(@"706000\s+Ventes\s+280,50"));
             }
             finally { baseCompta.Supprime(); }
         }
