@@ -52,11 +52,9 @@ namespace BRIDATO.DiaClient.Metier.iCompte.MetierCom
             }
             catch (Exception e)
             {
-                // Frees the slot before rethrowing, because a failed constructor returns no object
-                // that could be disposed.
-                _dllSemaphore.Release();
-                _semaphorePris = false;
-                throw new BRIDATOException(e.Message);
+                // Hors de Windows 32 bits, ou sans la DLL, le composant est son implémentation gérée.
+                BRIDATOLog.Log(BRIDATOEnumLogMetier.ICompteMetier, $"ICOMPTE - composant natif indisponible ({e.Message}) : implémentation gérée");
+                iCompteCom = new MetierICompteGere();
             }
         }
 
@@ -89,7 +87,8 @@ namespace BRIDATO.DiaClient.Metier.iCompte.MetierCom
                 {
                     iCompteCom.Deconnecter();
 
-                    System.Runtime.InteropServices.Marshal.FinalReleaseComObject(iCompteCom);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(iCompteCom))
+                        System.Runtime.InteropServices.Marshal.FinalReleaseComObject(iCompteCom);
                     iCompteCom = null;
                 }
             }

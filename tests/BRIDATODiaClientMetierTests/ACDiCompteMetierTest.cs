@@ -1,0 +1,169 @@
+using System;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text;
+using BRIDATO.DiaClient.Metier;
+using BRIDATO.DiaClient.Metier.iCompte;
+using BRIDATOTests.Commun;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+using Newtonsoft.Json.Linq;
+
+namespace BRIDATODiaClientMetierTests
+{
+    /// <summary>
+    /// iCompte (ACDiCompteMetier) d'un collaborateur sur le dossier ALPHA : la DLL native du
+    /// composant n'est pas ici, MetierICompteCOM passe par son implémentation gérée. La base
+    /// comptable d_CODE est créée vide, ses tables par MajBaseD_Compta, puis l'essai y passe ses
+    /// écritures de 2024 (exercice N ; N-1 2023 sans écriture) :
+    ///   mars  VT  CDUPONT 1200 au débit, 706000 1000 et 445710 200 au crédit (facture F7) ;
+    ///   avril AC  607000 300 au débit, 512000 300 au crédit ;
+    ///   mai   BQ  512000 700 au débit, CDUPONT 700 au crédit (règlement partiel de F7) ;
+    ///   juin  VT  CDUPONT 360 au débit, 706000 300 et 445710 60 au crédit (facture F8) ;
+    ///   juil. BQ  512000 360 au débit, CDUPONT 360 au crédit, lettré AA avec F8.
+    /// </summary>
+    [TestClass]
+    public class ACDiCompteMetierTest
+    {
+        private static BaseDiaClientTemporaire baseDia;
+        private static string baseCompta, administrateur, destination;
+        private static ACDiCompteMetier metier;
+
+        [ClassInitialize]
+        public static void CreerDossier(TestContext contexte)
+        {
+            string code = "i" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            baseCompta = "d_" + code;
+            // Compte MySQL administrateur (acdsys..., celui que veulent les outils de base de 006),
+            // collaborateur du cabinet.
+            administrateur = "acdsys" + code.Substring(1, 4);
+            baseDia = new BaseDiaClientTemporaire("diaclient_icompte");
+            BaseDiaClientTemporaire.ExecuteServeur($"CREATE USER '{administrateur}'@'127.0.0.1' IDENTIFIED BY '{administrateur}'; GRANT ALL PRIVILEGES ON *.* TO '{administrateur}'@'127.0.0.1'; CREATE DATABASE {baseCompta}");
+            baseDia.Execute("INSERT INTO TERMINOLOGIE_DEFAUT (TERMI_CODE, TERMI_I_LANGUE, TERMI_SINGULIER, TERMI_PLURIEL) VALUES ('COLLAB', 5, 'Collaborateur', 'Collaborateurs');"
+                + "INSERT INTO SOCIETE (SOC_CODE, SOC_NOM) VALUES ('CAB', 'Cabinet Durand');"
+                + "INSERT INTO COLLAB (COL_CODE, COL_NOM, SOC_CODE) VALUES (@c, 'Durand', 'CAB');"
+                + "INSERT INTO ADRESSE (ADR_CODE, ADR_NOM, SOC_CODE, ADR_DOSSCPTA, ADR_TYP_REG) VALUES ('A001', 'ALPHA', 'CAB', @d, 'BIC')",
+                ("@c", administrateur.ToUpper()), ("@d", code));
+
+            var cnx = new BRIDATOBddDiaClientCnx();
+            Assert.IsTrue(cnx.Connect(administrateur, administrateur, BaseDiaClientTemporaire.Serveur, baseDia.sBase), cnx.err_DernierMsgErreur);
+            Assert.IsTrue(cnx.changeDossierCourant(Convert.ToInt64(baseDia.Scalaire("SELECT ADR_ID FROM ADRESSE WHERE ADR_CODE = 'A001'"))));
+            metier = new ACDiCompteMetier(cnx);
+            Assert.IsTrue(metier.MajBaseD_Compta());
+
+            BaseDiaClientTemporaire.ExecuteServeur($"USE {baseCompta};"
+                + "INSERT INTO parametre (par_code, par_deb_ex0, par_fin_ex0, par_deb_ex1, par_fin_ex1, par_mode_publication_icompte, par_ech, par_regroup_web)"
+                + " VALUES (1, '2024-01-01', '2024-12-31', '2023-01-01', '2023-12-31', 0, 'O', 0);"
+                + "INSERT INTO journal (jnl_code, jnl_lib, jnl_nature, jnl_type) VALUES ('VT', 'Ventes', 1, 'V'), ('AC', 'Achats', 1, 'A'), ('BQ', 'Banque', 1, 'B');"
+                + "INSERT INTO compte (cpt_code, cpt_categ, cpt_lib, cpt_lettrable) VALUES ('445710', 'G', 'TVA collectee', 'N'), ('512000', 'G', 'Banque', 'N'),"
+                + " ('607000', 'G', 'Achats marchandises', 'N'), ('706000', 'G', 'Prestations', 'N'), ('CDUPONT', 'C', 'DUPONT SARL', 'O');"
+                + "INSERT INTO tiers (tier_code, tier_rs, cpt_code) VALUES (1, 'DUPONT SARL', 'CDUPONT');"
+                + "INSERT INTO ecriture (ecr_code, ecr_annee, ecr_mois, ecr_ref, jnl_code, ecr_ged) VALUES"
+                + " (1, 2024, 3, '', 'VT', ''), (2, 2024, 4, '', 'AC', ''), (3, 2024, 5, '', 'BQ', ''), (4, 2024, 6, '', 'VT', ''), (5, 2024, 7, '', 'BQ', '');"
+                + "INSERT INTO ligne_ecriture (le_code, ecr_code, le_jour, cpt_code, le_deb_piv, le_cre_piv, le_lib, le_piece, le_let) VALUES"
+                + " (1, 1, 10, 'CDUPONT', 1200, 0, 'Facture F7', 'F7', ''), (2, 1, 10, '706000', 0, 1000, 'Facture F7', 'F7', ''), (3, 1, 10, '445710', 0, 200, 'Facture F7', 'F7', ''),"
+                + " (4, 2, 5, '607000', 300, 0, 'Achat A9', 'A9', ''), (5, 2, 5, '512000', 0, 300, 'Achat A9', 'A9', ''),"
+                + " (6, 3, 20, '512000', 700, 0, 'Reglement F7', '', ''), (7, 3, 20, 'CDUPONT', 0, 700, 'Reglement F7', '', ''),"
+                + " (8, 4, 12, 'CDUPONT', 360, 0, 'Facture F8', 'F8', 'AA'), (9, 4, 12, '706000', 0, 300, 'Facture F8', 'F8', ''), (10, 4, 12, '445710', 0, 60, 'Facture F8', 'F8', ''),"
+                + " (11, 5, 3, '512000', 360, 0, 'Reglement F8', '', ''), (12, 5, 3, 'CDUPONT', 0, 360, 'Reglement F8', '', 'AA')");
+            destination = Path.Combine(Path.GetTempPath(), baseCompta);
+            Directory.CreateDirectory(destination);
+        }
+
+        [ClassCleanup]
+        public static void SupprimerDossier()
+        {
+            BaseDiaClientTemporaire.ExecuteServeur($"DROP DATABASE IF EXISTS {baseCompta}; DROP USER IF EXISTS '{administrateur}'@'127.0.0.1'");
+            baseDia.Supprime();
+            if (destination != null) Directory.Delete(destination, true);
+        }
+
+        [TestMethod]
+        public void CalculerTuiles_SoldesDuDossier()
+        {
+            var tuiles = JObject.Parse(metier.CalculerTuiles())["tuiles"];
+
+            // Clients : 1200 - 700 + 360 - 360 ; chiffre d'affaires 1000 + 300 ; charges 300 ;
+            // banque 700 - 300 + 360.
+            Assert.AreEqual(500m, Dec(tuiles["Client"]["SoldeN"]["Montant"]));
+            Assert.AreEqual(1300m, Dec(tuiles["ChiffreAffaire"]["SoldeN"]["Montant"]));
+            Assert.AreEqual(300m, Dec(tuiles["Charge"]["SoldeN"]["Montant"]));
+            Assert.AreEqual(760m, Dec(tuiles["Tresorerie"]["Liquidite"]));
+        }
+
+        [TestMethod]
+        public void DetailChiffreAffaire_ParMois()
+        {
+            var comptes = JObject.Parse(metier.DetailChiffreAffaire())["comptes"].ToArray();
+
+            // 706000 au crédit (signe inversé) : 1000 en mars, 300 en juin.
+            Assert.AreEqual("706000", (string)comptes.Single()["Code"]);
+            CollectionAssert.AreEqual(new[] { 0m, 0, 1000, 0, 0, 300 }, comptes.Single()["SoldesN"].Select(Dec).ToArray());
+        }
+
+        [TestMethod]
+        public void OperationsCompteN_ToutesLesEcrituresDuClient()
+        {
+            var ecritures = JObject.Parse(metier.OperationsCompteN("CDUPONT"))["Ecritures"].ToArray();
+
+            // 1200 - 700 + 360 - 360, lettrées ou non.
+            CollectionAssert.AreEqual(new[] { 1200m, 500, 860, 500 }, ecritures.Select(e => Dec(e["SoldeCumule"])).ToArray());
+        }
+
+        [TestMethod]
+        public void EnCoursCompte_SansLesEcrituresLettrees()
+        {
+            var encours = JObject.Parse(metier.EnCoursCompte("CDUPONT"));
+
+            // F8 et son règlement, lettrés AA, sont soldés : reste 1200 - 700.
+            Assert.AreEqual("DUPONT SARL", (string)encours["Tiers"]["tierrs"]);
+            CollectionAssert.AreEqual(new[] { 1200m, 500 }, encours["Ecritures"].Select(e => Dec(e["SoldeCumule"])).ToArray());
+        }
+
+        /// <summary>Attend les modèles HTML des éditions (TemplatesEditions) et wkhtmltopdf.</summary>
+        [TestMethod]
+        public void EditerExtraitComptePDF_MouvementsDuClient()
+        {
+            string pdf = metier.EditerExtraitComptePDF("", destination, "CDUPONT", new DateTime(2024, 1, 1), new DateTime(2024, 12, 31), true, false);
+
+            Assert.AreEqual(Path.Combine(destination, "ExtraitCompteCDUPONT.pdf"), pdf);
+            string texte = TextePdf(pdf);
+            StringAssert.Contains(texte, "DUPONT SARL");
+            StringAssert.Contains(texte, "Facture F7");
+            foreach (string montant in new[] { "1 200,00", "700,00", "360,00" })
+                StringAssert.Contains(texte, montant);
+        }
+
+        [TestMethod]
+        public void ExporterBalanceCSVCompteGeneraux_TotauxDeLAnnee()
+        {
+            string csv = metier.ExporterBalanceCSVCompteGeneraux(destination, new DateTime(2024, 1, 1), new DateTime(2024, 12, 31));
+
+            Assert.AreEqual(Path.Combine(destination, "BalanceGeneraux.csv"), csv);
+            // Totaux débit et crédit de 2024 par compte général (le client CDUPONT n'en est pas).
+            CollectionAssert.AreEqual(new[]
+            {
+                "Compte;Libellé;Débit-01/01/2024-31/12/2024;Crédit-01/01/2024-31/12/2024;Code regr;Deb/Enc",
+                "445710;TVA collectee;         0,00;       260,00;;",
+                "512000;Banque;      1060,00;       300,00;;",
+                "607000;Achats marchandises;       300,00;         0,00;;",
+                "706000;Prestations;         0,00;      1300,00;;"
+            }, File.ReadAllLines(csv, Encoding.GetEncoding(1252)));
+        }
+
+        private static decimal Dec(JToken valeur) => decimal.Parse((string)valeur, CultureInfo.InvariantCulture);
+
+        private static string TextePdf(string pdf)
+        {
+            var info = new ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true };
+            using (var p = Process.Start(info))
+            {
+                string texte = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                // Les milliers sont séparés par une espace insécable.
+                return texte.Replace('\u00A0', ' ').Replace('\u202F', ' ');
+            }
+        }
+    }
+}
