@@ -36,12 +36,12 @@ namespace BRIDATODiaClientMetierTests
             string code = "i" + Guid.NewGuid().ToString("N").Substring(0, 8);
             baseCompta = "d_" + code;
             // Compte MySQL administrateur (acdsys..., celui que veulent les outils de base de 006),
-            // collaborateur du cabinet.
+            // collaborateur du cabinet : les droits iCompte (OPCC, OTAB) ne sont lus que pour un
+            // collaborateur (tous) ou un client, une connexion système est refusée.
             administrateur = "acdsys" + code.Substring(1, 4);
             baseDia = new BaseDiaClientTemporaire("diaclient_icompte");
             BaseDiaClientTemporaire.ExecuteServeur($"CREATE USER '{administrateur}'@'127.0.0.1' IDENTIFIED BY '{administrateur}'; GRANT ALL PRIVILEGES ON *.* TO '{administrateur}'@'127.0.0.1'; CREATE DATABASE {baseCompta}");
-            baseDia.Execute("INSERT INTO TERMINOLOGIE_DEFAUT (TERMI_CODE, TERMI_I_LANGUE, TERMI_SINGULIER, TERMI_PLURIEL) VALUES ('COLLAB', 5, 'Collaborateur', 'Collaborateurs');"
-                + "INSERT INTO SOCIETE (SOC_CODE, SOC_NOM) VALUES ('CAB', 'Cabinet Durand');"
+            baseDia.Execute("INSERT INTO SOCIETE (SOC_CODE, SOC_NOM) VALUES ('CAB', 'Cabinet Durand');"
                 + "INSERT INTO COLLAB (COL_CODE, COL_NOM, SOC_CODE) VALUES (@c, 'Durand', 'CAB');"
                 + "INSERT INTO ADRESSE (ADR_CODE, ADR_NOM, SOC_CODE, ADR_DOSSCPTA, ADR_TYP_REG) VALUES ('A001', 'ALPHA', 'CAB', @d, 'BIC')",
                 ("@c", administrateur.ToUpper()), ("@d", code));
@@ -121,7 +121,7 @@ namespace BRIDATODiaClientMetierTests
             CollectionAssert.AreEqual(new[] { 1200m, 500 }, encours["Ecritures"].Select(e => Dec(e["SoldeCumule"])).ToArray());
         }
 
-        /// <summary>Attend les modèles HTML des éditions (TemplatesEditions) et wkhtmltopdf.</summary>
+        /// <summary>Attend les modèles HTML des éditions (TemplatesEditions) et les colonnes de D_Compta.sql que lit l'extrait.</summary>
         [TestMethod]
         public void EditerExtraitComptePDF_MouvementsDuClient()
         {
@@ -129,9 +129,10 @@ namespace BRIDATODiaClientMetierTests
 
             Assert.AreEqual(Path.Combine(destination, "ExtraitCompteCDUPONT.pdf"), pdf);
             string texte = TextePdf(pdf);
-            StringAssert.Contains(texte, "DUPONT SARL");
+            StringAssert.Contains(texte, "Extrait du compte DUPONT SARL");
             StringAssert.Contains(texte, "Facture F7");
-            foreach (string montant in new[] { "1 200,00", "700,00", "360,00" })
+            // Totaux : débit 1200 + 360, crédit 700 + 360, solde 500.
+            foreach (string montant in new[] { "1 560,00", "1 060,00", "500,00" })
                 StringAssert.Contains(texte, montant);
         }
 
