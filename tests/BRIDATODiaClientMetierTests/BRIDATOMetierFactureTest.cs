@@ -1,9 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
+using System.Net.Http;
 using System.Threading.Tasks;
 using System.Xml;
 using BRIDATO.DiaClient.Gestion;
@@ -12,17 +12,22 @@ using BRIDATO.DiaClient.Metier;
 using BRIDATO.DiaClient.Metier.CreationFactureX;
 using BRIDATO.DiaClient.Metier.CreationFactureX.Enums;
 using BRIDATO.DiaClient.Metier.PlateformeAgreee;
+using BRIDATO.DiaClient.Metier.PlateformeAgreee.Enums.Facture;
+using BRIDATO.DiaClient.Metier.PlateformeAgreee.Exceptions;
+using BRIDATO.DiaClient.Metier.PlateformeAgreee.Modeles.Facture;
 using BRIDATO.DiaClient.Metier.Qonto;
+using BRIDATO.DiaClient.Metier.Qonto.Enums.API.Onboarding;
 using BRIDATO.DiaClient.Metier.Qonto.Modeles.API.Onboarding;
 using BRIDATO.Util;
 using BRIDATOTests.Commun;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
+using Newtonsoft.Json.Linq;
 
 namespace BRIDATODiaClientMetierTests
 {
     /// <summary>
-    /// Création Factur-X (CII) d'une facture d'honoraires, adressage de la plateforme agréée et
-    /// ouverture de compte Qonto (API servie par un serveur HTTP local), sur
+    /// Création Factur-X (CII) d'une facture d'honoraires, adressage et dépôt sur la plateforme agréée et
+    /// ouverture de compte Qonto (doublures stubs/PlateformeAgreee et stubs/Qonto), sur
     /// une base DiaClient créée à partir de 003 Schema/DiaClient.sql sur le MariaDB local.
     /// </summary>
     [TestClass]
@@ -41,6 +46,10 @@ namespace BRIDATODiaClientMetierTests
                 + "VALUES ('CAB', 'Cabinet Durand', '1 rue de la Paix', '75001', 'Paris', '73282932000074', 'FR44732829320', 'FR')");
             Execute("INSERT INTO ADRESSE (ADR_CODE, ADR_NOM, SOC_CODE, ADR_SIRET) VALUES ('DUPONT', 'Dupont SARL', 'CAB', '98765432100015')");
             idDossier = Convert.ToInt64(Scalaire("SELECT ADR_ID FROM ADRESSE WHERE ADR_CODE='DUPONT'"));
+            // Nom de licence et identifiant du cabinet dans l'espace client (connu : son API n'est pas appelée), qui
+            // l'inscrivent sur la plateforme ; portail du cabinet, où reviennent webhooks et autorisations Qonto.
+            Execute("INSERT INTO PARAMETRE (PAR_SECTION, PAR_ENTREE, PAR_VAL) VALUES ('LICENCE', 'NOM_LICENCE', 'Cabinet Durand'), ('INSTALL', 'ADR_ID_ESPACECLIENT', '4242'), ('ESPACE_CLIENT', 'URL_API', 'http://127.0.0.1:9')");
+            Execute("INSERT INTO WEB_PARAMETRE (WPAR_SECTION, WPAR_ENTREE, WPAR_VAL) VALUES ('URL', 'IIXVINEX', 'http://127.0.0.1/isuite')");
         }
 
         [ClassCleanup]
@@ -139,34 +148,96 @@ namespace BRIDATODiaClientMetierTests
         }
 
         [TestMethod]
-        public async Task Qonto_WebhookMetAJourLeStatutDeLEnregistrementDuDossier()
+        public async Task PlateformeAgreee_FactureDeposeeEtSonCycleDeVie()
         {
-            var reserve = new TcpListener(IPAddress.Loopback, 0);
-            reserve.Start();
-            int port = ((IPEndPoint)reserve.LocalEndpoint).Port;
-            reserve.Stop();
-            var api = new HttpListener();
-            api.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            api.Start();
-            Execute("INSERT INTO WEB_PARAMETRE (WPAR_SECTION, WPAR_ENTREE, WPAR_VAL) VALUES ('QONTO', 'URL_API_ONBOARDING', 'http://127.0.0.1:" + port + "/')");
-            Execute("INSERT INTO ADRESSE_QONTO (ADR_ID, ADRQONTO_ID_ENREGISTREMENT, ADRQONTO_STATUT_ENREGISTREMENT) VALUES (" + idDossier + ", 'reg-1', 'pending')");
-            // Qonto rend l'enregistrement demandé, désormais terminé.
-            Task<string> chemin = Task.Run(() =>
+            var lancees = new List<Process>();
+            string xml = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+            try
             {
-                HttpListenerContext requete = api.GetContext();
-                byte[] corps = Encoding.UTF8.GetBytes("{\"registration\":{\"id\":\"reg-1\",\"status\":\"completed\"}}");
-                requete.Response.ContentType = "application/json";
-                requete.Response.OutputStream.Write(corps, 0, corps.Length);
-                requete.Response.Close();
-                return requete.Request.Url.AbsolutePath;
-            });
+                string url = BRIDATOMetierServicesWebTest.Doublure("PlateformeAgreee/pic.py", lancees);
+                Environment.SetEnvironmentVariable("BRIDATO_URL_PIC", url);
+                baseDia.Execute("INSERT INTO PARAMETRE (PAR_SECTION, PAR_ENTREE, PAR_VAL) VALUES ('PDP', 'PIC_ENVIRONNEMENT', 'Recette'), ('PDP', 'CLIENT_ID_PIC_BRIDATO', @id), ('PDP', 'CLIENT_SECRET_PIC_RECETTE_BRIDATO', @secret)",
+                    ("@id", BRIDATOCryptographie.BRIDATOCrypte("OD-BRIDATO-REC")), ("@secret", BRIDATOCryptographie.BRIDATOCrypte("Od-Bridato-Rec-01")));
+                var cnx = Connexion();
+                var fournisseur = new BRIDATOMetierFournisseur(cnx);
 
-            var enregistrement = await new BRIDATOMetierQontoOnBoarding(Connexion()).MiseAJourStatutEnregistrement(new AppelWebhook { IdentifiantRessource = "reg-1" }, null);
-            api.Stop();
+                // Le cabinet s'inscrit (ses identifiants de client sont gardés), puis sa ligne de fournisseur (SIREN du SIRET du cabinet).
+                Guid cle = await fournisseur.RecupererIdentifiantFournisseur(cnx.adresseEnCours.oSociete);
+                Assert.AreEqual("Identifiants PIC", Scalaire("SELECT OPROFIL_NOM FROM OAUTH_PROFIL WHERE OPROFIL_I_TYPE = 1"));
+                Assert.AreEqual(cle.ToString(), Scalaire("SELECT PAR_VAL FROM PARAMETRE WHERE PAR_SECTION = 'PDP' AND PAR_ENTREE = 'UUID_FOURNISSEUR' AND SOC_CODE = 'CAB'"));
 
-            Assert.AreEqual("/register/registrations/reg-1", await chemin);
-            Assert.AreEqual("completed", enregistrement.sStatutEnregistrement);
-            Assert.AreEqual("completed", Scalaire("SELECT ADRQONTO_STATUT_ENREGISTREMENT FROM ADRESSE_QONTO WHERE ADRQONTO_ID_ENREGISTREMENT='reg-1'"));
+                // La facture Factur-X (CII) de 016 est déposée : numéro et vendeur du XML sont ceux déclarés.
+                File.WriteAllBytes(xml, new BRIDATOMetierCreationFactureX(cnx).Generer(CreeFacture("F2025-010")).Xml);
+                var facture = new FactureOdParametresFacturX
+                {
+                    CheminFichier = xml, DateFacture = "2025-01-15", NumeroFacture = "F2025-010",
+                    Fournisseur = new BRIDATOFournisseurAcheteurFacture { Siren = "732829320" },
+                    Acheteur = new BRIDATOFournisseurAcheteurFacture { Siren = "987654321" }
+                };
+                Guid uuid = await fournisseur.EnvoyerFacture(facture, cle);
+                Assert.AreEqual(BRIDATOEnumStatutFacture.Deposee, (await fournisseur.RecupererCycleDeVieFacture(uuid, cle)).CycleDeVie);
+                await Assert.ThrowsExceptionAsync<PicErreurApiException>(() => fournisseur.EnvoyerFacture(facture, cle));
+
+                // L'acheteur la refuse (cycle de vie 210).
+                using (var http = new HttpClient())
+                    Assert.IsTrue(http.PostAsync(url + "/__admin/factures/" + uuid + "/cycle-de-vie", new StringContent("{\"cycleDeVie\": 210}")).Result.IsSuccessStatusCode);
+                Assert.AreEqual(BRIDATOEnumStatutFacture.Refusee, (await fournisseur.RecupererCycleDeVieFacture(uuid, cle)).CycleDeVie);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("BRIDATO_URL_PIC", null);
+                File.Delete(xml);
+                lancees.ForEach(p => p.Kill());
+            }
+        }
+
+        [TestMethod]
+        public async Task Qonto_WebhookEnregistrementDuDossierEtSonStatut()
+        {
+            var lancees = new List<Process>();
+            try
+            {
+                string url = BRIDATOMetierServicesWebTest.Doublure("Qonto/qonto.py", lancees);
+                Environment.SetEnvironmentVariable("BRIDATO_URL_QONTO", url);
+                // Les clés d'APIs du cabinet (OnboarderAPIs) se demandent avec la clé de partenaire que le code
+                // garde chiffrée, illisible ici : le test les obtient de la doublure et les range comme GenererClefApi.
+                JObject app;
+                using (var http = new HttpClient())
+                {
+                    http.DefaultRequestHeaders.TryAddWithoutValidation("Authorization", "cle-partenaire-du-test");
+                    app = (JObject)JArray.Parse(http.PostAsync(url + "/api:CNAxZi-O/apps/bulk", new StringContent("{\"apps\":[{\"name\":\"4242 - Cabinet Durand - v2\",\"logo\":\"data:image/png;base64,iVBORw==\",\"scopes\":[\"offline_access\",\"organization.read\",\"payment.write\"],\"redirect_uris\":[\"http://127.0.0.1/isuite/Qonto/RetourAutorisation\"]}]}")).Result.Content.ReadAsStringAsync().Result)[0];
+                }
+                JToken Acces(string liste) => app[liste].Single(a => (string)a["environment"] == "production");
+                baseDia.Execute("INSERT INTO WEB_PARAMETRE (WPAR_SECTION, WPAR_ENTREE, WPAR_MEMO) VALUES ('QONTO', 'CONFIGURATION_APIS', @config)", ("@config", new JObject
+                {
+                    ["Identifiant"] = app["id"], ["BusinessApiId"] = Acces("business_api_access")["id"], ["BusinessApiSecret"] = Acces("business_api_access")["secret"],
+                    ["OnBoardingApiId"] = Acces("onboarding_api_access")["id"], ["OnBoardingApiJeton"] = Acces("onboarding_api_access")["token"], ["Scopes"] = app["scopes"]
+                }.ToString()));
+
+                // Webhook de notification sur le portail du cabinet.
+                var qonto = new BRIDATOMetierQontoOnBoarding(Connexion());
+                Assert.AreEqual("http://127.0.0.1/isuite/Qonto/NotificationWebhook", (await qonto.CreerWebhook()).UrlRappel);
+
+                // Enregistrement de la société du dossier : accepté pour le client business des clés et l'URL de retour du portail.
+                var enregistrement = new Enregistrement();
+                enregistrement.Organization.NomLegal = "Dupont SARL";
+                enregistrement.Organization.Type = BRIDATOEnumOrganisationEntityType.company;
+                enregistrement.Organization.FormeLegale = BRIDATOEnumOrganisationLegalForm.SARL;
+                enregistrement.PartnerUser.Courriel = "jean@dupont.test";
+                string id = (await qonto.CreerEnregistrement(enregistrement)).Enregistrement.Id;
+                Assert.AreEqual("created", baseDia.Scalaire("SELECT ADRQONTO_STATUT_ENREGISTREMENT FROM ADRESSE_QONTO WHERE ADR_ID = @adr AND ADRQONTO_ID_ENREGISTREMENT = @id", ("@adr", idDossier), ("@id", id)));
+
+                // La société termine son ouverture de compte ; le webhook reçu met à jour le dossier.
+                using (var http = new HttpClient())
+                    Assert.IsTrue(http.PostAsync(url + "/__admin/registrations/" + id + "/status", new StringContent("{\"status\": \"completed\"}")).Result.IsSuccessStatusCode);
+                Assert.AreEqual("completed", (await qonto.MiseAJourStatutEnregistrement(new AppelWebhook { IdentifiantRessource = id }, null)).sStatutEnregistrement);
+                Assert.AreEqual("completed", baseDia.Scalaire("SELECT ADRQONTO_STATUT_ENREGISTREMENT FROM ADRESSE_QONTO WHERE ADRQONTO_ID_ENREGISTREMENT = @id", ("@id", id)));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("BRIDATO_URL_QONTO", null);
+                lancees.ForEach(p => p.Kill());
+            }
         }
     }
 }

@@ -64,7 +64,7 @@ namespace BRIDATODiaClientMetierTests
         }
 
         /// <summary>Lance python3 stubs/&lt;script&gt; --port PORT sur un port libre ; rend son URL.</summary>
-        static string Doublure(string script, List<Process> lancees)
+        internal static string Doublure(string script, List<Process> lancees)
         {
             var l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();

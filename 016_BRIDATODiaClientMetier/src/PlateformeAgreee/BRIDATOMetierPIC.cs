@@ -1124,6 +1124,9 @@ namespace BRIDATO.DiaClient.Metier.PlateformeAgreee
                     config.ClientSecretBRIDATO = BRIDATOCryptographie.BRIDATODecrypte(cnxDia.parametres.getParam("PDP", "CLIENT_SECRET_PIC_PROD_BRIDATO", false));
                     break;
             }
+            // La variable d'environnement BRIDATO_URL_PIC (ex. http://127.0.0.1:8734/), si elle est
+            // définie, remplace l'adresse de l'environnement choisi.
+            config.Url = Environment.GetEnvironmentVariable("BRIDATO_URL_PIC") ?? config.Url;
             return config;
         }
 

@@ -30,6 +30,16 @@ namespace BRIDATO.DiaClient.Metier.Qonto
         private const string qontoOnBoardingUrlEnregistrementBacASable = "https://register-partners-js-sandbox.staging.qonto.co";
 
         private const string qontoCabinetUrlApi = "https://x7uq-gcdy-aidk.p7.xano.io/api:CNAxZi-O/apps/bulk";
+
+        /// <summary>
+        /// La variable d'environnement BRIDATO_URL_QONTO (ex. http://127.0.0.1:8733), si elle est
+        /// définie, remplace le serveur des URL ci-dessus en gardant leur chemin.
+        /// </summary>
+        private static string UrlServeur(string url)
+        {
+            string serveur = Environment.GetEnvironmentVariable("BRIDATO_URL_QONTO");
+            return string.IsNullOrEmpty(serveur) ? url : serveur.TrimEnd('/') + new Uri(url).AbsolutePath.TrimEnd('/');
+        }
         #endregion
 
         #region Clefs Qonto
@@ -44,10 +54,7 @@ namespace BRIDATO.DiaClient.Metier.Qonto
                 if (_clientHttpOnBoarding == null)
                 {
                     _clientHttpOnBoarding = new HttpClient();
-                    // Le paramètre web QONTO / URL_API_ONBOARDING, s'il est renseigné, remplace l'URL de l'API
-                    // (serveur de substitution local pour les essais).
-                    string urlApi = cnxDia.parametresWeb.getParam("QONTO", "URL_API_ONBOARDING");
-                    _clientHttpOnBoarding.BaseAddress = new Uri(!string.IsNullOrEmpty(urlApi) ? urlApi : ModeBacASable ? qontoOnBoardingUrlApiBacASable : qontoOnBoardingUrlApiProd);
+                    _clientHttpOnBoarding.BaseAddress = new Uri(UrlServeur(ModeBacASable ? qontoOnBoardingUrlApiBacASable : qontoOnBoardingUrlApiProd));
                     _clientHttpOnBoarding.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", ConfigurationApis?.OnBoardingApiJeton);
                     _clientHttpOnBoarding.DefaultRequestHeaders.Add("Qonto-Partner-Id", ConfigurationApis?.OnBoardingApiId);
                     if (ModeBacASable)
@@ -116,7 +123,7 @@ namespace BRIDATO.DiaClient.Metier.Qonto
                 using (ClientHttpCabinet = new HttpClient())
                 {
                     ClientHttpCabinet.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(clefApiCabinet);
-                    HttpResponseMessage reponse = await ClientHttpCabinet.PostAsync(new Uri(qontoCabinetUrlApi), payload);
+                    HttpResponseMessage reponse = await ClientHttpCabinet.PostAsync(new Uri(UrlServeur(qontoCabinetUrlApi)), payload);
                     if (!reponse.IsSuccessStatusCode)
                     {
                         var erreur = await reponse.Content.ReadAsStringAsync();
@@ -190,7 +197,7 @@ namespace BRIDATO.DiaClient.Metier.Qonto
                     {
                         Content = payload,
                         Method = HttpMethod.Delete,
-                        RequestUri = new Uri(qontoCabinetUrlApi + "/delete")
+                        RequestUri = new Uri(UrlServeur(qontoCabinetUrlApi) + "/delete")
                     };
                     HttpResponseMessage reponse = await ClientHttpCabinet.SendAsync(requete);
                     if (!reponse.IsSuccessStatusCode)
@@ -321,7 +328,7 @@ namespace BRIDATO.DiaClient.Metier.Qonto
 
         public string? RecupererLienRedirectionEnregistrement(String identifiant)
         {
-            return Path.Combine(ModeBacASable ? qontoOnBoardingUrlEnregistrementBacASable : qontoOnBoardingUrlEnregistrementProd, identifiant); 
+            return Path.Combine(UrlServeur(ModeBacASable ? qontoOnBoardingUrlEnregistrementBacASable : qontoOnBoardingUrlEnregistrementProd), identifiant); 
         }
 
         private async Task<String> ConstruireNomCabinet()
