@@ -1,9 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using BRIDATO.DiaClient.Metier;
 using BRIDATO.DiaClient.Metier.Comptabilite;
 using BRIDATO.DiaClient.Metier.SuiviFactures;
@@ -29,22 +28,16 @@ namespace BRIDATODiaClientMetierTests
         static BaseDiaClientTemporaire baseDia, baseCompta;
         static string cnxCabinet;
         static long idDossier;
-        static Process doublure;
+        static readonly List<Process> doublures = new List<Process>();
 
         [ClassInitialize]
         public static void CreeBases(TestContext ctx)
         {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            string racine = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(racine, "stubs"))) racine = Path.GetDirectoryName(racine);
-            doublure = Process.Start(new ProcessStartInfo("python3", $"{Path.Combine(racine, "stubs", "ServiceCompta", "service_compta.py")} --port {port}") { UseShellExecute = false });
+            string url = BRIDATOMetierServicesWebTest.Doublure("ServiceCompta/service_compta.py", doublures);
 
             cnxCabinet = "cpt" + Guid.NewGuid().ToString("N").Substring(0, 8);
             baseDia = new BaseDiaClientTemporaire("diaclient_compta");
-            baseDia.Execute("INSERT INTO WEB_PARAMETRE (WPAR_SECTION, WPAR_ENTREE, WPAR_VAL) VALUES ('URL', 'IIXVINEX', @p0), ('GENERAL', 'CNX', @p1)", ("@p0", "http://127.0.0.1:" + port), ("@p1", cnxCabinet));
+            baseDia.Execute("INSERT INTO WEB_PARAMETRE (WPAR_SECTION, WPAR_ENTREE, WPAR_VAL) VALUES ('URL', 'IIXVINEX', @p0), ('GENERAL', 'CNX', @p1)", ("@p0", url), ("@p1", cnxCabinet));
             baseDia.Execute("INSERT INTO SOCIETE (SOC_CODE, SOC_NOM) VALUES ('CAB', 'Cabinet test')");
             baseDia.Execute("INSERT INTO COLLAB (COL_CODE, COL_NOM, SOC_CODE, COL_MOTPASSE_CRYPTE) VALUES ('BRIDATO', 'Martin', 'CAB', @p0)", ("@p0", BRIDATOCryptographie.BRIDATOCrypte("Collab-1")));
             baseDia.Execute("INSERT INTO ADRESSE (ADR_CODE, ADR_NOM, ADR_DOSSCPTA, SOC_CODE) VALUES ('DUPONT', 'Dupont SARL', 'DUP', 'CAB')");
@@ -61,7 +54,7 @@ namespace BRIDATODiaClientMetierTests
         [ClassCleanup]
         public static void SupprimeBases()
         {
-            doublure.Kill();
+            doublures.ForEach(p => p.Kill());
             BaseDiaClientTemporaire.ExecuteServeur($"DROP DATABASE IF EXISTS {cnxCabinet}_c_commun");
             baseCompta.Supprime();
             baseDia.Supprime();

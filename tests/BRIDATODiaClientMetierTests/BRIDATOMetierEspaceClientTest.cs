@@ -1,10 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Http;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
 using BRIDATO.DiaClient.Metier.EspaceClient;
@@ -23,21 +21,13 @@ namespace BRIDATODiaClientMetierTests
     public class BRIDATOMetierEspaceClientTest
     {
         static BaseDiaClientTemporaire baseDia;
-        static Process doublure;
+        static readonly List<Process> doublures = new List<Process>();
         static string url;
 
         [ClassInitialize]
         public static void Demarre(TestContext ctx)
         {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            string racine = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(racine, "stubs"))) racine = Path.GetDirectoryName(racine);
-            doublure = Process.Start(new ProcessStartInfo("python3", $"{Path.Combine(racine, "stubs", "EspaceClient", "espace_client.py")} --port {port}") { UseShellExecute = false });
-            url = "http://127.0.0.1:" + port;
-            for (int i = 0; i < 100 && !Ecoute(port); i++) System.Threading.Thread.Sleep(100);
+            url = BRIDATOMetierServicesWebTest.Doublure("EspaceClient/espace_client.py", doublures);
 
             baseDia = new BaseDiaClientTemporaire("diaclient_espace");
             baseDia.Execute("INSERT INTO PARAMETRE (PAR_SECTION, PAR_ENTREE, PAR_VAL) VALUES ('ESPACE_CLIENT', 'URL', @u), ('ESPACE_CLIENT', 'URL_API', @u), "
@@ -51,14 +41,8 @@ namespace BRIDATODiaClientMetierTests
         [ClassCleanup]
         public static void Arrete()
         {
-            doublure.Kill();
+            doublures.ForEach(p => p.Kill());
             baseDia.Supprime();
-        }
-
-        static bool Ecoute(int port)
-        {
-            try { using (new TcpClient("127.0.0.1", port)) return true; }
-            catch (SocketException) { return false; }
         }
 
         static void Admin(string route, string json)
