@@ -1474,7 +1474,7 @@ namespace BRIDATO.SQL
             int iPosColonne = piPosColonne;
             bool bAvecTablesLies = shemaAUtiliser.bRecupValeursTablesLies;
             enregistrement._bArchive = shemaAUtiliser.isModeArchive();
-            object clePrimaire = shemaAUtiliser.rubriqueClePrimaire.property.GetValue(enregistrement);
+            object clePrimaire = shemaAUtiliser.rubriqueClePrimaire?.property.GetValue(enregistrement);
             if (clePrimaire == null || clePrimaire.ToString() == "" || clePrimaire.ToString() == "0")
             {
                 iPosColonne = BRIDATOTable<T>.affecteProprieteDepuisRequete(clsql, enregistrement, shemaAUtiliser.tabRubrique, iPosColonne);
@@ -1756,10 +1756,11 @@ namespace BRIDATO.SQL
                 var schemaATraiter = schemaAUtiliser;
                 if (clsql.Exec(request))
                 {
-                    int posCle = clsql.getIndexColonne(schemaATraiter.rubriqueClePrimaire.sNomRubrique);
+                    // Table sans clé primaire : chaque ligne donne un enregistrement.
+                    int posCle = schemaATraiter.rubriqueClePrimaire == null ? -1 : clsql.getIndexColonne(schemaATraiter.rubriqueClePrimaire.sNomRubrique);
                     while (clsql.Suivant())
                     {
-                        Object objEnr = clsql.Col(posCle);
+                        Object objEnr = schemaATraiter.rubriqueClePrimaire == null ? "" : clsql.Col(posCle);
                         BRIDATOEnr enr;
                         if (enrCreer.Keys.Contains(objEnr.ToString()) && objEnr.ToString() != "")
                         {
@@ -1793,6 +1794,7 @@ namespace BRIDATO.SQL
             foreach (BRIDATOEnr item in enrlst)
             {
                 item.afterSelect();
+                if (schemaAUtiliser.rubriqueClePrimaire == null) continue;
                 object key = schemaAUtiliser.rubriqueClePrimaire.property.GetValue(item);
                 if (!schemaAUtiliser.enregistrements.ContainsKey(key.ToString()))
                 {
