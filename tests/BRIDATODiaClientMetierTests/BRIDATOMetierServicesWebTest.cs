@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Http;
-using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
 using BRIDATO.DiaClient.Gestion;
@@ -63,24 +61,7 @@ namespace BRIDATODiaClientMetierTests
             return cnx;
         }
 
-        /// <summary>Lance python3 stubs/&lt;script&gt; --port PORT [options] sur un port libre ; rend son URL.</summary>
-        internal static string Doublure(string script, List<Process> lancees, string options = "")
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            string racine = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(racine, "stubs"))) racine = Path.GetDirectoryName(racine);
-            string dossier = Path.Combine(Path.GetTempPath(), "doublure_" + port);
-            lancees.Add(Process.Start(new ProcessStartInfo("python3", $"{Path.Combine(racine, "stubs", script)} --port {port}" + (script.Contains("cecurity") ? " --dir " + dossier : "") + " " + options) { UseShellExecute = false }));
-            for (int i = 0; i < 100; i++)
-            {
-                try { using (new TcpClient("127.0.0.1", port)) return "http://127.0.0.1:" + port; }
-                catch (SocketException) { System.Threading.Thread.Sleep(100); }
-            }
-            throw new Exception(script + " n'écoute pas sur " + port);
-        }
+        internal static string Doublure(string script, List<Process> lancees, string options = "") => Doublures.Doublure(script, lancees, options);
 
         static BRIDATOEnrDoc_arbo_adr DocumentGed(BRIDATOBddDiaClientCnx cnx, string nom, string contenu)
         {

@@ -1,79 +1,43 @@
+using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading;
 using BRIDATO.Util;
+using BRIDATOTests.Commun;
 using Cedricom;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 
 namespace CedricomTests
 {
     /// <summary>
-    /// The Sycomore web service is played by a small server on 127.0.0.1 that answers the three
-    /// calls the client makes: sign-in, list of receptions, file of a reception.
+    /// The Sycomore web service is its stand-in stubs/Sycomore on 127.0.0.1, given the account
+    /// cabinet/secret and a folder holding reception 42 of subscription ABO1 (bank statement, RLV).
     /// </summary>
     [TestClass]
     public class SycomoreTests
     {
         const string Releve = "0130004    00123EUR2 0001234567801010124                              0000000001234J                \r\n";
-        static TcpListener ecoute;
-        static string url;
+        static readonly List<Process> lancees = new List<Process>();
+        static string depot, url;
 
-        static (int, string) Repond(string methode, string chemin, Dictionary<string, string> entetes)
-        {
-            entetes.TryGetValue("x-auth-token", out string jeton);
-            if (methode == "POST" && chemin == "/sycomore/api/authent")
-                return entetes["x-auth-username"] == "cabinet" && entetes["x-auth-password"] == "secret"
-                    ? (200, "{\"token\":\"JETON1\",\"expiration\":null}")
-                    : (401, "{\"status\":401,\"error\":\"Unauthorized\",\"message\":\"refus\"}");
-            if (jeton != "JETON1")
-                return (403, "<?xml version=\"1.0\"?><Erreur><LibelleErreur>Jeton invalide</LibelleErreur></Erreur>");
-            if (chemin == "/sycomore/rest/comm/v1/abonnements/ABO1/fr/*/receptions?TypeFichier=RLV")
-                return (200, "<?xml version=\"1.0\"?><Receptions><Reception><IdReception>42</IdReception><Etat>DISPONIBLE</Etat><DateReception>20240102</DateReception></Reception></Receptions>");
-            if (chemin == "/sycomore/rest/comm/v1/abonnements/ABO1/fr/*/receptions/42/fichier")
-                return (200, Releve);
-            return (404, "<?xml version=\"1.0\"?><Erreur><LibelleErreur>Inconnu</LibelleErreur></Erreur>");
-        }
-
-        /// <summary>
-        /// A plain TCP server, one request per connection (Mono's HttpListener answers 411 to the
-        /// client's bodiless POST).
-        /// </summary>
         [ClassInitialize]
         public static void DemarreService(TestContext contexte)
         {
-            ecoute = new TcpListener(IPAddress.Loopback, 0);
-            ecoute.Start();
-            url = "http://127.0.0.1:" + ((IPEndPoint)ecoute.LocalEndpoint).Port;
-            new Thread(() =>
-            {
-                while (true)
-                {
-                    TcpClient client;
-                    try { client = ecoute.AcceptTcpClient(); } catch { return; }
-                    using (client)
-                    using (var flux = client.GetStream())
-                    {
-                        var lecteur = new StreamReader(flux, Encoding.ASCII);
-                        string[] ligne = lecteur.ReadLine().Split(' ');
-                        var entetes = new Dictionary<string, string>();
-                        for (string l = lecteur.ReadLine(); !string.IsNullOrEmpty(l); l = lecteur.ReadLine())
-                            entetes[l.Substring(0, l.IndexOf(':')).ToLowerInvariant()] = l.Substring(l.IndexOf(':') + 1).Trim();
-                        var (statut, corps) = Repond(ligne[0], ligne[1], entetes);
-                        byte[] octets = Encoding.UTF8.GetBytes(corps);
-                        byte[] tete = Encoding.ASCII.GetBytes("HTTP/1.1 " + statut + " X\r\nContent-Length: " + octets.Length + "\r\nConnection: close\r\n\r\n");
-                        flux.Write(tete, 0, tete.Length);
-                        flux.Write(octets, 0, octets.Length);
-                    }
-                }
-            }) { IsBackground = true }.Start();
+            depot = Path.Combine(Path.GetTempPath(), "sycomore-depot-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.Combine(depot, "ABO1", "RLV"));
+            string recu = Path.Combine(depot, "ABO1", "RLV", "42");
+            File.WriteAllText(recu, Releve);
+            File.SetLastWriteTime(recu, new DateTime(2024, 1, 2, 12, 0, 0));
+            url = Doublures.Doublure("Sycomore/sycomore.py", lancees, "--dir " + depot + " --compte cabinet:secret");
         }
 
         [ClassCleanup]
-        public static void ArreteService() => ecoute.Stop();
+        public static void ArreteService()
+        {
+            lancees.ForEach(p => p.Kill());
+            Directory.Delete(depot, true);
+        }
 
         [TestMethod]
         public void RecupereUnReleveDuService()
@@ -103,7 +67,7 @@ namespace CedricomTests
         {
             var sycomore = new Sycomore(url);
             Assert.AreEqual("Jeton invalide", Assert.ThrowsException<BRIDATOException>(() => sycomore.ListsdesFichiersReleve("ABO1", Sycomore.TypeFichier.Releve)).Message);
-            Assert.AreEqual("Erreur N°: 401 : Unauthorized refus", Assert.ThrowsException<BRIDATOException>(() => sycomore.Connexion("cabinet", "faux")).Message);
+            Assert.AreEqual("Erreur N°: 401 : Unauthorized Identifiant ou mot de passe incorrect", Assert.ThrowsException<BRIDATOException>(() => sycomore.Connexion("cabinet", "faux")).Message);
         }
     }
 }
