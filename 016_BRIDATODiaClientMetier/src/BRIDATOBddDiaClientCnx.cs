@@ -115,7 +115,17 @@ namespace BRIDATO.DiaClient.Metier
             if (_mode == BRIDATOEnumTypeConnexion.Collaborateur && _bCreationVueSecurite)
                 creeVuesSecurite(collab.sCode);
 
-            _licence = new BRIDATOLicenceDia(this);
+            // Licence refusée : la connexion est fermée et le collaborateur retiré avant l'exception.
+            try
+            {
+                _licence = new BRIDATOLicenceDia(this);
+            }
+            catch
+            {
+                _collabEnCours = null;
+                Deconnect();
+                throw;
+            }
             return true;
         }
 
@@ -128,7 +138,15 @@ namespace BRIDATO.DiaClient.Metier
                 return false;
 
             initialiseContexte(BRIDATOEnumTypeConnexion.System);
-            _licence = new BRIDATOLicenceDia(this);
+            try
+            {
+                _licence = new BRIDATOLicenceDia(this);
+            }
+            catch
+            {
+                Deconnect();
+                throw;
+            }
             return true;
         }
 

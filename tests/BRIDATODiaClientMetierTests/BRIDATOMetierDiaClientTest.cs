@@ -137,5 +137,30 @@ namespace BRIDATODiaClientMetierTests
             Assert.IsNull(iadmin.RecupererUtilisateur("paul@dupont.fr"));
             Assert.AreEqual(0L, Convert.ToInt64(Scalaire("SELECT COUNT(*) FROM WEBUSER_AFFECTATION")));
         }
+
+        [TestMethod]
+        public void Connexion_CleDeLicenceRefuseeFermeLaConnexionSansCollaborateur()
+        {
+            Execute("INSERT INTO COLLAB (COL_CODE, COL_NOM, SOC_CODE) VALUES ('BRIDATO', 'Martin', 'CAB')");
+            Execute("INSERT INTO PARAMETRE (PAR_SECTION, PAR_ENTREE, PAR_VAL) VALUES ('LICENCE', 'LICENCE', 'LIC-A1')");
+            try
+            {
+                var cnx = new BRIDATOBddDiaClientCnx();
+                cnx.desactiveCreationVueSecurité();
+                StringAssert.EndsWith(Assert.ThrowsException<BRIDATOLicenceDia.BRIDATOLicenceException>(
+                    () => cnx.Connect(BaseDiaClientTemporaire.User, BaseDiaClientTemporaire.Pass, BaseDiaClientTemporaire.Serveur, baseDia.sBase, false)).Message, "La clé saisie est invalide");
+                Assert.IsFalse(cnx.isConnecte());
+                Assert.IsNull(cnx.collabEnCours);
+
+                var cnxSysteme = new BRIDATOBddDiaClientCnx(BaseDiaClientTemporaire.Serveur, baseDia.sBase, BaseDiaClientTemporaire.User, BaseDiaClientTemporaire.Pass);
+                Assert.ThrowsException<BRIDATOLicenceDia.BRIDATOLicenceException>(() => cnxSysteme.ConnectSystem());
+                Assert.IsFalse(cnxSysteme.isConnecte());
+            }
+            finally
+            {
+                Execute("DELETE FROM PARAMETRE WHERE PAR_SECTION='LICENCE' AND PAR_ENTREE='LICENCE'");
+                Execute("DELETE FROM COLLAB WHERE COL_CODE='BRIDATO'");
+            }
+        }
     }
 }
