@@ -360,8 +360,9 @@ namespace BridatoPaieExpertWindowsServiceTests
             int port = ((IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
             string url = $"http://127.0.0.1:{port}";
-            // Le paramétrage de la version du service (programme 532), dans le dossier de versions de la doublure.
-            string version = typeof(Bridato.PaieExpert.WindowsService.ServiceBridatoPaie).Assembly.GetName().Version.ToString();
+            // Le paramétrage publié avec le service 1.0.0.0 (programme 532), dans le dossier de versions de la doublure :
+            // seul le paramétrage est plus récent, le service (1.0.0.0) est à jour.
+            string version = "1.0.0.0";
             string versions = Path.Combine(Path.GetTempPath(), "versions_" + port);
             Directory.CreateDirectory(Path.Combine(versions, "532"));
             using (var archive = new ZipArchive(File.Create(Path.Combine(versions, "532", version + ".zip")), ZipArchiveMode.Create))
