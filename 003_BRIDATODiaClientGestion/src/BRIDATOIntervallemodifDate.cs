@@ -320,7 +320,7 @@ namespace BRIDATO.DiaClient.Gestion
         internal bool ComparerLogoMD5(BRIDATOEnrSociete societe, System.IO.FileInfo fichier, string snomrubrique)
         {
             if (!fichier.Exists) return false;
-            byte[] blob = base.getBlob(outilSQL.Quote(societe.sCode), snomrubrique);
+            byte[] blob = base.getBlob(societe.sCode, snomrubrique);
             if (blob == null) return false;
             using (System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create())
                 return md5.ComputeHash(blob).SequenceEqual(md5.ComputeHash(System.IO.File.ReadAllBytes(fichier.FullName)));
@@ -336,8 +336,8 @@ namespace BRIDATO.DiaClient.Gestion
         {
             if (decryptedezip)
             {
-                // The firm code is quoted before being passed as the record key.
-                if (base.getBlobToFileDecrypDezip(outilSQL.Quote(((BRIDATOEnrSociete)societe).sCode), snomrubrique, fichierResultat))
+                // The firm code is passed unquoted as the record key: getBlob quotes a string key itself.
+                if (base.getBlobToFileDecrypDezip(((BRIDATOEnrSociete)societe).sCode, snomrubrique, fichierResultat))
                 {
                     // FileInfo caches its state. Refresh makes Exists reflect the file just
                     // written.
@@ -347,7 +347,7 @@ namespace BRIDATO.DiaClient.Gestion
             }
             else
             {
-                if (base.getBlobToFile(outilSQL.Quote(((BRIDATOEnrSociete)societe).sCode), snomrubrique, fichierResultat))
+                if (base.getBlobToFile(((BRIDATOEnrSociete)societe).sCode, snomrubrique, fichierResultat))
                     {
                     fichierResultat.Refresh();
                     return fichierResultat.Exists;

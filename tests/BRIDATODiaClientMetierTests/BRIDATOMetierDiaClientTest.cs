@@ -120,6 +120,17 @@ namespace BRIDATODiaClientMetierTests
         }
 
         [TestMethod]
+        public void IxviNex_LogoDuCabinetLuDansSaSociete()
+        {
+            var logo = new byte[] { 0x89, 0x50, 0x4E, 0x47, 1, 2, 3 };
+            baseDia.Execute("UPDATE SOCIETE SET SOC_BLOB_ISUITE=@logo WHERE SOC_CODE='CAB'", ("@logo", logo));
+            var cnx = Connexion();
+            string url = new BRIDATOMetieriIxviNex(cnx).RecupererLogoCabinet("CAB");
+            Assert.AreEqual("Temp/" + cnx.GenererIdentifiantBase() + "/CAB.png", url);
+            CollectionAssert.AreEqual(logo, File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, url)));
+        }
+
+        [TestMethod]
         public void IAdmin_UtilisateurAjouteAuDossierAvecSesOptionsPuisSupprime()
         {
             var cnx = Connexion();
