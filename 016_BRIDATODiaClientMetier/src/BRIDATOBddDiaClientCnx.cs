@@ -115,17 +115,7 @@ namespace BRIDATO.DiaClient.Metier
             if (_mode == BRIDATOEnumTypeConnexion.Collaborateur && _bCreationVueSecurite)
                 creeVuesSecurite(collab.sCode);
 
-            // Licence refusée : la connexion est fermée et le collaborateur retiré avant l'exception.
-            try
-            {
-                _licence = new BRIDATOLicenceDia(this);
-            }
-            catch
-            {
-                _collabEnCours = null;
-                Deconnect();
-                throw;
-            }
+            chargeLicence();
             return true;
         }
 
@@ -138,16 +128,25 @@ namespace BRIDATO.DiaClient.Metier
                 return false;
 
             initialiseContexte(BRIDATOEnumTypeConnexion.System);
+            chargeLicence();
+            return true;
+        }
+
+        /// <summary>
+        /// Licence refusée : la connexion est fermée et le collaborateur retiré avant l'exception.
+        /// </summary>
+        private void chargeLicence()
+        {
             try
             {
                 _licence = new BRIDATOLicenceDia(this);
             }
             catch
             {
+                _collabEnCours = null;
                 Deconnect();
                 throw;
             }
-            return true;
         }
 
         private void initialiseContexte(BRIDATOEnumTypeConnexion mode)
