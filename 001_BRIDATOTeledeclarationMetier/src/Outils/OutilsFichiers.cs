@@ -236,7 +236,9 @@ namespace BRIDATO.Teledeclaration.Metier.Outils
             }
             // The trailing separator makes the prefix test below reject sibling folders, such as
             // "out2" when the target is "out".
-            repertoire += Path.DirectorySeparatorChar;
+            repertoire = Path.GetFullPath(repertoire);
+            if (!repertoire.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                repertoire += Path.DirectorySeparatorChar;
 
             using (ZipArchive archive = ZipFile.OpenRead(FichierGZIP))
             {
@@ -247,16 +249,20 @@ namespace BRIDATO.Teledeclaration.Metier.Outils
                     //Si le nom de fichier commence bien par le répertoire de destination, il peut être extrait
                     if (destinationFileName.StartsWith(repertoire, StringComparison.Ordinal))
                     {
-                        // Only the last three characters are checked, without the dot. An entry
-                        // name shorter than three characters throws, and a directory entry has an
-                        // empty Name.
-                        if (entry.Name.Substring(entry.Name.Length - 3).ToUpper() == "XML")
+                        if (entry.Name == "")
                         {
-                            fichierXML = entry.Name;
+                            Directory.CreateDirectory(destinationFileName);
+                            continue;
                         }
-                        else if (entry.Name.Substring(entry.Name.Length - 3).ToUpper() == "PDF")
+                        // Only the last three characters are checked, without the dot. An entry
+                        // name shorter than three characters is not matched.
+                        if (entry.Name.Length >= 3 && entry.Name.Substring(entry.Name.Length - 3).ToUpper() == "XML")
                         {
-                            fichierPDF = entry.Name;
+                            fichierXML = entry.FullName;
+                        }
+                        else if (entry.Name.Length >= 3 && entry.Name.Substring(entry.Name.Length - 3).ToUpper() == "PDF")
+                        {
+                            fichierPDF = entry.FullName;
                         }
                         // ExtractToFile without overwrite throws on an existing file, so the old
                         // copy is removed first.
@@ -264,6 +270,7 @@ namespace BRIDATO.Teledeclaration.Metier.Outils
                         {
                             File.Delete(destinationFileName);
                         }
+                        Directory.CreateDirectory(Path.GetDirectoryName(destinationFileName));
                         entry.ExtractToFile(destinationFileName);
                     }
                 }
