@@ -26,7 +26,7 @@ namespace BRIDATO.BaseSyteme.Metier
         {
             string sSGBD = "MYSQL";
 
-            BRIDATO.SQL.BRIDATOBddMySQLCnx oCnx = new BRIDATO.SQL.BRIDATOBddMySQLCnx();
+            BRIDATO.SQL.BRIDATOBddMySQLCnx oCnx = this;
 
             // This first connection targets the server only, because the system database may not
             // exist yet.
