@@ -101,8 +101,8 @@ namespace BRIDATO.DiaClient.Gestion.Attribut
                         return new string[] { "v_adresse_" + iDiaClient.sCodeCollabSecurite };
 
                     case BRIDATOSecuriteDiaClient.Collaborateur:
-                        // Both cases return the address view name.
-                        return new string[] { "v_adresse_" + iDiaClient.sCodeCollabSecurite };
+                        // Returns the staff-code view name.
+                        return new string[] { "v_collab_" + iDiaClient.sCodeCollabSecurite };
                 }
             }
 
