@@ -23,7 +23,10 @@ namespace BRIDATO.DiaClient.Gestion
 
             public int GetHashCode(BRIDATOAdrCorresp obj)
             {
-                return (obj.oCorresp != null ? obj.oCorresp.GetHashCode() : "NULL".GetHashCode()) +
+                if (obj.oCorresp == null)
+                    return "NULL".GetHashCode();
+                object id = obj.oCorresp.idId;
+                return (id != null ? id.GetHashCode() : "NULL".GetHashCode()) +
                         (obj.fonction != null ? obj.fonction.GetHashCode() : "NULL".GetHashCode());
             }
         }
