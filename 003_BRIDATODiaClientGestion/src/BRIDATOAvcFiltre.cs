@@ -61,8 +61,8 @@ namespace BRIDATO.DiaClient.Gestion
 
 			if (iAdrId > 0)
 				answer += " AND " + outilSQL.construitConditionEgal((decimal)iAdrId, "ADR_ID");
-			// Unlike the other fields, a null idInfent passes this test and adds a condition.
-			if (idInfent != "")
+			// Like the other fields, idInfent adds a condition only when it is set.
+			if (!string.IsNullOrEmpty(idInfent))
 				answer += " AND " + outilSQL.construitConditionEgal(idInfent, "AVCPRODSUIVI_INFENT");
 			if (!string.IsNullOrEmpty(Nic))
 				answer += " AND " + outilSQL.construitConditionEgal(Nic, "AVCPRODADR_REGROUP");
