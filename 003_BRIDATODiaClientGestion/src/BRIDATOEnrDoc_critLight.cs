@@ -118,6 +118,7 @@ namespace BRIDATO.DiaClient.Gestion
                         value = value.Substring(0, 50);
                     }
                     private_sValeur = value;
+                    AjouteHistoriqueModification("private_sValeur");
                 }
             }
         }
