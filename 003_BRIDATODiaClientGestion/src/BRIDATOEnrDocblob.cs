@@ -13,10 +13,9 @@ namespace BRIDATO.DiaClient.Gestion
         [BRIDATOAttributRubriqueBdd("DOCBLOB_ID", true, default(BRIDATOAttributRubriqueBdd.ACDSQLConst), true, false, 1, 0)]
         private Int64 private_idId;
         /// <summary>
-        /// The getter returns only the first 10 characters and throws when the stored value is null
-        /// or shorter than 10.
+        /// The getter returns at most the first 10 characters, and null when the stored value is null.
         /// </summary>
-        public string sCodeDeloc { get { return _CodeDeloc.Substring(0, 10); } set { _CodeDeloc= value; } }
+        public string sCodeDeloc { get { return (_CodeDeloc == null || _CodeDeloc.Length <= 10) ? _CodeDeloc : _CodeDeloc.Substring(0, 10); } set { _CodeDeloc= value; } }
         #endregion
         #region Constructeur
         public BRIDATOEnrDocblob() { }
