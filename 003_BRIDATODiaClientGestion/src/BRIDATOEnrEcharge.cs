@@ -18,7 +18,7 @@ namespace BRIDATO.DiaClient.Gestion {
 		/// </summary>
 		[BRIDATOAttributRubriqueBdd("EXO_CODE", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.SQLCONSTRAINT_NONE, true, false, 6, 10)]
 		private String private_sExoCode = "";
-		[BRIDATOAttributRubriqueBdd("MISS_ID", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.SQLCONSTRAINT_NONE, true, false, 6, 0)]
+		[BRIDATOAttributRubriqueBdd("MISS_ID", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.SQLCONSTRAINT_NONE, true, false, 7, 0)]
 		private long private_idMiss = 0;
 		[BRIDATOAttributRubriqueBdd("MISS_CODE", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.SQLCONSTRAINT_NONE, true, false, 6, 10)]
 		private String private_sMissCode = "";
