@@ -97,7 +97,7 @@ namespace BRIDATO.DiaClient.Gestion
             }
 
         /// <summary>
-        /// The column holds 4 characters in "HHMM" form, while the check below uses the HHMMSS
+        /// The column holds 4 characters in "HHMM" form, and the check below uses the HHMM
         /// format.
         /// </summary>
         [BRIDATOAttributRubriqueBdd("HJOU_HEURE_AM_DEB", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.NULL, true, false, 6, 4)]
@@ -119,7 +119,7 @@ namespace BRIDATO.DiaClient.Gestion
                     {
                     // A time that fails validation throws before the field is changed, so the old
                     // value and the history stay as they were.
-                    if (!string.IsNullOrEmpty(value) && !BRIDATO.Util.BRIDATOHeure.HeureValide(value, BRIDATOHeure.Format.FormatHHMMSS))
+                    if (!string.IsNullOrEmpty(value) && !BRIDATO.Util.BRIDATOHeure.HeureValide(value, BRIDATOHeure.Format.HHMM))
                         {
                         throw new BRIDATOEnrExceptionHeureInvalide("Heure  invalide (heure début matinée) ");
                         }
@@ -146,7 +146,7 @@ namespace BRIDATO.DiaClient.Gestion
                     {
                     // Each time is checked on its own; nothing ensures the end comes after the
                     // start.
-                    if (!string.IsNullOrEmpty(value) && !BRIDATO.Util.BRIDATOHeure.HeureValide(value, BRIDATOHeure.Format.FormatHHMMSS))
+                    if (!string.IsNullOrEmpty(value) && !BRIDATO.Util.BRIDATOHeure.HeureValide(value, BRIDATOHeure.Format.HHMM))
                         {
                         throw new BRIDATOEnrExceptionHeureInvalide("Heure  invalide (heure fin matinée) ");
                         }
@@ -173,7 +173,7 @@ namespace BRIDATO.DiaClient.Gestion
                     {
                     // The afternoon times follow the same rules as the morning times and are not
                     // compared with them.
-                    if (!string.IsNullOrEmpty(value) && !BRIDATO.Util.BRIDATOHeure.HeureValide(value, BRIDATOHeure.Format.FormatHHMMSS))
+                    if (!string.IsNullOrEmpty(value) && !BRIDATO.Util.BRIDATOHeure.HeureValide(value, BRIDATOHeure.Format.HHMM))
                         {
                         throw new BRIDATOEnrExceptionHeureInvalide("Heure  invalide (heure début aprés midi) ");
                         }
@@ -198,7 +198,7 @@ namespace BRIDATO.DiaClient.Gestion
 
                 if (value != this.private_hHeurePmFin)
                     {
-                    if (!string.IsNullOrEmpty(value) && !BRIDATO.Util.BRIDATOHeure.HeureValide(value, BRIDATOHeure.Format.FormatHHMMSS))
+                    if (!string.IsNullOrEmpty(value) && !BRIDATO.Util.BRIDATOHeure.HeureValide(value, BRIDATOHeure.Format.HHMM))
                         {
                         throw new BRIDATOEnrExceptionHeureInvalide("Heure  invalide (heure fin aprés midi) ");
                         }
