@@ -21,12 +21,12 @@ namespace BRIDATO.DiaClient.Gestion
             // filter stays "1" and matches every row.
             string sQuery = "1";
 
-            // A range is applied if either date is set. An unset bound then goes in as
-            // DateTime.MinValue.
+            // A range is applied if either date is set. An unset start then goes in as
+            // DateTime.MinValue and an unset end as DateTime.MaxValue.
             if (debut != DateTime.MinValue || fin != DateTime.MinValue)
             {
                 string sDebut = BRIDATODate.DateTimeVersDateChaine(debut, BRIDATODate.Format.SQL);
-                string sFin = BRIDATODate.DateTimeVersDateChaine(fin, BRIDATODate.Format.SQL);
+                string sFin = BRIDATODate.DateTimeVersDateChaine(fin != DateTime.MinValue ? fin : DateTime.MaxValue, BRIDATODate.Format.SQL);
                 sQuery += " AND " + oChaine.construitConditionBetween(sDebut, sFin, "TEMPS_DATE");
             }
 
