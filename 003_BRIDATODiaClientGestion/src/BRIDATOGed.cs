@@ -501,7 +501,7 @@ namespace BRIDATO.DiaClient.Gestion
                 List<BRIDATOEnrArboged> filsOk = new List<BRIDATOEnrArboged>();
                 foreach (BRIDATOEnrArboged oFils in branche.fils)
                 {
-                    int iLocalNbCritereOk = nbBranchesDansCritere(oFils, criteres, iNbCritereOk);
+                    int iLocalNbCritereOk = nbBranchesDansCritere(oFils, new List<Critere>(criteres), iNbCritereOk);
                     if (this.testNbCriteresValide(iLocalNbCritereOk))
                     {
                         filsOk.Add(oFils);
