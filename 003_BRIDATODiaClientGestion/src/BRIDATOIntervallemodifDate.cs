@@ -133,9 +133,12 @@ namespace BRIDATO.DiaClient.Gestion
                             }
                             return T;
                         }).ToArray();
-                        // The firm of the current address is always added, even if no address
-                        // points to it.
-                        axSec.ajoutesociete(cnxdia.adresseEnCours.oSociete.sCode);
+                        // The firm of the current address, when it has one, is added even if no
+                        // address points to it.
+                        if (cnxdia.adresseEnCours.oSociete != null)
+                        {
+                            axSec.ajoutesociete(cnxdia.adresseEnCours.oSociete.sCode);
+                        }
                   
                       socSecurite = axSec;
                         break;
