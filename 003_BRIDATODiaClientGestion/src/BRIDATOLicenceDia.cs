@@ -739,6 +739,7 @@ namespace BRIDATO.DiaClient.Gestion
         internal Banque(BRIDATOEnrRelation relation, Int64 relidBanqueDefaut)
         {
             Libelle = relation.sLibelle;
+            Rel_ADR_ID = relation.oAdresseID != null ? relation.oAdresseID.idId : 0;
             if (relation.idAdr != Rel_ADR_ID)
             {
                 if (relation.oBanque_cltID != null)
