@@ -187,6 +187,7 @@ namespace BRIDATO.DiaClient.Gestion
                 }
                 catch
                 {
+                    throw;
                 }
                 finally
                 {
@@ -206,6 +207,7 @@ namespace BRIDATO.DiaClient.Gestion
                 }
                 catch
                 {
+                    throw;
                 }
                 finally
                 {
@@ -393,9 +395,9 @@ namespace BRIDATO.DiaClient.Gestion
                 FtpWebResponse response = (FtpWebResponse)request.GetResponse();
                 Stream responseStream = response.GetResponseStream();
 
-                // OpenOrCreate does not truncate, so an existing longer target keeps its old
-                // trailing bytes beyond what is written here.
-                FileStream fs = new FileStream(fichierResultat.FullName, FileMode.OpenOrCreate);
+                // Create truncates an existing target, so no old trailing bytes remain beyond
+                // what is written here.
+                FileStream fs = new FileStream(fichierResultat.FullName, FileMode.Create);
                
                 byte[] buffer = new byte[1024];
                 int bytesRead = 0;
@@ -432,6 +434,7 @@ namespace BRIDATO.DiaClient.Gestion
                 request.Credentials = new NetworkCredential(sUser, sPass);
 
                 FtpWebResponse response = (FtpWebResponse)request.GetResponse();
+                response.Close();
 
                 // Only CommandOK and FileActionOK count as a successful delete; any other status
                 // throws.
