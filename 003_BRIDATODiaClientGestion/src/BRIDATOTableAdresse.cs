@@ -92,10 +92,9 @@ namespace BRIDATO.DiaClient.Gestion
 
         public BRIDATOEnrAdresse getDossierPrecedent(BRIDATOEnrAdresse adresse)
         {
-            SQLSelectEnregistrementsAvecSecurite("ADR_CODE <" + outilSQL.Quote(adresse.sCode), "ADR_CODE", "LIMIT 1");
+            SQLSelectEnregistrementsAvecSecurite("ADR_CODE <" + outilSQL.Quote(adresse.sCode), "ADR_CODE DESC", "LIMIT 1");
             // No record with a smaller code returns the given record itself, never null; the query
-            // still sorts ascending, so the row taken is the smallest code below, not the nearest
-            // one.
+            // sorts descending, so the row taken is the nearest code below.
             if (!premierEnregistrementExist(out BRIDATOEnrAdresse dossier))
             {
                 dossier = adresse;
