@@ -672,11 +672,15 @@ namespace BRIDATO.DiaClient.Gestion {
 				}
 				else
 				{
-					// Each pass overwrites oArboged, so the last entry of filsInvisible is the one
-					// the document keeps.
+					// The document keeps the first entry of filsInvisible that includes its
+					// filing id.
 					foreach (BRIDATOEnrArboged InVisiblePDC in planDeClassement.filsInvisible)
 					{
-						doc.oArboged = InVisiblePDC;
+						if (InVisiblePDC.isArboGedIdInclue(doc.idArboged))
+						{
+							doc.oArboged = InVisiblePDC;
+							break;
+						}
 					}
 				}
 			}
@@ -1264,6 +1268,10 @@ namespace BRIDATO.DiaClient.Gestion {
 				{
 					if(genreOk(CodesGenreAFiltrer, arboged))
 					{
+						if (arboged.idParent == 0)
+						{
+							return false;
+						}
 						bool arBoGedparentTrouve = recupArbogedDepuisCollections(arboged.idParent, out BRIDATOEnrArboged arbogedParent);
 						if (arBoGedparentTrouve)
 						{
