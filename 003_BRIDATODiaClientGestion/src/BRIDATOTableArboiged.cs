@@ -77,13 +77,14 @@ namespace BRIDATO.DiaClient.Gestion
                             else
                             {
                                 // The parent is still waiting to be placed: that parent is made
-                                // visible and the child is recorded as placed, but it is not
-                                // attached to any parent.
+                                // visible and the child is attached beneath it and recorded as
+                                // placed.
                                 BRIDATOArboiGed parentAbandonne = null;
                                 dictArboigedATraiter.TryGetValue(arbogedTraite.arboiged.idParent, out parentAbandonne);
                                 if (parentAbandonne != null)
                                 {
                                     parentAbandonne.bVisible = true;
+                                    parentAbandonne.ajouteFils(arbogedTraite);
                                     dictArboigedPDC.Add(arbogedTraite.arboiged.idId, arbogedTraite);
                                     dictArboigedATraiter.Remove(arbogedTraite.arboiged.idId);
                                     bBoucle = true;
