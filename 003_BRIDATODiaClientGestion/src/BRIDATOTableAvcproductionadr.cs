@@ -200,12 +200,12 @@ namespace BRIDATO.DiaClient.Gestion
                             {
                                 if (string.IsNullOrEmpty(_nic))
                                     continue;
-                                // When any group value lacks a stored row, every row of this code
-                                // and client is removed, not only that group's rows.
+                                // When a group value lacks a stored row, only that group's rows of
+                                // this code and client are removed.
                                 if (ladrtemp.Where(T => T.sRegroup == _nic && T.idId > 0).Count() == 0)
                                 {
 
-                                    ladrdel.AddRange(ladrtemp);
+                                    ladrdel.AddRange(ladrtemp.Where(T => T.sRegroup == _nic));
 
                                 }
 
