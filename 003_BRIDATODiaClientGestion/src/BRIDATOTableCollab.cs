@@ -175,7 +175,7 @@ namespace BRIDATO.DiaClient.Gestion
                 case BRIDATOEnumListePlanning.presence._PRESENCE_SOUS_TYPE_SORTIS:
                     // Leavers are selected by the leaving date column; any other presence type
                     // adds no date filter, so everyone passes.
-                    sWhere += " AND ( COL_DATE_SORTIE <> '' OR COL_DATE_SORTIE <= " + outilSQL.Quote(BRIDATODate.DateTimeVersDateChaine(DateTime.Now, BRIDATODate.Format.PourSQL)) + ")";
+                    sWhere += " AND ( COL_DATE_SORTIE <> '' AND COL_DATE_SORTIE <= " + outilSQL.Quote(BRIDATODate.DateTimeVersDateChaine(DateTime.Now, BRIDATODate.Format.PourSQL)) + ")";
                     break;
             }
 
