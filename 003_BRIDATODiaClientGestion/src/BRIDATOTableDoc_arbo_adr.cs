@@ -133,7 +133,7 @@ namespace BRIDATO.DiaClient.Gestion
                 condition += filtreGed.getConditionSQL(cnx);
             }
             // The count is the first value returned by SQLCompte.
-            return Convert.ToInt32(this.SQLCompte(retour, condition, "*").Values.ElementAt(0));
+            return Convert.ToInt32(this.SQLCompte(retour, condition, "*").Values.FirstOrDefault());
         }
 
         /// <summary>
@@ -781,7 +781,7 @@ namespace BRIDATO.DiaClient.Gestion
             if (daa.oDocument != null && daa.oDocument.idId > 0)
             {
                 strDocId[0] = "DOC_ARBO_ADR.DOC_ID";
-                var test = this.SQLCompte(strDocId, "DOC_ARBO_ADR.DAA_ID=" + daaid.ToString(), "*");
+                var test = this.SQLCompte(strDocId, "DOC_ARBO_ADR.DOC_ID=" + daa.oDocument.idId.ToString(), "*");
 
                 // The document row and its logs are removed only when the count is below 2. The
                 // logs are removed only if the document delete succeeds.

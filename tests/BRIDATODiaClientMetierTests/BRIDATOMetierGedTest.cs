@@ -99,6 +99,19 @@ namespace BRIDATODiaClientMetierTests
         }
 
         [TestMethod]
+        public void Ged_SuppressionDUnLienGardeLeDocumentEncoreClasseAilleurs()
+        {
+            var ged = new BRIDATOMetierGed(Connexion());
+            var statuts = ged.SauvegarderArboged(new BRIDATOEnrArboged { sLibelle = "Statuts" });
+            var daa = ged.ajouteDocument(new BRIDATOEnrDoc_arbo_adr { idAdr = 1, idArboged = statuts.idId, oDocument = new BRIDATOEnrDocument { sNom = "statuts" } }, Fichier("statuts"));
+            // Le même document est aussi classé dans le dossier 2.
+            Execute("INSERT INTO DOC_ARBO_ADR (DAA_ID, ADR_ID, ARBOGED_ID, DOCBLOB_ID, DOC_ID) VALUES (900, 2, " + statuts.idId + ", " + daa.idDocblob + ", " + daa.oDocument.idId + ")");
+
+            Assert.IsTrue(ged.supprimeDocument(daa.idId));
+            Assert.AreEqual(1L, Convert.ToInt64(baseDia.Scalaire("SELECT COUNT(*) FROM DOCUMENT WHERE DOC_ID=" + daa.oDocument.idId)));
+        }
+
+        [TestMethod]
         public void GedPaie_DsnDeposeePuisPasseeEnHistoriqueDansLesPlansSysteme()
         {
             var cnx = Connexion();
