@@ -120,15 +120,18 @@ namespace BRIDATO.DiaClient.Gestion
                 sCondition += filtreGed.getConditionSQL(cnx);
             }
 
-            // Unlike the other methods, this line reads filtreGed even when it is null.
-            SQLSelectEnregistrementsAvecSecurite(sCondition, filtreGed.getOrderBy(), filtreGed.getLimit());
+            // Without a filter, the default ordering applies and no limit is set.
+            if (filtreGed != null)
+                SQLSelectEnregistrementsAvecSecurite(sCondition, filtreGed.getOrderBy(), filtreGed.getLimit());
+            else
+                SQLSelectEnregistrementsAvecSecurite(sCondition);
             if (this.enregistrements.Length > 0)
             {
                 // Criteria and filing-plan nodes are attached only when the filter asks for them,
                 // each one as a single extra batch query over every loaded document.
-                if (filtreGed.Criteres)
+                if (filtreGed != null && filtreGed.Criteres)
                     AffecteCriteresDocuments(this.enregistrements.Select(T => T.oDoc_arbo_adr).ToArray());
-                if (filtreGed.Arborescence)
+                if (filtreGed != null && filtreGed.Arborescence)
                 {
                     BRIDATOTableArboged tableArboged = new BRIDATOTableArboged(cnx);
                     tableArboged.AffecterArbogedAuxDocuments(this.enregistrements.Select(T => T.oDoc_arbo_adr).ToArray());
