@@ -27,7 +27,7 @@ namespace BRIDATO.DiaClient.Gestion
         [BRIDATOAttributCleExterneBdd("doc_arbo_adrs", "DOC_CRIT.DAA_ID", "DOC_ARBO_ADR.DAA_ID", 1, 301)]
         private BRIDATOEnrDoc_arbo_adrMemo private_oDoc_arbo_adr;
 
-        public override System.Type getTypeBRIDATOTable() { return typeof(BRIDATOTableDoc_arbo_adrMemo); }
+        public override System.Type getTypeBRIDATOTable() { return typeof(BRIDATOTableDoc_critMemo); }
 
         public BRIDATOEnrDoc_arbo_adrMemo oDoc_arbo_adr
         {
