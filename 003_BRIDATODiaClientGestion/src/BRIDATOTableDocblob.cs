@@ -200,8 +200,8 @@ namespace BRIDATO.DiaClient.Gestion
                 BRIDATOEnrDocblob cEnrD = new BRIDATOEnrDocblob();
                 cEnrD.idId = daa.idDocblob;
                 cEnrD.sCodeDeloc=enrLocalisation.sCode;
-                // Unlike the blob calls, this name is not prefixed with the DBLOB database.
-                prepareblob("docblob_" + daa.idAdr.ToString());
+                // Like the blob calls, this name is prefixed with the DBLOB database.
+                prepareblob(gettable("docblob_" + daa.idAdr.ToString()));
                 SauvegardeEnregistrement(cEnrD);
                 this.shema._sNomTable = "docblob";
             }
@@ -212,11 +212,12 @@ namespace BRIDATO.DiaClient.Gestion
             FileInfo sFile, 
             bool crypte = true)
         {
-            // The schema name is set without the DBLOB prefix and is not reset at the end of this
-            // method.
-            shema._sNomTable = "docblob_" + daa.idAdr.ToString();
+            // The schema name is set with the DBLOB prefix and is reset once the code has been
+            // read.
+            shema._sNomTable = gettable("docblob_" + daa.idAdr.ToString());
 
             string sCodeDel = getCodeDeloc(daa.idDocblob,"DOCBLOB_BLOB");
+            this.shema._sNomTable = "docblob";
             if (string.IsNullOrEmpty(sCodeDel))
             {
                 setBlob(daa, sFile, crypte);
@@ -236,8 +237,9 @@ namespace BRIDATO.DiaClient.Gestion
 
         public bool delDocumentGed(BRIDATOEnrDoc_arbo_adr daa)
         {
-            shema._sNomTable = "docblob_"+daa.idAdr.ToString();
+            shema._sNomTable = gettable("docblob_"+daa.idAdr.ToString());
             string sCodeDel=getCodeDeloc(daa.idDocblob,"DOCBLOB_BLOB");
+            this.shema._sNomTable = "docblob";
                                                                             
             if (string.IsNullOrEmpty(sCodeDel))
             {
@@ -268,7 +270,7 @@ namespace BRIDATO.DiaClient.Gestion
             // A separate table instance is used so that the schema name of this one stays
             // unchanged.
             BRIDATOTableDocblob tblClient=new BRIDATOTableDocblob(cnx);
-            tblClient.shema._sNomTable = "docblob_" + adrid.ToString();
+            tblClient.shema._sNomTable = gettable("docblob_" + adrid.ToString());
             return tblClient.getCodeDeloc(docblobid, "DOCBLOB_BLOB");
         }
 
