@@ -85,8 +85,8 @@ namespace BRIDATO.DiaClient.Gestion {
 			IACDConnexionDia cnxdia = (IACDConnexionDia)cnx;
 			if (cnxdia.estUnCollaborateur && cnxdia.collabEnCours.sCode != collabEncours) {
 				collabEncours = cnxdia.collabEnCours.sCode;
-				// The list is built only while it is null, so after a change of staff member the
-				// code is updated but the earlier list is kept.
+				// The earlier list is cleared on a change of staff member so it is rebuilt below.
+				this.limitationsrubriqueCollabEnCours = null;
 				if (this.limitationsrubriqueCollabEnCours == null) {
 					// A separate table instance runs the query so this instance's own record set
 					// is not replaced.

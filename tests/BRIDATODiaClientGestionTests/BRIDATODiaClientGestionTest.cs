@@ -118,5 +118,19 @@ namespace BRIDATODiaClientGestionTests
             Assert.IsFalse(Connexion(BRIDATOEnumTypeConnexion.Collaborateur, new BRIDATOEnrCollab { sCode = "C2" }).Securite.isSecurise(BRIDATOEnumSecuriteFct.FCT_TEMPS_FORCE));
             Assert.IsFalse(Connexion(BRIDATOEnumTypeConnexion.Client).Securite.isSecurise(BRIDATOEnumSecuriteFct.FCT_TEMPS_FORCE));
         }
+
+        [TestMethod]
+        public void Securite_ChangementDeCollaborateur_RubriquesDuNouveauCollaborateur()
+        {
+            Execute("INSERT INTO PROFILFCT_ARBO (PROFILFCT_CODE, PROFILFCT_LIBELLE, PROFILFCT_CODE_PARENT) VALUES ('P3', 'Stagiaires', '')");
+            Execute("INSERT INTO PROFILFCT_COLLAB (PROFILFCT_CODE, COL_CODE) VALUES ('P3', 'C3')");
+            Execute("INSERT INTO DROITFCT_RUBRIQUE (DTRUB_TABLE, DTRUB_RUBRIQUE, DTRUB_I_SEC, PROFILFCT_CODE) VALUES ('TEMPS', 'TEMPS_MEMO', 1, 'P3')");
+
+            var cnx = Connexion(BRIDATOEnumTypeConnexion.Collaborateur, new BRIDATOEnrCollab { sCode = "C3" });
+            Assert.AreEqual(BRIDATOEnumSecuriteRubrique.Lecture, cnx.Securite.recupSecuriteRubrique(TEMPS.TEMPS_MEMO));
+            // Le collaborateur de la connexion change : ce sont ses propres limitations qui s'appliquent.
+            cnx.collabEnCours = new BRIDATOEnrCollab { sCode = "C4" };
+            Assert.AreEqual(BRIDATOEnumSecuriteRubrique.Aucune, cnx.Securite.recupSecuriteRubrique(TEMPS.TEMPS_MEMO));
+        }
     }
 }
