@@ -71,7 +71,7 @@ namespace BRIDATO.DiaClient.Gestion
         {
             // valideNomFichier drops forbidden characters, so a shorter result means the name
             // contained one. This check runs before any file or counter work.
-            if (BRIDATOFile.valideNomFichier(pdoc.sNomFichier).Length != pdoc.sNomFichier.Length)
+            if (!string.IsNullOrEmpty(pdoc.sNomFichier) && BRIDATOFile.valideNomFichier(pdoc.sNomFichier).Length != pdoc.sNomFichier.Length)
                 throw new BRIDATOException("Le nom de votre fichier n'est pas valide, il ne doit pas contenir de caractères spéciaux ( \\ / : * ? \"\" < > | )");
 
             BRIDATOLog.Log(BRIDATOEnumLogMetier.Technique, BRIDATOEnumLogClasse.TECHNI, "Stockage du fichier " + sFile);
@@ -79,6 +79,8 @@ namespace BRIDATO.DiaClient.Gestion
             FileInfo fi = new FileInfo(sFile);
             if (fi == null || !fi.Exists)
                 throw new BRIDATOException("Le fichier " + sFile + " n'existe pas ou est inaccessible.");
+            if (string.IsNullOrEmpty(pdoc.sNomFichier))
+                pdoc.sNomFichier = fi.Name;
 
             // The backup copy is taken from this file. It is the original file even when fi is
             // later replaced by a converted PDF.
