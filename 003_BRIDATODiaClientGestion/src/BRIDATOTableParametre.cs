@@ -30,7 +30,7 @@ namespace BRIDATO.DiaClient.Gestion
                 {
                     // A client sees no per-user values, only shared ones and those of the client's
                     // company.
-                    sql += "COL_CODE='' AND (SOC_CODE=" + outilSQL.Quote(cnxDia.adresseEnCours.oSociete.sCode) + " OR  SOC_CODE= '')";
+                    sql += "COL_CODE='' AND (SOC_CODE=" + outilSQL.Quote(cnxDia.adresseEnCours.oSociete?.sCode) + " OR  SOC_CODE= '')";
                 }
             }
 
