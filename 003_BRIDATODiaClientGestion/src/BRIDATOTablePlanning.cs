@@ -433,6 +433,10 @@ namespace BRIDATO.DiaClient.Gestion
         {
             if (placorresps == null || placorresps.Length == 0)
             {
+                if (planning.planning_corresps != null && planning.planning_corresps.Length > 0)
+                {
+                    new BRIDATOTablePlanning_corresp(cnx).DeleteEnregistrements(planning.planning_corresps);
+                }
                 planning.planning_corresps = null;
                 return;
             }
