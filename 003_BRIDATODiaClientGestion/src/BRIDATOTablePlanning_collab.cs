@@ -83,7 +83,7 @@ namespace BRIDATO.DiaClient.Gestion
                 // BETWEEN is inclusive, so appointments that only touch are also fetched; they are
                 // not conflicts. For example, an existing one ending at 1200 does not clash with a
                 // new one starting at 1200.
-                if (debutexistant != fin && finexistant != debut)
+                if (debutexistant != (planning.dDateFin + planning.hHeureFin) && finexistant != (planning.dDateDeb + planning.hHeureDeb))
                 {
                     // A private appointment's subject is kept out of the message.
                     if (enrexistant.oPlanning.bPrive)
