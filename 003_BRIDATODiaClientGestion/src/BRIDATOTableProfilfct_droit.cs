@@ -115,8 +115,9 @@ namespace BRIDATO.DiaClient.Gestion
             if (connexionDia.estUnCollaborateur && connexionDia.collabEnCours.sCode != this.collabEncours)
             {
                 this.collabEncours = connexionDia.collabEnCours.sCode;
-                // Fills the list only while it is still null. After the first load, a change of
-                // employee updates collabEncours but keeps the previous list.
+                limitationsCollabEnCours = null;
+                // Fills the list only while it is still null. A change of employee clears the
+                // previous list, so it is reloaded for the new employee.
                 if (limitationsCollabEnCours == null)
                 {
                     // A separate table instance, so the query does not overwrite this instance's
