@@ -60,6 +60,10 @@ namespace BRIDATO.DiaClient.Gestion
             {
                 throw new BRIDATOException("Profil de connexion non autorisé à visualiser ces données.");
             }
+            if (filtre == null)
+            {
+                filtre = new BRIDATOFiltreTemps();
+            }
             filtre.collab = cnx.collabEnCours;
             this.SQLSelectEnregistrements(filtre.ToSqlQuery(this.cnx),"","");
             return this.enregistrements.OrderBy(T => T.dDate).ToArray();
