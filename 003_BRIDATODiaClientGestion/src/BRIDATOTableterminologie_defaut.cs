@@ -42,7 +42,7 @@ namespace BRIDATO.DiaClient.Gestion
         {
             // Fills the cache on the first call only; every later call reuses what was loaded
             // then.
-            initTerminologies(BRIDATOEnumTerminologieLangue.FRANCE);
+            initTerminologies(langue);
 
             BRIDATOTerminologie terminologie;
             if (dictterminologies.TryGetValue(code.ToUpper(), out terminologie))
@@ -107,7 +107,7 @@ namespace BRIDATO.DiaClient.Gestion
         /// </summary>
         public BRIDATOTerminologie[] getTerminologies(BRIDATOEnumTerminologieLangue langue = BRIDATOEnumTerminologieLangue.FRANCE)
         {
-            initTerminologies(BRIDATOEnumTerminologieLangue.FRANCE);
+            initTerminologies(langue);
             return dictterminologies.Select(T => T.Value).ToArray();
         }
         /// <summary>
