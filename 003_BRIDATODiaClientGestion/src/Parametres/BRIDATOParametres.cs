@@ -115,6 +115,8 @@ namespace BRIDATO.DiaClient.Gestion.Parametres
         {
             // On va recupérer en index 0 toutes les entrées
             // On ne veut pas les doublons et le plus faible niveau
+            if (parametrePersonnalises == null)
+                parametrePersonnalises = tableParametre.recupParametres();
             return parametrePersonnalises.Where(T => T.sSection == sSection && string.IsNullOrEmpty(T.sSocCode) && string.IsNullOrEmpty(T.sColCode)).Select(T => T.sEntree).ToArray();
         }
 
@@ -360,7 +362,7 @@ namespace BRIDATO.DiaClient.Gestion.Parametres
             Func<IACDEnrParametre, bool> condition;
             // Si c'est base générale, je verifie sur la section et la clé
             if (sCodeCollab == null && sCodeCabinet == null)
-                condition = T => T.sSection == sSection && T.sEntree == sCle;
+                condition = T => T.sSection == sSection && T.sEntree == sCle && string.IsNullOrEmpty(T.sSocCode) && string.IsNullOrEmpty(T.sColCode);
             // Si je suis sur un cabinet , je verifie aussi que le code cabinet
             // soit == null soit égal à la base en cours
             else if (sCodeCollab == null)
