@@ -56,6 +56,8 @@ namespace TelreRa
     {
         private static EndpointAddress ServiceAddress;
         private static IBridatoErrorService ServiceProxy;
+        [ThreadStatic]
+        private static int _essais;
 
         public static void NouveauMessage(string message)
         {
@@ -96,10 +98,20 @@ namespace TelreRa
             catch (Exception)
             {
                 // On any send failure the proxy is dropped and the call recurses, relaunching the
-                // viewer if needed; this has no retry limit.
+                // viewer if needed; after 100 retries 100 ms apart the failure is passed to the caller.
                 ServiceAddress = null;
                 ServiceProxy = null;
-                NouveauMessage(message);
+                if (_essais >= 100) throw;
+                _essais++;
+                try
+                {
+                    Thread.Sleep(100);
+                    NouveauMessage(message);
+                }
+                finally
+                {
+                    _essais--;
+                }
             }
             #endregion
         }
