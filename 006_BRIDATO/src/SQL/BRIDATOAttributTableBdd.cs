@@ -45,7 +45,8 @@ namespace BRIDATO.SQL
             {
                 _iVersionBase = value;
                 // The version is pushed to every joined table, so tabTables must be set before
-                // this setter runs. If it is null, the foreach throws.
+                // this setter runs. If it is null, there are no joined tables to update.
+                if (tabTables != null)
                 foreach (BRIDATOAttributTableBdd ttable in tabTables)
                 {
                     ttable.iVersionBase = value;
