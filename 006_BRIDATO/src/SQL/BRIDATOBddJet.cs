@@ -74,8 +74,9 @@ namespace BRIDATO.SQL
                 ("@file", buffer);
                 dataParameter.OleDbType = OleDbType.LongVarBinary;
                 dataParameter.Size = buffer.Length;
-                // The parameter is added to the shared command and never removed, so later calls
-                // on this instance still carry it.
+                // Earlier parameters are cleared first; the new one stays on the shared command
+                // until the next ExecBlob on this instance.
+                cmd.Parameters.Clear();
                 cmd.Parameters.Add(dataParameter);
                 dataReader = cmd.ExecuteReader();
                 dataReader.Close();
@@ -153,7 +154,7 @@ namespace BRIDATO.SQL
             try
             {
                 string rqLastId = @"SELECT @@IDENTITY;"; ;
-                if (Exec(rqLastId))
+                if (Exec(rqLastId) && Suivant())
                 {
                     iret = ColInt(0);
                 }
