@@ -76,8 +76,9 @@ namespace BRIDATO.SQL
                 ("@file", MySqlDbType.LongBlob, buffer.Length);
                 dataParameter.Value = buffer;
 
-                // Added to the shared command without clearing, so the parameter stays on it for
-                // later calls.
+                // Clearing first drops any parameter left by an earlier call; the parameter then
+                // stays on the shared command for later calls.
+                cmd.Parameters.Clear();
                 cmd.Parameters.Add(dataParameter);
                 cmd.ExecuteNonQuery();
 
