@@ -154,5 +154,23 @@ namespace BRIDATOTests
             // Une description plus ancienne que la base est refusée.
             Assert.ThrowsException<BRIDATOException>(() => modele.majBDD(Description("article_v1.ini")));
         }
+
+        [TestMethod]
+        public void Description_MiseAJourGardeUneTableDontLeNomFinitParBck()
+        {
+            BRIDATODescriptionModele modele = new BRIDATODescriptionModele(cnx);
+            modele.creerBDD(Description("article_v1.ini"));
+            ExecuteServeur("CREATE TABLE " + sBase + ".STOCKBCK (ID INT)");
+
+            modele.majBDD(Description("article_v2.ini"));
+
+            using (MySqlConnection c = new MySqlConnection("server=127.0.0.1;user=bridato;password=bridato"))
+            using (MySqlCommand cmd = new MySqlCommand("SELECT COUNT(*) FROM information_schema.TABLES WHERE TABLE_SCHEMA = @b AND TABLE_NAME = 'STOCKBCK'", c))
+            {
+                c.Open();
+                cmd.Parameters.AddWithValue("@b", sBase);
+                Assert.AreEqual(1L, Convert.ToInt64(cmd.ExecuteScalar()));
+            }
+        }
     }
 }

@@ -124,7 +124,7 @@ namespace BRIDATO.SQL
             {
                 using (BRIDATOBddMySQL nCmd = new BRIDATOBddMySQL(this))
                 {
-                    if (nCmd.Exec("show tables like '%_bck';"))
+                    if (nCmd.Exec("show tables like '%\\_bck';"))
                     {
                         List<string> lst = new List<string>();
                         while (nCmd.Suivant())
@@ -249,6 +249,7 @@ namespace BRIDATO.SQL
             {
                 using (BRIDATOBddMySQL nCmd = new BRIDATOBddMySQL(this))
                 {
+                    if (tableexiste(tablesource) == false) { return false; }
                     nCmd.ExecClose("DROP TABLE IF EXISTS " + tabledestination + ";");
                     nCmd.ExecClose("ALTER TABLE " + tablesource + " RENAME " + tabledestination + ";");
                 }
@@ -342,6 +343,7 @@ namespace BRIDATO.SQL
                     }
                     catch
                     {
+                        throw;
                     }
 
                     return true;
@@ -483,7 +485,12 @@ namespace BRIDATO.SQL
                     }
                     if (string.IsNullOrEmpty(reqcreate) == false)
                     {
-                        reqcreate = reqcreate.ToUpper().Replace("CREATE TABLE `" + tablesource.ToUpper() + "`", "CREATE TABLE " + tabledestination);
+                        string entete = "CREATE TABLE `" + tablesource + "`";
+                        int pos = reqcreate.IndexOf(entete, StringComparison.OrdinalIgnoreCase);
+                        if (pos >= 0)
+                        {
+                            reqcreate = reqcreate.Substring(0, pos) + "CREATE TABLE " + tabledestination + reqcreate.Substring(pos + entete.Length);
+                        }
                         nCmd.ExecClose(reqcreate);
                         return true;
                     }
