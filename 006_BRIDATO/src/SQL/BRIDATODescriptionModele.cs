@@ -608,9 +608,9 @@ namespace BRIDATO.SQL
 							// sent whole.
 							delimiter = line.Split(' ')[1];
 						}
-						else if( line.Length > 0 && line.Substring(line.Length - 1, 1) == delimiter )
+						else if( line.Length > 0 && line.EndsWith(delimiter, StringComparison.Ordinal) )
 						{
-							requete += line.Substring(0, line.Length - 1) + ";";
+							requete += line.Substring(0, line.Length - delimiter.Length) + ";";
                             try
                             {
                                 if (!String.IsNullOrEmpty(line))
