@@ -249,6 +249,7 @@ namespace BRIDATO.SQL
 		public void setRubrique(string snomrubrique, object valeur)
 		{
 			Type tTable = this.GetType();
+			Exception erreur = null;
 			if (!isRubriqueExiste(snomrubrique))
 				throw new BRIDATO.Util.BRIDATOExceptionRubriqueInexistante("La rubrique " + snomrubrique + " n'existe pas dans un " + tTable.ToString());
 			FieldInfo[] tabFields = tTable.GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic);
@@ -257,16 +258,17 @@ namespace BRIDATO.SQL
 			{
 				object[] att = fi.GetCustomAttributes(typeof(BRIDATOAttributRubriqueBdd), false);
 				// If SetValue fails, for example because of a type mismatch, the error is
-				// swallowed and the loop goes on, so a failed set can pass silently.
+				// kept and the loop goes on; it is thrown after the loop if nothing was set.
 				if (att.Count() > 0 && ((BRIDATOAttributRubriqueBdd)att[0]).sNomRubrique.ToUpper() == snomrubrique.ToUpper())
 				{
 					try
 					{
 						fi.SetValue(this, valeur);
 						AjouteHistoriqueModification(fi.Name);
+						erreur = null;
 						break;
 					}
-					catch { }
+					catch (Exception ex) { erreur = ex; }
 				}
 				object[] att2 = fi.GetCustomAttributes(typeof(BRIDATOAttributCleExterneBdd), false);
 				if (att2.Count() > 0)
@@ -281,12 +283,13 @@ namespace BRIDATO.SQL
 						{
 
 							// A foreign key only accepts a BRIDATOEnr; any other value throws,
-							// the exception is caught, and the loop moves on without setting
-							// anything.
+							// the exception is kept, and the loop moves on; it is thrown after
+							// the loop if nothing was set.
 							if (valeur is BRIDATOEnr)
 							{
 								fi.SetValue(this, valeur);
 								AjouteHistoriqueModification(fi.Name);
+								erreur = null;
 							}
 							else
 							{
@@ -294,12 +297,14 @@ namespace BRIDATO.SQL
 							}
 
 						}
-						catch { continue; }
+						catch (Exception ex) { erreur = ex; continue; }
 						break;
 					}
 
 				}
 			}
+			if (erreur != null)
+				throw erreur;
 		}
 		/// <summary>
 		/// Permet de vérifier si une rubrique a été modifiée. 
@@ -309,7 +314,7 @@ namespace BRIDATO.SQL
 		public bool isPropertyModifiee(string snomrubrique)
 		{
 			// Depends on the naming convention where the backing field is named "private_"
-			// followed by the property name. Throws when gestionEnr is null, i.e. after
+			// followed by the property name. Returns false when gestionEnr is null, i.e. after
 			// deserialization.
 			string rub = "private_" + snomrubrique;
 			FieldInfo f = GetType().GetFields(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public
@@ -322,7 +327,7 @@ namespace BRIDATO.SQL
 				throw new BRIDATO.Util.BRIDATOException("Propriete inexistante.");
 
 			BRIDATOAttributRubriqueBdd rubBdd = (BRIDATOAttributRubriqueBdd)att[0];
-			return gestionEnr.isRubriqueModifiee(rubBdd.sNomRubrique);
+			return gestionEnr != null && gestionEnr.isRubriqueModifiee(rubBdd.sNomRubrique);
 		}
 		/// <summary>
 		/// Permet de chercher si une rubrique est disponible sur la table. Utile pour ecrire des insert, update ou select generique.
