@@ -56,6 +56,8 @@ namespace BRIDATO.SQL
         {
             // Convert.ChangeType requires enr to be P or to implement IConvertible; otherwise it
             // throws InvalidCastException.
+            if (enr is P)
+                return (P)(object)enr;
             return (P)Convert.ChangeType(enr, typeof(P));
         }
     }
