@@ -426,9 +426,9 @@ namespace BRIDATO.SQL
         FileInfo fichTemporaire = new FileInfo(repTemp);
         fichTemporaire.Delete();
 
-        if (File.Exists(repTemp))
+        if (sErreurRestauraion != "")
         {
-          string sErreur = String.Format("Erreur lors de la restauration : {0}", String.Join(Environment.NewLine, File.ReadAllLines(repTemp)));
+          string sErreur = String.Format("Erreur lors de la restauration : {0}", sErreurRestauraion);
           throw new BRIDATOBddMySQLCnx.BRIDATOMySQLException(sErreur);
         }
         return true;
