@@ -201,8 +201,8 @@ namespace BRIDATO.SQL
 					}
 				}
 				// Runs even when enregistrement is null, giving a header with no table link;
-				// genereLogPourNomade then calls ToUpper on sTable and sNomPrimary, so those must
-				// already be set.
+				// genereLogPourNomade upper-cases sTable and sNomPrimary only when they are
+				// set.
 				genereLogPourNomade(log, cles);
 			}
 		}
@@ -232,8 +232,8 @@ namespace BRIDATO.SQL
 				}
 				log.idRep = this.RepId;
 				// The binary parameter is replaced by a placeholder so that the stored statement
-				// does not carry the blob. A null sReqSQL throws here.
-				log.sRequete = sReqSQL.Replace("@file", "{WDMemoBinaire(fake)}");
+				// does not carry the blob. A null sReqSQL is stored as null.
+				log.sRequete = sReqSQL?.Replace("@file", "{WDMemoBinaire(fake)}");
 				log.sDate = BRIDATODate.DateTimeVersDateChaine(DateTime.Now, BRIDATODate.Format.AAAAMMJJ);
 				log.sHeure = BRIDATOHeure.DateTimeToHeure(DateTime.Now, BRIDATOHeure.Format.HHMMSS);
 				//Relation avec l'objet
@@ -458,8 +458,8 @@ namespace BRIDATO.SQL
         private void genereLogPourNomade(BRIDATOEnrLog log,BRIDATOEnrLogCles[] cles=null)
 		{			
 			BRIDATOTableLog tablog = new BRIDATOTableLog(this.cnx);
-			log.sTable = log.sTable.ToUpper();
-			log.sNomPrimary = log.sNomPrimary.ToUpper();
+			log.sTable = log.sTable?.ToUpper();
+			log.sNomPrimary = log.sNomPrimary?.ToUpper();
 			log = tablog.SauvegardeLog(log);
             if (log.idId > 0 && cles != null && cles.Length > 0)
             {
