@@ -400,15 +400,22 @@ namespace BRIDATO.SQL
             if (bLogRequete)
             {
                 Lock();
-                SQLSelectEnregistrements(condition);
-                var enrprecharge = schemaAUtiliser.enregistrements;
-                using (BRINOREL clsql = getObjetSQLPourEcritures(cnxAUtiliser))
+                IDictionary<string, BRIDATOEnr> enrprecharge;
+                try
                 {
-                    string request = cnx.construitRequeteUpdate(champs, valeur, condition, schemaAUtiliser, securites);
-                    clsql.ExecClose(request);
+                    SQLSelectEnregistrements(condition);
+                    enrprecharge = schemaAUtiliser.enregistrements;
+                    using (BRINOREL clsql = getObjetSQLPourEcritures(cnxAUtiliser))
+                    {
+                        string request = cnx.construitRequeteUpdate(champs, valeur, condition, schemaAUtiliser, securites);
+                        clsql.ExecClose(request);
+                    }
+                    SQLSelectEnregistrements(condition);
                 }
-                SQLSelectEnregistrements(condition);
-                UnLock();
+                finally
+                {
+                    UnLock();
+                }
                 foreach (var entite in schemaAUtiliser.enregistrements.Values)
                 {
                     BRIDATOEnr enr;
@@ -438,7 +445,7 @@ namespace BRIDATO.SQL
                 }
                 else
                 {
-                    SQLSelectEnregistrements(outilSQL.construitConditionIn(clePrimaires.Select(a => (long)a).ToArray(), shema.rubriqueClePrimaire.sNomRubrique));
+                    SQLSelectEnregistrements(outilSQL.construitConditionIn(clePrimaires.Select(a => Convert.ToInt64(a)).ToArray(), shema.rubriqueClePrimaire.sNomRubrique));
                 }
                 foreach (T enr in enregistrements)
                 {
@@ -663,7 +670,7 @@ namespace BRIDATO.SQL
                                 }
                                 else
                                 {
-                                    id = ((long)cle);
+                                    id = Convert.ToInt64(cle);
                                 }
                                 id++;
                                 schemaAUtiliser.enregistrements.Add(enregistrement.ToString(), enregistrement);
@@ -1019,12 +1026,12 @@ namespace BRIDATO.SQL
                         clsql.ExecClose(reqsplit + ";");
                     }
                     object cle = shema.rubriqueClePrimaire.property.GetValue(bddInsert[0]);
-                    if (!cnx.isAzUUID(shema, cle) && cle is long)
+                    if (!cnx.isAzUUID(shema, cle) && (cle is long || cle is int))
                     {
                         long id = clsql.bdd.getLastInsertId();
                         foreach (var enr in bddInsert)
                         {
-                            long val = (long)shema.rubriqueClePrimaire.property.GetValue(enr);
+                            long val = Convert.ToInt64(shema.rubriqueClePrimaire.property.GetValue(enr));
                             if (val == 0)
                             {
                                 object cleSQl = Convert.ChangeType(id, shema.rubriqueClePrimaire.property.FieldType);
@@ -1131,10 +1138,10 @@ namespace BRIDATO.SQL
                     {
                         request = cnx.construitRequeteInsert(enregistrement, shemaAUtiliser);
                         clsql.ExecClose(request);
-                        if (shemaAUtiliser.rubriqueClePrimaire.property.FieldType == typeof(long)
-                            && ((long)shemaAUtiliser.rubriqueClePrimaire.property.GetValue(enregistrement)) == 0)
+                        if ((shemaAUtiliser.rubriqueClePrimaire.property.FieldType == typeof(long) || shemaAUtiliser.rubriqueClePrimaire.property.FieldType == typeof(int))
+                            && Convert.ToInt64(shemaAUtiliser.rubriqueClePrimaire.property.GetValue(enregistrement)) == 0)
                         {
-                            object cle = Convert.ChangeType(clsql.bdd.getLastInsertId(), shema.rubriqueClePrimaire.property.FieldType);
+                            object cle = Convert.ChangeType(clsql.bdd.getLastInsertId(), shemaAUtiliser.rubriqueClePrimaire.property.FieldType);
                             shemaAUtiliser.rubriqueClePrimaire.property.SetValue(enregistrement, cle);
                         }
                         if (bLogRequete)
@@ -1955,7 +1962,8 @@ namespace BRIDATO.SQL
             Exception except = null;
             try
             {
-                setBlob(clePrimaire, sNomRubriqueBlob, fileezip);
+                if (!setBlob(clePrimaire, sNomRubriqueBlob, fileezip))
+                    except = new BRIDATOException("Erreur setblob");
             }
             catch (Exception e)
             {
