@@ -271,7 +271,15 @@ namespace BRIDATO.Util
                 Password = pass
             };
 
-            _loginAdmin.DN = GetDistinguishedName(_loginAdmin.UserName);
+            try
+            {
+                _loginAdmin.DN = GetDistinguishedName(_loginAdmin.UserName);
+            }
+            catch
+            {
+                _loginAdmin = null;
+                throw;
+            }
             if (string.IsNullOrEmpty(_loginAdmin.DN))
             {
                 _loginAdmin = null;
