@@ -141,7 +141,7 @@ namespace BRIDATO.Util
             rib = rib.Replace(" ","").Replace("-","");
 
             // Pattern
-            var pattern = new Regex(@"(?<B>\d{5})(?<G>\d{5})(?<C>\w{11})(?<K>\d{2})", RegexOptions.Compiled);
+            var pattern = new Regex(@"^(?<B>\d{5})(?<G>\d{5})(?<C>\w{11})(?<K>\d{2})$", RegexOptions.Compiled);
 
             // Match the RIB as a whole
             var match = pattern.Match(rib);
