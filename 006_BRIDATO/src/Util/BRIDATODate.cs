@@ -201,6 +201,7 @@ namespace BRIDATO.Util
 
                 case Format.JJMMAAAA:
                     {
+                        sDate = sDate.Replace("/", "");
                         int iAnnee = Convert.ToInt32(sDate.Substring(4, 4));
                         int iMois = Convert.ToInt32(sDate.Substring(2, 2));
                         int iJour = Convert.ToInt32(sDate.Substring(0, 2));
@@ -340,6 +341,13 @@ namespace BRIDATO.Util
 
                     case Format.JJMMAA:
                         DateChaineVersDateTime(sDate, Format.JJMMAA);
+                        return true;
+
+                    case Format.MMAAAA:
+                    case Format.AAMMJJ:
+                    case Format.AAMM:
+                    case Format.JJMMAAAAHHMMSS:
+                        DateChaineVersDateTime(sDate, format);
                         return true;
                 }
 
