@@ -222,7 +222,7 @@ namespace BRIDATO.Util
                 }
                 catch
                 {
-
+                    EndMultipageFile();
                     throw new BRIDATOException("Erreur lors de la conversion du fichier " + dest.Name + " en PDF.");
                 }
 
