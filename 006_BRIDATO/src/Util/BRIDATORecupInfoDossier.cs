@@ -162,7 +162,8 @@ namespace BRIDATO.Util
                 return new InfoINSEE
                 {
                     Region_Code = source.coderegionetablissement,
-                    Adr_Complement = source.indicerepetitionetablissement,
+                    Adr_Complement = source.complementadresseetablissement,
+                    Adr_Repetition = source.indicerepetitionetablissement,
                     Adr_Numero = source.numerovoieetablissement,
                     RaisonSociale = source.denominationunitelegale,
                     APE = source.activiteprincipaleunitelegale.Replace(".",""),
