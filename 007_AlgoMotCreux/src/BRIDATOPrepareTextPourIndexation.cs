@@ -119,7 +119,7 @@ namespace AlgoMotCreux
                 foreach (byte charChoisit in contenu)
                 {
                     // Both CR and LF end a line, so CRLF yields an empty word that the length
-                    // check skips. A last line without a trailing newline is never added.
+                    // check skips. A last line without a trailing newline is added after the loop.
                     if (charChoisit==13 || charChoisit==10)
                     {
                         if (currentMot.Length>0)
@@ -132,6 +132,10 @@ namespace AlgoMotCreux
                     {
                         currentMot.Append(Convert.ToChar(charChoisit));
                     }
+                }
+                if (currentMot.Length>0)
+                {
+                    motsCreux.Add(currentMot.ToString().ToLower());
                 }
 
             }
