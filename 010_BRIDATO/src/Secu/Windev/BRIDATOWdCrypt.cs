@@ -267,6 +267,8 @@ namespace BRIDATO.Secu.Windev
                 while (longLenFile > 0)
                 {
                     read = streamIn.Read(buffer, 0, 64000);
+                    if (read <= 0)
+                        break;
                     for (int i = 0; i < read; i++)
                         uiCheckWriteSum += buffer[i];
                     BRIDATOWdFast.Encrypt(ref buffer, read, ref btKey);
@@ -430,6 +432,8 @@ namespace BRIDATO.Secu.Windev
                 while (longLenFile > 0)
                 {
                     read = inputStream.Read(buffer, 0, 64000);
+                    if (read <= 0)
+                        break;
                     BRIDATOWdFast.Decrypt(ref buffer, read, ref btKey);
                     for (int i = 0; i < read; i++)
                         uiCheckWriteSum += buffer[i];
