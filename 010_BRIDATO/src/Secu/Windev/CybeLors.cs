@@ -32,7 +32,7 @@ namespace BRIDATO.Secu.Windev
         }
 
         private static readonly string DatePattern = "yyyyMMdd";
-        private static readonly string TimePattern = "hhmmssfff";
+        private static readonly string TimePattern = "HHmmssfff";
 
         private enum WdType
         {
@@ -353,10 +353,13 @@ namespace BRIDATO.Secu.Windev
                     break;
 
                 case WdType.DateHeure:
+                    int day = br.ReadByte();
+                    int month = br.ReadByte();
+                    int year = br.ReadUInt16();
                     ret = default(DateTime)
-                        .AddDays(br.ReadByte())
-                        .AddMonths(br.ReadByte())
-                        .AddYears(br.ReadUInt16())
+                        .AddYears(year - 1)
+                        .AddMonths(month - 1)
+                        .AddDays(day - 1)
                         .AddMilliseconds(br.ReadUInt32());
                     break;
 
