@@ -71,12 +71,12 @@ namespace BRIDATO.ICompte.Gestion.Entites.Commun.C_Compta
         [System.Runtime.Serialization.DataMember(Name = "mtStr")]
         public string MtStr
         {
-            // ToString and double.Parse both use the current culture, so "12,5" written on a
-            // French culture server cannot be read back on an invariant or English culture host.
-            get { return (_Mt.HasValue) ? _Mt.ToString() : ""; }
+            // The amount is written with the invariant culture and read with it first, then with
+            // the current culture, so it reads back the same whatever the hosts' cultures.
+            get { return (_Mt.HasValue) ? _Mt.Value.ToString(System.Globalization.CultureInfo.InvariantCulture) : ""; }
             // A null or empty string clears the amount. Any other text that fails to parse makes
             // double.Parse throw, which fails deserialization of the whole record.
-            set { _Mt = (!string.IsNullOrEmpty(value)) ? double.Parse(value) : (double?)null; }
+            set { double d; _Mt = (!string.IsNullOrEmpty(value)) ? (double.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out d) ? d : double.Parse(value)) : (double?)null; }
         }
 
         [System.Runtime.Serialization.DataMember(Name = "dr")]
