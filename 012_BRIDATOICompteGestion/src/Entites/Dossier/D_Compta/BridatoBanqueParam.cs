@@ -1,6 +1,7 @@
 namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 {
     using System;
+    using System.Globalization;
     using System.Runtime.Serialization;
     using System.Runtime.InteropServices;
 
@@ -71,8 +72,8 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
             }
         }
         /// <summary>
-        /// Empty string stands for null. Output uses the current culture, e.g. 12.5 may read
-        /// "12,5".
+        /// Empty string stands for null. Output uses the invariant culture, e.g. 12.5 reads
+        /// "12.5".
         /// </summary>
         [DataMember(Name = "mtStr")]
         public string MtStr
@@ -83,16 +84,25 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
                 {
                     return "";
                 }
-                return this._Mt.ToString();
+                return this._Mt.Value.ToString(CultureInfo.InvariantCulture);
             }
             set
             {
-                // Null or empty clears the amount; anything else goes through double.Parse with
-                // the current culture, so "12.5" read under a comma-decimal culture is misread or
-                // throws FormatException, and no equality check runs before storing.
-                this._Mt = ((Nullable<double>)(System.String.IsNullOrEmpty(value) ? (new Nullable<double>()) : double.Parse(value)));
+                // Null or empty clears the amount; anything else is read with the invariant
+                // culture first, then with the current culture, and no equality check runs
+                // before storing.
+                this._Mt = ((Nullable<double>)(System.String.IsNullOrEmpty(value) ? (new Nullable<double>()) : ParseMt(value)));
                 return;
             }
+        }
+        private static double ParseMt(string value)
+        {
+            double result;
+            if (double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out result))
+            {
+                return result;
+            }
+            return double.Parse(value);
         }
         private string _Dr;
         [DataMember(Name = "dr")]
