@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 {
@@ -83,14 +84,21 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 	    [global::System.Runtime.Serialization.DataMemberAttribute(Name = "tauxStr")]
         public string TauxStr
 	    {
-			// ToString uses the current culture, so 5.5 can come out as "5,5". Parse must run
-			// under the same culture to read it back.
-			get { return _Taux != null?_Taux.ToString():""; }
-			// An empty or null string clears the rate. Any other text goes to double.Parse, which
-			// throws FormatException on text it cannot read. The equality guard used by other
-			// setters is skipped here.
-			set { _Taux = !string.IsNullOrEmpty(value)?double.Parse(value):(double?)null; }
+			// ToString uses the invariant culture, so 5.5 always comes out as "5.5" whatever the
+			// machine culture.
+			get { return _Taux != null?_Taux.Value.ToString(CultureInfo.InvariantCulture):""; }
+			// An empty or null string clears the rate. Any other text is read with the invariant
+			// culture, then with the current culture; text neither can read throws FormatException.
+			// The equality guard used by other setters is skipped here.
+			set { _Taux = !string.IsNullOrEmpty(value)?ParseTaux(value):(double?)null; }
 	    }
+
+		private static double ParseTaux(string value)
+		{
+			double d;
+			if (double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out d)) return d;
+			return double.Parse(value);
+		}
 
 		private string _Ca3Ded;
 		[global::System.Runtime.Serialization.DataMemberAttribute(Name="ca3Ded")]
