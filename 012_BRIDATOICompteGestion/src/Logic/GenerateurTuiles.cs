@@ -113,9 +113,9 @@ namespace BRIDATO.ICompte.Gestion.Logic {
                     MontantAnterieur = montantNP1Anterieur
                 };
             }
-            // montantNM1 starts at 0 and is never null. The history read in the fallback below
-            // therefore never runs, and N is compared against 0 whenever N-1 is absent.
-            decimal? montantNM1 = 0;
+            // montantNM1 starts as null. When N-1 is absent, the fallback below reads the history
+            // so that N is compared against the historical balance.
+            decimal? montantNM1 = null;
             if (possedeExerciceNM1) {
                 montantNM1 = AccessDonnees.Lecteurs.LecteurSoldePeriodique.ObtenirSoldesPeriodiquesHistoriqueParRacineCompte(cnx, racineCompte, periodeNM1);
                 resultat.SoldeNM1 = new Entites.Tuiles.Solde() {
