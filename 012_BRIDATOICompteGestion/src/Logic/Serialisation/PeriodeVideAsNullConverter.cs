@@ -40,8 +40,10 @@ namespace BRIDATO.ICompte.Gestion.Logic.Serialisation
                 return null;
             }
 
-            // Non-null input goes through the serializer's normal Periode deserialization.
-            return serializer.Deserialize<Periode>(reader);
+            // Non-null input is populated through the serializer's normal Periode member deserialization.
+            Periode periode = existingValue ?? (Periode)serializer.ContractResolver.ResolveContract(objectType).DefaultCreator();
+            serializer.Populate(reader, periode);
+            return periode;
         }
     }
 }
