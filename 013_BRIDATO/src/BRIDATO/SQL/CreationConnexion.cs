@@ -353,8 +353,8 @@ namespace BRIDATO.SQL
                     // on the live schema.
                     try
                     {
-                        // On failure the context stays bound to the closed connection, so a later
-                        // SetConnexion on it throws.
+                        // On failure the context is unbound from the closed connection, so it can
+                        // be bound again later.
                         ctx.SetConnexion(cnx);
 
                         int noVersion = cnx.RecupererVersionBase(false);
@@ -367,6 +367,8 @@ namespace BRIDATO.SQL
                     }
                     catch (Exception e)
                     {
+                        ctx.ClearConnexion();
+
                         if (cnx != null)
                         {
                             cnx.Deconnect();
