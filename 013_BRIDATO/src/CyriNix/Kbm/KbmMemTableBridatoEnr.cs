@@ -211,12 +211,14 @@ namespace CyriNix.Kbm
         public override object GetValeurMembre(T obj)
         {
             var o = InfoProp.GetValue(obj, null);
+            if (o == null)
+                return null;
 
-            // Returns the first primary-key field of the linked type; with a composite key every
-            // column of this kind reads that same first field.
+            // Returns the primary-key field of the linked type whose name matches this column, so
+            // with a composite key each column reads its own field.
             foreach (FieldInfo fi in typeBridatoEnrLie.GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
             {
-                if (fi.GetCustomAttributes(typeof(BRIDATOAttributRubriqueBdd), true).Cast<BRIDATOAttributRubriqueBdd>().Where(x => x.bClePrimaire).Count() > 0)
+                if (fi.GetCustomAttributes(typeof(BRIDATOAttributRubriqueBdd), true).Cast<BRIDATOAttributRubriqueBdd>().Where(x => x.bClePrimaire && x.sNomRubrique.ToUpper() == Nom.ToUpper()).Count() > 0)
                 {
                     return fi.GetValue(o);
                 }
