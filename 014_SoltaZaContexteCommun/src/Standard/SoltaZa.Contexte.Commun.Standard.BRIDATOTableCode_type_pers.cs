@@ -201,9 +201,9 @@ namespace SoltaZa.Contexte.Commun.Standard
 					}
 					else
 					{
-						// This query replaces the loaded selection, so later items in the same
-						// loop search only its result, not all rows.
-						enr = SelectUnEnregistrement(entite.Id, null);
+						// The record is taken from the rows loaded above, so later items in the same
+						// loop still search all rows.
+						enr = enregistrements.FirstOrDefault(x=>x.idId == entite.Id);
 						if(enr == null)
 							throw new Exception(string.Format("CodeTypePers inexistant(e) {0}" + Environment.NewLine + "Impossible de créer un(e) CodeTypePers avec ces valeurs",GetDetailsEntite(entite)));
 					}
@@ -298,10 +298,12 @@ namespace SoltaZa.Contexte.Commun.Standard
 		private BRIDATOEnrCode_type_pers SelectUnEnregistrementParIndex(SoltaZa.Entites.Standard.CodeTypePers entite,bool enCache)
 		{
 			// Queries the database; with enCache set it only searches the records already loaded.
+			// The code is cut to 3 characters as it is when stored in CTP_CODE.
+			string code = (entite.Code != null && entite.Code.Length > 3) ? entite.Code.Substring(0, 3) : entite.Code;
 			if(!enCache)
-				return SelectUnEnregistrement(entite.Code);
+				return SelectUnEnregistrement(code);
 			
-			return enregistrements.FirstOrDefault(enr=>entite.Code==enr.sCode);
+			return enregistrements.FirstOrDefault(enr=>code==enr.sCode);
 		}
 		 
 		
@@ -482,8 +484,8 @@ namespace SoltaZa.Contexte.Commun.Standard
 				if (value!=private_sCode)
 				{
 					// Cut to 3 characters, the length declared on CTP_CODE; for example "ABCD" is
-					// stored as "ABC". Duplicate checks compare the entity's untruncated code with
-					// stored codes, so a longer code never matches.
+					// stored as "ABC". Duplicate checks cut the entity's code the same way before
+					// comparing it with stored codes.
 					if (!string.IsNullOrEmpty(value)&&value.Length>3)
 					{
 						value=value.Substring(0, 3);
