@@ -125,5 +125,23 @@ namespace BRIDATOContexteTests
                 Assert.AreEqual("Nouveau", ctx.TableListeDsn.SelectUneEntite("Motif", "A", 1).Lib);
             }
         }
+
+        [TestMethod]
+        public void UnLotRenommantUnTypePuisReprenantUnNomExistantNeCreePasDeDoublon()
+        {
+            using (ContexteCommunPaieStd ctx = Creer(Path.Combine(Repertoire, Constantes.D_DsnIni)))
+            {
+                DataType date = ctx.TableDataType.SauvegardeEnregistrement(new DataType { Nom = "Date", Format = "D" });
+                DataType texte = ctx.TableDataType.SauvegardeEnregistrement(new DataType { Nom = "Texte", Format = "X" });
+
+                ctx.TableDataType.SauvegardeEnregistrements(new[] {
+                    new DataType { Id = date.Id, Nom = "Jour", Format = "D" },
+                    new DataType { Id = -1, Nom = "Texte", Format = "A" } });
+
+                Assert.AreEqual(2, ctx.TableDataType.RecupererToutesEntites().Length);
+                Assert.AreEqual(texte.Id, ctx.TableDataType.SelectUneEntite("Texte").Id);
+                Assert.AreEqual("A", ctx.TableDataType.SelectUneEntite("Texte").Format);
+            }
+        }
     }
 }

@@ -124,7 +124,7 @@ namespace SoltaZa.Contexte.Commun.Standard
 							if( enr.idId != entite.Id )
 								throw new Exception( string.Format( "ListeDsn déjà existant(e) {0}" + Environment.NewLine + "Impossible de créer un(e) ListeDsn avec ces valeurs", GetDetailsEnr( enr ) ) );
 						} else {
-							enr = SelectUnEnregistrement( entite.Id );
+							enr = enregistrements.FirstOrDefault( e => e.idId == entite.Id );
 							if( enr == null )
 								throw new Exception( string.Format( "ListeDsn inexistant(e) {0}" + Environment.NewLine + "Impossible de créer un(e) ListeDsn avec ces valeurs", GetDetailsEntite( entite ) ) );
 						}

@@ -186,9 +186,9 @@ namespace SoltaZa.Contexte.Commun.Standard
 					}
 					else
 					{
-						// This select replaces the loaded selection, so later entities in the loop
-						// search only its result.
-						enr = SelectUnEnregistrement(entite.Id, null);
+						// The id is searched in the loaded selection, which stays in place for later
+						// entities in the loop.
+						enr = enregistrements.FirstOrDefault(e=>e.idId==entite.Id);
 						if(enr == null)
 							throw new Exception(string.Format("DataType inexistant(e) {0}" + Environment.NewLine + "Impossible de créer un(e) DataType avec ces valeurs",GetDetailsEntite(entite)));
 					}

@@ -141,7 +141,7 @@ namespace SoltaZa.Contexte.Commun.Standard
 							if( enr.idId != entite.Id )
 								throw new Exception( string.Format( "DsnControle déjà existant(e) {0}" + Environment.NewLine + "Impossible de créer un(e) DsnControle avec ces valeurs", GetDetailsEnr( enr ) ) );
 						} else {
-							enr = SelectUnEnregistrement( entite.Id );
+							enr = enregistrements.FirstOrDefault( e => e.idId == entite.Id );
 							if( enr == null )
 								throw new Exception( string.Format( "DsnControle inexistant(e) {0}" + Environment.NewLine + "Impossible de créer un(e) DsnControle avec ces valeurs", GetDetailsEntite( entite ) ) );
 						}
