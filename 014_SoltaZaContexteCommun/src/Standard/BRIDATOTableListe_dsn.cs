@@ -109,11 +109,11 @@ namespace SoltaZa.Contexte.Commun.Standard
 					BRIDATOEnrListe_dsn enr;
 					if( entite.Id < 0 )
 					{
-						enr = SelectUnEnregistrementParIndex( entite, true );
+						enr = SelectUnEnregistrementParIndex( entite, true ) ?? enrs.FirstOrDefault( e => entite.Datatype == e.sDatatype && entite.Valeur == e.sValeur && entite.Phase == e.iPhase );
 						if( enr == null )
 							enr = new BRIDATOEnrListe_dsn() { idId = 0, };
 					} else if( entite.Id == 0 ) {
-						enr = SelectUnEnregistrementParIndex( entite, true );
+						enr = SelectUnEnregistrementParIndex( entite, true ) ?? enrs.FirstOrDefault( e => entite.Datatype == e.sDatatype && entite.Valeur == e.sValeur && entite.Phase == e.iPhase );
 						if( enr != null )
 							throw new Exception( string.Format( "ListeDsn déjà existant(e) {0}" + Environment.NewLine + "Impossible de créer un(e) ListeDsn avec ces valeurs", GetDetailsEnr( enr ) ) );
 						enr = new BRIDATOEnrListe_dsn() { idId = 0, };
@@ -131,7 +131,8 @@ namespace SoltaZa.Contexte.Commun.Standard
 					}
 					CopieEntiteToEnr( entite, ref enr );
 
-					enrs.Add( enr );
+					if( !enrs.Contains( enr ) )
+						enrs.Add( enr );
 				}
 			}
 			return enrs.ToArray();

@@ -176,16 +176,15 @@ namespace SoltaZa.Contexte.Commun.Standard
 				BRIDATOEnrCode_type_pers enr;
 				if(entite.Id < 0)
 				{
-					// The lookup sees only the rows loaded above; new records in this batch are
-					// not added to the selection, so two entities with the same code in one batch
-					// are not caught here.
-					enr = SelectUnEnregistrementParIndex(entite,true);
+					// The lookup sees the rows loaded above, then the records already taken in this
+					// batch, so two entities with the same code in one batch share one record.
+					enr = SelectUnEnregistrementParIndex(entite,true) ?? enrs.FirstOrDefault(e=>e.sCode==(entite.Code ?? "").Substring(0, Math.Min(3, (entite.Code ?? "").Length)));
 					if(enr == null)
 						enr = new BRIDATOEnrCode_type_pers(){idId=0};
 				}
 				else if(entite.Id == 0)
 				{
-					enr = SelectUnEnregistrementParIndex(entite,true);
+					enr = SelectUnEnregistrementParIndex(entite,true) ?? enrs.FirstOrDefault(e=>e.sCode==(entite.Code ?? "").Substring(0, Math.Min(3, (entite.Code ?? "").Length)));
 					if(enr != null)
 						throw new Exception(string.Format("CodeTypePers déjà existant(e) {0}" + Environment.NewLine + "Impossible de créer un(e) CodeTypePers avec ces valeurs",GetDetailsEnr(enr)));
 					
@@ -209,7 +208,8 @@ namespace SoltaZa.Contexte.Commun.Standard
 					}
 				}
 				CopieEntiteToEnr(entite,ref enr);
-				enrs.Add(enr);
+				if(!enrs.Contains(enr))
+					enrs.Add(enr);
 			}
 			
 			return enrs.ToArray();

@@ -162,15 +162,14 @@ namespace SoltaZa.Contexte.Commun.Standard
 				BRIDATOEnrData_type enr;
 				if(entite.Id < 0)
 				{
-					// Only the loaded rows are searched; duplicates among new entities in the same
-					// batch are not detected.
-					enr = SelectUnEnregistrementParIndex(entite,true);
+					// The loaded rows are searched, then the entities already taken in this batch.
+					enr = SelectUnEnregistrementParIndex(entite,true) ?? enrs.FirstOrDefault(e=>entite.Nom==e.sNom);
 					if(enr == null)
 						enr = new BRIDATOEnrData_type(){idId=0};
 				}
 				else if(entite.Id == 0)
 				{
-					enr = SelectUnEnregistrementParIndex(entite,true);
+					enr = SelectUnEnregistrementParIndex(entite,true) ?? enrs.FirstOrDefault(e=>entite.Nom==e.sNom);
 					if(enr != null)
 						throw new Exception(string.Format("DataType déjà existant(e) {0}" + Environment.NewLine + "Impossible de créer un(e) DataType avec ces valeurs",GetDetailsEnr(enr)));
 					
@@ -194,7 +193,8 @@ namespace SoltaZa.Contexte.Commun.Standard
 					}
 				}
 				CopieEntiteToEnr(entite,ref enr);
-				enrs.Add(enr);
+				if(!enrs.Contains(enr))
+					enrs.Add(enr);
 			}
 			
 			return enrs.ToArray();

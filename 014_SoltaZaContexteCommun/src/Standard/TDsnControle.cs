@@ -126,11 +126,11 @@ namespace SoltaZa.Contexte.Commun.Standard
 					BRIDATOEnrDsn_controle enr;
 					if( entite.Id < 0 )
 					{
-						enr = SelectUnEnregistrementParIndex( entite, true );
+						enr = SelectUnEnregistrementParIndex( entite, true ) ?? enrs.FirstOrDefault( e => entite.Segment == e.sSegment && entite.Phase == e.iPhase );
 						if( enr == null )
 							enr = new BRIDATOEnrDsn_controle() { idId = 0, };
 					} else if( entite.Id == 0 ) {
-						enr = SelectUnEnregistrementParIndex( entite, true );
+						enr = SelectUnEnregistrementParIndex( entite, true ) ?? enrs.FirstOrDefault( e => entite.Segment == e.sSegment && entite.Phase == e.iPhase );
 						if( enr != null )
 							throw new Exception( string.Format( "DsnControle déjà existant(e) {0}" + Environment.NewLine + "Impossible de créer un(e) DsnControle avec ces valeurs", GetDetailsEnr( enr ) ) );
 						enr = new BRIDATOEnrDsn_controle() { idId = 0, };
@@ -148,7 +148,8 @@ namespace SoltaZa.Contexte.Commun.Standard
 					}
 					CopieEntiteToEnr( entite, ref enr );
 
-					enrs.Add( enr );
+					if( !enrs.Contains( enr ) )
+						enrs.Add( enr );
 				}
 			}
 			return enrs.ToArray();
