@@ -56,7 +56,7 @@ namespace BRIDATO.DiaClient.Metier.AccueilCollaborateur
             }
         }
         /// <summary>
-        /// Loaded on first read only, so a later filter keeps the years of the first one; _Adresses
+        /// Loaded on first read after each filter that replaces the address set; _Adresses
         /// must be set before the first read.
         /// </summary>
         private Dictionary<long, BRIDATOEnrExercice> AdresseIdExercices
@@ -125,6 +125,7 @@ namespace BRIDATO.DiaClient.Metier.AccueilCollaborateur
 
             // ToDictionary throws if two records share the same idId.
             this._Adresses = mEnrAdresses.ToDictionary(T => T.idId, T => T);
+            this._adresseIdExercices = null;
 
             return mEnrAdresses;
         }
@@ -141,6 +142,7 @@ namespace BRIDATO.DiaClient.Metier.AccueilCollaborateur
                 return new List<BRIDATOEnrAdresse>() ;
 
             this._Adresses = mEnrAdresses.ToDictionary(T => T.idId, T => T);
+            this._adresseIdExercices = null;
 
             return mEnrAdresses.ToList(); 
         }
