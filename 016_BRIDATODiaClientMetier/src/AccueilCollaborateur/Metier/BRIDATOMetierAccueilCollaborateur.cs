@@ -30,8 +30,8 @@ namespace BRIDATO.DiaClient.Metier.AccueilCollaborateur.Metier
         }
 
         /// <summary>
-        /// The current fiscal years are loaded once, for the clients held when first read; a later
-        /// filter does not reload them.
+        /// The current fiscal years are loaded once per filtered client set, when first read; a new
+        /// filter reloads them.
         /// </summary>
         private Dictionary<long, BRIDATOEnrExercice> AdresseIdExercices
         {
@@ -76,6 +76,7 @@ namespace BRIDATO.DiaClient.Metier.AccueilCollaborateur.Metier
 
             // ToDictionary throws if two clients share the same idId.
             _Adresses = dossiers.ToDictionary(T => T.idId, T => T);
+            _adresseIdExercices = null;
 
             return dossiers;
         }
@@ -91,6 +92,7 @@ namespace BRIDATO.DiaClient.Metier.AccueilCollaborateur.Metier
             }
 
             _Adresses = dossiers.ToDictionary(T => T.idId, T => T);
+            _adresseIdExercices = null;
 
             return dossiers.ToList();
         }
