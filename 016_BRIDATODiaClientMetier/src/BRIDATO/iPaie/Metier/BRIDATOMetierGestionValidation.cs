@@ -81,17 +81,25 @@ namespace BRIDATO.iPaie.Metier
                 // Définition du debut de la période
                 DateTime jDebut = jDebutParut;
                 // Each activity's own start and end dates replace the month bounds when they are
-                // valid, so they can widen or narrow the month.
+                // valid and fall inside the month, so they can only narrow the month.
                 if (BRIDATODate.DateValide(activite.dDateDebTepa, BRIDATODate.Format.BRIDATO_DATEHEURESECMIN))
                 {
-                    jDebut = BRIDATO.Util.BRIDATODate.DateChaineVersDateTime(activite.dDateDebTepa, BRIDATODate.Format.BRIDATO_DATEHEURESECMIN);
+                    DateTime jDebutActivite = BRIDATO.Util.BRIDATODate.DateChaineVersDateTime(activite.dDateDebTepa, BRIDATODate.Format.BRIDATO_DATEHEURESECMIN);
+                    if (jDebutActivite > jDebut)
+                    {
+                        jDebut = jDebutActivite;
+                    }
                 }
 
                 // Définition de la fin de la période
                 DateTime jFin = jFinParut;
                 if (BRIDATODate.DateValide(activite.dDateFinTepa, BRIDATODate.Format.BRIDATO_DATEHEURESECMIN))
                 {
-                    jFin = BRIDATO.Util.BRIDATODate.DateChaineVersDateTime(activite.dDateFinTepa, BRIDATODate.Format.BRIDATO_DATEHEURESECMIN);
+                    DateTime jFinActivite = BRIDATO.Util.BRIDATODate.DateChaineVersDateTime(activite.dDateFinTepa, BRIDATODate.Format.BRIDATO_DATEHEURESECMIN);
+                    if (jFinActivite < jFin)
+                    {
+                        jFin = jFinActivite;
+                    }
                 }
                 if (BRIDATODate.DateValide(activite.dDateSortie, BRIDATODate.Format.BRIDATO_DATEHEURESECMIN))
                 {
