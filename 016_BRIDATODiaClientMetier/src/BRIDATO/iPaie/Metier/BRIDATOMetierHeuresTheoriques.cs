@@ -9,12 +9,27 @@ namespace BRIDATO.iPaie.Metier
     /// </summary>
     public class BRIDATOMetierHeuresTheoriques : BRIDATOMetierPaie
     {
-        private BRIDATOTableHeures_theorique tableHTeo;
+        private BRIDATOTableHeures_theorique tableHTeoCache;
+        private object cnxHTeo;
+
+        private BRIDATOTableHeures_theorique tableHTeo
+        {
+            get
+            {
+                if (tableHTeoCache == null || !ReferenceEquals(cnxHTeo, cnx))
+                {
+                    tableHTeoCache = new BRIDATOTableHeures_theorique(cnx);
+                    cnxHTeo = cnx;
+                }
+                return tableHTeoCache;
+            }
+        }
 
         public BRIDATOMetierHeuresTheoriques(BRIDATO.DiaClient.Metier.BRIDATOBddDiaClientCnx _cnx) : base(_cnx)
         {
-            // The table object is created once per instance and shared by every method.
-            tableHTeo = new BRIDATOTableHeures_theorique(cnx);
+            // The table object is shared by every method and rebuilt when the connection changes.
+            tableHTeoCache = new BRIDATOTableHeures_theorique(cnx);
+            cnxHTeo = cnx;
         }
 
         /// <summary>
