@@ -615,8 +615,9 @@ namespace BRIDATO.DiaClient.Metier
                     }
                 }
 
-                // The last-invoice-number map is loaded only once per instance. Later calls with a
-                // different folder or account type reuse the first result.
+                // The last-invoice-number map is reloaded on each call for the given folder and
+                // account type.
+                _dictionnaireDernierePieceFactTiers = null;
                 if (_dictionnaireDernierePieceFactTiers == null)
                 {
                     RecupererDernierePieceFactTiers(codeDossierProduction, codeCabinetProduction, typeCompteClientFournisseur, sirenDossierProduction);
