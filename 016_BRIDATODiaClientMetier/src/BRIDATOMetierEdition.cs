@@ -309,7 +309,7 @@ namespace BRIDATO.DiaClient.Metier
                     arbo.oDocument = new BRIDATOEnrDocument();
                     // The document name is built from the abbreviated month name and the year in
                     // the current culture.
-                    arbo.oDocument.sNom = Path.GetFileNameWithoutExtension("Compte rendu de validation pour la période " + dateDebut.ToString("MMM") + " " + dateDebut.ToString("yyyy"));
+                    arbo.oDocument.sNom = Path.GetFileNameWithoutExtension("Compte rendu de validation pour la période " + dateDebut.ToString("MMM") + " " + dateDebut.ToString("yyyy") + ".PDF");
                     arbo = metGed.ajouteDocumentValidationPaie(arbo, fichierPdf.FullName);
                 }
 
@@ -331,8 +331,8 @@ namespace BRIDATO.DiaClient.Metier
                     }
 
                     // The final name is the title plus ".PDF", in the same folder. The returned
-                    // FileInfo was built before the move.
-                    File.Move(fichierPdf.FullName, Path.Combine(fichierPdf.Directory.FullName, titreEdition + ".PDF"));
+                    // FileInfo follows the move.
+                    fichierPdf.MoveTo(Path.Combine(fichierPdf.Directory.FullName, titreEdition + ".PDF"));
 
                     return fichierPdf;
                 }
@@ -422,7 +422,7 @@ namespace BRIDATO.DiaClient.Metier
                     BRIDATOEnrDoc_arbo_adr arbo = new BRIDATOEnrDoc_arbo_adr();
                     arbo.idAdr = cnxDia.iAdrIdEnCours;
                     arbo.oDocument = new BRIDATOEnrDocument();
-                    arbo.oDocument.sNom = Path.GetFileNameWithoutExtension("Compte rendu de validation pour la période " + dateDebut.ToString("MMM") + " " + dateDebut.ToString("yyyy"));
+                    arbo.oDocument.sNom = Path.GetFileNameWithoutExtension("Compte rendu de validation pour la période " + dateDebut.ToString("MMM") + " " + dateDebut.ToString("yyyy") + ".PDF");
                     arbo = metGed.ajouteDocumentValidationPaie(arbo, fichierPdf.FullName);
                 }
 
@@ -441,7 +441,7 @@ namespace BRIDATO.DiaClient.Metier
                         titreEdition = titreEdition + "pour la période " + dateDebut.ToString("MMM") + " " + dateDebut.ToString("yyyy");
                     }
 
-                    File.Move(fichierPdf.FullName, Path.Combine(fichierPdf.Directory.FullName, titreEdition + ".PDF"));
+                    fichierPdf.MoveTo(Path.Combine(fichierPdf.Directory.FullName, titreEdition + ".PDF"));
 
                     return fichierPdf;
                 }
@@ -850,14 +850,13 @@ namespace BRIDATO.DiaClient.Metier
                         string sLibelleEmploye = "";
                         string libelleAnnotation = "";
 
-                        if (ev.activite == null)
+                        if (ev.activite == null || ev.activite.oEmploye == null)
                         {
                             sLibelleEmploye = "Employé inconnu";
                         }
                         else
                         {
-                            // The caller has already handled a null activity. This branch expects
-                            // the activity to have an employee.
+                            // This branch is reached only when the activity has an employee.
                             sLibelleEmploye = (ev.activite.oEmploye.oTitre != null ? ev.activite.oEmploye.oTitre.sLibelle + " " : "") + ev.activite.oEmploye.sNom + " " + ev.activite.oEmploye.sPrenom + "(" + ev.activite.oEmploye.sCodePaie + ")";
                         }
 
@@ -921,8 +920,10 @@ namespace BRIDATO.DiaClient.Metier
                 execute.StartInfo.Arguments = arguments;
                 execute.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
                 execute.Start();
-                // The call blocks until the tool exits. Its output streams are redirected but
-                // never read.
+                execute.BeginOutputReadLine();
+                execute.BeginErrorReadLine();
+                // The call blocks until the tool exits. Its output streams are redirected and
+                // drained in the background.
                 execute.WaitForExit();
                 // The tool reports success with a positive exit code, so 0 or a negative code
                 // counts as failure.
