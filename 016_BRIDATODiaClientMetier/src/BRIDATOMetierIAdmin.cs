@@ -408,6 +408,12 @@ namespace BRIDATO.DiaClient.Metier
         {
             this.VerifierAutorisationIAdmin(dossier);
 
+            BRIDATOEnrWebuser_adresse liaisonAVerifier = new BRIDATOTableWebuser_adresse(cnx).RecupererLiaisonUtilisateur(enr, dossier);
+            if (liaisonAVerifier != null && liaisonAVerifier.isOptionWuserType(BRIDATOEnrWebuser_adresse.EnumWuserType.Administrateur) && cnxDia.Mode == BRIDATOEnumTypeConnexion.Collaborateur)
+            {
+                throw new BRIDATO.Util.BRIDATOException("Vous n'êtes pas autorisé à supprimer des administrateurs.");
+            }
+
             // On supprime ses droits iPaie et iCompta liés au dossier. Pas forcément nécessaire, puisque l'on signifie à l'utilisateur que s'il a un droit sur un module non paramétré le droit sera refusé <=> on considère que c'est cohérent.
             BRIDATOBddCnx cnxIpaie = ((BRIDATOBddDiaClientCnx)cnx).getConnexionIPaie(dossier);
             if (cnxIpaie != null)
