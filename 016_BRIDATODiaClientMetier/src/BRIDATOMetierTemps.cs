@@ -425,7 +425,7 @@ namespace BRIDATO.DiaClient.Metier
             if (grille != null)
                 return new BRIDATOListeTemps(grille, securites);
             else
-                return RecupererGrilles().FirstOrDefault();
+                return RecupererGrilles()?.FirstOrDefault();
         }
 
         /// <summary>
