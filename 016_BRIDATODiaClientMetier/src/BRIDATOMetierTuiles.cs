@@ -606,7 +606,7 @@ namespace BRIDATO.DiaClient.Metier
 
                 BRIDATOEnrPp_tbord ObtenirLiaisonBRIDATOPaie()
                 {
-                    if (liaisonBRIDATOPaie == null)
+                    if (liaisonBRIDATOPaie == null && cnxDia.adresseEnCours != null)
                     {
                         liaisonBRIDATOPaie = new BRIDATOMetierPptBord(cnxDia).RecupererLiaisonBRIDATOPaie(cnxDia.adresseEnCours.idId);
                     }
@@ -930,7 +930,7 @@ namespace BRIDATO.DiaClient.Metier
                 throw new BRIDATOException("Le nom de l'accès ne doit pas être vide.");
             }
 
-            BRIDATOEnrWeb_tuiles enr = tableWebTuiles.RecupererTuile(tuile.iOption);
+            BRIDATOEnrWeb_tuiles enr = tableWebTuiles.RecupererTuile(tuile.iOption) ?? new BRIDATOEnrWeb_tuiles();
 
             enr.sNom = tuile.nom;
             enr.iOption = tuile.iOption;
