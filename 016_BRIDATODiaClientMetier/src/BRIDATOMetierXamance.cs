@@ -322,8 +322,8 @@ namespace BRIDATO.DiaClient.Metier
         {
             try
             {
-                var response = request.GetResponse() as HttpWebResponse;
-                if (response.StatusCode == HttpStatusCode.OK)
+                using (var response = request.GetResponse() as HttpWebResponse)
+                if ((int)response.StatusCode >= 200 && (int)response.StatusCode < 300)
                 {
                     using (var stRead = new System.IO.StreamReader(response.GetResponseStream()))
                     {
