@@ -196,17 +196,28 @@ namespace BRIDATO.DiaClient.Metier.BridatoPaie.GED
         }
 
         /// <summary>
-        /// The folder field is read before AjouterRapport loads the folders, so this needs
-        /// ChargerLesPlansDeClassement to have run already or the folder is null.
+        /// The folders are loaded before the folder field is read.
         /// </summary>
-        public BRIDATOEnrDoc_arbo_adr AjouterRapportDSN(FileInfo fichier, Dictionary<string, string> criteres, long adrId) => AjouterRapport(fichier, criteres, adrId, pcBRIDATOPaie_Teledeclaration_Dsn_Reception);
+        public BRIDATOEnrDoc_arbo_adr AjouterRapportDSN(FileInfo fichier, Dictionary<string, string> criteres, long adrId)
+        {
+            ChargerLesPlansDeClassement();
+            return AjouterRapport(fichier, criteres, adrId, pcBRIDATOPaie_Teledeclaration_Dsn_Reception);
+        }
 
-        public BRIDATOEnrDoc_arbo_adr AjouterRapportFicheParam(FileInfo fichier, Dictionary<string, string> criteres, long adrId) => AjouterRapport(fichier, criteres, adrId, pcBRIDATOPaie_Teledeclaration_Dsn_FicheParamOC);
+        public BRIDATOEnrDoc_arbo_adr AjouterRapportFicheParam(FileInfo fichier, Dictionary<string, string> criteres, long adrId)
+        {
+            ChargerLesPlansDeClassement();
+            return AjouterRapport(fichier, criteres, adrId, pcBRIDATOPaie_Teledeclaration_Dsn_FicheParamOC);
+        }
 
         /// <summary>
-        /// Like AjouterRapportDSN, the folder is read before any load in this call.
+        /// Like AjouterRapportDSN, the folders are loaded before the folder is read.
         /// </summary>
-        public BRIDATOEnrDoc_arbo_adr[] RecupererRapportsDsn(string nomCritId, IEnumerable<string> valsCritId, long adrId) => RecupererRapports(nomCritId, valsCritId, adrId, pcBRIDATOPaie_Teledeclaration_Dsn_Reception);
+        public BRIDATOEnrDoc_arbo_adr[] RecupererRapportsDsn(string nomCritId, IEnumerable<string> valsCritId, long adrId)
+        {
+            ChargerLesPlansDeClassement();
+            return RecupererRapports(nomCritId, valsCritId, adrId, pcBRIDATOPaie_Teledeclaration_Dsn_Reception);
+        }
 
         public BRIDATOEnrDoc_arbo_adr[] RecupererRapportsDsn(string nomCritId, string valCritId, long adrId) => RecupererRapportsDsn(nomCritId, new[] { valCritId }, adrId);
 
