@@ -207,8 +207,8 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite
             {
                 // In non-hierarchical mode a code clashes if it matches an existing code at the
                 // same level, in any section. Because only one level is expected to be filled, the
-                // empty levels are also compared.
-                if (analytiquesDossier.Any(sectionTemp => sectionTemp.SEC_N1 == section.n1 || sectionTemp.SEC_N2 == section.n2 || sectionTemp.SEC_N3 == section.n3))
+                // empty levels are not compared.
+                if (analytiquesDossier.Any(sectionTemp => (!string.IsNullOrEmpty(section.n1) && sectionTemp.SEC_N1 == section.n1) || (!string.IsNullOrEmpty(section.n2) && sectionTemp.SEC_N2 == section.n2) || (!string.IsNullOrEmpty(section.n3) && sectionTemp.SEC_N3 == section.n3)))
                     erreurs.Add(new ErreurSectionAnalytique(BRIDATOEnumErreursSectionAnalytique.SectionExisteDeja, "La section existe déjà"));
 
                 if (codesNiveaux.Count(c => !string.IsNullOrEmpty(c)) != 1)
