@@ -246,7 +246,7 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite
         {
             // Picks the rate whose date is closest to the target in either direction, so a later
             // rate can win over an earlier one. On a tie, OrderBy keeps list order and the first
-            // row wins. An empty list gives null, and the caller then dereferences it.
+            // row wins. An empty list gives null, and the caller then reports the missing rate.
             return parites.OrderBy(p => Math.Abs((p.PARITES_JOUR_DATE - date).Ticks)).FirstOrDefault();
         }
 
@@ -289,6 +289,10 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite
                 // outside the month makes this constructor throw, which ends the whole conversion.
                 DateTime date = new DateTime(ecriture.ECR_ANNEE, ecriture.ECR_MOIS, le.LE_JOUR);
                 ParitesJour paritesJourFinal = TrouverPariteJourLaPlusProche(parites, date);
+                if (paritesJourFinal == null)
+                {
+                    throw new Exception("Aucun taux trouvé pour la devise : " + ecriture.ECR_MON);
+                }
                 // The divide flag chooses both the stored rate column and, in CalculerPivot, the
                 // operation. Both reads must stay consistent so a divisor rate is never used as a
                 // multiplier.
