@@ -217,8 +217,8 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite
                         // The side is decided by the first letter of the account code: "F" means
                         // supplier, "C" means customer. A line that matches none of the four
                         // branches has no total check on its due dates.
-                        bool ligneFournisseur = ligne.Compte.StartsWith("F");
-                        bool ligneTiers = ligne.Compte.StartsWith("C");
+                        bool ligneFournisseur = ligne.Compte?.StartsWith("F") == true;
+                        bool ligneTiers = ligne.Compte?.StartsWith("C") == true;
 
                         var soldeEch = this.SoldeEcheance(ligne.Echeances);
 
@@ -483,7 +483,7 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite
                 {
                     // A period is refused on accounts starting with "649" or "699". Its start date
                     // must not be after its end date. Equal dates are allowed.
-                    if (ligne.Compte.StartsWith("649") || ligne.Compte.StartsWith("699"))
+                    if (ligne.Compte?.StartsWith("649") == true || ligne.Compte?.StartsWith("699") == true)
                     {
                         listeErreurs.Add(ErreurEcriture.Construire(BRIDATOEnumErreursEcriture.PeriodeCompteInterdit, ligne.Compte));
                     }
