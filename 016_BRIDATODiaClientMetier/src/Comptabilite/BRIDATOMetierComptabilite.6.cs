@@ -394,7 +394,7 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite
 									// ACH_FREQUENCE counts how many lines in this entry use the
 									// pair's account. For example, three lines on the tax-excluded
 									// account add 3 to the existing frequency.
-									var nbOccurences = ecriture.lignesEcriture.Where(x => x.CPT_CODE == autreCompteHT.Item1.CPT_CODE).Count();
+									var nbOccurences = ecriture.lignesEcriture.Where(x => x.CPT_CODE == autreCompteHT.Item1.ACH_CPT_CODE).Count();
 									if (autreCompteHT.Item2)
 									{
 										requetesAutresCompteHT.Append("INSERT INTO AUTRE_COMPTE_HT")
