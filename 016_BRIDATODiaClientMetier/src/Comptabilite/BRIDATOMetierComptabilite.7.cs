@@ -190,7 +190,7 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite
                     balance.BAL_CRE_N_REV = credit;
                     balance.BAL_DEB_N_REV = debit;
                 }
-                webService.Insert(_wscompta.NomBaseCompta(), "BALANCE", balance);
+                (webService ?? _wscompta).Insert(_wscompta.NomBaseCompta(), "BALANCE", balance);
 
                 // A newly inserted balance is only pushed to iCompte when a synchronisation object
                 // is passed in.
@@ -399,7 +399,7 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite
                     // Profiles "DC_NON_DIA" and "ADMI", as well as an empty profile, pass the
                     // security check for every function.
                     droitsSecuriteCompta = _fonctionSecurite.Any(T => T.SECU_CODE == secuEnCours && T.FONC_CODE == codeFonction) || 
-                                           secuEnCours.Equals("DC_NON_DIA") || secuEnCours.Equals("ADMI")  || string.IsNullOrEmpty(secuEnCours);
+                                           secuEnCours == "DC_NON_DIA" || secuEnCours == "ADMI"  || string.IsNullOrEmpty(secuEnCours);
                 }
                 // Access needs all three: the function is not disabled, it exists in FONCTION, and
                 // the security check passed.
