@@ -14,7 +14,7 @@ public sealed class EcritureInLigne : LigneIn
     /// <summary>
     /// Only used when Devise is not euro; a euro line always reports a rate of 1.
     /// </summary>
-    private double tauxChange = 69;
+    private double tauxChange = 1;
 
     // ---------------------------------------------- Constructeur ---------------------------------------------------- //
 
