@@ -4,15 +4,15 @@ using System.Runtime.Serialization;
 namespace BRIDATO.DiaClient.Metier.Comptabilite.Modeles.Donnee.Compta
 {
     /// <summary>
-    /// Daily exchange rate; properties lack DataMember, so DataContract serialization emits none of
+    /// Daily exchange rate; each property carries DataMember, so DataContract serialization emits all of
     /// them.
     /// </summary>
     [DataContract]
     public class ParitesJour
     {
-        public string PARITES_CODE { get; set; }
-        public DateTime PARITES_JOUR_DATE { get; set; }
-        public double PARITES_JOUR_TAUX { get; set; }
-        public double PARITES_JOUR_TAUX_DIV { get; set; }
+        [DataMember] public string PARITES_CODE { get; set; }
+        [DataMember] public DateTime PARITES_JOUR_DATE { get; set; }
+        [DataMember] public double PARITES_JOUR_TAUX { get; set; }
+        [DataMember] public double PARITES_JOUR_TAUX_DIV { get; set; }
     }
 }
