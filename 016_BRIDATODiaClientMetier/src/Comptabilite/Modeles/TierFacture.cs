@@ -23,8 +23,8 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite.Modeles
             this.TIER_POSTAL = tier.Postal;
             this.TIER_PRENOM = tier.Prenom;
             this.TIER_SIREN = tier.Siren;
-            // SIRET is filled from the Siren value of the entity, not from a separate field.
-            this.TIER_SIRET = tier.Siren;
+            // SIRET is built from the Siren and NIC values of the entity, not from a separate field.
+            this.TIER_SIRET = tier.Siren + tier.NIC;
             this.TIER_TEL = tier.Telephone;
         }
 
