@@ -197,7 +197,7 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite.ServiceCompta
                     }
                     if (Result.V[0][0] != "0")
                     {
-                        return DateTime.ParseExact(Result.V[0][0], "dd/MM/yyyy", CultureInfo.InvariantCulture);
+                        return DateTime.ParseExact(Result.V[0][0], new[] { "dd/MM/yyyy", "dd/MM/yyyy HH:mm:ss", "dd/MM/yyyy H:mm:ss" }, CultureInfo.InvariantCulture, DateTimeStyles.None);
                     }
                     else
                     {
@@ -214,6 +214,10 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite.ServiceCompta
                 }
                 else if (Result.P[0].Dt == "SMALLINT" || Result.P[0].Dt == "INTEGER" || Result.P[0].Dt == "BIGINT")
                 {
+                    if (Result.V[0][0] == "null")
+                    {
+                        return null;
+                    }
                     return int.Parse(Result.V[0][0]);
                 }
                 else if (Result.P[0].Dt == "DOUBLE")
@@ -252,12 +256,12 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite.ServiceCompta
                     List<DateTime> listDt = new List<DateTime>();
                     for (int i = 0; i < Result.V.Count; i++)
                     {
-                        if (Result.V[i][0] != "0")
+                        if (Result.V[i][0] != "0" && Result.V[i][0] != "null")
                         {
-                            DateTime dt = DateTime.ParseExact(Result.V[i][0], "dd/MM/yyyy", CultureInfo.InvariantCulture);
+                            DateTime dt = DateTime.ParseExact(Result.V[i][0], new[] { "dd/MM/yyyy", "dd/MM/yyyy HH:mm:ss", "dd/MM/yyyy H:mm:ss" }, CultureInfo.InvariantCulture, DateTimeStyles.None);
                             listDt.Add(dt);
                         }
-                        if (Result.V[i][0] == "0")
+                        if (Result.V[i][0] == "0" || Result.V[i][0] == "null")
                         {
                             listDt.Add(DateTime.MinValue);
                         }
@@ -327,7 +331,7 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite.ServiceCompta
                                     {
                                         item.SetValue(element, int.Parse(Result.V[IndexElement][i]));
                                     }
-                                    else if (Result.P[i].Dt == "DOUBLE" || Result.P[i].Dt == "BGINT")
+                                    else if (Result.P[i].Dt == "DOUBLE" || Result.P[i].Dt == "BIGINT")
                                     {
                                         if (item.PropertyType == typeof(decimal))
                                         {
@@ -390,7 +394,7 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite.ServiceCompta
                                 {
                                     if (Result.V[0][i] != "0")
                                     {
-                                        DateTime dt = DateTime.ParseExact(Result.V[0][i], "dd/MM/yyyy", CultureInfo.InvariantCulture);
+                                        DateTime dt = DateTime.ParseExact(Result.V[0][i], new[] { "dd/MM/yyyy", "dd/MM/yyyy HH:mm:ss", "dd/MM/yyyy H:mm:ss" }, CultureInfo.InvariantCulture, DateTimeStyles.None);
                                         item.SetValue(obj, dt);
                                     }
                                 }
@@ -402,7 +406,7 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite.ServiceCompta
                                 {
                                     item.SetValue(obj, int.Parse(Result.V[0][i]));
                                 }
-                                else if (Result.P[i].Dt == "DOUBLE")
+                                else if (Result.P[i].Dt == "DOUBLE" || Result.P[i].Dt == "BIGINT")
                                 {
                                     if (item.PropertyType == typeof(decimal))
                                     {
