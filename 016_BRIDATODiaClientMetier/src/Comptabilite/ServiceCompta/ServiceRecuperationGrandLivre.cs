@@ -368,16 +368,23 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite.ServiceCompta
             int anneeFin = _filtre.DateFin.Year;
 
             // Plage single-year full : parallelise par mois (inclut ANouveau mois 1)
-            if (anneeDebut == anneeFin && _filtre.DateDebut.Month == 1 && _filtre.DateFin.Month == 12)
+            if (anneeDebut == anneeFin && _filtre.DateDebut.Month == 1 && _filtre.DateDebut.Day == 1
+                && _filtre.DateFin.Month == 12 && _filtre.DateFin.Day == 31)
             {
                 return GetGrandLivreParMois(anneeDebut);
             }
 
             // Plage sous-mensuelle, multi-mois ou multi-annee : requete unique directe
             FiltreANouveau mode = _filtre.RecupererANouveau ? FiltreANouveau.Inclure : FiltreANouveau.Exclure;
-            // The direct query is built from month numbers and the start year only, so days and
-            // the end year of the filter are not applied on this path.
-            var liste = ExecuterRequeteGLDirecte(_filtre.DateDebut.Month, _filtre.DateFin.Month, anneeDebut, mode);
+            // One direct query per year, bounded by the filter's months in the first and last
+            // years; the day bounds are applied in GetWhereReqGLPourMois.
+            var liste = new List<GrandLivre>();
+            for (int annee = anneeDebut; annee <= anneeFin; annee++)
+            {
+                int moisDebut = annee == anneeDebut ? _filtre.DateDebut.Month : 1;
+                int moisFin = annee == anneeFin ? _filtre.DateFin.Month : 12;
+                liste.AddRange(ExecuterRequeteGLDirecte(moisDebut, moisFin, annee, mode));
+            }
             _grandLivresExtraits = liste;
             return liste;
         }
@@ -414,8 +421,13 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite.ServiceCompta
                     // Partition des ANouveau par plages de comptes.
                     // Filtre compte : plage specifique (vue Compte) ou toute (vue TypeGL)
                     string aCptDebut = "F", aCptFin = "FZZZZZZZZZ";
+                    if (_filtre.TypeGrandLivre == TypeGrandLivre.Generaux)
+                    {
+                        aCptDebut = "0";
+                        aCptFin = "9ZZZZZZZZZ";
+                    }
                     // Without a filter account range, the opening-entry range defaults to "F" to
-                    // "FZZZZZZZZZ".
+                    // "FZZZZZZZZZ", or "0" to "9ZZZZZZZZZ" for general ledgers.
                     if (_filtre is FiltreGrandsLivresAvecCompte fcF && !string.IsNullOrWhiteSpace(fcF.CptDebut))
                     {
                         aCptDebut = fcF.CptDebut.Trim().ToUpper();
@@ -581,6 +593,9 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite.ServiceCompta
                 sb.AppendLine($" AND {ecrMois} = {moisDebut}");
             else
                 sb.AppendLine($" AND {ecrMois} BETWEEN {moisDebut} AND {moisFin}");
+            int dateDebutNum = _filtre.DateDebut.Year * 10000 + _filtre.DateDebut.Month * 100 + _filtre.DateDebut.Day;
+            int dateFinNum = _filtre.DateFin.Year * 10000 + _filtre.DateFin.Month * 100 + _filtre.DateFin.Day;
+            sb.AppendLine($" AND ({ecrAnnee} * 10000 + {ecrMois} * 100 + {leJour}) BETWEEN {dateDebutNum} AND {dateFinNum}");
 
             // The account range applies only if both bounds are non-blank; values are upper-cased
             // to match stored codes.
