@@ -27,9 +27,14 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePublie
         private BRIDATO.DiaClient.Metier.iCompte.ACDiCompteMetier _metierICompte;
 
         /// <summary>
-        /// Liste d'id des analytiques synchronisés, permet de les supprimer à la suppression de l'écriture
+        /// Liste d'id des analytiques synchronisés
         /// </summary>
         private List<int> ListeIdAnalytiqueICompte;
+
+        /// <summary>
+        /// Id des analytiques synchronisés, regroupés par code de ligne DIA, permet de les supprimer à la suppression de l'écriture
+        /// </summary>
+        private Dictionary<string, List<int>> _idsAnalytiqueParLigne = new Dictionary<string, List<int>>();
 
         /// <summary>
         /// Constructeur d' une synchro pour la comptabilité DIA -> iCompte
@@ -184,9 +189,9 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePublie
             {
                 foreach (DonneeCompta.Analytique analytique in le.analytiques)
                 {
-                    // Splits keep the DIA LE_CODE rather than the copy line Id; each saved Id is
-                    // also recorded for later deletion.
-                    this.synchroniserAnalytique(analytique);
+                    // Splits are linked to the copy line Id; each saved Id is also recorded for
+                    // later deletion.
+                    this.synchroniserAnalytique(analytique, idLigneEcritureICompte);
                 }
             }
             if (le.echeances != null && le.echeances.Count > 0)
@@ -249,6 +254,14 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePublie
         /// <param name="analytique">L'analytique dia à synchro dans iCompte</param>
         public void synchroniserAnalytique(DonneeCompta.Analytique analytique)
         {
+            this.synchroniserAnalytique(analytique, null);
+        }
+
+        /// <summary>
+        /// Synchronise l'analytique, rattaché à la ligne de la copie quand son Id est connu
+        /// </summary>
+        private void synchroniserAnalytique(DonneeCompta.Analytique analytique, int? idLigneEcritureICompte)
+        {
             // Created lazily; the list grows for the whole life of this instance and is never
             // cleared here.
             if (this.ListeIdAnalytiqueICompte == null)
@@ -265,7 +278,14 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePublie
             analytiqueICompte.N2 = analytique.ANA_N2;
             analytiqueICompte.N3 = analytique.ANA_N3;
             analytiqueICompte.LeCode = analytique.LE_CODE;
-            this.ListeIdAnalytiqueICompte.Add(MetierICompte.ContexteD_Compta.TableAnalytique.SauvegardeEnregistrement(analytiqueICompte).Id);
+            if (idLigneEcritureICompte.HasValue)
+                analytiqueICompte.LeCode = idLigneEcritureICompte.Value;
+            int idAnalytique = MetierICompte.ContexteD_Compta.TableAnalytique.SauvegardeEnregistrement(analytiqueICompte).Id;
+            this.ListeIdAnalytiqueICompte.Add(idAnalytique);
+            string cleLigne = Convert.ToString(analytique.LE_CODE);
+            if (!this._idsAnalytiqueParLigne.ContainsKey(cleLigne))
+                this._idsAnalytiqueParLigne[cleLigne] = new List<int>();
+            this._idsAnalytiqueParLigne[cleLigne].Add(idAnalytique);
         }
 
         /// <summary>
@@ -307,15 +327,22 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePublie
                         .Select(code => code.ToString()).ToArray(), "ECH_CODE_MDB"));
                     bdd.Exec(requete.ToString());
                 }
-                // Deletes every split recorded by this instance, including ones saved for other
-                // entries.
-                if (this.ListeIdAnalytiqueICompte != null && this.ListeIdAnalytiqueICompte.Count > 0)
+                // Deletes only the splits recorded for this entry's lines.
+                List<int> idsAnalytique = ecriture.lignesEcriture
+                    .Select(le => le.getLE_CODE().ToString())
+                    .Where(cle => this._idsAnalytiqueParLigne.ContainsKey(cle))
+                    .SelectMany(cle => this._idsAnalytiqueParLigne[cle])
+                    .ToList();
+                if (idsAnalytique.Count > 0)
                 {
                     requete = new StringBuilder();
                     requete.AppendLine("DELETE FROM ANALYTIQUE");
                     // The Ids are integers, so joining them with commas builds a valid IN list.
-                    requete.AppendLine("WHERE ANA_CODE IN (" + string.Join(",", this.ListeIdAnalytiqueICompte.Select(id => id.ToString())) + ")");
+                    requete.AppendLine("WHERE ANA_CODE IN (" + string.Join(",", idsAnalytique.Select(id => id.ToString())) + ")");
                     bdd.Exec(requete.ToString());
+                    foreach (DonneeCompta.LigneEcriture ligne in ecriture.lignesEcriture)
+                        this._idsAnalytiqueParLigne.Remove(ligne.getLE_CODE().ToString());
+                    this.ListeIdAnalytiqueICompte.RemoveAll(id => idsAnalytique.Contains(id));
                 }
             }
         }
