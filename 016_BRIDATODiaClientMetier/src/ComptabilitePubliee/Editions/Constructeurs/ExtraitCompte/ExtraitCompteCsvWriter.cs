@@ -41,9 +41,8 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Constructeurs.Ex
 
             sb.AppendLine("Compte;Libellé;Journal;Date;Pièce;Libellé Ecriture;Débit;Crédit;Solde");
 
-            // Computed once for the whole file, so one matching line flips the sign of every row's
-            // balance.
-            bool inverserSoldePourSii = DoitInverserSolde(p.CodeCompte, lignes);
+            // The requested code applies to every row; each line is then checked on its own.
+            bool inverserSoldePourSii = DoitInverserSolde(p.CodeCompte, null);
 
             if (lignes != null)
             {
@@ -57,7 +56,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Constructeurs.Ex
                     // or -70 when inverted.
                     decimal solde = l.Debit - l.Credit;
 
-                    if (inverserSoldePourSii)
+                    if (inverserSoldePourSii || DoitInverserSolde(null, new List<LigneEcritureDto> { l }))
                         solde = -solde;
 
                     sb.Append(l.CodeCompte ?? string.Empty).Append(';');
