@@ -43,9 +43,9 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Constructeurs.Gr
             for (int i = 0; i < lignes.Count; i++)
             {
                 var l = lignes[i];
-                // The line code is not trimmed, while the codes of loaded accounts are, so a
-                // padded code creates a separate account.
-                string code = (l.CodeCompte ?? "");
+                // The line code is trimmed like the codes of loaded accounts, so a padded code
+                // matches its loaded account.
+                string code = (l.CodeCompte ?? "").Trim();
 
                 GrandLivreCompteImpression compte;
                 // An account that was not in the loaded list is created from the line data and
