@@ -148,8 +148,9 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Metiers.Balance
                     LibelleCompte = getLibelleCompteOrEmpty?.Invoke(codeCompte) ?? ""
                 };
 
-                // Unlike AjouterMouvement, this leaves Classe unset on rows created for accounts
+                // As in AjouterMouvement, Classe is set on rows created for accounts
                 // without movements.
+                ligne.Classe = DeterminerClasseComptable(codeCompte);
                 acc[codeCompte] = ligne;
             }
 
