@@ -308,7 +308,10 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Metiers.BalanceA
             void FlushRegroup()
             {
                 if (!useRegroup || string.IsNullOrWhiteSpace(currentReg))
+                {
+                    Array.Clear(regroupTotals, 0, 5);
                     return;
+                }
 
                 EnsureGapBeforeRowTypes(
                     BRIDATOEnumEditionBalanceAgeeRowType.CompteSynthese,
