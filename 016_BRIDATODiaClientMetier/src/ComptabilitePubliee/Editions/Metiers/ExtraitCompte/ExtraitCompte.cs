@@ -7,7 +7,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Metiers.ExtraitC
 {
     /// <summary>
     /// Logique métier de l'extrait de compte :
-    /// - Ordonnance les lignes par DateValeur, puis CodeLigne
+    /// - Ordonnance les lignes par compte, puis DateValeur, puis CodeLigne
     /// - Calcule le solde progressif (cumul Débit - Crédit) par compte
     ///
     /// Colonnes attendues depuis la requête SQL (déjà nettoyées de préfixe) :
@@ -27,10 +27,11 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Metiers.ExtraitC
             // Null or empty input yields a new empty list, never null.
             if (lignes == null || lignes.Count == 0) return new List<LigneEcritureDto>();
 
-            // Sorted by date then line code only, not by account, so lines of different accounts
-            // can interleave and each switch of account restarts the balance at zero.
+            // Sorted by account, then date, then line code, so the lines of each account
+            // are contiguous and each switch of account restarts the balance at zero.
             List<LigneEcritureDto> sortie = lignes
-                .OrderBy(l => l.DateValeur)
+                .OrderBy(l => l.CodeCompte ?? string.Empty, StringComparer.OrdinalIgnoreCase)
+                .ThenBy(l => l.DateValeur)
                 .ThenBy(l => l.CodeLigne)
                 .ToList();
 
