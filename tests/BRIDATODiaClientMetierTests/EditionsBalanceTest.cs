@@ -72,5 +72,37 @@ namespace BRIDATODiaClientMetierTests
             }
             finally { baseCompta.Supprime(); }
         }
+
+        [TestMethod]
+        public void Balance_PeriodeSurHistoriqueEtCourant_SommeLesDeuxSources()
+        {
+            var baseCompta = new BaseDiaClientTemporaire("zz016_edhist", "D_Compta.sql");
+            baseCompta.Execute("INSERT INTO compte (cpt_code, cpt_lib) VALUES ('512000', 'Banque'), ('607000', 'Achats');"
+                + "INSERT INTO ecriture (ecr_code, ecr_annee, ecr_mois, ecr_ref, jnl_code) VALUES (1, 2024, 1, '', 'AC');"
+                + "INSERT INTO ligne_ecriture (le_code, ecr_code, le_jour, cpt_code, le_deb_piv, le_cre_piv) VALUES (1, 1, 15, '607000', 100, 0), (2, 1, 15, '512000', 0, 100);"
+                + "INSERT INTO histo_ecriture (he_code, he_annee, he_mois, jnl_code) VALUES (1, 2023, 12, 'AC');"
+                + "INSERT INTO histo_ligne_ecriture (hle_code, he_code, hle_jour, cpt_code, hle_deb_piv, hle_cre_piv) VALUES (1, 1, 10, '607000', 50, 0), (2, 1, 10, '512000', 0, 50)");
+            try
+            {
+                var cnx = new BRIDATOBddMySQLCnx();
+                Assert.IsTrue(cnx.Connect(BaseDiaClientTemporaire.User, BaseDiaClientTemporaire.Pass, BaseDiaClientTemporaire.Serveur, baseCompta.sBase, false));
+                var requete = new EditionRequest<BalanceParams>(EditionDocument.Balance, new BalanceParams
+                {
+                    TypeComptes = EditionComptesType.General,
+                    DateDebut = new DateTime(2023, 12, 1),
+                    DateFin = new DateTime(2024, 1, 31)
+                })
+                { GenerateCsv = true, Contexte = new ContexteEditionICompte("DOS1", cnx) };
+
+                EditionResult res = Editions.RenderAsync(requete, CancellationToken.None).GetAwaiter().GetResult();
+                cnx.Deconnect();
+
+                // Décembre (historique) et janvier (courant) sont tous deux sommés
+                string csv = Encoding.GetEncoding(1252).GetString(res.CsvBytes);
+                StringAssert.Contains(csv, "512000;Banque;         0,00;       150,00;");
+                StringAssert.Contains(csv, "607000;Achats;       150,00;         0,00;");
+            }
+            finally { baseCompta.Supprime(); }
+        }
     }
 }

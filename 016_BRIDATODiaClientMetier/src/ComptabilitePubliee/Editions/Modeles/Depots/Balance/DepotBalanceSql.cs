@@ -34,7 +34,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Modeles.Depots.B
             // Blank bounds are widened to the full range so that the string comparisons still have
             // two ends.
             if (string.IsNullOrWhiteSpace(cptDebut)) cptDebut = "0";
-            if (string.IsNullOrWhiteSpace(cptFin)) cptFin = "9999999999999";
+            if (string.IsNullOrWhiteSpace(cptFin)) cptFin = typeComptes.EstTiers() ? "ZZZZZZZZZZZZZ" : "9999999999999";
 
             bool hasEcritureLive = SqlUtils.TableExiste(contexte.ConnexionDossier, "ecriture")
                                 && SqlUtils.TableExiste(contexte.ConnexionDossier, "ligne_ecriture");
@@ -53,12 +53,12 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Modeles.Depots.B
                 "STR_TO_DATE(CONCAT(he.HE_ANNEE,'-',LPAD(he.HE_MOIS,2,'0'),'-',LPAD(hle.HLE_JOUR,2,'0')),'%Y-%m-%d')";
 
             bool debutExercice = SqlUtils.EstDebutExercice(contexte, dateDebut);
-            // Only the month of dateFin is checked here; the day and year are not compared to any
+            // Only the month and day of dateFin are checked here; the year is not compared to any
             // fiscal year end.
-            bool finExercice = (dateFin.Month == 12);
+            bool finExercice = (dateFin.Month == 12 && dateFin.Day == 31);
 
             // Archived cumulative totals are used only when the period starts at the fiscal year
-            // start and ends in December. An empty archive result falls through to the entries
+            // start and ends on 31 December. An empty archive result falls through to the entries
             // rather than returning nothing.
             if (preferArchivage && hasArchivage && debutExercice && finExercice)
             {
@@ -69,15 +69,15 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Modeles.Depots.B
                     return Task.FromResult(rows);
             }
 
-            // Current entries are preferred. History is probed only when no current line matches,
-            // so this method never sets both useLive and useHisto.
+            // Current entries and history are each probed; both sources are used when both have
+            // matching lines.
             bool useLive = hasEcritureLive && AUneLigne(
                 contexte,
                 ConstruireSqlPresenceLive(typeComptes, cptDebut, cptFin, dateDebut, dateFin, regroupement, exprDateLe),
                 ct);
 
             bool useHisto = false;
-            if (!useLive && hasEcritureHisto)
+            if (hasEcritureHisto)
             {
                 useHisto = AUneLigne(
                     contexte,
@@ -129,7 +129,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Modeles.Depots.B
                 throw new ArgumentException("Contexte/ConnexionDossier manquants.");
 
             if (string.IsNullOrWhiteSpace(cptDebut)) cptDebut = "0";
-            if (string.IsNullOrWhiteSpace(cptFin)) cptFin = "9999999999999";
+            if (string.IsNullOrWhiteSpace(cptFin)) cptFin = typeComptes.EstTiers() ? "ZZZZZZZZZZZZZ" : "9999999999999";
 
             var sb = new StringBuilder();
 
