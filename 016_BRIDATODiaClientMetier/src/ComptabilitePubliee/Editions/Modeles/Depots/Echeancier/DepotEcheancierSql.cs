@@ -116,7 +116,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Modeles.Depots.E
             m.Regroupement = regroupement;
 
             // Only the break keys change with TriTiers: by account first, or by due date first.
-            // The sort order in ComparerMouvement does not read TriTiers.
+            // ComparerMouvement also reads TriTiers so that rows follow the same key order.
             if (p.TriTiers)
             {
                 m.Rupture1 = m.CodeCompte ?? string.Empty;
@@ -150,7 +150,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Modeles.Depots.E
 
             // With grouping on, the order is grouping, account, due date, entry date, then read
             // order. Without it, the order is account, due date, read order, and the entry date is
-            // not compared.
+            // not compared. When TriTiers is off, the due date is compared before the account.
             if (p.GestionRegroupement)
             {
                 r = string.Compare(
@@ -160,6 +160,13 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Modeles.Depots.E
 
                 if (r != 0)
                     return r;
+
+                if (!p.TriTiers)
+                {
+                    r = DateTime.Compare(a.DateEcheance, b.DateEcheance);
+                    if (r != 0)
+                        return r;
+                }
 
                 r = string.Compare(
                     a.CodeCompte,
@@ -180,6 +187,13 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Modeles.Depots.E
                 // NumeroOrdre is unique after renumbering, so two distinct rows never compare
                 // equal and List.Sort, which is not stable, gives the same order on every run.
                 return a.NumeroOrdre.CompareTo(b.NumeroOrdre);
+            }
+
+            if (!p.TriTiers)
+            {
+                r = DateTime.Compare(a.DateEcheance, b.DateEcheance);
+                if (r != 0)
+                    return r;
             }
 
             r = string.Compare(
