@@ -104,5 +104,41 @@ namespace BRIDATODiaClientMetierTests
             }
             finally { baseCompta.Supprime(); }
         }
+
+        [TestMethod]
+        public void ExtraitCompte_EcritureSansReference_EstEditee()
+        {
+            var baseCompta = new BaseDiaClientTemporaire("zz016_edextr", "D_Compta.sql");
+            baseCompta.Execute("INSERT INTO journal (jnl_code, jnl_lib, jnl_nature) VALUES ('AC', 'Achats', 1);"
+                + "INSERT INTO compte (cpt_code, cpt_lib) VALUES ('512000', 'Banque'), ('607000', 'Achats');"
+                + "INSERT INTO ecriture (ecr_code, ecr_annee, ecr_mois, ecr_ref, jnl_code) VALUES (1, 2024, 1, NULL, 'AC');"
+                + "INSERT INTO ligne_ecriture (le_code, ecr_code, le_jour, cpt_code, le_deb_piv, le_cre_piv) VALUES (1, 1, 15, '607000', 123.45, 0), (2, 1, 15, '512000', 0, 123.45)");
+            try
+            {
+                var cnx = new BRIDATOBddMySQLCnx();
+                Assert.IsTrue(cnx.Connect(BaseDiaClientTemporaire.User, BaseDiaClientTemporaire.Pass, BaseDiaClientTemporaire.Serveur, baseCompta.sBase, false));
+                var requete = new EditionRequest<ExtraitCompteParams>(EditionDocument.ExtraitCompte, new ExtraitCompteParams
+                {
+                    CodeCompte = "512000",
+                    Lettrage = true,
+                    DateDebut = new DateTime(2024, 1, 1),
+                    DateFin = new DateTime(2024, 1, 31)
+                })
+                { GeneratePdf = true, Contexte = new ContexteEditionICompte("DOS1", cnx) };
+
+                EditionResult res = Editions.RenderAsync(requete, CancellationToken.None).GetAwaiter().GetResult();
+                cnx.Deconnect();
+
+                // L'écriture courante sans référence (ECR_REF NULL) n'est pas une simulation
+                string pdf = Path.GetTempFileName();
+                File.WriteAllBytes(pdf, res.PdfBytes);
+                var pdftotext = Process.Start(new ProcessStartInfo("pdftotext", "-layout " + pdf + " -") { UseShellExecute = false, RedirectStandardOutput = true });
+                string texte = pdftotext.StandardOutput.ReadToEnd();
+                pdftotext.WaitForExit();
+                File.Delete(pdf);
+                StringAssert.Contains(texte, "123,45");
+            }
+            finally { baseCompta.Supprime(); }
+        }
     }
 }

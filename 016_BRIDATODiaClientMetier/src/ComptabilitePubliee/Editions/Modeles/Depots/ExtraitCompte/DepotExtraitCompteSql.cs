@@ -318,7 +318,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Modeles.Depots.E
                 string whereLettrageHist = ConstruireWhereLettrage(modeLettrage, "hle.HLE_LET", hasLePar_h ? "hle.HLE_LET_PARTIEL" : null);
 
                 // BC3 : exclure simulations
-                string whereBc3Cour = hasEcrRef ? "    AND ((e.ECR_REF <> 'SIMU_REP') AND (e.ECR_REF <> 'SIMU_EXT'))" : string.Empty;
+                string whereBc3Cour = hasEcrRef ? "    AND ((e.ECR_REF IS NULL) OR ((e.ECR_REF <> 'SIMU_REP') AND (e.ECR_REF <> 'SIMU_EXT')))" : string.Empty;
 
                 // Filtre mode publication iCompta
                 string whereSimu = string.Empty;
