@@ -122,7 +122,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Modeles.Depots.G
 			// A blank bound becomes an open string bound. This only works because codes are
 			// compared as text, so "0" sorts before any numeric code.
 			if (string.IsNullOrWhiteSpace(cptDeb)) cptDeb = "0";
-			if (string.IsNullOrWhiteSpace(cptFin)) cptFin = "9999999999999";
+			if (string.IsNullOrWhiteSpace(cptFin)) cptFin = "zzzzzzzzzzzzz";
 
 			List<CompteDto> resultat = new List<CompteDto>();
 
@@ -464,10 +464,10 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Modeles.Depots.G
 
 				// Unlike LireLignesAsync, both branches use the full
 				// dateDebutReport..dateFinReport range rather than a split at debutExerciceN. The
-				// gate uses a strict ">", so a range ending exactly on debutExerciceN skips the
+				// gate uses ">=", so a range ending exactly on debutExerciceN still reads the
 				// live query.
 				bool reportInHisto = includeHisto && dateDebutReport.Date < debutExerciceN.Date;
-				bool reportInLive = dateFinReport.Date > debutExerciceN.Date;
+				bool reportInLive = dateFinReport.Date >= debutExerciceN.Date;
 
 				// Every carry-forward row is dated the first of dateDebutReport's month. Example:
 				// 17 March 2024 gives 1 March 2024.
@@ -641,10 +641,9 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Modeles.Depots.G
 				if (debutExerciceRef != DateTime.MinValue)
 				{
 					includeHistoSplit = includeHisto && dateDebut.Date < debutExerciceRef.Date;
-					// A strict ">" is used here, while LireLignesAsync uses ">=" for the same
-					// split. A range ending on the year start itself is therefore left out of the
-					// live query.
-					includeLive = dateFin.Date > debutExerciceRef.Date;
+					// ">=" is used here, as LireLignesAsync does for the same split. A range
+					// ending on the year start itself is therefore included in the live query.
+					includeLive = dateFin.Date >= debutExerciceRef.Date;
 				}
 				else
 				{
