@@ -34,7 +34,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Modeles.Sql
             public string CompteDebut { get; set; }
             /// <summary>
             /// Upper bound compared as a string, inclusive. When null, LireComptes uses
-            /// "9999999999999".
+            /// "9999999999999", or no upper bound for Client or Fournisseur.
             /// </summary>
             public string CompteFin { get; set; }
 
@@ -96,8 +96,10 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Modeles.Sql
             string cd = opt.CompteDebut ?? "0";
             // Default bounds cover any code that starts with a digit. They are compared as
             // strings, so a code such as "C001" sorts after "9999999999999" and is left out unless
-            // the caller gives its own upper bound.
+            // the caller gives its own upper bound or selects Client or Fournisseur.
             string cf = opt.CompteFin ?? "9999999999999";
+            bool sansBorneFin = opt.CompteFin == null
+                && (opt.TypeComptes == EditionComptesType.Client || opt.TypeComptes == EditionComptesType.Fournisseur);
 
             // Bounds are normalised only when the mode asks for it and PAR_LONG_CPT is positive;
             // otherwise they are compared exactly as given.
@@ -124,7 +126,8 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Modeles.Sql
             sb.AppendLine("  AND c.CPT_CODE >= '" + SqlUtils.EchappeSql(cd) + "'");
             // String comparison, so "401" falls between "4" and "41". The bounds are padded
             // beforehand so that they line up with codes of the plan length.
-            sb.AppendLine("  AND c.CPT_CODE <= '" + SqlUtils.EchappeSql(cf) + "'");
+            if (!sansBorneFin)
+                sb.AppendLine("  AND c.CPT_CODE <= '" + SqlUtils.EchappeSql(cf) + "'");
 
             // actifs
             if (opt.ActifsSeulement)
