@@ -125,9 +125,10 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Modeles.Sql
                 return 0.0;
 
             double d;
-            // NumberStyles.Any also accepts thousands separators. Under invariant culture "1,234"
-            // therefore gives 1234, not 1.234.
-            if (double.TryParse(raw, NumberStyles.Any, CultureInfo.InvariantCulture, out d))
+            // NumberStyles.Any also accepts thousands separators, so a value with a comma and no
+            // dot skips the invariant parse and is read in fr-FR: "1,234" gives 1.234.
+            if ((raw.IndexOf(',') < 0 || raw.IndexOf('.') >= 0)
+                && double.TryParse(raw, NumberStyles.Any, CultureInfo.InvariantCulture, out d))
                 return d;
 
             // fallback fr-FR
