@@ -19,11 +19,11 @@ internal struct LimitesJob
     public uint IndicateursLimite;
 
     // Bornes min/max du working set (exprimees en pages memoire, comme dans Win32).
-    public uint TailleMinEnsembleTravail;
+    public nuint TailleMinEnsembleTravail;
     /// <summary>
     /// Minimum comes before maximum. Both are counted in pages.
     /// </summary>
-    public uint TailleMaxEnsembleTravail;
+    public nuint TailleMaxEnsembleTravail;
 
     // Nombre max de processus actifs simultanes dans le job.
     public uint LimiteProcessusActifs;
