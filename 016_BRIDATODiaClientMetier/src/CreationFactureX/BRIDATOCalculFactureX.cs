@@ -536,7 +536,7 @@ namespace BRIDATO.DiaClient.Metier.CreationFactureX
 			}
 			// A credit note with no original invoice loaded still emits the block, with an empty
 			// number and date.
-			return new FactureInitialeFacturX { Numero = donnees.FactureInitiale?.sNum ?? string.Empty, Date = donnees.FactureInitiale?.dDate ?? string.Empty };
+			return new FactureInitialeFacturX { Numero = donnees.FactureInitiale?.sNum ?? string.Empty, Date = donnees.FactureInitiale != null ? DateOuNull(donnees.FactureInitiale.dDate) ?? string.Empty : string.Empty };
 		}
 
 		private AdresseFacturX Adresse(string codePostal, string ligne1, string ligne2, string ville, string codePays)
