@@ -139,7 +139,7 @@ namespace BRIDATO.DiaClient.Metier.CreationFactureX
         }
 
         /// <summary>
-        /// Établit la ventilation de la TVA par taux et comptes, en sous-totalisant les
+        /// Établit la ventilation de la TVA par taux, en sous-totalisant les
         /// lignes. Les lignes «commentaire» sont ignorées.
         /// <para>
         /// Pour une facture non éditée ou ancienne, les codes de prestation absents des
@@ -212,10 +212,9 @@ namespace BRIDATO.DiaClient.Metier.CreationFactureX
                 {
                     continue;
                 }
-                // A group is keyed by rate plus both accounts. Two lines at the same rate but with
-                // different accounts therefore produce two entries with the same rate.
-                RegroupementTva regroupement = regroupements.FirstOrDefault(r => r.Taux == taux
-                    && r.Compte == compte && r.CompteDeductible == compteDeductible);
+                // A group is keyed by rate only. Two lines at the same rate but with different
+                // accounts therefore fall into a single entry.
+                RegroupementTva regroupement = regroupements.FirstOrDefault(r => r.Taux == taux);
                 if (regroupement == null)
                 {
                     regroupement = new RegroupementTva { Taux = taux, Compte = compte, CompteDeductible = compteDeductible };
