@@ -320,7 +320,7 @@ namespace BRIDATO.DiaClient.Metier.CreationFactureX
             // The address must equal the SIREN or be "SIREN_" followed by a suffix; for example
             // 123456789_ABC is valid for SIREN 123456789. The comparison is ordinal and
             // case-sensitive.
-            if (adresse != null && !string.IsNullOrEmpty(identifiantClient) && adresse.Valeur != identifiantClient && !adresse.Valeur.StartsWith(identifiantClient + SEPARATEUR_MAILLE, StringComparison.Ordinal))
+            if (adresse != null && !string.IsNullOrEmpty(identifiantClient) && adresse.Valeur != identifiantClient && !(adresse.Valeur ?? string.Empty).StartsWith(identifiantClient + SEPARATEUR_MAILLE, StringComparison.Ordinal))
             {
                 Ajouter(anomalies, "BT-49", "L'adresse électronique de facturation du " + donnees.LibelleClient + " (" + adresse.Valeur + ") doit être son SIREN (" + identifiantClient + ") ou commencer par " + identifiantClient + SEPARATEUR_MAILLE);
             }
