@@ -95,7 +95,7 @@ namespace BRIDATO.DiaClient.Metier.DiaClient.Entite
             // error.
             set
             {
-                if(System.Enum.IsDefined(typeof(BRIDATOEnumCriteGedMode), value))
+                if(value.HasValue && System.Enum.IsDefined(typeof(BRIDATOEnumCriteGedMode), value.Value))
                 {
                     _critere.iMode = (int)value.Value;
                 }
