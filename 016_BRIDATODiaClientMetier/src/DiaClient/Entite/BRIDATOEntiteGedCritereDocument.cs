@@ -59,7 +59,7 @@ namespace BRIDATO.DiaClient.Metier.DiaClient.Entite
                 return _critere;
             }
             // Stores a copy of the given criterion's fields, not the wrapper's own record, and
-            // does not reset the cached criterion. A null value, or a criterion with a null Mode,
+            // resets the cached criterion. A null value, or a criterion with a null Mode,
             // throws.
             set
             {
@@ -73,6 +73,7 @@ namespace BRIDATO.DiaClient.Metier.DiaClient.Entite
                     bCachevuecritere = value.InvisibleEnVueCritere,
                     sGenreCode = value.CodeGenre
                 };
+                _critere = null;
             }
         }
 
