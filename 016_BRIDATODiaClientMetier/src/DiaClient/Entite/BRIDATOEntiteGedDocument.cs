@@ -212,7 +212,7 @@ namespace BRIDATO.DiaClient.Metier.DiaClient.Entite
       {
         try
         {
-          return BRIDATODate.DateChaineVersDateTime(_document.dDateArchive, BRIDATODate.Format.DD_MM_YYYY_HH_MM_SS);
+          return BRIDATODate.DateChaineVersDateTime(_document.dDateArchive, BRIDATODate.Format.YYYYMMDD);
         }
         catch (System.Exception)
         {
