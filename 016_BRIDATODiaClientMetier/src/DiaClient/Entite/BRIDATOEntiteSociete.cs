@@ -57,11 +57,11 @@ namespace BRIDATO.DiaClient.Metier.DiaClient.Entite
             }
             // Only the title code of the value is used. Without a connection a bare record holding
             // that code is stored; with one, the full title is fetched by code. A null value
-            // throws. The cached wrapper is not reset, so Titre keeps returning the earlier title
-            // once read.
+            // throws. The cached wrapper is reset, so the next read of Titre wraps the new title.
             set
             {
                 _societe.oTitre = cnxDia == null ? new BRIDATOEnrTitre() { sCode = value.Code } : MetierAdresse.RecupererTitre(value.Code);
+                _titre = null;
             }
         }
 
