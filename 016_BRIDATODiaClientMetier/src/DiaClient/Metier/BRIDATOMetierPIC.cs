@@ -292,7 +292,7 @@ namespace BRIDATO.DiaClient.Metier.DiaClient.Metier
             await TraiterExceptionApi(response);
 
             var responseContent = await response.Content.ReadAsStringAsync();
-            BRIDATOLog.Log("Adhesion PDP - Contenu de la réponse: " + responseContent);
+            BRIDATOLog.Log("Adhesion PDP - Réponse d'onboarding technique reçue");
             var o = JsonConvert.DeserializeObject<BRIDATOOnBoardingTechniqueReponse>(responseContent);
 
             return o;
@@ -450,6 +450,7 @@ namespace BRIDATO.DiaClient.Metier.DiaClient.Metier
 
             var t = await RecupererJeton();
             _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", t.AccessToken);
+            _httpClient.DefaultRequestHeaders.Remove("clef-client");
             _httpClient.DefaultRequestHeaders.Add("clef-client", cleClient.ToString());
 
             var dateObject = new { dateFinEffet = dateFinEffet.ToString("yyyy-MM-dd") };
@@ -467,6 +468,7 @@ namespace BRIDATO.DiaClient.Metier.DiaClient.Metier
 
             var t = await RecupererJeton();
             _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", t.AccessToken);
+            _httpClient.DefaultRequestHeaders.Remove("clef-client");
             _httpClient.DefaultRequestHeaders.Add("clef-client", cleClient.ToString());
             if (!string.IsNullOrWhiteSpace(facture.CheminFichier) && File.Exists(facture.CheminFichier))
             {
@@ -499,6 +501,7 @@ namespace BRIDATO.DiaClient.Metier.DiaClient.Metier
 
             var t = await RecupererJeton();
             _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", t.AccessToken);
+            _httpClient.DefaultRequestHeaders.Remove("clef-client");
             _httpClient.DefaultRequestHeaders.Add("clef-client", cleClient.ToString());
 
             if (string.IsNullOrWhiteSpace(facture.CheminFichier) || !System.IO.File.Exists(facture.CheminFichier))
@@ -513,6 +516,7 @@ namespace BRIDATO.DiaClient.Metier.DiaClient.Metier
                 ".xml" => "application/xml",
                 _ => throw new NotSupportedException("Extension de fichier non supportée : " + extension)
             };
+            _httpClient.DefaultRequestHeaders.Remove("x-facture-type");
             _httpClient.DefaultRequestHeaders.Add("x-facture-type", contentType);
 
             var content = new MultipartFormDataContent
@@ -550,6 +554,7 @@ namespace BRIDATO.DiaClient.Metier.DiaClient.Metier
 
             var t = await RecupererJeton();
             _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", t.AccessToken);
+            _httpClient.DefaultRequestHeaders.Remove("clef-client");
             _httpClient.DefaultRequestHeaders.Add("clef-client", cleClient.ToString());
 
             HttpResponseMessage response = await _httpClient.GetAsync(urlEndPoint);
@@ -571,6 +576,7 @@ namespace BRIDATO.DiaClient.Metier.DiaClient.Metier
 
             var t = await RecupererJeton();
             _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", t.AccessToken);
+            _httpClient.DefaultRequestHeaders.Remove("clef-client");
             _httpClient.DefaultRequestHeaders.Add("clef-client", cleClient.ToString());
 
             HttpResponseMessage response = await _httpClient.GetAsync(urlEndPoint);
@@ -586,6 +592,7 @@ namespace BRIDATO.DiaClient.Metier.DiaClient.Metier
 
             var t = await RecupererJeton();
             _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", t.AccessToken);
+            _httpClient.DefaultRequestHeaders.Remove("clef-client");
             _httpClient.DefaultRequestHeaders.Add("clef-client", cleClient.ToString());
 
             var content = new MultipartFormDataContent
@@ -614,9 +621,12 @@ namespace BRIDATO.DiaClient.Metier.DiaClient.Metier
 
             var t = await RecupererJeton();
             _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", t.AccessToken);
+            _httpClient.DefaultRequestHeaders.Remove("clef-client");
             _httpClient.DefaultRequestHeaders.Add("clef-client", cleClient.ToString());
 
             HttpResponseMessage response = await _httpClient.GetAsync(urlEndPoint);
+
+            await TraiterExceptionApi(response);
 
             return await response.Content.ReadAsStringAsync();
         }
@@ -690,7 +700,7 @@ namespace BRIDATO.DiaClient.Metier.DiaClient.Metier
             {
                 GrantType = "client_credentials",
                 ClientId = string.IsNullOrEmpty(clientId) ? CLIENT_ID_BRIDATO : clientId,
-                ClientSecret = string.IsNullOrEmpty(clientSecret) ? CLIENT_SECRET_BRIDATO : clientSecret,
+                ClientSecret = string.IsNullOrEmpty(clientSecret) ? (ModeBacASable ? CLIENT_SECRET_BRIDATO : CLIENT_SECRET_BRIDATO_PROD) : clientSecret,
             };
             Token = await GenererToken(tokenParametres);
             return Token;
