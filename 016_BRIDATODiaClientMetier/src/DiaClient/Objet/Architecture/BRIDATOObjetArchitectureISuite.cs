@@ -54,10 +54,10 @@ namespace BRIDATO.DiaClient.Metier.DiaClient.Objet.Architecture
             Version.Installee = version;
             Type = BRIDATOEnumTypeArchitecture.ACDiIxviNex;
 
-            // OpenSubKey returns null when the key is absent, so the next line throws on a host
-            // without this installation.
+            // OpenSubKey returns null when the key is absent, so the install folder stays null on
+            // a host without this installation.
             RegistryKey cleRegistre = Registry.LocalMachine.OpenSubKey("Software\\BRIDATO Groupe\\iIxviNex\\", false);
-            RepertoireInstallation = cleRegistre.GetValue("REPINST")?.ToString();
+            RepertoireInstallation = cleRegistre?.GetValue("REPINST")?.ToString();
 
             Serveur = Dns.GetHostName();
             // Only the first IPv4 address is kept; IPv6 entries are skipped, and IP stays null if
