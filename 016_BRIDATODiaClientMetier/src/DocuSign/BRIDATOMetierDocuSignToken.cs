@@ -23,9 +23,9 @@ namespace BRIDATO.DiaClient.Metier.DocuSign
 
         public BRIDATOEnrOauth_jeton StockerJetons(Modeles.DocusignToken token, string codeCollab, long idAdr, long? webUserId)
         {
-            // Reuses the current collaborator's existing row so each collaborator keeps one
-            // DocuSign token, even though codeCollab is then overwritten.
-            BRIDATOEnrOauth_jeton enrJeton = RecupererJetonCollaborateur() ?? new BRIDATOEnrOauth_jeton();
+            // Reuses the existing row of codeCollab so each collaborator keeps one
+            // DocuSign token.
+            BRIDATOEnrOauth_jeton enrJeton = RecupererJetonParCollaborateur(codeCollab) ?? new BRIDATOEnrOauth_jeton();
             enrJeton.sCol = codeCollab;
             enrJeton.idAdr = idAdr;
             enrJeton.sAcces = token.AccessToken;
