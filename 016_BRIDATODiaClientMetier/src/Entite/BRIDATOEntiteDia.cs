@@ -82,7 +82,7 @@ namespace BRIDATO.DiaClient.Metier.Entite
 
                 if (type.IsEnum)
                 {
-                    if (Enum.IsDefined(type, value))
+                    if (Enum.IsDefined(type, value) || (long.TryParse(value, out long enumNum) && Enum.IsDefined(type, Enum.ToObject(type, enumNum))))
                     {
                         object enumValue = Enum.Parse(type, value);
                         if (enumValue != null) myPropInfo.SetValue(this, enumValue);
