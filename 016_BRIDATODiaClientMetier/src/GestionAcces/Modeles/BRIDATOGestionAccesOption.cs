@@ -162,6 +162,7 @@ namespace BRIDATO.DiaClient.Metier.GestionAcces.Modeles
                 AccesComptabilite = AccesComptabilite,
                 AccesIFacture = AccesIFacture,
                 BadgeVisible = BadgeVisible,
+                BadgeDescription = BadgeDescription,
                 AccesGedMailAuto = AccesGedMailAuto,
                 AccesMeg = AccesMeg,
                 AccesPaie = AccesPaie,
