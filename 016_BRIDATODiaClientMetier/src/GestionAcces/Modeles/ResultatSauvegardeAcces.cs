@@ -61,7 +61,7 @@ namespace BRIDATO.DiaClient.Metier.GestionAcces.Modeles
             string message = null,
             System.Exception exception = null)
         {
-            _avertissements.Add(new DetailSauvegardeAcces(contexte, message));
+            _avertissements.Add(new DetailSauvegardeAcces(contexte, message, exception));
         }
     }
 
