@@ -25,8 +25,13 @@ namespace BRIDATO.DiaClient.Metier.GestionAcces.Regles
 
         public override void VerifierDependances()
         {
-            // Requires a manager record with non-empty last and first names; Option.Active is not
-            // checked here.
+            if (Option is null || !Option.Active)
+            {
+                return;
+            }
+
+            // Requires a manager record with non-empty last and first names; only applies when
+            // Option.Active is set.
             if (_enrCorrespondantResponsable is null || string.IsNullOrEmpty(_enrCorrespondantResponsable.sNom) || string.IsNullOrEmpty(_enrCorrespondantResponsable.sPrenom))
             {
                 throw new BRIDATOException($"L'option {Option.Nom ?? "Qonto"} est active alors que le dirigeant n'est pas renseigné correctement (nom/prénom)");
