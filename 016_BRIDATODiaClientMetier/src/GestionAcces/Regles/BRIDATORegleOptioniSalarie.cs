@@ -86,10 +86,11 @@ namespace BRIDATO.DiaClient.Metier.GestionAcces.Regles
             }
 
             BRIDATOGestionAccesOption optionAccesPaie = Options.FirstOrDefault(s => s.AccesPaie);
+            BRIDATOGestionAccesOption optionAccesBridatoPaie = Options.FirstOrDefault(s => s.AccesBridatoPaie);
 
-            // Locks the option when the i-Paie option is missing or inactive; this never sets
+            // Locks the option when neither the i-Paie nor the BRIDATO Paie option is active; this never sets
             // Modifiable back to true.
-            if (optionAccesPaie?.Active != true)
+            if (optionAccesPaie?.Active != true && optionAccesBridatoPaie?.Active != true)
             {
                 Option.Modifiable = false;
             }
