@@ -224,7 +224,7 @@ namespace BRIDATO.DiaClient.Metier.Hyperviseur
 
 		private BRIDATOObjetIndicateur RecupererIndicateurRepartitionParDossierEnDepenseRecette()
 		{
-			Dictionary<string, int> dossiers = new BRIDATOTableAdresse(cnx).RecupererRepartitionDossiersParBooleen(_Adresses.Keys.ToArray(), "ADR_TRESORERIE", "Comptabilité d'Engagement", "Comptabilité de Trésorerie");
+			Dictionary<string, int> dossiers = new BRIDATOTableAdresse(cnx).RecupererRepartitionDossiersParBooleen(_Adresses.Keys.ToArray(), "ADR_TRESORERIE", "Comptabilité de Trésorerie", "Comptabilité d'Engagement");
 			return new BRIDATOObjetIndicateur(BRIDATOEnumIndicateur.RepartitionParDossierEnDepenseRecette)
 			{
 				Representation = CreerCamembertRepartition(dossiers, true, "Trésorerie / Engagement")
@@ -433,7 +433,7 @@ namespace BRIDATO.DiaClient.Metier.Hyperviseur
 			indicateur.Representation = new BRIDATOObjetAvancement()
 			{
 				Libelle = "des dossiers activés",
-				Pourcentage = (decimal)compteurAVAC / modeAVAC.Count() * 100
+				Pourcentage = modeAVAC.Count() == 0 ? 0 : (decimal)compteurAVAC / modeAVAC.Count() * 100
 			};
 
 			return indicateur;
