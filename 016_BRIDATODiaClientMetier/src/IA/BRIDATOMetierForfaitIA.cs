@@ -418,7 +418,7 @@ namespace BRIDATO.DiaClient.Metier.IA
                 }
                 catch
                 {
-                    forfaitEnCours = null;
+                    throw;
                 }
 
                 // Si c'est un forfait par défaut, on le considère comme un nouveau départ, donc pas de notification de changement à faire à la facturation.
@@ -978,10 +978,9 @@ namespace BRIDATO.DiaClient.Metier.IA
                 return;
             }
 
-            // The shared client manager instance is also disposed here, not only this instance's
-            // client.
-            _httpClient?.Dispose();
-            HttpClientManager.DisposeInstance();
+            // The client belongs to the shared manager, so only this instance's reference is
+            // released here.
+            _httpClient = null;
 
             _disposed = true;
 
