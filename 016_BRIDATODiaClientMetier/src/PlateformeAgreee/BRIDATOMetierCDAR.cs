@@ -262,9 +262,9 @@ namespace BRIDATO.DiaClient.Metier.PlateformeAgreee {
             // Ajouter les informations de paiement ou financières selon le statut
             if (param.Statut == BRIDATOEnumStatutFacture.Encaissee) {
                 // Encaissée : envoyer MEN (montant encaissé) + TVA si disponible
-                if (param.MontantFinancier.HasValue && param.TauxTva.HasValue) {
-                    // MEN is sent only when both the amount and the VAT rate are present. If
-                    // either is missing, no status block is written.
+                if (param.MontantFinancier.HasValue) {
+                    // MEN is sent only when the amount is present; the VAT rate is optional. If
+                    // the amount is missing, no status block is written.
                     cdar.Acknowledgement.ReferenceReferencedDocument.SpecifiedDocumentStatus = new SpecifiedDocumentStatus {
                         SpecifiedDocumentCharacteristic = new SpecifiedDocumentCharacteristic {
                             TypeCode = "MEN", // Montant net encaissé
@@ -275,7 +275,7 @@ namespace BRIDATO.DiaClient.Metier.PlateformeAgreee {
                                 CurrencyID = "EUR",
                                 Value = param.MontantFinancier.Value.ToString("0.00", CultureInfo.InvariantCulture)
                             },
-                            ValuePercent = param.TauxTva.Value.ToString("0.00", CultureInfo.InvariantCulture) // Taux TVA
+                            ValuePercent = param.TauxTva?.ToString("0.00", CultureInfo.InvariantCulture) // Taux TVA
                         },
                         SequenceNumeric = 1
                     };
