@@ -104,7 +104,7 @@ namespace BRIDATO.DiaClient.Metier.PlateformeAgreee
             BRIDATOLog.Log($"Adhesion PA - Requête d'onboarding technique effectuée retour avec statut: {response.StatusCode}");
             await TraiterExceptionApi(response);
             var content_string = await response.Content.ReadAsStringAsync();
-            BRIDATOLog.Log($"Adhesion PA - Contenu de la réponse: {content_string}");
+            BRIDATOLog.Log("Adhesion PA - Contenu de la réponse d'onboarding technique reçu");
             return JsonConvert.DeserializeObject<OnBoardingTechniqueReponse>(content_string);
         }
 
@@ -131,7 +131,7 @@ namespace BRIDATO.DiaClient.Metier.PlateformeAgreee
             BRIDATOLog.Log($"MAJ PA - Requête de la modification de l'onboarding technique effectuée retour avec statut: {response.StatusCode}");
             await TraiterExceptionApi(response);
             var content_string = await response.Content.ReadAsStringAsync();
-            BRIDATOLog.Log($"MAJ PA - Contenu de la réponse: {content_string}");
+            BRIDATOLog.Log("MAJ PA - Contenu de la réponse de modification de l'onboarding technique reçu");
             return JsonConvert.DeserializeObject<OnBoardingTechniqueReponse>(content_string);
 
         }
@@ -843,11 +843,8 @@ namespace BRIDATO.DiaClient.Metier.PlateformeAgreee
         /// <exception cref="BRIDATOException"></exception>
         public async Task<GenererTokenReponse> RecupererTokenBRIDATO()
         {
-            // This sets the timeout of the shared HttpClient, so every later request on this
-            // instance, including invoice uploads, is limited to five seconds as well. HttpClient
-            // throws InvalidOperationException if Timeout is changed after its first request has
-            // started, which is why the documented exceptions include it.
-            _httpClient.Timeout = TimeSpan.FromSeconds(5);
+            // Only the token request is limited to five seconds; the shared HttpClient keeps its
+            // own timeout for every other request on this instance.
             var parametres = new GenererTokenParametres
             {
                 ClientId = _environnement.ClientIdBRIDATO,
@@ -856,7 +853,12 @@ namespace BRIDATO.DiaClient.Metier.PlateformeAgreee
             };
 
             BRIDATOLog.Log($"Adhesion PA - Paramètres de génération de token prêts: {parametres.GrantType}, {parametres.ClientId}");
-            return await GenererToken(parametres);
+            var tacheToken = GenererToken(parametres);
+            if (await Task.WhenAny(tacheToken, Task.Delay(TimeSpan.FromSeconds(5))) != tacheToken)
+            {
+                throw new TaskCanceledException("Délai dépassé lors de la génération du token.");
+            }
+            return await tacheToken;
         }
 
         /// <summary>
@@ -1085,10 +1087,10 @@ namespace BRIDATO.DiaClient.Metier.PlateformeAgreee
             var environnement = cnxDia.parametres.getParam("PDP", "PIC_ENVIRONNEMENT", false);
             // When parsing fails, valeurParDefaut is the enum's default value. Enum.TryParse also
             // accepts numeric strings such as "99", which hasKey then rejects; the test below
-            // requires both to fail before returning null.
+            // returns null when either fails.
             var isEnumDefined = Enum.TryParse(environnement, true, out BRIDATOEnumPicEnvironnement valeurParDefaut);
             var hasKey = Enum.IsDefined(typeof(BRIDATOEnumPicEnvironnement), valeurParDefaut);
-            if (string.IsNullOrEmpty(environnement) || !isEnumDefined && !hasKey)
+            if (string.IsNullOrEmpty(environnement) || !isEnumDefined || !hasKey)
             {
                 return null;
             }
