@@ -154,18 +154,18 @@ namespace BRIDATO.DiaClient.Metier.PlateformeAgreee
             // Récupérer les DIRIG de chaque client
             var adrCor = new BRIDATOMetierCorresp(cnxDia).RecupererLiaisonsCorrespondantsDirigeants(idsAdresses);
 
-            // ToDictionary throws if the same file comes back twice, for example a file with two
-            // directors. It also throws if oAdresse is null, because the key is then null.
-            var adrIdAdrAdrCorDico = adrCor.ToDictionary(
-                s => s.oAdresse?.idId,
-                z => new { Adresse = z.oAdresse, Corresp = z.oCorresp }
+            // Links without a file are dropped, and only the first director link of each file is
+            // kept.
+            var adrIdAdrAdrCorDico = adrCor.Where(s => s.oAdresse != null).GroupBy(s => s.oAdresse?.idId).ToDictionary(
+                g => g.Key,
+                g => new { Adresse = g.First().oAdresse, Corresp = g.First().oCorresp, Liaison = g.First() }
             );
 
             // Rebuilds adr_corresp so that it holds only this director link. The merge step then
             // sees this single correspondent.
-            foreach (var nextAdrCor in adrCor)
+            foreach (var nextAdrCor in adrIdAdrAdrCorDico.Values)
             {
-                adrIdAdrAdrCorDico[nextAdrCor.oAdresse.idId].Adresse.adr_corresp = new BRIDATOEnrAdr_cor[] { nextAdrCor };
+                nextAdrCor.Adresse.adr_corresp = new BRIDATOEnrAdr_cor[] { nextAdrCor.Liaison };
             }
 
             foreach (var nextAdrId in idsAdresses)
@@ -243,11 +243,12 @@ namespace BRIDATO.DiaClient.Metier.PlateformeAgreee
 
             var idsAdresse = adresses.Select(s => s.idId).ToArray();
             var metierCorresp = new BRIDATOMetierCorresp(cnxDia);
-            // Files with a null oAdresse are dropped before keying. A file with more than one
-            // director link makes ToDictionary throw.
+            // Files with a null oAdresse are dropped before keying. Only the first director link
+            // of each file is kept.
             var infosDirigeants = metierCorresp.RecupererLiaisonsCorrespondantsDirigeants(idsAdresse)
                 .Where(s => s.oAdresse != null)
-                .ToDictionary(s => s.oAdresse.idId, z => (z.oAdresse, z.oCorresp));
+                .GroupBy(s => s.oAdresse.idId)
+                .ToDictionary(g => g.Key, g => (g.First().oAdresse, g.First().oCorresp));
 
             var repertoireTemporaire = BRIDATOFile.RecupererRepertoireTemporaire(null, false).FullName;
             var metierIAdmin = new BRIDATOMetierIAdmin(cnxDia);
@@ -255,12 +256,11 @@ namespace BRIDATO.DiaClient.Metier.PlateformeAgreee
             // Étape 1 : ajout du Rôle Guest à chaque Dirigeant + envoi de l'invitation Externe M365
             foreach (var nextAdresse in adresses)
             {
-                // The flag is saved before the director is handled. A file with no director still
-                // gets remote access and web rights.
+                // The flag is set before the director is handled and saved once the web rights are
+                // granted. A file with no director still gets remote access and web rights.
                 nextAdresse.bAccdistant = true;
-                MetierDossier.sauvegardeDossier(nextAdresse);
 
-                if (!infosDirigeants.TryGetValue(nextAdresse.idId, out var nextInfosDirigeant))
+                if (!infosDirigeants.TryGetValue(nextAdresse.idId, out var nextInfosDirigeant) || nextInfosDirigeant.oCorresp == null)
                 {
                     continue;
                 }
@@ -308,6 +308,11 @@ namespace BRIDATO.DiaClient.Metier.PlateformeAgreee
             var metierAccesDossier = new BRIDATOMetierGestionAcces(cnxDia);
             // Runs after the per-director loop, over the same filtered files.
             metierAccesDossier.AjouterAccesSansSecurite(adresses, listOptions);
+
+            foreach (var nextAdresse in adresses)
+            {
+                MetierDossier.sauvegardeDossier(nextAdresse);
+            }
         }
 
         /// <summary>
