@@ -447,7 +447,7 @@ namespace BRIDATO.DiaClient.Metier.SuiviFactures
                             _ = ligne.ECH_DATE;
                             // validTiers ends up reflecting the last third-party line seen in the
                             // entry. A null Tiers filter accepts every entry.
-                            validTiers = (filtre.Tiers == null || ligne.CPT_LIB == filtre.Tiers);
+                            validTiers = (string.IsNullOrEmpty(filtre.Tiers) || ligne.CPT_LIB == filtre.Tiers);
 
                             // A third-party line with LE_JOUR = 0 does not start the invoice. A
                             // later third-party line with a real day is used instead.
@@ -930,7 +930,7 @@ namespace BRIDATO.DiaClient.Metier.SuiviFactures
             {
                 constructeur.AppendLine("SELECT HISTO_ECRITURE.HE_CODE AS ECR_CODE, HE_GED AS ECR_GED, HE_ANNEE AS ECR_ANNEE, JNL_NATURE, HE_MOIS AS ECR_MOIS, HLE_JOUR AS LE_JOUR, HISTO_LIGNE_ECRITURE.HLE_LET AS LE_LET, HISTO_LIGNE_ECRITURE.HLE_LET_PARTIEL AS LE_LET_PARTIEL,");
                 constructeur.AppendLine("HISTO_LIGNE_ECRITURE.HLE_CODE AS LE_CODE, HLE_FACTURE AS LE_FACTURE, HLE_REGL AS LE_REGL , HLE_PIECE AS LE_PIECE, HLE_DEB_ORG AS LE_DEB_ORG, HLE_CRE_ORG AS LE_CRE_ORG, HISTO_LIGNE_ECRITURE.CPT_CODE, CPT_LIB,");
-                constructeur.AppendLine("CPT_TYPE_TVA, HISTO_LIGNE_ECRITURE.TVA_CODE, TVA.TVA_TAUX, ECHEANCE.ECH_CODE, ECHEANCE.ECH_DATE, ECHEANCE.ECH_MONTANT, ECHEANCE.ECH_VAL_ECR, ECHEANCE.ECH_REGL, " + (BridgeActif ? "ECHEANCE.ECH_DATE_REGL_EXTERNE" : "") + "");
+                constructeur.AppendLine("CPT_TYPE_TVA, HISTO_LIGNE_ECRITURE.TVA_CODE, TVA.TVA_TAUX, ECHEANCE.ECH_CODE, ECHEANCE.ECH_DATE, ECHEANCE.ECH_MONTANT, ECHEANCE.ECH_VAL_ECR, ECHEANCE.ECH_REGL" + (BridgeActif ? ", ECHEANCE.ECH_DATE_REGL_EXTERNE" : "") + "");
                 constructeur.AppendLine("FROM(((((HISTO_LIGNE_ECRITURE INNER JOIN HISTO_ECRITURE ON HISTO_LIGNE_ECRITURE.HE_CODE = HISTO_ECRITURE.HE_CODE)");
                 constructeur.AppendLine("INNER JOIN COMPTE ON COMPTE.CPT_CODE = HISTO_LIGNE_ECRITURE.CPT_CODE)");
                 constructeur.AppendLine("INNER JOIN JOURNAL ON JOURNAL.JNL_CODE = HISTO_ECRITURE.JNL_CODE)");
