@@ -470,8 +470,8 @@ namespace BRIDATO.DiaClient.Metier.iCompte
         /// <returns>Le poste du compte donné</returns>
         public Poste RecupPoste(string id)
         {
-            // RecupCompte returns null for an unknown id. ToPoste is then called on null.
-            return RecupCompte(id).ToPoste();
+            // RecupCompte returns null for an unknown id. Null is then returned.
+            return RecupCompte(id)?.ToPoste();
         }
 
         /// <summary>
