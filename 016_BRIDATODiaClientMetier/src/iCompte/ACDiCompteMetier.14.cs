@@ -57,9 +57,9 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                             {
                                 banque = banques.FirstOrDefault();
                             }
-                            if (banque != null)
+                            if (banque != null && banque.Regl.Length >= 1)
                             {
-                                return RecupModeReglement(banque.Regl.Length >= 1 ? banque.Regl[0] : 'R');
+                                return RecupModeReglement(banque.Regl[0]);
                             }
                         }
                         // Reached when the supplier has no banks, or the chosen bank has no usable
