@@ -392,11 +392,10 @@ namespace BRIDATO.DiaClient.Metier.iCompte
 					tableAutreCompteHT = tableAutreCompteHT.OrderBy(a => a.CptCode + a.Ordre + a.CptCodeHt).ToArray();
 				}
 
-				// The join keeps tableCompte order rather than the sort order of
-				// tableAutreCompteHT, so the first account in the chart wins among the
-				// alternatives.
-				compteHT = tableCompte
-						   .Join(tableAutreCompteHT, cpt => cpt.Id, ach => ach.CptCodeHt, (cpt, ach) => new { cpt, ach })
+				// The join keeps the sort order of tableAutreCompteHT, so the first
+				// alternative in that order wins.
+				compteHT = tableAutreCompteHT
+						   .Join(tableCompte, ach => ach.CptCodeHt, cpt => cpt.Id, (ach, cpt) => new { cpt, ach })
 						   .Where(a => !a.cpt.InterditSaisie)
 						   .Select(a => a.cpt).FirstOrDefault();
 
