@@ -306,9 +306,8 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                         // Backslashes and quotes are doubled so that the account code can be
                         // placed inside the SQL literal.
                         ContexteD_Compta.TableCompte.SelectEnrsParCondition(string.Format("CPT_CODE = '{0}'", astuce.Compte.Replace("\\", "\\\\").Replace("'", "''")), "", "");
-                        // Post and category are filled only when more than one account row
-                        // matches. A single match leaves them unset.
-                        if (ContexteD_Compta.TableCompte.Entites.Length > 1)
+                        // Post and category are filled when at least one account row matches.
+                        if (ContexteD_Compta.TableCompte.Entites.Length > 0)
                         {
                             astuce.Poste = RecupPoste(astuce.Compte);
                             astuce.Categorie = RecupCategorieParCompte(astuce.Compte);
