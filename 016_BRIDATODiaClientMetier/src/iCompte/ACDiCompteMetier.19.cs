@@ -82,7 +82,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 // open year; a closed year ignores photo mode.
                 if (EnregDossier.ICompteModePhoto() && ExerciceClos == false)
                 {
-                    TempsFiltreEcr = string.Format("ECR_DATE_VALEUR_ICOMPTE = {0}", EnregDossier.DateValeurIcompte.ToString("dd MMMM yyyy", ci));
+                    TempsFiltreEcr = string.Format("ECR_DATE_VALEUR_ICOMPTE = '{0}'", EnregDossier.DateValeurIcompte.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture));
                 }
                 else
                 {
@@ -131,13 +131,17 @@ namespace BRIDATO.DiaClient.Metier.iCompte
 
                 if (!string.IsNullOrEmpty(TempsFiltreEcr))
                 {
-                    // The entry and journal tables are only narrowed when a filter exists;
-                    // otherwise the joins use whatever those tables already hold.
+                    // The entry table is only narrowed when a filter exists; otherwise the
+                    // join uses whatever it already holds. The journal table is reloaded below.
                     ContexteD_Compta.TableEcriture.SelectEnrsParCondition(TempsFiltreEcr, "", "");
                 }
                 if (!string.IsNullOrEmpty(TempsFiltreJnl))
                 {
                     ContexteD_Compta.TableJournal.SelectEnrsParCondition(TempsFiltreJnl, "", "");
+                }
+                else
+                {
+                    ContexteD_Compta.TableJournal.SelectEnrsParCondition("", "", "");
                 }
 
 
