@@ -354,16 +354,16 @@ namespace BRIDATO.DiaClient.Metier.iCompte
             List<BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.LigneEcriture> ListeLignesEcritures = DossierDataRepository.GetByWhere<BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.LigneEcriture>(" INNER JOIN `new-ecriture` ON `new-ligne-ecriture`.EcrCode = `new-ecriture`.Id " +
                                                                                                                     "	WHERE `new-ecriture`.Annee = " + Annee);
 
-            // The empty-check tests the archived entries, not the current ones. A year with
-            // archived data but no current lines still returns a list, and the opposite case
-            // returns null.
-            if (ListeJournaux.Count == 0 || ListeComptes.Count == 0 || ListeHistoEcritures.Count == 0 || ListeHistoLignesEcritures.Count == 0) return null;
+            // The empty-check tests both the archived and the current entries. A year with data
+            // in either of them returns a list. Only a year with neither returns null.
+            if (ListeJournaux.Count == 0 || ListeComptes.Count == 0 || ((ListeHistoEcritures.Count == 0 || ListeHistoLignesEcritures.Count == 0) && (ListeEcritures.Count == 0 || ListeLignesEcritures.Count == 0))) return null;
 
             var LivreJourEnCoursQuery =
                 from LignesEcritures in ListeLignesEcritures
                 join Comptes in ListeComptes on LignesEcritures.CptCode equals Comptes.Id
                 join Ecritures in ListeEcritures on LignesEcritures.EcrCode equals Ecritures.Id
                 join Journaux in ListeJournaux on Ecritures.JnlCode equals Journaux.Id
+                where String.IsNullOrEmpty(C_Code) || Journaux.Id.ToString() == C_Code
                 orderby new DateTime(Ecritures.Annee, Ecritures.Mois, LignesEcritures.Jour), LignesEcritures.Id
                 select new
                 {
@@ -382,6 +382,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 join Comptes in ListeComptes on HistoLignesEcritures.CptCode equals Comptes.Id
                 join HistoEcritures in ListeHistoEcritures on HistoLignesEcritures.HeCode equals HistoEcritures.Id
                 join Journaux in ListeJournaux on HistoEcritures.JnlCode equals Journaux.Id
+                where String.IsNullOrEmpty(C_Code) || Journaux.Id.ToString() == C_Code
                 select new { HistoLignesEcritures, Comptes, HistoEcritures, Journaux };
 
             var GrandLivreQuery =
