@@ -153,6 +153,16 @@ namespace BRIDATODiaClientMetierTests
             }, File.ReadAllLines(csv, Encoding.GetEncoding(1252)));
         }
 
+        [TestMethod]
+        public void APIComptesClients_TiersSansPrenomEstUnePersonneMorale()
+        {
+            // DUPONT SARL n'a pas de prénom : c'est une société.
+            var client = metier.APIComptesClients().Single(c => c.Code == "CDUPONT");
+
+            Assert.AreEqual("DUPONT SARL", client.Tiers.RaisonSociale);
+            Assert.IsTrue(client.Tiers.PersonneMorale);
+        }
+
         private static decimal Dec(JToken valeur) => decimal.Parse((string)valeur, CultureInfo.InvariantCulture);
 
         private static string TextePdf(string pdf)

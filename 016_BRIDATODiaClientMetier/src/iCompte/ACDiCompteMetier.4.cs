@@ -201,7 +201,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                         RaisonSociale = tiers.Rs,
                         Siren = tiers.Siren,
                         Siret = !string.IsNullOrEmpty(tiers.Siren) && !string.IsNullOrEmpty(tiers.Nic) ? tiers.Siren + tiers.Nic : null,
-                        PersonneMorale = !string.IsNullOrEmpty(tiers.Prenom),
+                        PersonneMorale = string.IsNullOrEmpty(tiers.Prenom),
                         Telephone = tiers.Tel,
                         Email = tiers.AdrEmail,
                         Fax = tiers.Fax,
