@@ -164,7 +164,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
             bool ret = false;
 
             // si la date debut est supérieur à la date fin exercice N et la date fin est dans la plage de Nmois maximum
-            if (DateDebut == EnregDossier.FinEx0.AddDays(1) && DateFin == EnregDossier.FinEx0.AddYears(1))
+            if (DateDebut == EnregDossier.FinEx0.AddDays(1) && DateFin <= EnregDossier.FinEx0.AddYears(1))
             {
                 ret = true;
             }
