@@ -137,8 +137,11 @@ namespace BRIDATO.DiaClient.Metier.iCompte.MetierCom
                 // iCompteCom is already null here if Dispose ran first, and this call would then
                 // throw instead of wrapping the original error.
                 iCompteCom.Deconnecter();
-                _dllSemaphore.Release();
-                _semaphorePris = false;
+                if (_semaphorePris)
+                {
+                    _dllSemaphore.Release();
+                    _semaphorePris = false;
+                }
                 throw new BRIDATOException(e.Message);
             }
         }
