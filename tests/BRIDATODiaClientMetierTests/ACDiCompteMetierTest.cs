@@ -163,6 +163,15 @@ namespace BRIDATODiaClientMetierTests
             Assert.IsTrue(client.Tiers.PersonneMorale);
         }
 
+        [TestMethod]
+        public void ToRecoTiers_ZoneAppriseGardeSesCoordonnees()
+        {
+            var reco = new TALRAVEX.BRIDATOTalravex.Tiers.positionApprentissage(10, 20, 30, 40).ToRecoTiers(1, "TTC");
+
+            Assert.AreEqual(30d, reco.Right);
+            Assert.AreEqual(40d, reco.Bottom);
+        }
+
         private static decimal Dec(JToken valeur) => decimal.Parse((string)valeur, CultureInfo.InvariantCulture);
 
         private static string TextePdf(string pdf)

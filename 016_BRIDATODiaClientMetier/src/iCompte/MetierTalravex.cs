@@ -261,8 +261,8 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 TierCode = tiersCode,
                 Top = pos.top.ArrondiDecimal(4),
                 Left = pos.left.ArrondiDecimal(4),
-                Right = pos.bottom.ArrondiDecimal(4),
-                Bottom = pos.right.ArrondiDecimal(4),
+                Right = pos.right.ArrondiDecimal(4),
+                Bottom = pos.bottom.ArrondiDecimal(4),
                 Taux = (taux / 100).ArrondiMonnetaire()
             };
         }
