@@ -19,7 +19,7 @@ public enum BRIDATOEnumTypeFichier
 	/// <summary>
 	/// Preuve d'adresse de l'organisation.
 	/// </summary>
-	[EnumMember(Value = "organization-deposit-certificate")]
+	[EnumMember(Value = "organization-proof-of-address")]
 	PreuveAdresseOrganisation,
 
 	/// <summary>

@@ -10,7 +10,7 @@ namespace BRIDATO.DiaClient.Metier.iIxviNex.Objet.Qonto.API.Onboarding
     {
         [System.Runtime.Serialization.EnumMember(Value = "organization-deposit-certificate")]
         CertificatDepotOrganisation,
-        [System.Runtime.Serialization.EnumMember(Value = "organization-deposit-certificate")]
+        [System.Runtime.Serialization.EnumMember(Value = "organization-proof-of-address")]
         PreuveAdresseOrganisation,
         [System.Runtime.Serialization.EnumMember(Value = "organization-by-laws")]
         [System.ComponentModel.DataAnnotations.Display(Name = "")]
@@ -54,18 +54,25 @@ namespace BRIDATO.DiaClient.Metier.iIxviNex.Objet.Qonto.API.Onboarding
     public enum TypeEvenement
     {
         [System.Runtime.Serialization.EnumMember(Value = "registrations.pending")]
+        [JsonStringEnumMemberName("registrations.pending")]
         RegistrationsPending,
         [System.Runtime.Serialization.EnumMember(Value = "registrations.completed")]
+        [JsonStringEnumMemberName("registrations.completed")]
         RegistrationsCompleted,
         [System.Runtime.Serialization.EnumMember(Value = "registrations.capital_deposit_certificate_signed")]
+        [JsonStringEnumMemberName("registrations.capital_deposit_certificate_signed")]
         RegistrationsCapitalDepositCertificateSigned,
         [System.Runtime.Serialization.EnumMember(Value = "registrations.capital_deposit_request_signed")]
+        [JsonStringEnumMemberName("registrations.capital_deposit_request_signed")]
         RegistrationsCapitalDepositRequestSigned,
         [System.Runtime.Serialization.EnumMember(Value = "registrations.capital_deposit_activated")]
+        [JsonStringEnumMemberName("registrations.capital_deposit_activated")]
         RegistrationsCapitalDepositActivated,
         [System.Runtime.Serialization.EnumMember(Value = "registrations.user_started")]
+        [JsonStringEnumMemberName("registrations.user_started")]
         RegistrationUserStarted,
         [System.Runtime.Serialization.EnumMember(Value = "registrations.contract_signed")]
+        [JsonStringEnumMemberName("registrations.contract_signed")]
         RegistrationContractSigned,
     }
 }
