@@ -35,7 +35,7 @@ namespace BRIDATO.BaseSyteme.Gestion
         public void ModifierParametre(string sSection, string sCle, string sValeur)
         {
             // Both values pass through Quote before being put into the WHERE clause.
-            string filtre = " PAR_SECTION=" + outilSQL.Quote(sSection) + " AND PAR_ENTREE=" + outilSQL.Quote(sCle);
+            string filtre = " PAR_SECTION=" + outilSQL.Quote(sSection) + " AND PAR_ENTREE=" + outilSQL.Quote(sCle) + " AND SOC_CODE='' AND COL_CODE=''";
 
             SQLSelectEnregistrements(filtre, "", "");
 
@@ -50,8 +50,8 @@ namespace BRIDATO.BaseSyteme.Gestion
             {
                 enr = enregistrements[0];
             }
-            // Society and column codes are always reset to empty, so a matched row that was scoped
-            // to a code loses that scope once saved.
+            // Society and column codes are always set to empty; the filter only matches rows
+            // without these codes, so scoped rows are left untouched.
             enr.sColCode = "";
             enr.sEntree = sCle;
             enr.sSocCode = "";
@@ -70,8 +70,7 @@ namespace BRIDATO.BaseSyteme.Gestion
             BRIDATOEnrParametre enrfiltre = new BRIDATOEnrParametre();
             enrfiltre.sSection=sSection;
             enrfiltre.sEntree=sCle;
-            // Only rows with empty society and column codes match, unlike ModifierParametre, whose
-            // filter ignores these codes.
+            // Only rows with empty society and column codes match, as in ModifierParametre.
             enrfiltre.sSocCode="";
             enrfiltre.sColCode = "";
             SQLSelectEnregistrements(new[] { enrfiltre }, "", "LIMIT 1");
