@@ -75,15 +75,14 @@ namespace BRIDATO.BaseSyteme.Gestion
             {
                 if (0 < filtre.orderby.Length)
                 {
-                    // Sorting starts on column 1 so that each requested key can be appended after
-                    // a comma; the caller's keys therefore only order rows within equal
-                    // first-column values.
-                    sOrderBy = " ORDER BY 1";
+                    // The requested keys are joined in order with commas; the select puts
+                    // ORDER BY in front of them.
+                    sOrderBy = "";
                     foreach (String s in filtre.orderby)
                     {
                         // The entries are appended unquoted, so each must already be a valid ORDER
                         // BY expression.
-                        sOrderBy += "," + s;
+                        sOrderBy += (sOrderBy.Length == 0 ? "" : ",") + s;
                     }
                 }
             }
