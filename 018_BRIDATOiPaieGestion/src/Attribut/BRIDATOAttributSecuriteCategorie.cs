@@ -13,6 +13,7 @@ namespace BRIDATO.iPaie.Gestion.Attribut
     {
         private static long userId = 0;
         private static string sCond = "";
+        private static readonly object verrouCond = new object();
         /// <summary>
         /// No join is needed; the category restriction is applied only through the WHERE condition.
         /// </summary>
@@ -32,9 +33,12 @@ namespace BRIDATO.iPaie.Gestion.Attribut
             {
                 // sCond is static and shared across every use of this attribute. It is rebuilt
                 // only when the connection's user differs from userId.
-                if (CNX.UserIdISuite != userId)                
-                    sCond = BRIDATOTableWuser_droit.genereConditionSQLSecurite(cnx, CNX.UserIdISuite, Securite.CodeSecuriteTable.Categorie);
-                return sCond;                
+                lock (verrouCond)
+                {
+                    if (CNX.UserIdISuite != userId)
+                        sCond = BRIDATOTableWuser_droit.genereConditionSQLSecurite(cnx, CNX.UserIdISuite, Securite.CodeSecuriteTable.Categorie);
+                    return sCond;
+                }
             }
 
             return "";
