@@ -31,10 +31,10 @@ namespace BRIDATO.iPaie.Gestion.Attribut
             BRIDATOBddiPaieCnx CNX = (BRIDATOBddiPaieCnx)cnx;
             if (CNX.UserIdISuite > 0)
             {
-                // sCond is static and shared across every use of this attribute. It is rebuilt
-                // only when the connection's user differs from userId.
+                // sCond is static and shared across every use of this attribute. A condition built
+                // for the connection's user is returned when that user differs from userId.
                 if (CNX.UserIdISuite != userId)                
-                    sCond = BRIDATOTableWuser_droit.genereConditionSQLSecurite(cnx, CNX.UserIdISuite, Securite.CodeSecuriteTable.Etablissement);
+                    return BRIDATOTableWuser_droit.genereConditionSQLSecurite(cnx, CNX.UserIdISuite, Securite.CodeSecuriteTable.Etablissement);
                 return sCond;                
             }
 
