@@ -4,6 +4,7 @@ using BRIDATO.Util;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 
 namespace BRIDATO.iPaie.Gestion
 {
@@ -208,9 +209,9 @@ namespace BRIDATO.iPaie.Gestion
 
         public BRIDATOEnrEmploye RecupererEmployeUnique(string email)
         {
-            // The address is matched at the start of the field followed by optional whitespace; it
-            // is inserted into the regex as is, so regex characters in it keep their meaning.
-            string condition = "^" + email + "\\s*";
+            // The address is matched as the whole field, allowing trailing whitespace; it is
+            // escaped, so regex characters in it are taken literally.
+            string condition = "^" + Regex.Escape(email) + "\\s*$";
             // Uses the select without the security restriction used elsewhere in this class.
             this.SQLSelectEnregistrements("EMPLOYE.EMP_EMAIL RLIKE " + this.outilSQL.Quote(condition));
             return this.enregistrements?.FirstOrDefault()?.oEmploye;
@@ -356,8 +357,7 @@ namespace BRIDATO.iPaie.Gestion
 
             this.SQLSelectEnregistrements(sCondition);
 
-            // Any failure while setting or saving is swallowed, so the caller is never told the
-            // flag was not changed.
+            // Any failure while setting or saving is passed on to the caller.
             try
             {
                 foreach (BRIDATOEnrActivite enr in this.enregistrements)
@@ -368,7 +368,7 @@ namespace BRIDATO.iPaie.Gestion
             }
             catch (Exception)
             {
-
+                throw;
             }
         }
 
