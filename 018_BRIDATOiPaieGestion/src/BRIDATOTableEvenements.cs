@@ -144,7 +144,7 @@ namespace BRIDATO.iPaie.Gestion
                 evenement.hHeureDeb = "0000";
                 evenement.hHeureFin = "2359";
             }
-            else if (evenement.plage != BRIDATOEnumEvenementsPlage._SAISIE_LIBRE)
+            else if (evenement.plage != BRIDATOEnumEvenementsPlage._SAISIE_LIBRE && evenement.oActivite != null)
             {
                 // Morning and afternoon take their times from the theoretical hours for the
                 // weekday of the start date, so they cover one day only.
@@ -345,11 +345,10 @@ namespace BRIDATO.iPaie.Gestion
                 evenement.hHeureDeb = "0000";
                 evenement.hHeureFin = "2359";
             }
-            else if (evenement.plage != BRIDATOEnumEvenementsPlage._SAISIE_LIBRE)
+            else if (evenement.plage != BRIDATOEnumEvenementsPlage._SAISIE_LIBRE && evenement.oActivite != null)
             {
                 // Keeps the hours set for this activity, plus the ones with no activity for its
-                // establishment or with an empty establishment code; oActivite is used here before
-                // its null check below.
+                // establishment or with an empty establishment code.
                 BRIDATOEnrHeures_theorique[] theos = heuresTheoriques
                     .Where(x => x.idAct == evenement.oActivite.idId ||
                                 (x.idAct == default && (x.sEtabCode == evenement.oActivite.oEtablissement.sCode || x.sEtabCode == String.Empty)))
