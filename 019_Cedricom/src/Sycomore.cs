@@ -215,10 +215,9 @@ namespace Cedricom
                             XmlDocument xml = new XmlDocument();
                             xml.Load(sr);
 
-                            // ChildNodes[1] assumes the document starts with an XML declaration
-                            // and the root element is the second child; a response without the
-                            // declaration would make this index fail or read the wrong node.
-                            foreach (XmlNode xEl in xml.ChildNodes[1].ChildNodes)
+                            // The root element is read whether or not the document starts with
+                            // an XML declaration.
+                            foreach (XmlNode xEl in xml.DocumentElement.ChildNodes)
                             {
                                 // Only "Reception" elements are read; each must contain
                                 // DateReception, Etat and IdReception or the indexer returns null
@@ -338,10 +337,9 @@ namespace Cedricom
                 xml.Load(new StreamReader(stream));
                 if (xml.ChildNodes.Count > 0)
                 {
-                    // Same assumption as the listing: the error root is taken as ChildNodes[1], so
-                    // the count check above only guards an empty document, not one with a single
-                    // node.
-                    throw new BRIDATOException(ChercheLibErreur(xml.ChildNodes[1]));
+                    // The error root is read whether or not the document starts with an XML
+                    // declaration.
+                    throw new BRIDATOException(ChercheLibErreur(xml.DocumentElement));
                 }
                 else
                 {
@@ -350,8 +348,8 @@ namespace Cedricom
             }
         }
         /// <summary>
-        /// Depth-first search for the first "LibelleErreur" element. On each child it descends only
-        /// into that child's first child, so a label nested under a later sibling is not found.
+        /// Depth-first search for the first "LibelleErreur" element. On each child it descends into
+        /// that child's own children.
         /// Returns an empty string when nothing matches.
         /// </summary>
         private string ChercheLibErreur(XmlNode oNoeud)
@@ -366,7 +364,7 @@ namespace Cedricom
                 {
                     if (xEl.ChildNodes.Count > 0)
                     {
-                        String oVal = ChercheLibErreur(xEl.ChildNodes[0]);
+                        String oVal = ChercheLibErreur(xEl);
                         // An empty result means "not found here", so the search goes on with the
                         // next sibling instead of stopping.
                         if (oVal != "")
