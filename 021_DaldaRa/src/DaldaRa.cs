@@ -244,6 +244,7 @@ namespace DaldaRa
             catch
             {
                 MessageBox.Show(this, "Veuillez d'abord renseigner correctement les informations de connexion de la diabase", "Erreur", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
             finally
             {
@@ -432,8 +433,8 @@ namespace DaldaRa
             if (!tbServeurService.Enabled)
                 return;
             var nomHote = Dns.GetHostName();
-            var valeurDns = Dns.GetHostAddresses(Dns.GetHostName())?.FirstOrDefault()?.ToString();
-            // If the field already starts with this machine's first address, the host name is used
+            var valeurDns = Dns.GetHostAddresses(Dns.GetHostName())?.FirstOrDefault(a => a.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork)?.ToString();
+            // If the field already starts with this machine's first IPv4 address, the host name is used
             // instead, so pressing the button switches between address and name.
             if (!string.IsNullOrEmpty(valeurDns) && tbServeurService.Text.StartsWith(valeurDns))
             {
