@@ -348,6 +348,28 @@ namespace BridatoPaieExpertWindowsServiceTests
         }
 
         /// <summary>
+        /// S3 : une passe qui échoue à chaque tour (table de supervision supprimée) est retentée après
+        /// une pause, sans que la boucle tourne à vide en remplissant les logs.
+        /// </summary>
+        [TestMethod]
+        public void S3_ErreurPersistanteDansUneBoucle()
+        {
+            using (var service = new Instance(c => c.ExecuterCalculBulletin = true))
+            {
+                Assert.IsTrue(service.Demarrer(), service.Journal);
+                Func<int> erreurs = () => Regex.Matches(service.Logs, "Erreur lors de \"Traitement des bulletins\"").Count;
+                Assert.IsTrue(Attendre(() =>
+                {
+                    Sql(null, "CREATE DATABASE IF NOT EXISTS c_superviseur_paie; DROP TABLE IF EXISTS c_superviseur_paie.AVANCEMENT_DOSSIER");
+                    return erreurs() > 0;
+                }, 30), service.Logs);
+                int avant = erreurs();
+                Thread.Sleep(6000);
+                Assert.IsTrue(erreurs() - avant < 10, (erreurs() - avant) + " erreurs en 6 s");
+            }
+        }
+
+        /// <summary>
         /// S4 : la boucle vérifie la version en ligne (espace client : la doublure stubs/EspaceClient,
         /// désignée par ESPACE_CLIENT/URL_API, sert l'archive déposée dans son dossier de versions) et
         /// installe le paramétrage téléchargé : c_paieacd restaurée, version du paramétrage enregistrée.

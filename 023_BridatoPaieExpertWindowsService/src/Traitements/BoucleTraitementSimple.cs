@@ -142,8 +142,11 @@ namespace Bridato.PaieExpert.WindowsService.Traitements
                     var mf = fex.CreateMessageFault();
                     if (mf.HasDetail)
                     {
-                        // WCF fault details are read as text and traced under the message.
-                        var detail = mf.GetDetail<string>();
+                        // WCF fault details are read once and traced under the message: a string
+                        // detail as its text, a detail of any other type as its XML.
+                        var lecteur = mf.GetReaderAtDetailContents();
+                        var serialiseur = new System.Runtime.Serialization.DataContractSerializer(typeof(string));
+                        var detail = serialiseur.IsStartObject(lecteur) ? (string)serialiseur.ReadObject(lecteur) : lecteur.ReadOuterXml();
                         BridatoTrace.TraceError(infosTrace + new string(' ', indent + 2) + detail.Replace("\r\n", "|"));
                     }
                 }
@@ -230,7 +233,7 @@ namespace Bridato.PaieExpert.WindowsService.Traitements
                 {
                     bool bToutEstTraite;
                     // After a failure in FaireAvantTraitements the catch traces the error and the
-                    // next pass starts without waiting.
+                    // next pass starts after a short wait.
                     this.FaireAvantTraitements(this.cancellationToken, out bToutEstTraite);
                     try
                     {
@@ -276,8 +279,15 @@ namespace Bridato.PaieExpert.WindowsService.Traitements
                 }
                 catch (Exception ex2)
                 {
-                    // An exception in a pass is traced and the loop continues with the next pass.
+                    // An exception in a pass is traced and the loop continues with the next pass
+                    // after two seconds.
                     this.GererException(ex2, String.Empty);
+                    lock (this.threadLock)
+                    {
+                        // No wait once a stop is asked, since its pulse may already have been given.
+                        if (this.GetContinuer())
+                            Monitor.Wait(this.threadLock, 2000);
+                    }
                 }
             }
         }
