@@ -187,5 +187,18 @@ namespace TALRAVEXTests
             Assert.IsTrue(f.bavoir);
             Assert.IsFalse(fx.AnalyseFacturX(Path.Combine(dossier, "absent.xml"), BRIDATONatureFacturX.Achat));
         }
+
+        [TestMethod]
+        public void FactureXACinqTauxDonneCinqLignes()
+        {
+            string fichier = EcrireFacturX("380", "", "FR45" + Siren);
+            string taxes = string.Concat(new[] { "20.00", "10.00", "5.50", "2.10", "0.00" }.Select(tx => "<ram:ApplicableTradeTax><ram:CalculatedAmount>" + tx + "</ram:CalculatedAmount><ram:TypeCode>VAT</ram:TypeCode><ram:BasisAmount>100.00</ram:BasisAmount><ram:RateApplicablePercent>" + tx + "</ram:RateApplicablePercent></ram:ApplicableTradeTax>"));
+            File.WriteAllText(fichier, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(fichier), "<ram:ApplicableTradeTax>.*</ram:ApplicableTradeTax>", taxes));
+            var fx = new BRIDATOFacturX();
+            Assert.IsTrue(fx.AnalyseFacturX(fichier, BRIDATONatureFacturX.Achat));
+            var ht = fx.getInfosFacturX().Montant.HT;
+            Assert.AreEqual(5, ht.Length);
+            Assert.AreEqual(210, ht[3].taux);
+        }
     }
 }

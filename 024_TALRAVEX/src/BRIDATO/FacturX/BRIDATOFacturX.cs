@@ -276,8 +276,8 @@ namespace BRIDATO.FacturX
 			TALRAVEX.BRIDATOTalravex.Facture facture = new TALRAVEX.BRIDATOTalravex.Facture();
 			facture.Montant = new TALRAVEX.BRIDATOTalravex.MontantFacture();
 			facture.Montant.TTC = new TALRAVEX.BRIDATOTalravex.Montant();
-			// Room for four tax breakdown lines.
-			facture.Montant.HT = new TALRAVEX.BRIDATOTalravex.MontantHT[4];
+			// Room for at least four tax breakdown lines, more when the invoice carries more.
+			facture.Montant.HT = new TALRAVEX.BRIDATOTalravex.MontantHT[Math.Max(4, (montantsHT == null) ? 0 : montantsHT.Count)];
 			facture.Piece = new TALRAVEX.BRIDATOTalravex.positionMot();
 			facture.date = new TALRAVEX.BRIDATOTalravex.positionMotDate();
 			facture.Sirens = new TALRAVEX.BRIDATOTalravex.positionMot[1];
