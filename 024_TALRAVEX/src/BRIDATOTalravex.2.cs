@@ -383,6 +383,11 @@ namespace TALRAVEX
                         int jMax = 9;
                         for (j = 1; j <= jMax; j++)
                         {
+                            if (i + j >= caracts.Count)
+                            {
+                                bok = false;
+                                break;
+                            }
                             if (caracts[i + j].text == '.' || caracts[i + j].text == '-' || caracts[i + j].text == ' ' || caracts[i + j].text == '\0')
                             {
                                 jMax++;
