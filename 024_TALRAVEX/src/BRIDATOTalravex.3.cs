@@ -423,7 +423,7 @@ namespace TALRAVEX
                         // the tax on the pre-tax figure. Example: pre-tax 10000 at rate 2000 gives
                         // tax 2000. The cast truncates, which is why candidates within 5 units
                         // either side are accepted.
-                        mttva = (int)(ht.value * tv.taux / 10000d);
+                        mttva = (int)((double)ht.value * tv.taux / 10000d);
                         lstP = mttvaearchall.Where(T => T.value > mttva - 5 && T.value < mttva + 5 && (T.position.nbocrdebut != ht.position.nbocrdebut || T.bForce)).ToArray();
                     }
                     if (lstP.Length >= 1)
@@ -446,7 +446,7 @@ namespace TALRAVEX
                         // percent of the valid rate. Otherwise a near match produced by rounding
                         // on a small pre-tax amount would pass. At rate 0 the tax is zero, so the
                         // implied rate is 0 and the check passes.
-                        if (Math.Abs(tv.taux - Math.Abs((double)(10000 * mtest.value) / ht.value)) > 10)
+                        if (Math.Abs(tv.taux - Math.Abs(10000d * mtest.value / ht.value)) > 10)
                         {
                             continue;
                         }

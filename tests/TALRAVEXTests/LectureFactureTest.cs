@@ -178,6 +178,19 @@ namespace TALRAVEXTests
         }
 
         [TestMethod]
+        public void GrosseFactureMirEstVentilee()
+        {
+            // Ten times the amounts: a tax of 2 500,00 is 250000 cents.
+            var t = Moteur(TauxDossier);
+            t.AnalyseMir(EcrireMir(Facture(DateFacture, DateFacture.AddDays(30)).Select(l => Tuple.Create(l.Item1, l.Item2, l.Item3.Replace("1 250,00", "12 500,00").Replace("  250,00", "2 500,00").Replace("1 500,00", "15 000,00"))).ToList()));
+            var m = t.getInfoFacture(false).Montant;
+            Assert.AreEqual(TTC * 10, m.TTC.value);
+            Assert.AreEqual(HT * 10, m.HT[0].HT.value);
+            Assert.AreEqual(TVA * 10, m.HT[0].TVA.value);
+            Assert.AreEqual(Taux, m.HT[0].taux);
+        }
+
+        [TestMethod]
         public void FactureXAvoirSansIdentifiantLegalPrendLeSirenDuNumeroDeTva()
         {
             var fx = new BRIDATOFacturX();
