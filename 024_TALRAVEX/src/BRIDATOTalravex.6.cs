@@ -697,11 +697,11 @@ namespace TALRAVEX
 				if (Char.ToUpper(motPartiel.caracteres[0].text) == 'N' && motPartiel.caracteres[1].text == 176)
 				{
 					int offset = 0;
-					if ((motPartiel.caracteres.Count > 2 && motPartiel.caracteres[2].text == ' ') || motPartiel.caracteres[2].text == '?' || motPartiel.caracteres[2].text == '\t')
+					if (motPartiel.caracteres.Count > 2 && (motPartiel.caracteres[2].text == ' ' || motPartiel.caracteres[2].text == '?' || motPartiel.caracteres[2].text == '\t'))
 					{
 						offset++;
 					}
-					motPartiel.nbocrdebut = motPartiel.caracteres[2].nbocr + offset;
+					motPartiel.nbocrdebut = (motPartiel.caracteres.Count > 2 ? motPartiel.caracteres[2].nbocr : motPartiel.caracteres[1].nbocr + 1) + offset;
 
 					if (motPartiel.nbocrdebut >= caracts.Count)
 						return null;
@@ -927,8 +927,10 @@ namespace TALRAVEX
 					string texte = comb.Value;
 					texte = comb.Value.Replace("sur", "/").Replace("SUR", "/");
 					string[] split = texte.Split('/');
-					int num = int.Parse(split[0]);
-					int max = int.Parse(split[1]);
+					int num;
+					int max;
+					if (!int.TryParse(split[0], out num) || !int.TryParse(split[1], out max))
+						continue;
 					// The result is kept only when the page number is at most the total and at
 					// most 50. For example "2 sur 3 " gives 2 and 3 and is accepted.
 					if (num <= max && num <= 50)
