@@ -115,6 +115,11 @@ namespace TALRAVEX
             return result;
         }
 
+        private static bool estPageUnique(string texte)
+        {
+            return Regex.IsMatch(texte.ToLower(), "(?<![0-9])1(/| / | de | sur )1(?![0-9])");
+        }
+
         public static int getNumeroPage(string regExTexte)
         {
             // The first number in the text is the page number. For "Page 2/5" this gives 2.
@@ -247,7 +252,7 @@ namespace TALRAVEX
                 sequence.Add(courant.idDeDecoupage.ToString());
                 // A page showing "1/1", "1 de 1" or "1 sur 1" is a complete invoice on its own, so
                 // no run is built from it.
-                if (!courant.leMot.text.Contains("1/1") && !courant.leMot.text.Contains("1 / 1") && !courant.leMot.text.ToLower().Contains("1 de 1") && !courant.leMot.text.ToLower().Contains("1 sur 1"))
+                if (!estPageUnique(courant.leMot.text))
                 {
                     // The search looks at most 10 suspects ahead until the run has two pages, then
                     // up to 15; for i = 0, j runs 1..10, then up to 15.
@@ -255,10 +260,10 @@ namespace TALRAVEX
                     {
                         TALRAVEX.BRIDATOTalravex.Jointer suivant = new TALRAVEX.BRIDATOTalravex.Jointer();
                         suivant = jointers.Find((TALRAVEX.BRIDATOTalravex.Jointer x) => x.idDeDecoupage == lesSuspicieux[j]);
-                        // While the run is still short, any text containing "1" is taken as the
+                        // While the run is still short, any text whose page number is 1 is taken as the
                         // start of another invoice and ends the search, as is a "1 of 1" marker at
                         // any length.
-                        if ((suivant.leMot.text.Contains("1") && sequence.Count < 2) || suivant.leMot.text.Contains("1/1") || suivant.leMot.text.Contains("1 / 1") || suivant.leMot.text.ToLower().Contains("1 de 1") || suivant.leMot.text.ToLower().Contains("1 sur 1"))
+                        if ((getNumeroPage(suivant.leMot.text) == 1 && sequence.Count < 2) || estPageUnique(suivant.leMot.text))
                         {
                             break;
                         }

@@ -191,6 +191,21 @@ namespace TALRAVEXTests
         }
 
         [TestMethod]
+        public void PagesSansSirenNumeroteesSurDixFormentUneFacture()
+        {
+            var pages = new List<OCRPage>();
+            for (int p = 1; p <= 3; p++)
+            {
+                var cars = ("Page " + p + "/10").Select((c, i) => new OCRCaractere(i, 2000 + 25 * i, 2022 + 25 * i, 3300, 3340, c, false)).ToList();
+                cars.Add(new OCRCaractere(cars.Count, 0, 0, 0, 0, '?', false));
+                pages.Add(new OCRPage(null, 3508, 2480, p, cars.ToArray()));
+            }
+            var factures = BRIDATOTalravex.Decoupe(new OCRDocument(pages.ToArray(), "scan.pdf", false));
+            Assert.AreEqual(1, factures.Length);
+            Assert.AreEqual(3, factures[0].pages.Length);
+        }
+
+        [TestMethod]
         public void FactureXAvoirSansIdentifiantLegalPrendLeSirenDuNumeroDeTva()
         {
             var fx = new BRIDATOFacturX();
