@@ -154,10 +154,10 @@ namespace TALRAVEX
                     //on ajoute avec les page.
 
                     //prendre la page suivante à la page 0.
-                    for (int i = 0; i < listeDesPagesAnalyseesSuspicieuses.Count - 2;)
+                    for (int i = 0; i < listeDesPagesAnalyseesSuspicieuses.Count - 1;)
                     {
                         // Only pages that were not grouped earlier are used as a base. The bound
-                        // Count - 2 leaves the last two pages unused as bases.
+                        // Count - 1 leaves the last page unused as a base.
                         PageAnalysee pageAnalyseeBase = listeDesPagesAnalyseesSuspicieuses[i];
 
                         //Si page unique on fait pas
@@ -526,9 +526,11 @@ namespace TALRAVEX
                             {
                                 listeDesPagesAnalyseesSuspicieuses.Remove(item);
                                 // j follows the shrinking list so the bounds stay within Count. i
-                                // is not adjusted for removals made before it.
+                                // is stepped back once after the loop so the entry that slid into
+                                // the seed's slot becomes the next seed.
                                 j--;
                             }
+                            i--;
                         }
                     }
                 }

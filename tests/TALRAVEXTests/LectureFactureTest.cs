@@ -206,6 +206,50 @@ namespace TALRAVEXTests
         }
 
         [TestMethod]
+        public void TTCSaisiAbsentDeLaPageNeLevePasDErreur()
+        {
+            var t = Moteur(TauxDossier);
+            t.RazConfigReconnaisance(); t.AjouteRecoTTC("TOTAL TTC"); // a single total keyword
+            t.AnalyseMir(EcrireMir(Facture(DateFacture, DateFacture.AddDays(30))));
+            t.DefiniTTC(180000); // typed by the user, printed nowhere on the page
+            Assert.AreEqual("FBUREAU", t.getInfoFacture(false).tiers.compte);
+        }
+
+        [TestMethod]
+        public void DateEnFinDePageEstLue()
+        {
+            var lignes = Facture(null, DateFacture.AddDays(30));
+            lignes.Add(Tuple.Create(1400, 1920, "Date : " + DateFacture.ToString("dd/MM/yyyy")));
+            var doc = pathMirToOCRDocument(EcrireMir(lignes));
+            doc.pages[0].caracteres = doc.pages[0].caracteres.Take(doc.pages[0].caracteres.Length - 1).ToArray(); // the date ends the page
+            var t = Moteur(TauxDossier);
+            t.AnalyseMir(doc);
+            Assert.AreEqual(DateFacture, t.getInfoFacture(false).date.value);
+        }
+
+        /// <summary>A scanned page read as page numero of max, its page number printed at the same place on every page.</summary>
+        static BRIDATOTalravex.PageAnalysee Page(int idPage, int numero, int max, string piece)
+        {
+            var f = new BRIDATOTalravex.Facture { Piece = piece == null ? null : new BRIDATOTalravex.positionMot { text = piece } };
+            return new BRIDATOTalravex.PageAnalysee(idPage, new OCRPage { numeroPage = numero }, f) { pageMax = max, motInformationNumeroPage = new BRIDATOTalravex.positionMot { text = numero + "/" + max, left = 2000, top = 3300, right = 2100, bottom = 3340, nbocrdebut = 5 } };
+        }
+
+        [TestMethod]
+        public void RegroupementAggressifRegroupeLesDeuxDernieresPages()
+        {
+            var doc = new BRIDATOTalravex.DocumentAnalyse(new List<BRIDATOTalravex.PageAnalysee> { Page(1, 1, 2, null), Page(2, 2, 2, null) });
+            Assert.AreEqual(1, BRIDATOTalravex.DecoupeDocumentAnalyse(doc, true, false).Length);
+        }
+
+        [TestMethod]
+        public void RegroupementPondereTresAggressifRegroupeChaqueFacture()
+        {
+            // Two two-page invoices, A then B, each pair sharing its number.
+            var doc = new BRIDATOTalravex.DocumentAnalyse(new List<BRIDATOTalravex.PageAnalysee> { Page(1, 1, 2, "FA-1"), Page(2, 2, 2, "FA-1"), Page(3, 1, 2, "FA-2"), Page(4, 2, 2, "FA-2") });
+            Assert.AreEqual(2, BRIDATOTalravex.DecoupeDocumentAnalysePonderation(doc, false, true).Length);
+        }
+
+        [TestMethod]
         public void FactureXAvoirSansIdentifiantLegalPrendLeSirenDuNumeroDeTva()
         {
             var fx = new BRIDATOFacturX();
