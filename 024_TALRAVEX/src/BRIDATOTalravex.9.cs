@@ -16,7 +16,8 @@ namespace TALRAVEX
         /// <summary>
         /// Builds a pattern with the same shape as the sample, used as a learned format for invoice
         /// numbers and SIREN. Every letter becomes [a-zA-Z] and every digit [0-9]; any other
-        /// character is escaped literally. For example, "FA-12" gives
+        /// character is escaped literally, except word characters such as "_", which are kept as
+        /// they are. For example, "FA-12" gives
         /// "[a-zA-Z][a-zA-Z]\-[0-9][0-9]". Letters and digits outside ASCII still match
         /// char.IsLetter and char.IsDigit but are mapped to ASCII classes.
         /// </summary>
@@ -32,6 +33,11 @@ namespace TALRAVEX
                 else if (char.IsDigit(c))
                 {
                     sb.Append("[0-9]");
+                }
+                else if (Regex.IsMatch(c.ToString(), @"\w"))
+                {
+                    // A word character such as "_" cannot be escaped, so it is kept literally.
+                    sb.Append(c);
                 }
                 else
                 {

@@ -250,6 +250,13 @@ namespace TALRAVEXTests
         }
 
         [TestMethod]
+        public void FormatApprisAvecSouligneReconnaitLeNumero()
+        {
+            var t = new BRIDATOTalravex(false);
+            Assert.IsTrue(t.isStringRegexMatched(t.reverseRegex("FA_10482"), "FB_20931"));
+        }
+
+        [TestMethod]
         public void FactureXAvoirSansIdentifiantLegalPrendLeSirenDuNumeroDeTva()
         {
             var fx = new BRIDATOFacturX();
