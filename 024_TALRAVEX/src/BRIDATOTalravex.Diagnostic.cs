@@ -123,7 +123,7 @@ namespace TALRAVEX
                         foreach (var mtht1 in mtsHTParTTC[paire[1]].Where(T => T.taux != mtht0.taux))
                             foreach (var mtsht1 in mtsHTParTTC2V[ttc.value - mtsht.Key])
                                 foreach (var mtht2 in mtsHTParTTC[mtsht1[0]].Where(T => T.taux != mtht0.taux && T.taux != mtht1.taux))
-                                    foreach (var mtht3 in mtsHTParTTC[mtsht1[1]].Where(T => T.taux != mtht0.taux && T.taux != mtht2.taux))
+                                    foreach (var mtht3 in mtsHTParTTC[mtsht1[1]].Where(T => T.taux != mtht0.taux && T.taux != mtht1.taux && T.taux != mtht2.taux))
                                     {
                                         HashSet<MontantHT> lesmontantshtencours = new HashSet<MontantHT>();
                                         AjouteCouple(lesmontantshtencours, mtht0.HT, mtht0.TVA, true);
