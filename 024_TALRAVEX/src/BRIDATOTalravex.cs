@@ -440,10 +440,10 @@ namespace TALRAVEX
                 // if exactly one total-with-tax keyword is configured, the occurrence closest to
                 // that keyword is chosen.
                 var possi = RechMotCle(montant.ToString());
-                if (possi != null && MotsTTC.Count == 1)
+                if (possi != null && possi.Length > 0 && MotsTTC.Count == 1)
                 {
                     var motcle = RechMotCle(MotsTTC.First());
-                    if (motcle[0] != null)
+                    if (motcle.Length > 0 && motcle[0] != null)
                     {
                         tmp = possi.OrderBy(X => calculDistance(X, motcle[0])).First();
                     }
