@@ -380,7 +380,7 @@ namespace TALRAVEX
                         // both sides, so that digits inside longer numbers are not taken.
                         if (datefr.nbocrdebut == 0 || isEspace(caracts[datefr.nbocrdebut - 1]))
                         {
-                            if (datefr.nbocrfin == caracts.Count || isEspace(caracts[datefr.nbocrfin + 1]))
+                            if (datefr.nbocrfin >= caracts.Count - 1 || isEspace(caracts[datefr.nbocrfin + 1]))
                             {
                                 fulldates.Add(datefr);
                                 if (isDateValide(datefr.value))
