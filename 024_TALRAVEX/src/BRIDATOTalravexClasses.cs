@@ -315,6 +315,10 @@ namespace TALRAVEX
                 {
                     return -1;
                 }
+                if (this.HT.Length < other.HT.Length)
+                {
+                    return 1;
+                }
                 if (this.ponderation == other.ponderation)
                     return other.TTC.value - this.TTC.value;
                 else return other.ponderation - this.ponderation;
