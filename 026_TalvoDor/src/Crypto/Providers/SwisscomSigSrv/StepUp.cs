@@ -41,9 +41,10 @@ namespace TalvoDor.Crypto.Providers.SwisscomSigSrv
         {
             add
             {
-                // A new wrapper is created on every add, even when the same handler is added
-                // again.
-                ConsentRequiredCallback nonGcHandle = new ConsentRequiredCallback(new ConsentRequiredNativeClass(value).EventHandlerNative);
+                // A new wrapper is created only for a handler that is not yet subscribed; a
+                // repeated handler reuses its stored wrapper.
+                Tuple<ConsentRequiredCallback, int> tuple;
+                ConsentRequiredCallback nonGcHandle = ConsentRequiredDic.TryGetValue(value, out tuple) ? tuple.Item1 : new ConsentRequiredCallback(new ConsentRequiredNativeClass(value).EventHandlerNative);
 
                 // Registration happens before the bookkeeping, so a failed native add leaves the
                 // dictionary unchanged.
@@ -52,7 +53,6 @@ namespace TalvoDor.Crypto.Providers.SwisscomSigSrv
                     NativeBase.ThrowLastError(true);
                 }
 
-                Tuple<ConsentRequiredCallback, int> tuple;
                 // For a repeated handler only the count goes up, and the first wrapper is kept.
                 // Removal uses that stored wrapper.
                 if (ConsentRequiredDic.TryGetValue(value, out tuple))
