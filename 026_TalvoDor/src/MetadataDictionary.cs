@@ -411,10 +411,10 @@ namespace TalvoDor
 
             bool ICollection<string>.Contains(string item)
             {
-                // Linear scan over all values; value.Equals throws if a stored value is null.
+                // Linear scan over all values; a null stored value matches only a null item.
                 foreach (string value in (IEnumerable<string>)this)
                 {
-                    if (value.Equals(item))
+                    if (string.Equals(value, item))
                     {
                         return true;
                     }
