@@ -61,13 +61,13 @@ namespace TalvoDor.Pdf
     /// getter allocated.
     /// </summary>
     [DllImport("TalvoDorSdk", CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode)]
-    private static extern bool TalvoDorPdf_MetadataSettings_GetCreationDate(IntPtr handle, DateNative creationDate);
+    private static extern bool TalvoDorPdf_MetadataSettings_GetCreationDate(IntPtr handle, [In, Out] DateNative creationDate);
 
     [DllImport("TalvoDorSdk", CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode)]
     private static extern bool TalvoDorPdf_MetadataSettings_SetCreationDate(IntPtr handle, DateNative creationDate);
 
     [DllImport("TalvoDorSdk", CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode)]
-    private static extern bool TalvoDorPdf_MetadataSettings_GetModificationDate(IntPtr handle, DateNative modificationDate);
+    private static extern bool TalvoDorPdf_MetadataSettings_GetModificationDate(IntPtr handle, [In, Out] DateNative modificationDate);
 
     [DllImport("TalvoDorSdk", CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode)]
     private static extern bool TalvoDorPdf_MetadataSettings_SetModificationDate(IntPtr handle, DateNative modificationDate);
