@@ -13,6 +13,7 @@ namespace TalvoDor.Pdf2Image
         private static extern BackgroundType TalvoDorPdf2Image_PngImageOptions_GetBackground(IntPtr handle);
 
         [DllImport("TalvoDorSdk", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.StdCall)]
+        [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool TalvoDorPdf2Image_PngImageOptions_SetBackground(IntPtr handle, BackgroundType background);
 
         /// <summary>
@@ -52,6 +53,7 @@ namespace TalvoDor.Pdf2Image
         private static extern PngColorSpace TalvoDorPdf2Image_PngImageOptions_GetColorSpace(IntPtr handle);
 
         [DllImport("TalvoDorSdk", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.StdCall)]
+        [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool TalvoDorPdf2Image_PngImageOptions_SetColorSpace(IntPtr handle, PngColorSpace colorSpace);
 
         /// <summary>
