@@ -19,6 +19,7 @@ namespace TalvoDor.Pdf2Image
         private static extern BackgroundType TalvoDorPdf2Image_TiffFlateImageOptions_GetBackground(IntPtr handle);
 
         [DllImport("TalvoDorSdk", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.StdCall)]
+        [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool TalvoDorPdf2Image_TiffFlateImageOptions_SetBackground(IntPtr handle, BackgroundType background);
 
         /// <summary>
@@ -53,6 +54,7 @@ namespace TalvoDor.Pdf2Image
         /// either unset or an error occurred.
         /// </summary>
         [DllImport("TalvoDorSdk", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.StdCall)]
+        [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool TalvoDorPdf2Image_TiffFlateImageOptions_GetColorSpace(IntPtr handle, ref ColorSpace retNullable);
 
         /// <summary>
@@ -60,6 +62,7 @@ namespace TalvoDor.Pdf2Image
         /// NullableToArray.
         /// </summary>
         [DllImport("TalvoDorSdk", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.StdCall)]
+        [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool TalvoDorPdf2Image_TiffFlateImageOptions_SetColorSpace(IntPtr handle, ColorSpace[] colorSpace);
 
         /// <summary>
