@@ -18,6 +18,7 @@ namespace TalvoDor.Pdf2Image
         private static extern int TalvoDorPdf2Image_TiffJpegImageOptions_GetJpegQuality(IntPtr handle);
 
         [DllImport("TalvoDorSdk", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.StdCall)]
+        [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool TalvoDorPdf2Image_TiffJpegImageOptions_SetJpegQuality(IntPtr handle, int jpegQuality);
 
         /// <summary>
@@ -54,9 +55,11 @@ namespace TalvoDor.Pdf2Image
         /// JpegImageOptions.ColorSpace.
         /// </summary>
         [DllImport("TalvoDorSdk", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.StdCall)]
+        [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool TalvoDorPdf2Image_TiffJpegImageOptions_GetColorSpace(IntPtr handle, ref JpegColorSpace retNullable);
 
         [DllImport("TalvoDorSdk", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.StdCall)]
+        [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool TalvoDorPdf2Image_TiffJpegImageOptions_SetColorSpace(IntPtr handle, JpegColorSpace[] colorSpace);
 
         /// <summary>
