@@ -127,6 +127,29 @@ namespace TalvoDorTests
             Assert.AreEqual("Facture 42|", Texte(sortie.ToArray()));
         }
 
+        /// <summary>
+        /// Un même gestionnaire abonné deux fois reçoit chaque événement deux fois, même après un
+        /// passage du ramasse-miettes.
+        /// </summary>
+        [TestMethod]
+        public void MemeGestionnaireAbonneDeuxFoisALaConversion()
+        {
+            var messages = new List<string>();
+            EventHandler<ConverterConversionEventEventArgs> gestionnaire = (s, e) => messages.Add(e.Message);
+            using (var document = Ouvrir(Pdf(new[] { "Facture 43" })))
+            {
+                var analyse = new Validator().Analyze(document, new AnalysisOptions { Conformance = new Conformance(3, Conformance.PdfALevel.U) });
+                var convertisseur = new Converter();
+                convertisseur.ConversionEvent += gestionnaire;
+                convertisseur.ConversionEvent += gestionnaire;
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+                convertisseur.Convert(analyse, document, new MemoryStream()).Dispose();
+            }
+            Assert.AreNotEqual(0, messages.Count);
+            Assert.IsTrue(messages.GroupBy(m => m).All(g => g.Count() == 2));
+        }
+
         [TestMethod]
         public void SupprimerLesSignatures()
         {

@@ -114,9 +114,9 @@ namespace TalvoDor.PdfA.Conversion {
     /// </summary>
     public event EventHandler<ConverterConversionEventEventArgs> ConversionEvent {
       add {
-        // Each add builds a new delegate and registers it natively; repeats of the same handler
-        // only raise the count.
-        var func = new ConversionEventCallback(new ConversionEventNativeClass(value).EventHandlerNative);
+        // Each add registers a delegate natively; repeats of the same handler reuse the stored
+        // delegate and only raise the count.
+        var func = ConversionEventDic.TryGetValue(value, out Tuple<ConversionEventCallback, int> existing) ? existing.Item1 : new ConversionEventCallback(new ConversionEventNativeClass(value).EventHandlerNative);
         if (!TalvoDorPdfAConversion_Converter_AddConversionEventHandlerW(this.Handle, System.IntPtr.Zero, func))
           TalvoDor.Internal.NativeBase.ThrowLastError(true);
         // The dictionary changes only after native registration succeeds.
