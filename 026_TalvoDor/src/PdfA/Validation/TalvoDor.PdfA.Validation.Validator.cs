@@ -104,9 +104,9 @@ namespace TalvoDor.PdfA.Validation {
     /// </summary>
     public event EventHandler<ValidatorErrorEventArgs> Error {
       add {
-        // A fresh delegate is built on every add, but only the first one for a handler is stored
-        // and later used for removal.
-        var func = new ErrorCallback(new ErrorNativeClass(value).EventHandlerNative);
+        // A delegate is built on the first add for a handler; later adds reuse the stored one,
+        // which is also used for removal.
+        var func = ErrorDic.TryGetValue(value, out Tuple<ErrorCallback, int> existing) ? existing.Item1 : new ErrorCallback(new ErrorNativeClass(value).EventHandlerNative);
         if (!TalvoDorPdfAValidation_Validator_AddErrorHandlerW(this.Handle, System.IntPtr.Zero, func))
           TalvoDor.Internal.NativeBase.ThrowLastError(true);
         // The dictionary is updated only after native registration succeeds, so a failed add
