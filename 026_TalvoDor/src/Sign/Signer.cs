@@ -85,18 +85,17 @@ namespace TalvoDor.Sign
         {
             add
             {
-                // A fresh delegate is registered with native code on every add, even when the same
-                // handler is already subscribed.
-                var warningCallback = new WarningCallback(new WarningNativeClass(value).EventHandlerNative);
+                // A fresh delegate is built on the first add of a handler; a repeated add registers
+                // the stored delegate again with native code.
+                var warningCallback = WarningDic.TryGetValue(value, out var existing) ? existing.Item1 : new WarningCallback(new WarningNativeClass(value).EventHandlerNative);
                 // The native registration happens before the dictionary is updated, so a failed
                 // registration leaves the dictionary untouched.
                 if (!TalvoDorSign_Signer_AddWarningHandlerW(Handle, IntPtr.Zero, warningCallback))
                 {
                     NativeBase.ThrowLastError(true);
                 }
-                // On a repeated add only the count grows and the first delegate is kept; the
-                // delegate just registered is not stored here. Example: adding the same handler
-                // twice gives count 2 with the first delegate.
+                // On a repeated add only the count grows and the stored delegate, the one just
+                // registered, is kept. Example: adding the same handler twice gives count 2.
                 if (WarningDic.TryGetValue(value, out var callback))
                 {
                     WarningDic[value] =  new Tuple<WarningCallback, int>(callback.Item1,callback.Item2+1);
@@ -114,8 +113,8 @@ namespace TalvoDor.Sign
                 {
                     try
                     {
-                        // Always unregisters the stored delegate, which is the one created by the
-                        // first add of this handler.
+                        // Unregisters one registration of the stored delegate, which every add of
+                        // this handler registered.
                         if (!TalvoDorSign_Signer_RemoveWarningHandlerW(Handle, IntPtr.Zero, callback.Item1))
                         {
                             NativeBase.ThrowLastError(true);
