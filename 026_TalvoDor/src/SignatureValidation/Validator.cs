@@ -94,15 +94,16 @@ namespace TalvoDor.SignatureValidation
         {
             add
             {
-                // A new wrapper is created on every add, but when the handler is already present
-                // only the first wrapper is stored; the removal path passes that stored wrapper
+                // A new wrapper is created only for a handler not yet present; otherwise the stored
+                // wrapper is registered again, and the removal path passes that stored wrapper
                 // back to the native side.
-                var eventWrapper = new ConstraintCallback(new ConstraintNativeClass(value).EventHandlerNative);
+                Tuple<ConstraintCallback, int> existing;
+                bool known = this.ConstraintDic.TryGetValue(value, out existing);
+                var eventWrapper = known ? existing.Item1 : new ConstraintCallback(new ConstraintNativeClass(value).EventHandlerNative);
                 // Native registration happens before the dictionary is updated, so a failed
                 // registration throws and leaves the count unchanged.
                 if (!TalvoDorSignatureValidation_Validator_AddConstraintHandlerW(Handle, IntPtr.Zero, eventWrapper)) NativeBase.ThrowLastError(true);
-                Tuple<ConstraintCallback, int> existing;
-                if (this.ConstraintDic.TryGetValue(value, out existing))
+                if (known)
                 {
                     // Adding the same handler again only increments its count, for example from 1
                     // to 2.
