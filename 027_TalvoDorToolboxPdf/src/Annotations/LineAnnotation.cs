@@ -106,12 +106,12 @@ namespace TalvoDor.Toolbox.Pdf.Annotations
 		{
 			get 
 			{
-				// A zero handle is treated as an error here, so this getter never returns null for
-				// a missing fill.
+				// A zero handle is treated as an error only when one was recorded; otherwise the
+				// fill is absent and null is returned.
 				IntPtr retVal = PtxPdfAnnots_LineAnnotation_GetLineEndingFill(Handle);
 				if(retVal == IntPtr.Zero)
-					NativeBase.ThrowLastError();
-				return Toolbox.Pdf.Content.Paint.CreateDynamicObject(retVal);
+					NativeBase.ThrowLastError(true);
+				return (retVal != IntPtr.Zero) ? Toolbox.Pdf.Content.Paint.CreateDynamicObject(retVal) : null;
 			}
 		}
 		#endregion
