@@ -84,9 +84,12 @@ namespace TalvoDor.Toolbox.Pdf.Annotations
             {
                 var v = PtxPdfAnnots_PolyLineAnnotation_GetLineEndingFill(this.Handle);
 
-                // A zero handle is reported as an error and is never mapped to null.
+                // A zero handle is reported as an error if one is set; otherwise it is mapped to null.
                 if (v == IntPtr.Zero)
-                    NativeBase.ThrowLastError(false);
+                {
+                    NativeBase.ThrowLastError(true);
+                    return null;
+                }
 
                 return Paint.CreateDynamicObject(v);
             }
