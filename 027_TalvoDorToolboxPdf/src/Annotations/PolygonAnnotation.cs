@@ -38,11 +38,14 @@ namespace TalvoDor.Toolbox.Pdf.Annotations
 		{
 			get 
 			{
-				// A zero handle is treated as an error, so an annotation without a fill causes an
-				// exception instead of returning null.
+				// A zero handle is treated as an error only when one was recorded; otherwise the
+				// annotation has no fill and null is returned.
 				IntPtr retVal = PtxPdfAnnots_PolygonAnnotation_GetFill(Handle);
 				if(retVal == IntPtr.Zero)
-					NativeBase.ThrowLastError();
+				{
+					NativeBase.ThrowLastError(true);
+					return null;
+				}
 				return Toolbox.Pdf.Content.Paint.CreateDynamicObject(retVal);
 			}
 		}
