@@ -38,9 +38,13 @@ namespace TalvoDor.Toolbox.Pdf.Annotations
             {
                 var v = PtxPdfAnnots_RectangleAnnotation_GetFill(this.Handle);
 
-                // A zero handle is reported as an error and is never returned as a null Paint.
+                // A zero handle is reported as an error if one is set; otherwise the annotation has
+                // no fill and it is returned as a null Paint.
                 if (v == IntPtr.Zero)
-                    NativeBase.ThrowLastError(false);
+                {
+                    NativeBase.ThrowLastError(true);
+                    return null;
+                }
 
                 return Paint.CreateDynamicObject(v);
             }
