@@ -13,6 +13,7 @@ namespace TalvoDor.Toolbox.Pdf.Content
     {
         /******************** Native functions ********************/
         [DllImportAttribute(NativeLib, EntryPoint = "PtxPdfContent_Group_GetSize", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.StdCall)]
+        [return: MarshalAsAttribute(UnmanagedType.U1)]
         private static extern bool PtxPdfContent_Group_GetSize(System.IntPtr handle, ref Size size);
 
         [DllImportAttribute(NativeLib, EntryPoint = "PtxPdfContent_Group_GetContent", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.StdCall)]
