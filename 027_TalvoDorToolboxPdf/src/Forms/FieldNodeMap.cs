@@ -390,9 +390,9 @@ namespace TalvoDor.Toolbox.Pdf.Forms
 
     bool ICollection<KeyValuePair<string, FieldNode>>.Contains(KeyValuePair<string, FieldNode> item)
     {
-      // Uses the indexer, so a missing key throws KeyNotFoundException here instead of returning
-      // false.
-      return this[item.Key].Equals (item.Value);
+      // Uses TryGetValue, so a missing key returns false.
+      FieldNode value;
+      return TryGetValue(item.Key, out value) && value.Equals (item.Value);
     }
 
     void ICollection<KeyValuePair<string, FieldNode>>.CopyTo(KeyValuePair<string, FieldNode>[] array, int arrayIndex)
