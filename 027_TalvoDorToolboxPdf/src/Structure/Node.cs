@@ -12,8 +12,8 @@ namespace TalvoDor.Toolbox.Pdf.Structure
     public class Node : NativeObject
     {
         /// <summary>
-        /// The handle is only read here. A zero return is treated as a native failure, not as "no
-        /// parent".
+        /// The handle is only read here. A zero return means either no parent or a native
+        /// failure.
         /// </summary>
         [DllImport(NativeBase.DotnetToolboxLib, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.StdCall)]
         static extern IntPtr PtxPdfStructure_Node_GetParent(IntPtr handle);
@@ -88,14 +88,14 @@ namespace TalvoDor.Toolbox.Pdf.Structure
         {
             get
             {
-                // A zero handle is passed to ThrowLastError without the lenient flag, so this
-                // getter never returns null.
+                // The lenient flag lets a root node's zero handle fall through to the null return
+                // below, instead of always throwing.
                 IntPtr nativeParent = PtxPdfStructure_Node_GetParent(Handle);
 
                 if (nativeParent == IntPtr.Zero)
-                    NativeBase.ThrowLastError();
+                    NativeBase.ThrowLastError(true);
 
-                return CreateDynamicObject(nativeParent);
+                return nativeParent == IntPtr.Zero ? null : CreateDynamicObject(nativeParent);
             }
         }
 
