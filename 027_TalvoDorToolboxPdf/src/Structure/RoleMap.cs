@@ -392,10 +392,10 @@ namespace TalvoDor.Toolbox.Pdf.Structure
 
             bool ICollection<string>.Contains(string item)
             {
-                // This is a linear scan over all values, and null values throw here because Equals
-                // is called on each value.
+                // This is a linear scan over all values, and null values are compared with the
+                // static string.Equals.
                 foreach (string value in this)
-                    if (value.Equals(item))
+                    if (string.Equals(value, item))
                         return true;
                 return false;
             }

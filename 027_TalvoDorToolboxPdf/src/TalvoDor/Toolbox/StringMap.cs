@@ -406,9 +406,8 @@ namespace TalvoDor.Toolbox
             {
                 foreach (string value in this)
                 {
-                    // This calls Equals on each stored value, so a null stored value would throw
-                    // here; item may be null.
-                    if (value.Equals(item))
+                    // The static string.Equals lets a null stored value match only a null item.
+                    if (string.Equals(value, item))
                     {
                         return true;
                     }
