@@ -47,7 +47,7 @@ namespace ProxyWdl
             catch (Exception ex)
             {
                 errDernierMessageErreur = ex.ToString();
-                errmsg = "Erreur lors de la création ou de la mise à jour de la base paie_" + cnx.adresseEnCours.sCode;
+                errmsg = "Erreur lors de la création ou de la mise à jour de la base paie_" + (cnx.adresseEnCours != null ? cnx.adresseEnCours.sCode : "");
             }
 
             return false;

@@ -21,6 +21,8 @@ namespace ProxyWdl.Tests
                 long adrId = b.Dossier(code);
                 string admin = b.Administrateur();
                 var proxy = new ProxyBRIDATOPaie(admin, admin, BaseDiaClient.Serveur, b.Nom);
+                // sans dossier en cours, la création échoue sans lever d'exception
+                Assert.IsFalse(proxy.creeMajDossierBRIDATOPaie());
                 proxy.SetAdrId(adrId);
 
                 Assert.IsTrue(proxy.creeMajDossierBRIDATOPaie(), proxy.errDernierMessageErreur);
