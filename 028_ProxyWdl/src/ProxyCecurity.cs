@@ -35,7 +35,7 @@ namespace ProxyWdl
             }
 
             // Added after Connect so Cecurity errors logged during later calls are appended to
-            // errmsg.
+            // errmsg; removed in Quit.
             BRIDATOLog.callbackLog += ecritLog;
         }
 
@@ -444,6 +444,12 @@ namespace ProxyWdl
                     }
                 }
             }
+        }
+
+        public override void Quit()
+        {
+            BRIDATOLog.callbackLog -= ecritLog;
+            base.Quit();
         }
     }
 }
