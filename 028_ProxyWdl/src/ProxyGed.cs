@@ -427,7 +427,7 @@ namespace ProxyWdl
 
         public BRIDATOEnrDoc_arbo_adr[] getdocPDC(BRIDATOEnrArboged planDeClassement)
         {
-            List<BRIDATOEnrDoc_arbo_adr> lste = new List<BRIDATOEnrDoc_arbo_adr>(planDeClassement.documents);
+            List<BRIDATOEnrDoc_arbo_adr> lste = new List<BRIDATOEnrDoc_arbo_adr>(planDeClassement.documents ?? new BRIDATOEnrDoc_arbo_adr[0]);
             if (planDeClassement.fils != null)
             {
                 foreach (BRIDATOEnrArboged fils in planDeClassement.fils)
@@ -615,7 +615,7 @@ namespace ProxyWdl
                 return;
             if (planDeClassement.isArboGedIdInclue(odaaid.idArboged))
             {
-                List<BRIDATOEnrDoc_arbo_adr> lste = new List<BRIDATOEnrDoc_arbo_adr>(planDeClassement.documents);
+                List<BRIDATOEnrDoc_arbo_adr> lste = new List<BRIDATOEnrDoc_arbo_adr>(planDeClassement.documents ?? new BRIDATOEnrDoc_arbo_adr[0]);
                 if (lste.Remove(odaaid))
                 {
                     planDeClassement.documents = lste.ToArray();
@@ -642,7 +642,7 @@ namespace ProxyWdl
                 return;
             if (planDeClassement.arboged.isArboGedIdInclue(odaaid.idArboged))
             {
-                List<BRIDATOEnrDoc_arbo_adr> lste = new List<BRIDATOEnrDoc_arbo_adr>(planDeClassement.documents);
+                List<BRIDATOEnrDoc_arbo_adr> lste = new List<BRIDATOEnrDoc_arbo_adr>(planDeClassement.documents ?? new BRIDATOEnrDoc_arbo_adr[0]);
                 if (lste.Remove(odaaid))
                 {
                     planDeClassement.documents = lste.ToArray();
@@ -691,6 +691,8 @@ namespace ProxyWdl
             if (racine is BRIDATOGedRacine)
             {
                 BRIDATOGedRacine oracine = (BRIDATOGedRacine)racine;
+                if (oracine.dossieridepot == null)
+                    return;
                 oracine.dossieridepot.iNbDoc--;
                 if (oracine.dossieridepot.iNbDoc == 0)
                 {
@@ -708,6 +710,8 @@ namespace ProxyWdl
             if (racine is BRIDATOGedRacine)
             {
                 BRIDATOGedRacine oracine = (BRIDATOGedRacine)racine;
+                if (oracine.dossieridepot == null)
+                    return;
                 BRIDATOMetierIDepot metierIDepot = new BRIDATOMetierIDepot(cnx);
                 oracine.dossieridepot.iNbDoc = metierIDepot.recupNbDocdansDossier(adresseencours.idId);
                 if (oracine.dossieridepot.iNbDoc == 0)
@@ -968,7 +972,7 @@ namespace ProxyWdl
             {
                 foreach (BRIDATOEnrArboged fils in planDeClassement.fils)
                 {
-                    bajoute = bajoute || ajouteDocumentsDansPlanDeClassement(fils, odaaid);
+                    bajoute = ajouteDocumentsDansPlanDeClassement(fils, odaaid) || bajoute;
                 }
             }
             return bajoute;

@@ -50,6 +50,8 @@ namespace ProxyWdl.Tests
                 CollectionAssert.AreEqual(new[] { " ", " \tFiscal", " \tFiscal\tLiasses (1)", " \tFiscal\tLiasses (1)\tLiasse 2024", " \tSocial" }, ajouts);
                 Assert.AreEqual(1L, proxy.getNbdoc());
                 Assert.AreEqual("Liasse 2024", proxy.getListeDocuments().Single().oDocument.sNom);
+                // l'arbre n'a pas de dossier iDepot : le rafraîchir de son nombre ne fait rien
+                proxy.refreshNbDocIdepot();
 
                 var selections = new List<string>();
                 proxy.arbreWindev.eveArbreSelectBranche += selections.Add;
