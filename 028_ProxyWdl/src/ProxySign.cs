@@ -28,8 +28,8 @@ namespace ProxyWdl
         /// </summary>
         ZalraLinParam param = null;
         /// <summary>
-        /// Built up by ajouteDocument and never cleared here, so documents stay queued for the next
-        /// signeDocuments on the same instance.
+        /// Built up by ajouteDocument and cleared after a successful signeDocuments, so each batch
+        /// is signed only once on the same instance.
         /// </summary>
         List<BRIDATOFileSign> files = null;
         List<BRIDATOProxyMiddleware> middleWares = null;
@@ -385,8 +385,9 @@ namespace ProxyWdl
                 if (this.files != null && this.files.Count() > 0)
                 {
                     // All queued files are signed in one call with the current param; the queue is
-                    // not cleared afterwards.
+                    // cleared once signing succeeds.
                     this.sign.signeDocuments(this.files.ToArray(), this.param);
+                    this.files.Clear();
                 }
                 else
                 {

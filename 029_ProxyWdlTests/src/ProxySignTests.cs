@@ -63,6 +63,12 @@ namespace ProxyWdl.Tests
                 Assert.AreEqual("", proxy.errmsg, proxy.errmsgComplet);
                 foreach (string nom in new[] { "a", "b" })
                     StringAssert.Contains(File.ReadAllText(Path.Combine(rep, nom + "_signe.pdf")), "/adbe.pkcs7.detached");
+                // un second lot ne signe que ses propres documents
+                File.Delete(Path.Combine(rep, "b_signe.pdf"));
+                proxy.ajouteDocument(Path.Combine(rep, "a.pdf"), Path.Combine(rep, "a2_signe.pdf"));
+                proxy.signeDocuments();
+                Assert.AreEqual("", proxy.errmsg, proxy.errmsgComplet);
+                Assert.IsFalse(File.Exists(Path.Combine(rep, "b_signe.pdf")));
             }
             finally
             {
