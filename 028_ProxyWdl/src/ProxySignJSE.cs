@@ -35,8 +35,8 @@ namespace ProxyWdl
                 this.metierJSE = new BRIDATOMetierJSE(this.cnx);
             }
 
-            // Subscribes to the static log event with no matching unsubscribe, so each instance
-            // stays attached and keeps adding API messages to its own errmsg.
+            // Subscribes to the static log event; Quit unsubscribes, so an instance adds API
+            // messages to its own errmsg only until then.
             BRIDATOLog.callbackLog += new BRIDATOLog.ecritLog(ecritLog);
         }
 
@@ -621,6 +621,12 @@ namespace ProxyWdl
             {
                 this.errmsg += message + "\r\n";
             }
+        }
+
+        public override void Quit()
+        {
+            BRIDATOLog.callbackLog -= new BRIDATOLog.ecritLog(ecritLog);
+            base.Quit();
         }
     }
 
