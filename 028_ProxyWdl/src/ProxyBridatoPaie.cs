@@ -30,8 +30,7 @@ namespace ProxyWdl
 
             outilMysql = new BRIDATOOutilsMySql(psUser, psPass, psServeur);
             metierPptBord = new BRIDATOMetierPptBord(cnx);
-            // Hooks a static log callback; it is never unhooked in Quit, so the instance stays
-            // referenced by the log class.
+            // Hooks a static log callback; Quit unhooks it.
             BRIDATOLog.callbackLog += ecritLog;
         }
 
@@ -173,6 +172,7 @@ namespace ProxyWdl
 
         public override void Quit()
         {
+            BRIDATOLog.callbackLog -= ecritLog;
             // The base connection is closed first, then the maintenance tool is released and set
             // to null so a second Quit does nothing.
             base.Quit();

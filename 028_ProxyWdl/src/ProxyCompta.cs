@@ -41,7 +41,7 @@ namespace ProxyWdl
             {
                 // The log handler is registered only when the connection succeeds. It is added to
                 // a static callback, so each successful instance stays subscribed and keeps
-                // receiving log calls.
+                // receiving log calls until Quit.
                 BRIDATOLog.callbackLog += new BRIDATOLog.ecritLog(ecritLog);
             }
         }
@@ -324,6 +324,12 @@ namespace ProxyWdl
             {
                 errmsg += message + "\r\n";
             }
+        }
+
+        public override void Quit()
+        {
+            BRIDATOLog.callbackLog -= new BRIDATOLog.ecritLog(ecritLog);
+            base.Quit();
         }
 
         /// <summary>

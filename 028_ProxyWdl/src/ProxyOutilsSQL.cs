@@ -37,8 +37,7 @@ namespace ProxyWdl
                 // The database name is not given to the tool here; it is kept in _sbase and used
                 // by VerifStructure.
                 oOutilsSQL = new BRIDATOOutilsMySql(psUser, psPass, psServeur);
-                // Added to a static event and never removed, so this instance stays subscribed
-                // after Quit.
+                // Added to a static event and removed in Quit.
                 BRIDATOLog.callbackLog += ecritLog;
             }
             catch (Exception e)
@@ -159,6 +158,7 @@ namespace ProxyWdl
 
         public override void Quit()
         {
+            BRIDATOLog.callbackLog -= ecritLog;
             // The base connection is closed first, then the MySQL tool is released and set to null
             // so that calling Quit twice is harmless.
             base.Quit();

@@ -33,6 +33,12 @@ namespace ProxyWdl
             }
         }
 
+        public override void Quit()
+        {
+            BRIDATOLog.callbackLog -= ecritLog;
+            base.Quit();
+        }
+
         public BRIDATOReglesSecurite RecupereReglesSecuIsuite()
         {
             errmsg = "";

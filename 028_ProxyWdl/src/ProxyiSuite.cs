@@ -47,7 +47,7 @@ namespace ProxyWdl
                 this.errmsg = "Erreur de connexion";
             }
             // The handler is added to a static callback, so every instance created adds another
-            // one and stays reachable through it.
+            // one and stays reachable through it until Quit.
             BRIDATOLog.callbackLog += new BRIDATOLog.ecritLog(this.ecritLog);
         }
 
@@ -59,6 +59,12 @@ namespace ProxyWdl
             {
                 this.errmsg = this.errmsg + message + "\r\n";
             }
+        }
+
+        public override void Quit()
+        {
+            BRIDATOLog.callbackLog -= new BRIDATOLog.ecritLog(this.ecritLog);
+            base.Quit();
         }
 
         /// <summary>

@@ -43,8 +43,8 @@ namespace ProxyWdl
             // The Connect result is not checked; each method tests cnx.isConnecte() before doing
             // any work.
             Connect(psUser, psPass, psServeur, psBase, true);
-            // The handler is added to a static event and never removed, so the log callback keeps
-            // this instance alive and each new instance adds another handler.
+            // The handler is added to a static event and removed again in Quit, so the log callback
+            // keeps this instance alive until then.
             BRIDATOLog.callbackLog += ecritLog;
         }
 
@@ -206,8 +206,9 @@ namespace ProxyWdl
             }
         }
 
-        public void Quit()
+        public override void Quit()
         {
+            BRIDATOLog.callbackLog -= ecritLog;
             if (cnx != null)
                 cnx.Deconnect();
         }
