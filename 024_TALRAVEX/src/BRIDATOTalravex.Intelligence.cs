@@ -167,12 +167,12 @@ namespace TALRAVEX
         {
             // If no word is found, an empty positionMot with null text is returned, not null.
             positionMot result = new positionMot();
-            List<positionMot> listemigale = this.fromCaractsToWords(this.segmenteCaracteres(this.CaractsDessous(motClef, 4), 100), motClef.idPage);
+            List<positionMot> motsDessous = this.fromCaractsToWords(this.segmenteCaracteres(this.CaractsDessous(motClef, 4), 100), motClef.idPage);
             // A word 99999 or more away is never chosen.
             int smallestdistance = 99999;
 
 
-            foreach (var item in listemigale)
+            foreach (var item in motsDessous)
             {
 
                 int distance = calculDistance(item, motClef);

@@ -489,48 +489,48 @@ namespace TALRAVEX
 		{
 			// Each side is pushed outward by elargissement pixels so characters touching the box
 			// edge are still included.
-			int k = ((int)left) - elargissement;
-			int i = ((int)top) - elargissement;
-			int j = ((int)right) + elargissement;
-			int l = ((int)bottom) + elargissement;
+			int gauche = ((int)left) - elargissement;
+			int haut = ((int)top) - elargissement;
+			int droite = ((int)right) + elargissement;
+			int bas = ((int)bottom) + elargissement;
 
-			positionMot montant = null;
+			positionMot texte = null;
 			foreach (OCRCaractere caract in caracts)
 			{
 
-				if (caract.left > k && caract.top > i && caract.right < j && caract.bottom < l)
+				if (caract.left > gauche && caract.top > haut && caract.right < droite && caract.bottom < bas)
 				{
-					if (montant == null)
+					if (texte == null)
 					{
 						// The result never starts on a space or '?'. Trailing spaces and '?' are
 						// trimmed below.
 						if (caract.text != ' ' && caract.text != '?')
 						{
-							montant = new positionMot();
-							montant.idPage = this.IdPageEnCour;
-							montant.nbocrdebut = caract.nbocr;
-							montant.nbocrfin = caract.nbocr;
+							texte = new positionMot();
+							texte.idPage = this.IdPageEnCour;
+							texte.nbocrdebut = caract.nbocr;
+							texte.nbocrfin = caract.nbocr;
 						}
 					}
 					else
 					{
-						montant.nbocrfin = caract.nbocr;
+						texte.nbocrfin = caract.nbocr;
 					}
 				}
 			}
-			if (montant != null)
-				while (montant.nbocrfin >= montant.nbocrdebut && (caracts[montant.nbocrfin].text == ' ' || caracts[montant.nbocrfin].text == '?'))
-					montant.nbocrfin--;
+			if (texte != null)
+				while (texte.nbocrfin >= texte.nbocrdebut && (caracts[texte.nbocrfin].text == ' ' || caracts[texte.nbocrfin].text == '?'))
+					texte.nbocrfin--;
 			// A result that ends on its first character (a single character) is rejected as null.
-			if (montant == null || montant.nbocrfin == montant.nbocrdebut)
+			if (texte == null || texte.nbocrfin == texte.nbocrdebut)
 			{
 				return null;
 			}
 			else
 			{
-				BRIDATOTalravex.completePosition(montant, this.pageEnCours.caracteres);
+				BRIDATOTalravex.completePosition(texte, this.pageEnCours.caracteres);
 			}
-			return montant;
+			return texte;
 		}
 		/// <summary>
 		/// The four neighbouring boxes are each the size of the target plus a margin of 10. Results

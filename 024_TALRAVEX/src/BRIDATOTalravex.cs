@@ -414,13 +414,13 @@ namespace TALRAVEX
         public void DefiniTTC(int left, int top, int right, int bottom, int idPage = 1)
         {
             pageEnCours = ocrDoc.pages[idPage - 1];
-            positionMot tmp = GetTexte(left, top, right, bottom);
-            List<Montant> tmpMontantsDetecte = RecoMontant(tmp.caracteres, false);
-            if (tmpMontantsDetecte == null || tmpMontantsDetecte.Count == 0)
+            positionMot texteZone = GetTexte(left, top, right, bottom);
+            List<Montant> montantsDetectes = RecoMontant(texteZone.caracteres, false);
+            if (montantsDetectes == null || montantsDetectes.Count == 0)
             {
                 return;
             }
-            ChangeTTC(tmpMontantsDetecte[0]);//le 1er 
+            ChangeTTC(montantsDetectes[0]);//le 1er 
             Reco(ocrDoc);
         }
 
@@ -429,12 +429,12 @@ namespace TALRAVEX
 
             // Among already detected numbers with this value, the one that ends latest in OCR
             // order is taken.
-            positionMot tmp = Chiffres.Where(T => T.value == montant)
+            positionMot positionMontant = Chiffres.Where(T => T.value == montant)
                 .OrderByDescending(T => T.position.nbocrfin)
                 .Select(T => T.position)
                 .FirstOrDefault();
 
-            if (tmp == null)
+            if (positionMontant == null)
             {
                 // When the value was never detected, its position is looked for in the text and,
                 // if exactly one total-with-tax keyword is configured, the occurrence closest to
@@ -445,13 +445,13 @@ namespace TALRAVEX
                     var motcle = RechMotCle(MotsTTC.First());
                     if (motcle.Length > 0 && motcle[0] != null)
                     {
-                        tmp = possi.OrderBy(X => calculDistance(X, motcle[0])).First();
+                        positionMontant = possi.OrderBy(X => calculDistance(X, motcle[0])).First();
                     }
                 }
 
                 // The new amount is added to the detected numbers before recognition reruns; its
                 // position may still be null when no occurrence was placed.
-                var nouveauMontant = new Montant(montant, tmp);
+                var nouveauMontant = new Montant(montant, positionMontant);
                 Chiffres.Add(nouveauMontant);
                 ChangeTTC(nouveauMontant);
                 Reco(ocrDoc);
@@ -459,29 +459,29 @@ namespace TALRAVEX
             }
             // When the value was already detected, only the total changes and recognition is not
             // rerun.
-            ChangeTTC(new Montant(montant, tmp));
+            ChangeTTC(new Montant(montant, positionMontant));
         }
 
         public void DefiniHT(int taux, int Left, int Top, int Right, int Bottom, int idPage = 1)
         {
             pageEnCours = ocrDoc.pages[idPage - 1];
-            positionMot tmp = GetTexte(Left, Top, Right, Bottom);
-            List<Montant> tmpMontantsDetecte = RecoMontant(tmp.caracteres, false);
-            if (tmpMontantsDetecte == null || tmpMontantsDetecte.Count == 0)
+            positionMot texteZone = GetTexte(Left, Top, Right, Bottom);
+            List<Montant> montantsDetectes = RecoMontant(texteZone.caracteres, false);
+            if (montantsDetectes == null || montantsDetectes.Count == 0)
             {
                 return;
             }
-            changeHT(taux, tmpMontantsDetecte[0]);//le 1er 
+            changeHT(taux, montantsDetectes[0]);//le 1er 
             Reco(ocrDoc);
         }
         public void DefiniHT(int taux, int montant)
         {
-            positionMot tmp = Chiffres.Where(T => T.value == montant)
+            positionMot positionMontant = Chiffres.Where(T => T.value == montant)
                 .OrderByDescending(T => T.position.nbocrfin)
                 .Select(T => T.position)
                 .FirstOrDefault();
 
-            if (tmp == null)
+            if (positionMontant == null)
             {
                 // No position is known for a value that was never detected.
                 Montant nouveauMontant = new Montant(montant);
@@ -490,31 +490,31 @@ namespace TALRAVEX
             }
             else
             {
-                changeHT(taux, new Montant(montant, tmp));
+                changeHT(taux, new Montant(montant, positionMontant));
             }
             Reco(ocrDoc);
         }
         public void DefiniTVA(int taux, int Left, int Top, int Right, int Bottom, int idPage = 1)
         {
             pageEnCours = ocrDoc.pages[idPage - 1];
-            positionMot tmp = GetTexte(Left, Top, Right, Bottom);
-            List<Montant> tmpMontantsDetecte = RecoMontant(tmp.caracteres, false);
-            if (tmpMontantsDetecte == null || tmpMontantsDetecte.Count == 0)
+            positionMot texteZone = GetTexte(Left, Top, Right, Bottom);
+            List<Montant> montantsDetectes = RecoMontant(texteZone.caracteres, false);
+            if (montantsDetectes == null || montantsDetectes.Count == 0)
             {
                 return;
             }
-            changeTVA(taux, tmpMontantsDetecte[0]);//le 1er 
+            changeTVA(taux, montantsDetectes[0]);//le 1er 
             Reco(ocrDoc);
         }
 
         public void DefiniTVA(int taux, int montant)
         {
-            positionMot tmp = Chiffres.Where(T => T.value == montant)
+            positionMot positionMontant = Chiffres.Where(T => T.value == montant)
                 .OrderByDescending(T => T.position.nbocrfin)
                 .Select(T => T.position)
                 .FirstOrDefault();
 
-            if (tmp == null)
+            if (positionMontant == null)
             {
                 Montant nouveauMontant = new Montant(montant);
                 Chiffres.Add(nouveauMontant);
@@ -522,7 +522,7 @@ namespace TALRAVEX
             }
             else
             {
-                changeTVA(taux, new Montant(montant, tmp));
+                changeTVA(taux, new Montant(montant, positionMontant));
             }
             Reco(ocrDoc);
         }
@@ -530,39 +530,39 @@ namespace TALRAVEX
         public void DefiniPiece(int Left, int Top, int Right, int Bottom, int idPage = 1)
         {
             pageEnCours = ocrDoc.pages[idPage - 1];
-            positionMot tmp = GetTexte(Left, Top, Right, Bottom);
-            if (tmp == null)
+            positionMot texteZone = GetTexte(Left, Top, Right, Bottom);
+            if (texteZone == null)
             {
                 return;
             }
 
-            changePiece(tmp);
+            changePiece(texteZone);
         }
 
         public void DefiniPiece(string numeroPiece)
         {
-            positionMot tmp = null;
-            positionMot[] tmpMot = RechMotCle(numeroPiece);
-            if (tmpMot != null && tmpMot.Length > 0)
+            positionMot positionPiece = null;
+            positionMot[] occurrences = RechMotCle(numeroPiece);
+            if (occurrences != null && occurrences.Length > 0)
             {
                 // The earliest occurrence in OCR order is kept.
-                tmp = tmpMot.OrderBy(T => T.nbocrdebut).FirstOrDefault();
+                positionPiece = occurrences.OrderBy(T => T.nbocrdebut).FirstOrDefault();
             }
-            if (tmp == null)
+            if (positionPiece == null)
             {
                 return;
             }
 
-            changePiece(tmp);
+            changePiece(positionPiece);
 
         }
 
         public void DefiniDate(int Left, int Top, int Right, int Bottom, int idPage = 1)
         {
             pageEnCours = ocrDoc.pages[idPage - 1];
-            positionMot tmp = GetTexte(Left, Top, Right, Bottom);
+            positionMot texteZone = GetTexte(Left, Top, Right, Bottom);
             // Nothing changes when the zone holds no readable date.
-            positionMotDate tmpDate = epureDate(tmp);
+            positionMotDate tmpDate = epureDate(texteZone);
             if (tmpDate == null)
             {
                 return;

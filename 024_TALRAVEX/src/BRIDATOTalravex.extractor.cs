@@ -394,15 +394,15 @@ namespace TALRAVEX
                     }
                 }
             }
-            // Three lists of twelve month words. i1 cycles 1 to 12 through each list, so every
-            // word maps to its month number.
-            var tmd = new string[] { "JAN", "FEV", "MAR", "AVR", "MAI", "JUIN", "JUIL", "AOU", "SEP", "OCT", "NOV", "DEC", "JANVIER", "FEVRIER", "MARS", "AVRIL", "MAI", "JUIN", "JUILLET", "AOUT", "SEPTEMBRE", "OCTOBRE", "NOVEMBRE", "DECEMBRE", "JAN.", "FEV.", "MAR.", "AVR.", "MAI.", "JUIN.", "JUIL.", "AOU.", "SEP.", "OCT.", "NOV.", "DEC." };
+            // Three lists of twelve month words. numeroMois cycles 1 to 12 through each list, so
+            // every word maps to its month number.
+            var nomsMois = new string[] { "JAN", "FEV", "MAR", "AVR", "MAI", "JUIN", "JUIL", "AOU", "SEP", "OCT", "NOV", "DEC", "JANVIER", "FEVRIER", "MARS", "AVRIL", "MAI", "JUIN", "JUILLET", "AOUT", "SEPTEMBRE", "OCTOBRE", "NOVEMBRE", "DECEMBRE", "JAN.", "FEV.", "MAR.", "AVR.", "MAI.", "JUIN.", "JUIL.", "AOU.", "SEP.", "OCT.", "NOV.", "DEC." };
             var carnCorrige = caractfiltre.ToList();
-            int i1 = 0;
-            foreach (var mot in tmd)
+            int numeroMois = 0;
+            foreach (var mot in nomsMois)
             {
-                i1 %= 12;
-                i1++;
+                numeroMois %= 12;
+                numeroMois++;
                 foreach (var pos in RechMotCle(mot))
                 {
                     int indexOfD = carnCorrige.IndexOf(caracts[pos.nbocrdebut]);
@@ -430,7 +430,7 @@ namespace TALRAVEX
                                 }
 
                             }
-                            builder.Append(i1.ToString().PadLeft(2, '0'));
+                            builder.Append(numeroMois.ToString().PadLeft(2, '0'));
                             {
                                 if (isDecimal(carnCorrige[indexOfF + 1].text) && isDecimal(carnCorrige[indexOfF + 2].text))
                                 {
@@ -496,8 +496,8 @@ namespace TALRAVEX
             positionMotDate dateAppriseepurée = null;
             if (tiersencours != null && tiersencours.Date != null)
             {
-                var pC = getTexte(tiersencours.Date);
-                if (pC != null) { dateAppriseepurée = epureDate(pC); }
+                var texteDateApprise = getTexte(tiersencours.Date);
+                if (texteDateApprise != null) { dateAppriseepurée = epureDate(texteDateApprise); }
             }
             if (dates.Count > 0)
             {
