@@ -598,12 +598,12 @@ namespace TALRAVEX
                 return false;
             }
             // c'est peut etre un arrondi
-            FTaux = (((double)(ttc.value - (ht.value - 0.5))) / (ht.value - 0.5)) * 100;
+            FTaux = ((ttc.value - (ht.value - 0.5)) / (ht.value - 0.5)) * 100;
             if (IsTauxValide(FTaux * 100))
             {
                 return true;
             }
-            FTaux = (((double)(ttc.value - (ht.value + 0.5))) / (ht.value + 0.5)) * 100;
+            FTaux = ((ttc.value - (ht.value + 0.5)) / (ht.value + 0.5)) * 100;
             if (IsTauxValide(FTaux * 100))
             {
                 return true;

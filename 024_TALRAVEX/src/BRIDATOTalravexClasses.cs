@@ -46,10 +46,10 @@ namespace TALRAVEX
                 {
                     if (mot != null)
                     {
-                        left = (double)100.0 * mot.left/ilargeur;
-                        top = (double)100.0 * mot.top/ihauteur;
-                        right = (double)100.0 * mot.right/ilargeur;
-                        bottom = (double)100.0 * mot.bottom/ihauteur;
+                        left = 100.0 * mot.left/ilargeur;
+                        top = 100.0 * mot.top/ihauteur;
+                        right = 100.0 * mot.right/ilargeur;
+                        bottom = 100.0 * mot.bottom/ihauteur;
                     }
                 }
                 /// <param name="mot"> mot de la position</param>
@@ -60,10 +60,10 @@ namespace TALRAVEX
                 {
                     if (mot != null)
                     {
-                        left = (double)(100.0 * mot.left / ilargeur);
-                        top = (double)(100.0 * mot.top / ihauteur);
-                        right = (double)(100.0 * mot.right / ilargeur);
-                        bottom = (double)(100.0 * mot.bottom / ihauteur);
+                        left = 100.0 * mot.left / ilargeur;
+                        top = 100.0 * mot.top / ihauteur;
+                        right = 100.0 * mot.right / ilargeur;
+                        bottom = 100.0 * mot.bottom / ihauteur;
                         idPage = page;
                     }
                 }
