@@ -32,8 +32,7 @@ namespace TalvoDor
             // the cast will not give a usable capacity.
             StringBuilder buffer = new StringBuilder((int)length.ToUInt32());
             TalvoDor_Sdk_GetVersionW(buffer, length);
-            string ret = buffer.ToString();
-            return ret;
+            return buffer.ToString();
         }
     }
         /// <summary>
@@ -60,8 +59,7 @@ namespace TalvoDor
                 NativeBase.ThrowLastError(false);
             StringBuilder buffer = new StringBuilder((int)length.ToUInt32());
             TalvoDor_Sdk_GetProducerFullNameW(buffer, length);
-            string ret = buffer.ToString();
-            return ret;
+            return buffer.ToString();
         }
     }
         /// <summary>

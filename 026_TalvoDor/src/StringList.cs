@@ -180,8 +180,7 @@ namespace TalvoDor
                 NativeBase.ThrowLastError(false);
             StringBuilder buffer = new StringBuilder((int)length.ToUInt32());
             TalvoDor_StringList_GetW(Handle, index, buffer, length);
-            string ret = buffer.ToString();
-            return ret;
+            return buffer.ToString();
         }
         set => throw new NotSupportedException("Set is not implemented for this list.");
     }

@@ -28,8 +28,7 @@ namespace TalvoDor.SignatureValidation
             }
             StringBuilder buffer = new StringBuilder((int)length.ToUInt32());
             TalvoDorSignatureValidation_Certificate_GetSubjectNameW(Handle!, buffer, length);
-            string ret = buffer.ToString();
-            return ret;
+            return buffer.ToString();
         }
     }
         /// <summary>
@@ -44,8 +43,7 @@ namespace TalvoDor.SignatureValidation
                 NativeBase.ThrowLastError(false);
             StringBuilder buffer = new StringBuilder((int)length.ToUInt32());
             TalvoDorSignatureValidation_Certificate_GetSubjectW(Handle!, buffer, length);
-            string ret = buffer.ToString();
-            return ret;
+            return buffer.ToString();
         }
     }
         /// <summary>
@@ -63,8 +61,7 @@ namespace TalvoDor.SignatureValidation
             }
             StringBuilder buffer = new StringBuilder((int)length.ToUInt32());
             TalvoDorSignatureValidation_Certificate_GetIssuerNameW(Handle!, buffer, length);
-            string ret = buffer.ToString();
-            return ret;
+            return buffer.ToString();
         }
     }
         /// <summary>
@@ -110,8 +107,7 @@ namespace TalvoDor.SignatureValidation
                 NativeBase.ThrowLastError(false);
             StringBuilder buffer = new StringBuilder((int)length.ToUInt32());
             TalvoDorSignatureValidation_Certificate_GetFingerprintW(Handle!, buffer, length);
-            string ret = buffer.ToString();
-            return ret;
+            return buffer.ToString();
         }
     }
         /// <summary>
