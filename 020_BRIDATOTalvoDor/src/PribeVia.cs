@@ -1129,10 +1129,10 @@ namespace BRIDATO.TalvoDor {
 		/// <summary>
 		///     Récupérer le déscriptif de l'erreur de traitement d'optimisation
 		/// </summary>
-		/// <param name="erroCode">Code erreur.</param>
-		private string getErrorMsgOptimize( PDFErrorCode erroCode ) {
+		/// <param name="errorCode">Code erreur.</param>
+		private string getErrorMsgOptimize( PDFErrorCode errorCode ) {
 			string strMsg = "";
-			switch( erroCode ) {
+			switch( errorCode ) {
 				case PDFErrorCode.FU_FileOpenError:
 					strMsg = "Failed to open the file.";
 					break;
