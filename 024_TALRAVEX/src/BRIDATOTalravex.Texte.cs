@@ -836,7 +836,7 @@ namespace TALRAVEX
 			List<positionMot> info = new List<positionMot>();
 			Regex digit = new Regex("[0-9]+");
 			// Matches "Page" followed by a single number, with an optional "s", ":", "N" and "°".
-			MatchCollection xImageBayes = Regex.Matches(caractsToText, "([Pp](age|AGE)[s|S]?[\\s]*[:]?[nN]?\\s?°?){1}\\s*[0-9]+");
+			MatchCollection pagesSimples = Regex.Matches(caractsToText, "([Pp](age|AGE)[s|S]?[\\s]*[:]?[nN]?\\s?°?){1}\\s*[0-9]+");
 			// Matches "Page X/Y" forms, where the numbers are separated by '/', whitespace or
 			// "sur".
 			MatchCollection pagesInProximities = Regex.Matches(caractsToText, "([Pp](age|AGE)[s|S]?\\s*[:]?[nN]?\\s?°?)\\s*(([0-9]+(/|\\s|sur|SUR)+[0-9]+)){1}");
@@ -844,58 +844,58 @@ namespace TALRAVEX
 			foreach (Match pageInProximity in pagesInProximities)
 			{
 				MatchCollection subMatches = digit.Matches(pageInProximity.Value);
-				int cursor = 0;
+				int nbPagesMax = 0;
 				// A missing or unparsable total is treated as 0, meaning unknown.
-				if (subMatches.Count < 2 || !int.TryParse(subMatches[1].Value, out cursor))
-					cursor = 0;
-				int nbpage;
-				if (int.TryParse(subMatches[0].Value, out nbpage) && nbpage < 50)
+				if (subMatches.Count < 2 || !int.TryParse(subMatches[1].Value, out nbPagesMax))
+					nbPagesMax = 0;
+				int noPage;
+				if (int.TryParse(subMatches[0].Value, out noPage) && noPage < 50)
 				{
 					// The page must be below 50. A known total must be at least the page number
 					// and below 50. For example "Page 2/3" is kept and "Page 4/3" is dropped.
-					if ((cursor != 0 && cursor >= nbpage && cursor < 50) || cursor == 0)
+					if ((nbPagesMax != 0 && nbPagesMax >= noPage && nbPagesMax < 50) || nbPagesMax == 0)
 					{
-						positionMot b = new positionMot
+						positionMot mot = new positionMot
 						{
 							idPage = idPage,
 							text = pageInProximity.Value,
 							nbocrdebut = lesCaracts[pageInProximity.Index].nbocr,
 							nbocrfin = lesCaracts[pageInProximity.Index + pageInProximity.Length - 1].nbocr
 						};
-						BRIDATOTalravex.completePosition(b, lesCaracts);
-						b.text = b.text.Replace("?", " ");
-						info.Add(b);
+						BRIDATOTalravex.completePosition(mot, lesCaracts);
+						mot.text = mot.text.Replace("?", " ");
+						info.Add(mot);
 					}
 				}
 			}
 			
-			foreach (Match test in xImageBayes)
+			foreach (Match pageSimple in pagesSimples)
 			{
-				int nbpage;
-				if (int.TryParse(digit.Match(test.Value).Value, out nbpage) && nbpage < 50)
+				int noPage;
+				if (int.TryParse(digit.Match(pageSimple.Value).Value, out noPage) && noPage < 50)
 				{
-					positionMot b = new positionMot
+					positionMot mot = new positionMot
 					{
 						idPage = idPage,
-						text = test.Value,
-						nbocrdebut = lesCaracts[test.Index].nbocr,
-						nbocrfin = lesCaracts[test.Index + test.Length - 1].nbocr
+						text = pageSimple.Value,
+						nbocrdebut = lesCaracts[pageSimple.Index].nbocr,
+						nbocrfin = lesCaracts[pageSimple.Index + pageSimple.Length - 1].nbocr
 					};
-					BRIDATOTalravex.completePosition(b,lesCaracts);
-					b.text = b.text.Replace("?", " ");
-					info.Add(b);
+					BRIDATOTalravex.completePosition(mot,lesCaracts);
+					mot.text = mot.text.Replace("?", " ");
+					info.Add(mot);
 				}
 			}
 			// When nothing is found, a single entry with text "null" and idPage 0 is returned, so
 			// callers always receive a non-empty list.
 			if(info.Count==0)
             {
-				positionMot b = new positionMot
+				positionMot mot = new positionMot
 				{
 					idPage = 0,
 					text = "null"
 				};
-				info.Add(b);
+				info.Add(mot);
 			}
 			return info;
 		}
