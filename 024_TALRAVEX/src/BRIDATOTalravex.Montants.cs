@@ -196,13 +196,13 @@ namespace TALRAVEX
                 return;
             foreach (var chf in mtsHTParTTC)
             {
-                Montant front = Chiffres.Where(T => T.value == chf.Key).FirstOrDefault();
-                if (front != null)
+                Montant montantTTC = Chiffres.Where(T => T.value == chf.Key).FirstOrDefault();
+                if (montantTTC != null)
                 {
                     MontantHT mHT = chf.Value.Where(T => T.taux != 0).FirstOrDefault();
                     if (mHT == null)
                         continue;
-                    AddMontantFacture(front, mHT.HT, mHT.TVA, 2);
+                    AddMontantFacture(montantTTC, mHT.HT, mHT.TVA, 2);
                 }
                 // This check runs after each step, including skipped ones, so the search stops as
                 // soon as the forced figures are covered.
@@ -211,13 +211,13 @@ namespace TALRAVEX
             }
             foreach (var chf in mtsHTParTTC)
             {
-                Montant front = Chiffres.Where(T => T.value == chf.Key).FirstOrDefault();
-                if (front != null)
+                Montant montantTTC = Chiffres.Where(T => T.value == chf.Key).FirstOrDefault();
+                if (montantTTC != null)
                 {
                     MontantHT mHT = chf.Value.Where(T => T.taux == 0).FirstOrDefault();
                     if (mHT == null)
                         continue;
-                    AddMontantFacture(front, mHT.HT, mHT.TVA, 2);
+                    AddMontantFacture(montantTTC, mHT.HT, mHT.TVA, 2);
                 }
                 if (montantsFacture.Count() > 0 && ForcePresent(montantsFacture))
                     return;
@@ -401,7 +401,7 @@ namespace TALRAVEX
         {
             Dictionary<int, HashSet<MontantHT>> mtsHTParTTC = new Dictionary<int, HashSet<MontantHT>>();
             Montant[] mttcearchall = HT.Union(Chiffres).ToArray();
-            var mttvaearchall = TVA.Union(Chiffres).ToArray();
+            var candidatsTVA = TVA.Union(Chiffres).ToArray();
             // A zero amount is kept as pre-tax only when it was forced.
             foreach (Montant ht in mttcearchall.Where(T => T.value != 0 || T.bForce))
             {
@@ -415,7 +415,7 @@ namespace TALRAVEX
                         // For a zero rate, only zero figures can be the tax. A figure read at the
                         // same place as the pre-tax amount is excluded unless it was forced, so
                         // one figure is not used twice.
-                        lstP = mttvaearchall.Where(T => T.value == 0 && (T.position.nbocrdebut != ht.position.nbocrdebut || T.bForce)).ToArray();
+                        lstP = candidatsTVA.Where(T => T.value == 0 && (T.position.nbocrdebut != ht.position.nbocrdebut || T.bForce)).ToArray();
                     }
                     else
                     {
@@ -424,7 +424,7 @@ namespace TALRAVEX
                         // tax 2000. The cast truncates, which is why candidates within 5 units
                         // either side are accepted.
                         mttva = (int)((double)ht.value * tv.taux / 10000d);
-                        lstP = mttvaearchall.Where(T => T.value > mttva - 5 && T.value < mttva + 5 && (T.position.nbocrdebut != ht.position.nbocrdebut || T.bForce)).ToArray();
+                        lstP = candidatsTVA.Where(T => T.value > mttva - 5 && T.value < mttva + 5 && (T.position.nbocrdebut != ht.position.nbocrdebut || T.bForce)).ToArray();
                     }
                     if (lstP.Length >= 1)
                     {

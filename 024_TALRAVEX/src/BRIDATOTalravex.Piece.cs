@@ -33,12 +33,12 @@ namespace TALRAVEX
                     if (split.Contains(separateur.text.ToString()))
                     {
                         strtemp.Clear();
-                        int sizeofrome = 10;
+                        int tailleFenetre = 10;
                         int nbdash = 0;
                         // The window starts two characters before the separator and ends ten after
                         // it; each space met widens it by one, so "12 / 03 / 2021" is still read
                         // in full.
-                        for (int iBoucleBase = caracteres.IndexOf(separateur) - 2; iBoucleBase < caracteres.IndexOf(separateur) + sizeofrome; iBoucleBase++)
+                        for (int iBoucleBase = caracteres.IndexOf(separateur) - 2; iBoucleBase < caracteres.IndexOf(separateur) + tailleFenetre; iBoucleBase++)
                         {
                             if (iBoucleBase < caracteres.Count)
                             {
@@ -47,7 +47,7 @@ namespace TALRAVEX
                                 if (isDecimal(caracteres[iBoucleBase].text) || caracteres[iBoucleBase].text == separateur.text || caracteres[iBoucleBase].text == ' ')
                                 {
                                     if (caracteres[iBoucleBase].text == ' ')
-                                        sizeofrome++;
+                                        tailleFenetre++;
                                     else if (caracteres[iBoucleBase].text == separateur.text)
                                         nbdash++;
                                     else
@@ -364,15 +364,15 @@ namespace TALRAVEX
         /// </summary>
         private void RecoPieceVersDirection(positionMot motTrouve, string ligneEnCours, directionRecherche direction, bool apprentissage = false, bool agressif = false)
         {
-            positionMot enfoncee;
+            positionMot chaineTrouvee;
             if (direction == directionRecherche.Droite)
-                enfoncee = ChaineLigne(motTrouve, true, agressif);
+                chaineTrouvee = ChaineLigne(motTrouve, true, agressif);
             else
-                enfoncee = ChaineDessousPiece(motTrouve, agressif);
-            if (enfoncee == null)
+                chaineTrouvee = ChaineDessousPiece(motTrouve, agressif);
+            if (chaineTrouvee == null)
                 return;
             // Text read below the keyword is passed with bdessous set to true.
-            positionMotPiece ChainePiece = traitementPiece(enfoncee, (direction != directionRecherche.Droite));
+            positionMotPiece ChainePiece = traitementPiece(chaineTrouvee, (direction != directionRecherche.Droite));
             if (ChainePiece == null)
                 return;
             ChainePiece = getPieceComplete(ChainePiece);

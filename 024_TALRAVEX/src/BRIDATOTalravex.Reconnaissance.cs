@@ -541,9 +541,9 @@ namespace TALRAVEX
                 emails = new List<positionMot>();
             }
 
-            Regex rred = new Regex(@"\w+([-+.]\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*", RegexOptions.IgnoreCase);
+            Regex regexEmail = new Regex(@"\w+([-+.]\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*", RegexOptions.IgnoreCase);
 
-            MatchCollection matches = rred.Matches(fullText);
+            MatchCollection matches = regexEmail.Matches(fullText);
             {
                 foreach (Match match in matches)
                 {

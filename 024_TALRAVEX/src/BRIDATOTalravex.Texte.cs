@@ -115,7 +115,7 @@ namespace TALRAVEX
 			int pos = Array.IndexOf(car, amot[0]);
 			while (pos >= 0)
 			{
-				bool torep = true;
+				bool correspond = true;
 				// A candidate start too close to the end cannot hold the whole keyword, and later
 				// starts are even closer, so the search stops.
 				if (pos + amot.Length > car.Length)
@@ -125,11 +125,11 @@ namespace TALRAVEX
 
 				for (int i = 1; i < amot.Length; i++)
 				{
-					torep = torep && Char.ToUpper(car[pos + i]) == amot[i];
-					if (!torep)
+					correspond = correspond && Char.ToUpper(car[pos + i]) == amot[i];
+					if (!correspond)
 						break;
 				}
-				if (torep)
+				if (correspond)
 				{
 					positionMot lepos = new positionMot();
 
@@ -211,17 +211,17 @@ namespace TALRAVEX
 			int pos = Array.IndexOf(dephrase, amot[0]);
 			while (pos >= 0)
 			{
-				bool torep = true;
+				bool correspond = true;
 				if (pos + amot.Length > dephrase.Length)
 					break;
 
 				for (int i = 1; i < amot.Length; i++)
 				{
-					torep = torep && Char.ToUpper(dephrase[pos + i]) == amot[i];
-					if (!torep)
+					correspond = correspond && Char.ToUpper(dephrase[pos + i]) == amot[i];
+					if (!correspond)
 						break;
 				}
-				if (torep)
+				if (correspond)
 				{
 					positionMot lepos = new positionMot();
 
