@@ -16,7 +16,7 @@ namespace TALRAVEX
             // No words found gives a strongly negative score, which sinks this keyword against any
             // found one.
             if (motsTrouves.Length < 1)
-                return -1000;
+                return (int)NiveauConfianceTiers.Impossible;
             // The page is split into bands at 15% and 33% from the top and from the bottom. Words
             // spanning a band limit, or lying in the middle, fall into nbTr5 and add nothing.
             int nbTr1 = motsTrouves.Where(x => x.bottom < iHauteur * 0.15).Count();
@@ -27,13 +27,13 @@ namespace TALRAVEX
             // Only the first matching band counts, in this order: top edge, bottom edge, upper
             // band, lower band. A single hit near the top outweighs any number of others.
             if (nbTr1 > 0)
-                i += 40;
+                i += (int)NiveauConfianceTiers.MotTresHaut;
             else if (nbTr4 > 0)
-                i += 20;
+                i += (int)NiveauConfianceTiers.MotTresBas;
             else if (nbTr2 > 0)
-                i += 30;
+                i += (int)NiveauConfianceTiers.MotHaut;
             else if (nbTr3 > 0)
-                i += 10;
+                i += (int)NiveauConfianceTiers.MotBas;
             else if (nbTr5 > 0) { }
             return i;
         }

@@ -598,7 +598,7 @@ namespace TALRAVEX
                     }
                     if (motbons.Length != 0)
                     {
-                        confiance += 150 + GetConfiancePosHauteur(motbons) + GetConfianceCount(motbons);
+                        confiance += (int)NiveauConfianceTiers.NoSiren + GetConfiancePosHauteur(motbons) + GetConfianceCount(motbons);
                     }
                 }
                 bool bTelTrouve = false;
@@ -613,7 +613,7 @@ namespace TALRAVEX
 
                     if (motbons.Length != 0)
                     {
-                        confiance += 100 + GetConfiancePosHauteur(motbons) + GetConfianceCount(motbons);
+                        confiance += (int)NiveauConfianceTiers.NoTelephoneCorrige + GetConfiancePosHauteur(motbons) + GetConfianceCount(motbons);
                         bTelTrouve = true;
                     }
                 }
@@ -625,7 +625,7 @@ namespace TALRAVEX
 
                     if (motbons.Length != 0)
                     {
-                        confiance += 100 + GetConfiancePosHauteur(motbons) + GetConfianceCount(motbons);
+                        confiance += (int)NiveauConfianceTiers.NoTelephone + GetConfiancePosHauteur(motbons) + GetConfianceCount(motbons);
                     }
                 }
                 if (!String.IsNullOrEmpty(tier.libre) && tier.libre.Length > 3
@@ -641,7 +641,7 @@ namespace TALRAVEX
                     }
                     if (motbons.Length != 0)
                     {
-                        confiance += tier.libre.Length + 40 + GetConfiancePosHauteur(motbons) + GetConfianceCount(motbons);
+                        confiance += tier.libre.Length + (int)NiveauConfianceTiers.ZoneLibre + GetConfiancePosHauteur(motbons) + GetConfianceCount(motbons);
                     }
                 }
                 if (!String.IsNullOrEmpty(tier.libelle) && tier.libelle.Length > 3
@@ -654,7 +654,7 @@ namespace TALRAVEX
                     }
                     if (motbons.Length != 0)
                     {
-                        confiance += tier.libelle.Length * 2 + 70 + GetConfiancePosHauteur(motbons) + GetConfianceCount(motbons);
+                        confiance += tier.libelle.Length * 2 + (int)NiveauConfianceTiers.TiersLibelle + GetConfiancePosHauteur(motbons) + GetConfianceCount(motbons);
                     }
                 }
                 if (!String.IsNullOrEmpty(tier.email) && emails.Count > 0)
@@ -663,7 +663,7 @@ namespace TALRAVEX
 
                     if (motbons.Length != 0)
                     {
-                        confiance += 100 + GetConfiancePosHauteur(motbons) + GetConfianceCount(motbons);
+                        confiance += (int)NiveauConfianceTiers.AdresseEmail + GetConfiancePosHauteur(motbons) + GetConfianceCount(motbons);
                     }
                 }
                 if (confiance > 0)
