@@ -46,11 +46,11 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite
                 Port = (port.HasValue && port > 0) ? port.Value : -1,
                 Path = cnxDia.CNX + "/Comptabilite/ServiceBridatoProd.svc/"
             };
-            string url2 = ub.ToString();
+            string urlService = ub.ToString();
 
             _cnxDia = cnxDia;
             _codeDossier = cnxDia.adresseEnCours.sDosscpta;
-            _wscompta = new BRIDATOWebServiceCompta(url2, cnxDia.CNX, _codeDossier, cnxDia.getIdentifiantSessionWeb());
+            _wscompta = new BRIDATOWebServiceCompta(urlService, cnxDia.CNX, _codeDossier, cnxDia.getIdentifiantSessionWeb());
 
             // Ouverture du profil des communs pour stocker les infos si besoin
             try

@@ -228,7 +228,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
             using (StreamReader sr = new StreamReader(CheminFichierIN))
             {
                 String line = "";
-                String str = "";
+                String champ = "";
                 int leLot = 0;
                 int idVisu = 0;
                 int DCPos = 0;
@@ -249,74 +249,74 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                     // since line[0] needs at least one character.
                     if(line[0] == '2')
                     {
-                        EcritureIN astuce = new EcritureIN();
+                        EcritureIN ecritureIN = new EcritureIN();
 
                         // Column layout of a '2' line: date at 3-8, piece at 9-13, label at 14-45,
                         // account at 46-58, debit/credit code at 59, amount at 60-71. A line
                         // shorter than 72 characters makes Substring throw.
-                        str = line.Substring(3, 6);
+                        champ = line.Substring(3, 6);
                         // The date is kept only if it parses as yyMMdd, for example "240131" gives
                         // 31 January 2024. Otherwise DateEcr keeps its default value and the line
                         // is still imported.
-                        if(DateTime.TryParseExact(str, "yyMMdd", null, System.Globalization.DateTimeStyles.None, out fin))
+                        if(DateTime.TryParseExact(champ, "yyMMdd", null, System.Globalization.DateTimeStyles.None, out fin))
                         {
-                            astuce.DateEcr = fin;
+                            ecritureIN.DateEcr = fin;
                         }
 
-                        str = line.Substring(9, 5);
-                        astuce.Piece = str;
+                        champ = line.Substring(9, 5);
+                        ecritureIN.Piece = champ;
 
-                        str = line.Substring(14, 32);
-                        astuce.Libelle = str;
+                        champ = line.Substring(14, 32);
+                        ecritureIN.Libelle = champ;
 
-                        str = line.Substring(46, 13);
-                        astuce.Compte = str.Trim();
+                        champ = line.Substring(46, 13);
+                        ecritureIN.Compte = champ.Trim();
 
-                        str = line.Substring(59, 1);
-                        DCPos = int.Parse(str);
-                        str = line.Substring(60, 12);
+                        champ = line.Substring(59, 1);
+                        DCPos = int.Parse(champ);
+                        champ = line.Substring(60, 12);
                         // The amount is read as a whole number with no decimal point, so twelve
                         // digits such as "000000012550" give 12550. Values above int.MaxValue, or
                         // any non-digit character, make int.Parse throw.
-                        montant = int.Parse(str);
+                        montant = int.Parse(champ);
                         // Codes 0 and 1 put the amount in debit or credit. Codes 2 and 3 put the
                         // same side with the sign negated. Any other digit stops the whole
                         // preview.
                         switch (DCPos)
                         {
                             case 0:
-                                astuce.Debit = montant;
-                                astuce.Credit = 0;
+                                ecritureIN.Debit = montant;
+                                ecritureIN.Credit = 0;
                                 break;
                             case 1:
-                                astuce.Debit = 0;
-                                astuce.Credit = montant;
+                                ecritureIN.Debit = 0;
+                                ecritureIN.Credit = montant;
                                 break;
                             case 2:
-                                astuce.Debit = -montant;
-                                astuce.Credit = 0;
+                                ecritureIN.Debit = -montant;
+                                ecritureIN.Credit = 0;
                                 break;
                             case 3:
-                                astuce.Debit = 0;
-                                astuce.Credit = -montant;
+                                ecritureIN.Debit = 0;
+                                ecritureIN.Credit = -montant;
                                 break;
                             default:
                                 throw new BRIDATOException("Erreur Code Débit/Crédit");
                         }
                         // Backslashes and quotes are doubled so that the account code can be
                         // placed inside the SQL literal.
-                        ContexteD_Compta.TableCompte.SelectEnrsParCondition(string.Format("CPT_CODE = '{0}'", astuce.Compte.Replace("\\", "\\\\").Replace("'", "''")), "", "");
+                        ContexteD_Compta.TableCompte.SelectEnrsParCondition(string.Format("CPT_CODE = '{0}'", ecritureIN.Compte.Replace("\\", "\\\\").Replace("'", "''")), "", "");
                         // Post and category are filled when at least one account row matches.
                         if (ContexteD_Compta.TableCompte.Entites.Length > 0)
                         {
-                            astuce.Poste = RecupPoste(astuce.Compte);
-                            astuce.Categorie = RecupCategorieParCompte(astuce.Compte);
+                            ecritureIN.Poste = RecupPoste(ecritureIN.Compte);
+                            ecritureIN.Categorie = RecupCategorieParCompte(ecritureIN.Compte);
                         }
                         // LeLot numbers the entries inside the current batch from 0, and is reset
                         // to 0 by each '3' line.
-                        astuce.LeLot = leLot;
+                        ecritureIN.LeLot = leLot;
                         leLot++;
-                        listeEcriture.Add(astuce);
+                        listeEcriture.Add(ecritureIN);
                     }
                     else if(line[0] == '3')
                     {

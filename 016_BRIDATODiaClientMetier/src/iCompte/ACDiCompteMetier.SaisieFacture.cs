@@ -151,8 +151,8 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 {
                     // Skips HT accounts already in the list, so the main HT account keeps first
                     // place and each account appears once.
-                    var tmp = lstCptHtTva.Find(c => c.poste.Id == ach.CptCodeHt);
-                    if (tmp == null)
+                    var compteDejaPresent = lstCptHtTva.Find(c => c.poste.Id == ach.CptCodeHt);
+                    if (compteDejaPresent == null)
                     {
                         compteHt = allCompte.FirstOrDefault(c => c.Id == ach.CptCodeHt);
                         if (compteHt != null)
@@ -253,8 +253,8 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 }
                 foreach (var ach in tableAutreHt)
                 {
-                    var tmp = lstCptHtTva.Find(c => c.poste.Id == ach.CptCodeHt);
-                    if (tmp == null)
+                    var compteDejaPresent = lstCptHtTva.Find(c => c.poste.Id == ach.CptCodeHt);
+                    if (compteDejaPresent == null)
                     {
                         compteHt = allCompte.FirstOrDefault(c => c.Id == ach.CptCodeHt);
                         if (compteHt != null)

@@ -282,23 +282,23 @@ namespace BRIDATO.DiaClient.Metier.iCompte
             var tache = RecupTaches().FirstOrDefault(t => t.BridatoCode == ligneReleve.Code);
             if (tache != null)
             {
-                int nbMialAjour = 0;
+                int nbMisAJour = 0;
                 var ls = RecupBridatoBanqueInfos().Where(a => a.Code == ligneReleve.Code).ToArray();
-                var ici = ls.Select(e => e.LiCode).ToList();
-                BridatoBanqueVentile[] bridatoBanqueVentiles = ContexteD_Compta.TableBridatoBanqueVentile.SelectEntitesParLiCode(ici);
+                var liCodes = ls.Select(e => e.LiCode).ToList();
+                BridatoBanqueVentile[] bridatoBanqueVentiles = ContexteD_Compta.TableBridatoBanqueVentile.SelectEntitesParLiCode(liCodes);
 
                 foreach (var li in ls)
                 {
                     if (!string.IsNullOrWhiteSpace(li.Cpt))
                     {
-                        nbMialAjour += 1;
+                        nbMisAJour += 1;
                     }
                     else
                     {
                         int nb1 = bridatoBanqueVentiles.Count(v => v.LiCode == li.LiCode);
                         if (nb1 > 0)
                         {
-                            nbMialAjour += 1;
+                            nbMisAJour += 1;
                         }
                     }
                 }
@@ -307,7 +307,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 // already truncated. Example: 2 of 3 lines done gives 200 / 3 = 66. If ls were
                 // empty the division would throw, but the line just saved belongs to the same
                 // statement when its Code matches.
-                double pourcent = nbMialAjour * 100 / ls.Length;
+                double pourcent = nbMisAJour * 100 / ls.Length;
                 tache.Avancement = Convert.ToInt32(Math.Floor(pourcent));
                 SauverTache(tache);
             }
