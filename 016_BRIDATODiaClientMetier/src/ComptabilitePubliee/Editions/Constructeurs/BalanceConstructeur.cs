@@ -670,7 +670,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Constructeurs
 
             char c = codeCompte[i];
             if (c >= '1' && c <= '9')
-                return (int)(c - '0');
+                return c - '0';
 
             return null;
         }

@@ -220,7 +220,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Metiers.Balance
 
             if (char.IsDigit(c))
             {
-                return (int)(c - '0');
+                return c - '0';
             }
 
             return null;
