@@ -403,8 +403,7 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite
                 }
                 // Access needs all three: the function is not disabled, it exists in FONCTION, and
                 // the security check passed.
-                bool accesProduction = !_fonctionDesactiver.Exists(T => T.Code == codeFonction) && _fonctionsCompta.Exists(T => T.Code == codeFonction) && droitsSecuriteCompta;
-                return accesProduction;
+                return !_fonctionDesactiver.Exists(T => T.Code == codeFonction) && _fonctionsCompta.Exists(T => T.Code == codeFonction) && droitsSecuriteCompta;
             }
             catch (Exception e)
             {

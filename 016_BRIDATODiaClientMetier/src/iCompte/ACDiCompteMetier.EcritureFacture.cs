@@ -562,8 +562,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
 
             // A new MetierTalravex is created on each call for the given invoice type.
             MetierTalravex metier = new MetierTalravex(this, typeFacture);
-            Facture mrfFact = metier.RecupInfoFactureTalravex(document);
-            return mrfFact;
+            return metier.RecupInfoFactureTalravex(document);
         }
 
         public EcrFacture RecupInfoFactureTalravex(OCRDocument document, Type typeFacture)

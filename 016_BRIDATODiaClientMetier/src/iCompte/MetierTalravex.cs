@@ -201,8 +201,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 return null;
 
             bridatoTalravex.AnalyseMir(cheminMir);
-            TALRAVEX.BRIDATOTalravex.Facture facture = bridatoTalravex.getInfoFacture(false);
-            return facture;
+            return bridatoTalravex.getInfoFacture(false);
         }
 
         /// <summary>
@@ -213,8 +212,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
         public TALRAVEX.BRIDATOTalravex.Facture RecupInfoFactureTalravex(OCRDocument document)
         {
             bridatoTalravex.AnalyseMir(document);
-            TALRAVEX.BRIDATOTalravex.Facture facture = bridatoTalravex.getInfoFacture(false);
-            return facture;
+            return bridatoTalravex.getInfoFacture(false);
         }
 
         /// <summary>

@@ -234,8 +234,7 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite.Modeles.API
             // Cannot be -1, because the caller has already checked that the text ends with {0}.
             int index = txt.LastIndexOf("{0}", StringComparison.Ordinal);
             // Supprimer le placeholder
-            string sans = txt.Substring(0, index).TrimEnd();
-            return sans;
+            return txt.Substring(0, index).TrimEnd();
         }
     }
 }

@@ -78,10 +78,9 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Constructeurs.Ex
             }
 
             // Windows-1252
-            byte[] bytes = Win1252.GetBytes(sb.ToString());
             // Win1252 is used instead of UTF-8 so that accented characters such as those in the
             // header stay single bytes.
-            return bytes;
+            return Win1252.GetBytes(sb.ToString());
         }
 
         #endregion

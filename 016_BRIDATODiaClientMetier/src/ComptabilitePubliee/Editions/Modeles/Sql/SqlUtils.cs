@@ -223,8 +223,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Modeles.Sql
         {
             using (var sql = new ACDSQL(cnx))
             {
-                var v = LireBaseActive(sql);
-                return v;
+                return LireBaseActive(sql);
             }
         }
 
