@@ -46,15 +46,13 @@ namespace BRIDATO.DiaClient.Metier.Hyperviseur
           {
             // Days left until the planned date; negative once the date is past. Example: planned
             // two days ago gives about -2.0, which is at or below a critical threshold of 0.
-            double totalDays = (EDI.DatePrevue - DateTime.Now).TotalDays;
+            double joursRestants = (EDI.DatePrevue - DateTime.Now).TotalDays;
             int? critique = mySeuil.Critique;
-            double? nullable1 = critique.HasValue ? new double?((double) critique.GetValueOrDefault()) : new double?();
-            double? nullable2 = nullable1;
-            double valeurSeuil = totalDays;
+            double? seuilCritique = critique.HasValue ? new double?((double) critique.GetValueOrDefault()) : new double?();
             // A null threshold never matches, since HasValue is required alongside the comparison.
             // The critical test runs first, so a deadline inside both thresholds is reported as
             // critical, not as a warning.
-            if (valeurSeuil <= nullable2.GetValueOrDefault() & nullable2.HasValue)
+            if (joursRestants <= seuilCritique.GetValueOrDefault() & seuilCritique.HasValue)
             {
               NiveauAlerte = BRIDATOMetierHyperviseur.NiveauAlerteEDI.DelaiDepasse;
               Libelle.Add(EDI.CodeEDI + " à réaliser");
@@ -62,9 +60,8 @@ namespace BRIDATO.DiaClient.Metier.Hyperviseur
             else
             {
               int? avertissement = mySeuil.Avertissement;
-              double? nullable3 = avertissement.HasValue ? new double?((double) avertissement.GetValueOrDefault()) : new double?();
-              double? nullable4 = nullable3;
-              if (valeurSeuil <= nullable4.GetValueOrDefault() & nullable4.HasValue)
+              double? seuilAvertissement = avertissement.HasValue ? new double?((double) avertissement.GetValueOrDefault()) : new double?();
+              if (joursRestants <= seuilAvertissement.GetValueOrDefault() & seuilAvertissement.HasValue)
               {
                 NiveauAlerte = BRIDATOMetierHyperviseur.NiveauAlerteEDI.SeuilDelai;
                 Libelle.Add(EDI.CodeEDI + " à réaliser");
@@ -304,15 +301,13 @@ namespace BRIDATO.DiaClient.Metier.Hyperviseur
     {
       BRIDATOObjetSeuilDetails seulTolerance = this.ConfigurationSeuils.RecupererSeuilConfiguration(BRIDATOEnumSeuil.PaniereNombreJoursApresDateDepot);
       BRIDATOTablePaniere_doc tablePaniereDoc = new BRIDATOTablePaniere_doc(this.cnx);
-      Dictionary<long, int> dictionary1 = tablePaniereDoc.RecupererNombreDocumentsEnAttenteParDossier(((IEnumerable<long>) this._Adresses.Keys).ToArray<long>(), new DateTime?());
-      double num1 = Math.Abs(Convert.ToDouble(seulTolerance.Critique)) * -1.0;
-      DateTime dateReference1 = DateTime.Now.AddDays(num1);
+      Dictionary<long, int> nbDocumentsParDossier = tablePaniereDoc.RecupererNombreDocumentsEnAttenteParDossier(((IEnumerable<long>) this._Adresses.Keys).ToArray<long>(), new DateTime?());
+      DateTime dateReference1 = DateTime.Now.AddDays(Math.Abs(Convert.ToDouble(seulTolerance.Critique)) * -1.0);
       // This assumes the method returns only clients with documents older than the date passed, so
       // a key present here means critical.
-      Dictionary<long, int> dictionary2 = tablePaniereDoc.RecupererNombreDocumentsEnAttenteParDossier(((IEnumerable<long>) this._Adresses.Keys).ToArray<long>(), new DateTime?(dateReference1));
-      double num2 = Math.Abs(Convert.ToDouble(seulTolerance.Avertissement)) * -1.0;
-      DateTime dateReference2 = DateTime.Now.AddDays(num2);
-      Dictionary<long, int> dictionary3 = tablePaniereDoc.RecupererNombreDocumentsEnAttenteParDossier(((IEnumerable<long>) this._Adresses.Keys).ToArray<long>(), new DateTime?(dateReference2));
+      Dictionary<long, int> dossiersCritiques = tablePaniereDoc.RecupererNombreDocumentsEnAttenteParDossier(((IEnumerable<long>) this._Adresses.Keys).ToArray<long>(), new DateTime?(dateReference1));
+      DateTime dateReference2 = DateTime.Now.AddDays(Math.Abs(Convert.ToDouble(seulTolerance.Avertissement)) * -1.0);
+      Dictionary<long, int> dossiersEnAvertissement = tablePaniereDoc.RecupererNombreDocumentsEnAttenteParDossier(((IEnumerable<long>) this._Adresses.Keys).ToArray<long>(), new DateTime?(dateReference2));
       BRIDATOObjetIndicateur indicateur = new BRIDATOObjetIndicateur(BRIDATOEnumIndicateur.DocumentsPaniere);
       indicateur.Representation = (BRIDATOObjetRepresentation) new BRIDATOObjetCompteur()
       {
@@ -320,31 +315,31 @@ namespace BRIDATO.DiaClient.Metier.Hyperviseur
       };
       indicateur.IndicateursAdresses = new List<BRIDATOObjetIndicateurAdresse>();
       BRIDATOObjetCompteur representation = (BRIDATOObjetCompteur) indicateur.Representation;
-      // Only clients with at least one pending document appear, since dictionary1 is the
-      // unfiltered count.
-      foreach (long key in dictionary1.Keys)
+      // Only clients with at least one pending document appear, since nbDocumentsParDossier is
+      // the unfiltered count.
+      foreach (long key in nbDocumentsParDossier.Keys)
       {
-        int num3 = dictionary1[key];
-        string str = num3 > 1 ? "s" : string.Empty;
+        int nbDocuments = nbDocumentsParDossier[key];
+        string pluriel = nbDocuments > 1 ? "s" : string.Empty;
         BRIDATOObjetIndicateurAdresse indicateurAdresse = new BRIDATOObjetIndicateurAdresse()
         {
           IdAdresse = key,
           Libelle = new List<string>()
           {
-            string.Format("{0} document{1} en attente dans la panière", (object) num3, (object) str)
+            string.Format("{0} document{1} en attente dans la panière", (object) nbDocuments, (object) pluriel)
           }
         };
         // Critical is checked before warning, so a client past both limits is reported once, as
         // critical.
-        if (dictionary2.ContainsKey(key))
+        if (dossiersCritiques.ContainsKey(key))
           indicateurAdresse.Etat = BRIDATOEnumIndicateurAlerte.Critique;
-        else if (dictionary3.ContainsKey(key))
+        else if (dossiersEnAvertissement.ContainsKey(key))
           indicateurAdresse.Etat = BRIDATOEnumIndicateurAlerte.Avertissement;
         else
           indicateurAdresse.Etat = BRIDATOEnumIndicateurAlerte.Valide;
         // The total counter sums documents, not clients. Example: clients with 3 and 2 documents
         // give 5.
-        representation.Valeur += num3;
+        representation.Valeur += nbDocuments;
         indicateur.IndicateursAdresses.Add(indicateurAdresse);
       }
       // The label goes plural only when the total is above 1, so 0 and 1 both read singular.
