@@ -193,7 +193,7 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite
                     // skipped when the account does not exist.
                     if (ModeReglementValide(ligne.ModeReglement))
                     {
-                        if (this.CompteExiste(ligne.Compte) && journalG.JNL_NATURE != 3 && this.GetCompte(ligne.Compte).CPT_CATEG != "C" && this.GetCompte(ligne.Compte).CPT_CATEG != "F")
+                        if (this.CompteExiste(ligne.Compte) && journalG.JNL_NATURE != (int)Enums.Compta.BRIDATOEnumJournalNature.Tresorerie && this.GetCompte(ligne.Compte).CPT_CATEG != "C" && this.GetCompte(ligne.Compte).CPT_CATEG != "F")
                         {
                             listeErreurs.Add(ErreurEcriture.Construire(BRIDATOEnumErreursEcriture.ModeReglementCompteInvalide, this.GetCompte(ligne.Compte).CPT_CODE));
                         }

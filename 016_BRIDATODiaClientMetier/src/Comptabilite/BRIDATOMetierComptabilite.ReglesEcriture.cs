@@ -27,11 +27,11 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite
                         return GetJournal(codeJournal).ARBOGED_ID;
 
                     //Sinon on récup les items par défaut Achat/Vente
-                    if ((GetJournal(codeJournal).JNL_NATURE == 1) && (GetCabinetParametre(_codeCabinet).ARBOGED_ID_AC != -1))
+                    if ((GetJournal(codeJournal).JNL_NATURE == (int)Enums.Compta.BRIDATOEnumJournalNature.Achat) && (GetCabinetParametre(_codeCabinet).ARBOGED_ID_AC != -1))
                         return GetCabinetParametre(_codeCabinet).ARBOGED_ID_AC;
                     // Journal nature 1 takes the firm's AC default and nature 2 takes the VE
                     // default. Any other nature falls through to the "CSAI" plan.
-                    if ((GetJournal(codeJournal).JNL_NATURE == 2) && (GetCabinetParametre(_codeCabinet).ARBOGED_ID_VE != -1))
+                    if ((GetJournal(codeJournal).JNL_NATURE == (int)Enums.Compta.BRIDATOEnumJournalNature.Vente) && (GetCabinetParametre(_codeCabinet).ARBOGED_ID_VE != -1))
                         return GetCabinetParametre(_codeCabinet).ARBOGED_ID_VE;
                 }
 

@@ -357,7 +357,7 @@ public partial class BRIDATOMetierComptabilite : BRIDATO.SQL.BRIDATOMetier
                     // Only journal nature 0 lines are parsed for a leading "dd/MM/yyyy" date; when
                     // found, that date is shown and removed from the label, but sorting still uses
                     // the entry date.
-                    if (ligne.JNL_NATURE == 0) ExtraireDateReport(ref libelle, ref dateCalculee);
+                    if (ligne.JNL_NATURE == (int)BRIDATOEnumJournalNature.ANouveau) ExtraireDateReport(ref libelle, ref dateCalculee);
 
                     decimal deb = Math.Round(ligne.LE_DEB_PIV, 2, MidpointRounding.AwayFromZero);
                     decimal cred = Math.Round(ligne.LE_CRE_PIV, 2, MidpointRounding.AwayFromZero);
