@@ -113,16 +113,16 @@ namespace BRIDATO.iPaie.Gestion
 
             // When a key appears several times, the first match wins.
             Func<IACDEnrParametre, bool> filter = T => T.sSection == sSection && T.sEntree == sCle;
-            var tmp = parametrePersonnalises.Where(filter);
+            var correspondancesPerso = parametrePersonnalises.Where(filter);
 
             string retour = "";
 
-            if (tmp.Count() == 0)
+            if (correspondancesPerso.Count() == 0)
             {
-                var tmp2 = parametreDefaut.Where(T => T.sSection == sSection && T.sEntree == sCle);
-                if (tmp2.Count() > 0)
+                var correspondancesDefaut = parametreDefaut.Where(T => T.sSection == sSection && T.sEntree == sCle);
+                if (correspondancesDefaut.Count() > 0)
                 {
-                    retour = tmp2.ElementAt(0).sValeur;
+                    retour = correspondancesDefaut.ElementAt(0).sValeur;
                 }
                 else if (!forcereload)
                 {
@@ -131,7 +131,7 @@ namespace BRIDATO.iPaie.Gestion
             }
             else
             {
-                retour = tmp.ElementAt(0).sValeur;
+                retour = correspondancesPerso.ElementAt(0).sValeur;
             }
             return retour;
         }

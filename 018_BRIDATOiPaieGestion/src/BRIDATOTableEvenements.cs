@@ -349,13 +349,13 @@ namespace BRIDATO.iPaie.Gestion
             {
                 // Keeps the hours set for this activity, plus the ones with no activity for its
                 // establishment or with an empty establishment code.
-                BRIDATOEnrHeures_theorique[] theos = heuresTheoriques
+                BRIDATOEnrHeures_theorique[] heuresActivite = heuresTheoriques
                     .Where(x => x.idAct == evenement.oActivite.idId ||
                                 (x.idAct == default && (x.sEtabCode == evenement.oActivite.oEtablissement.sCode || x.sEtabCode == String.Empty)))
                     .ToArray();
 
                 var jour = BRIDATODate.DateversJour(BRIDATODate.DateChaineVersDateTime(evenement.dDateDeb, BRIDATODate.Format.yyyyMMdd));
-                var heureTheorique = ACDiPaieFonctions.trouveHeureTheorique(theos, jour, evenement.oActivite);
+                var heureTheorique = ACDiPaieFonctions.trouveHeureTheorique(heuresActivite, jour, evenement.oActivite);
 
                 // As in SauvegardeEnregistrement, a morning or afternoon is held to the start day.
                 evenement.dDateFin = evenement.dDateDeb;
@@ -414,13 +414,13 @@ namespace BRIDATO.iPaie.Gestion
                     {
                         // Same filter as in SauvegarderEnregistrement: rows for this activity, or
                         // rows with no activity for its establishment or with no establishment.
-                        var theos = heuresTheoriques
+                        var heuresActivite = heuresTheoriques
                             .Where(x => x.idAct == evenement.oActivite.idId ||
                                    (x.idAct == default && (x.sEtabCode == evenement.oActivite.oEtablissement.sCode || x.sEtabCode == String.Empty)))
                             .ToArray();
 
                         DateTime heureDeb = BRIDATODate.DateChaineVersDateTime(evenement.dDateDeb + evenement.hHeureDeb, BRIDATODate.Format.yyyyMMdd_HHmm);
-                        BRIDATOEnrHeures_theorique heureTheorique = ACDiPaieFonctions.trouveHeureTheorique(theos, BRIDATODate.DateversJour(heureDeb), evenement.oActivite);
+                        BRIDATOEnrHeures_theorique heureTheorique = ACDiPaieFonctions.trouveHeureTheorique(heuresActivite, BRIDATODate.DateversJour(heureDeb), evenement.oActivite);
                         // A stored 0000 falls back to noon for the morning end and to 14:00 for
                         // the afternoon start.
                         TimeSpan horaireMatinFin = heureTheorique.hHeureAmFin != "0000" ? BRIDATOHeure.HeureToTimeSpan(heureTheorique.hHeureAmFin, BRIDATOHeure.Format.HHmmSS) : BRIDATOHeure.HeureToTimeSpan("1200", BRIDATOHeure.Format.HHmmSS);
@@ -432,7 +432,7 @@ namespace BRIDATO.iPaie.Gestion
                             evenement.debut = BRIDATOEnumEvenementsDebutFin._PM;
 
                         DateTime heureFin = BRIDATODate.DateChaineVersDateTime(evenement.dDateFin + evenement.hHeureFin, BRIDATODate.Format.yyyyMMdd_HHmm);
-                        BRIDATOEnrHeures_theorique heureTheorique1 = ACDiPaieFonctions.trouveHeureTheorique(theos, BRIDATODate.DateversJour(heureFin), evenement.oActivite);
+                        BRIDATOEnrHeures_theorique heureTheorique1 = ACDiPaieFonctions.trouveHeureTheorique(heuresActivite, BRIDATODate.DateversJour(heureFin), evenement.oActivite);
                         TimeSpan horaireMatinFin1 = heureTheorique1.hHeureAmFin != "0000" ? BRIDATOHeure.HeureToTimeSpan(heureTheorique1.hHeureAmFin, BRIDATOHeure.Format.HHmmSS) : BRIDATOHeure.HeureToTimeSpan("1200", BRIDATOHeure.Format.HHmmSS);
                         TimeSpan horaireAprenMidiDeb1 = heureTheorique1.hHeurePmDeb != "0000" ? BRIDATOHeure.HeureToTimeSpan(heureTheorique1.hHeurePmDeb, BRIDATOHeure.Format.HHmmSS) : BRIDATOHeure.HeureToTimeSpan("1400", BRIDATOHeure.Format.HHmmSS);
 
