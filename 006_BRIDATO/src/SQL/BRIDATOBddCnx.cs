@@ -542,18 +542,18 @@ namespace BRIDATO.SQL
         {
             BRIDATOChaineSQL cSQL = new BRIDATOChaineSQL(this);
             string requete = "DELETE FROM " + shemaAUtiliser.sNomTable + " WHERE ";
-            string nombasedoncles = shemaAUtiliser.rubriqueClePrimaire.sNomRubrique;
+            string sNomRubriqueCle = shemaAUtiliser.rubriqueClePrimaire.sNomRubrique;
 
             object recupvaleur = shemaAUtiliser.rubriqueClePrimaire.property.GetValue(enregistrement);
 
             // Deletes by primary key only, so the record must already hold its key.
             if (shemaAUtiliser.rubriqueClePrimaire.property.FieldType == typeof(string))
             {
-                requete += nombasedoncles + "=" + cSQL.Quote(recupvaleur.ToString());
+                requete += sNomRubriqueCle + "=" + cSQL.Quote(recupvaleur.ToString());
             }
             else
             {
-                requete += nombasedoncles + "=" + recupvaleur.ToString();
+                requete += sNomRubriqueCle + "=" + recupvaleur.ToString();
             }
             return requete;
         }
@@ -568,9 +568,9 @@ namespace BRIDATO.SQL
         {
             BRIDATOChaineSQL cSQL = new BRIDATOChaineSQL(this);
             string requete = "DELETE FROM " + shemaAUtiliser.sNomTable + " WHERE ";
-            string nombasedoncles = shemaAUtiliser.rubriqueClePrimaire.sNomRubrique;
+            string sNomRubriqueCle = shemaAUtiliser.rubriqueClePrimaire.sNomRubrique;
             // An empty array gives "IN ()", which is not valid SQL.
-            requete += nombasedoncles + " in (";
+            requete += sNomRubriqueCle + " in (";
             for (int i = 0; i < enregistrements.Count();i++)
             {
                 BRIDATOEnr enregistrement = enregistrements[i];

@@ -221,13 +221,13 @@ namespace BRIDATO.SQL
 						try
 						{
 							BRIDATOEnr objetRel = (BRIDATOEnr)fi.GetValue(this);
-							string narub2 = cleBdd.sNomRubriqueTableLie;
-							if (narub2.IndexOf('.') >= 0)
-								narub2 = narub2.Split('.')[1];
+							string narubLie = cleBdd.sNomRubriqueTableLie;
+							if (narubLie.IndexOf('.') >= 0)
+								narubLie = narubLie.Split('.')[1];
 							// A foreign key is resolved through the related record, using the
 							// linked column name; a null related record ends in the catch and
 							// returns "".
-							return objetRel.getRubrique(narub2);
+							return objetRel.getRubrique(narubLie);
 						}
 						catch
 						{

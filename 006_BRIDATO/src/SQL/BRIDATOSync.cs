@@ -175,22 +175,22 @@ namespace BRIDATO.SQL
 									{
                                         BRIDATOEnrLogCles cl = new BRIDATOEnrLogCles();
                                         cl.sPrimaryVal = sCleVal;
-										int iicol;
+										int iCol;
 
 										// A key column is copied only when the settings ask for it
 										// and the query actually returned it; otherwise it stays
 										// at its default.
-										iicol = matable.getIndexColonne("ADR_ID");
-										if (param.bAdrId && iicol >= 0)
-											cl.idAdr = matable.ColInt(iicol);
+										iCol = matable.getIndexColonne("ADR_ID");
+										if (param.bAdrId && iCol >= 0)
+											cl.idAdr = matable.ColInt(iCol);
 
-										iicol = matable.getIndexColonne("EXO_CODE");
-										if (param.bExoCode && iicol >=0)
-											cl.sExoCode = matable.Col(iicol);
+										iCol = matable.getIndexColonne("EXO_CODE");
+										if (param.bExoCode && iCol >=0)
+											cl.sExoCode = matable.Col(iCol);
 
-										iicol = matable.getIndexColonne("COL_CODE");
-										if (param.bColCode && iicol >= 0)
-											cl.sColCode = matable.Col(iicol);
+										iCol = matable.getIndexColonne("COL_CODE");
+										if (param.bColCode && iCol >= 0)
+											cl.sColCode = matable.Col(iCol);
 
 										lstCles.Add(cl);
 									}
@@ -283,19 +283,19 @@ namespace BRIDATO.SQL
 						{
                             BRIDATOEnrLogCles cl = new BRIDATOEnrLogCles();
                             cl.sPrimaryVal = cleprimaire.ToString();
-							int iicol;
+							int iCol;
 
-							iicol = matable.getIndexColonne("ADR_ID");
-							if (param.bAdrId && iicol >= 0)
-								cl.idAdr = matable.ColInt(iicol);
+							iCol = matable.getIndexColonne("ADR_ID");
+							if (param.bAdrId && iCol >= 0)
+								cl.idAdr = matable.ColInt(iCol);
 
-							iicol = matable.getIndexColonne("EXO_CODE");
-							if (param.bExoCode && iicol >= 0)
-								cl.sExoCode = matable.Col(iicol);
+							iCol = matable.getIndexColonne("EXO_CODE");
+							if (param.bExoCode && iCol >= 0)
+								cl.sExoCode = matable.Col(iCol);
 
-							iicol = matable.getIndexColonne("COL_CODE");
-							if (param.bColCode && iicol >= 0)
-								cl.sColCode = matable.Col(iicol);
+							iCol = matable.getIndexColonne("COL_CODE");
+							if (param.bColCode && iCol >= 0)
+								cl.sColCode = matable.Col(iCol);
 
 							lstCles.Add(cl);
 						} 

@@ -592,13 +592,13 @@ namespace BRIDATO.SQL
             {
                 string request = cnx.construitRequeteInsert(enregistrement, schemaAUtiliser);
                 clsql.ExecClose(request);
-                object val0 = 0;
-                object val0_0 = 0L;
+                object zeroInt = 0;
+                object zeroLong = 0L;
                 if (schemaAUtiliser.rubriqueClePrimaire.property.FieldType == typeof(int) ||
                     schemaAUtiliser.rubriqueClePrimaire.property.FieldType == typeof(long))
                 {
-                    if (val0.Equals(schemaAUtiliser.rubriqueClePrimaire.property.GetValue(enregistrement))
-                        || val0_0.Equals(schemaAUtiliser.rubriqueClePrimaire.property.GetValue(enregistrement)))
+                    if (zeroInt.Equals(schemaAUtiliser.rubriqueClePrimaire.property.GetValue(enregistrement))
+                        || zeroLong.Equals(schemaAUtiliser.rubriqueClePrimaire.property.GetValue(enregistrement)))
                     {
                         object cle = Convert.ChangeType(clsql.bdd.getLastInsertId(), shema.rubriqueClePrimaire.property.FieldType);
                         schemaAUtiliser.rubriqueClePrimaire.property.SetValue(enregistrement, cle);

@@ -392,8 +392,8 @@ namespace BRIDATO.Util
 				{
 					if (_postData[data] is string)
 					{
-						var temppostdata = string.Format(EnteteModeleTexteFormData, _mimeBoundary, data, _postData[data]);
-						boundarybytes = Encoding.UTF8.GetBytes(temppostdata);
+						var enteteTexte = string.Format(EnteteModeleTexteFormData, _mimeBoundary, data, _postData[data]);
+						boundarybytes = Encoding.UTF8.GetBytes(enteteTexte);
 						stream.Write(boundarybytes, 0, boundarybytes.Length);
 					}
 					else
@@ -431,8 +431,8 @@ namespace BRIDATO.Util
 
 			private void EcrireFichierStream(string nom, string streamNom, Stream streamSource, Stream streamCible)
 			{
-				var temppdata = string.Format(EnteteModeleFichierFormData, _mimeBoundary, nom, streamNom, "application/octet-stream");
-				var fileHeaderbytes = Encoding.UTF8.GetBytes(temppdata);
+				var enteteFichier = string.Format(EnteteModeleFichierFormData, _mimeBoundary, nom, streamNom, "application/octet-stream");
+				var fileHeaderbytes = Encoding.UTF8.GetBytes(enteteFichier);
 				streamCible.Write(fileHeaderbytes, 0, fileHeaderbytes.Length);
 
 				// The source is rewound so a stream given already read is sent whole; this needs a
