@@ -409,7 +409,7 @@ namespace BRIDATO.SQL
                     {
                         while (cmd.Suivant())
                         {
-                            _versionBase = (int)Convert.ToInt16(cmd.Col(0));
+                            _versionBase = Convert.ToInt16(cmd.Col(0));
                         }
                     }
                 }

@@ -367,7 +367,7 @@ namespace BRIDATO.Util
         /// <returns>Le jour 1 = Lundi ... 7 = dimanche</returns>
         public static int DateversJour(DateTime date)
         {
-            if ((int)date.DayOfWeek == 0)
+            if (date.DayOfWeek == DayOfWeek.Sunday)
                 return 7;
 
             return (int)date.DayOfWeek;
