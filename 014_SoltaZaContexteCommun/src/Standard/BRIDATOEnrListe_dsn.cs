@@ -14,21 +14,21 @@ namespace SoltaZa.Contexte.Commun.Standard {
       /// <summary>
       /// The second attribute argument is true here, unlike VER_ID in the VERSION record.
       /// </summary>
-      [BRIDATOAttributRubriqueBdd("LD_ID", true, (BRIDATOAttributRubriqueBdd.ACDSQLConst)0, true, false, 1, 0)]
+      [BRIDATOAttributRubriqueBdd("LD_ID", true, BRIDATOAttributRubriqueBdd.ACDSQLConst.None, true, false, 1, 0)]
       private long private_idId;
 
-      [BRIDATOAttributRubriqueBdd("LD_I_PHASE", false, (BRIDATOAttributRubriqueBdd.ACDSQLConst)0, true, false, 2, 0)]
+      [BRIDATOAttributRubriqueBdd("LD_I_PHASE", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.None, true, false, 2, 0)]
       private int private_iPhase;
 
-      [BRIDATOAttributRubriqueBdd("LD_DATATYPE", false, (BRIDATOAttributRubriqueBdd.ACDSQLConst)0, true,
+      [BRIDATOAttributRubriqueBdd("LD_DATATYPE", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.None, true,
          false, 1, 50)]
       private string private_sDatatype = "";
 
-      [BRIDATOAttributRubriqueBdd("LD_VALEUR", false, (BRIDATOAttributRubriqueBdd.ACDSQLConst)0, true,
+      [BRIDATOAttributRubriqueBdd("LD_VALEUR", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.None, true,
          false, 1, 14)]
       private string private_sValeur = "";
 
-      [BRIDATOAttributRubriqueBdd("LD_LIB", false, (BRIDATOAttributRubriqueBdd.ACDSQLConst)0, true,
+      [BRIDATOAttributRubriqueBdd("LD_LIB", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.None, true,
          false, 1, 200)]
       private string private_sLib = "";
 

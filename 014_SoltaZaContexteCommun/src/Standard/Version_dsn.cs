@@ -38,10 +38,10 @@ namespace SoltaZa.Contexte.Commun.Standard {
       /// The last two attribute values, 3 and 14, are the same on the date-time column below, where
       /// the setter also cuts at 14.
       /// </summary>
-      [BRIDATOAttributRubriqueBdd("VER_ID", false, (BRIDATOAttributRubriqueBdd.ACDSQLConst)0, true, false, 3, 0)]
+      [BRIDATOAttributRubriqueBdd("VER_ID", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.None, true, false, 3, 0)]
       private long private_idId;
 
-      [BRIDATOAttributRubriqueBdd("VER_DATEHEURE_NUMERO", false, (BRIDATOAttributRubriqueBdd.ACDSQLConst)0, true,
+      [BRIDATOAttributRubriqueBdd("VER_DATEHEURE_NUMERO", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.None, true,
          false, 3, 14)]
       private string private_dhDateheureNumero = "";
 
