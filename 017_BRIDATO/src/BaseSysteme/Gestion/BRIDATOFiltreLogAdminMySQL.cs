@@ -89,10 +89,10 @@ namespace BRIDATO.BaseSysteme.Gestion
             // in the future are excluded.
             if (limiteDateLog.HasValue)
             {
-                string d1 = BRIDATODate.DateTimeVersDateChaine(limiteDateLog.Value, BRIDATODate.Format.yyyyMMddHHmmssfff);
-                string d2 = BRIDATODate.DateTimeVersDateChaine(DateTime.Now, BRIDATODate.Format.yyyyMMddHHmmssfff);
+                string sDateLimite = BRIDATODate.DateTimeVersDateChaine(limiteDateLog.Value, BRIDATODate.Format.yyyyMMddHHmmssfff);
+                string sMaintenant = BRIDATODate.DateTimeVersDateChaine(DateTime.Now, BRIDATODate.Format.yyyyMMddHHmmssfff);
 
-                sCondition += " AND " + outilSQL.construitConditionBetween(d1, d2, "LGA_DATE_LOG");
+                sCondition += " AND " + outilSQL.construitConditionBetween(sDateLimite, sMaintenant, "LGA_DATE_LOG");
             }
             
             return sCondition;

@@ -108,7 +108,7 @@ namespace BRIDATO.BaseSyteme.Gestion
             String sCondTypeBase = String.Empty;
             // The session condition is always present, so a null dateSession is still quoted and
             // turned into a condition.
-            String sCondInfoDansGrpr = "LGA_DATE_SESSION = " + outilSQL.Quote(dateSession);
+            String sCondDateSession = "LGA_DATE_SESSION = " + outilSQL.Quote(dateSession);
 
             if (typesLog != null && typesLog.Length > 0)
                 sCondTypeLog = outilSQL.construitConditionIn(typesLog.Select(e => (long)(Int32)e), "LGA_TYPE_LOG");
@@ -116,7 +116,7 @@ namespace BRIDATO.BaseSyteme.Gestion
             if (typeBase.HasValue)
                 sCondTypeBase = $"LGA_TYPE_BASE = {(Int32)typeBase}";
 
-            String condition = outilSQL.OperationEt(sCondTypeBase, sCondInfoDansGrpr, sCondTypeLog);
+            String condition = outilSQL.OperationEt(sCondTypeBase, sCondDateSession, sCondTypeLog);
             BRIDATOLog.Log($"INFRASTRUCTURE : BRIDATOTableLog_admin_mysql.RecupererNombreDeLogsParTypeActionEtTypeLog() - condition = '{condition ?? "null"}'.");
             Dictionary<String[], Decimal> retourBDD = SQLCompte(new String[] { "LGA_TYPE_ACTION", "LGA_TYPE_LOG" }, condition, "*");
             Dictionary<(BRIDATOEnumTypeActionAdminMySQL, BRIDATOEnumTypeLogAdminMySQL), Int32> nombreDeLogsParTypeActionEtTypeLog = new Dictionary<(BRIDATOEnumTypeActionAdminMySQL, BRIDATOEnumTypeLogAdminMySQL), Int32>();
