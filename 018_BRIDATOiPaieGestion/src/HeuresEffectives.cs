@@ -248,7 +248,7 @@ namespace BRIDATO.iPaie.Gestion
 
                 enr.oActivite = tableActivite.recupActivite(actid);
                 // New rows always start with state 1.
-                enr.iEtat = 1;
+                enr.iEtat = (int)BRIDATOEnumEtatHeuresEffectives._FORCE;
 
                 return SauvegardeEnregistrement(enr);
             }
