@@ -92,9 +92,9 @@ namespace BRIDATO.iPaie.Gestion
         public static string genereConditionSQLSecurite(BRIDATOBddCnx cnx, long userISuiteID, CodeSecuriteTable codeSecuriteTable)
         {
             List<string> Codes = new List<string>();            
-            BRIDATOTableWuser_droit enrWUSER_DROIT = new BRIDATOTableWuser_droit(cnx);
+            BRIDATOTableWuser_droit tableWuserDroit = new BRIDATOTableWuser_droit(cnx);
 
-            Codes = new List<string>(enrWUSER_DROIT.getCodesAutorises(userISuiteID, codeSecuriteTable));
+            Codes = new List<string>(tableWuserDroit.getCodesAutorises(userISuiteID, codeSecuriteTable));
             BRIDATOChaineSQL outilSQL = new BRIDATOChaineSQL(cnx);
 
             string sCond = "";
