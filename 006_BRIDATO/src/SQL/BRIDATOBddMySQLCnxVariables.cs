@@ -519,11 +519,11 @@ namespace BRIDATO.SQL
                 {
                     while (cmd.Suivant())
                     {
-                        string s = cmd.Col(0);
-                        string h = cmd.Col(1);
-                        h = h.Split('.')[0];
-                        if (h.Length < 6) { h = h.PadLeft(6, '0'); }
-                        result = BRIDATODate.DateChaineVersDateTime(s + h, BRIDATODate.Format.AAAAMMJJHHMMSS);
+                        string sDate = cmd.Col(0);
+                        string sHeure = cmd.Col(1);
+                        sHeure = sHeure.Split('.')[0];
+                        if (sHeure.Length < 6) { sHeure = sHeure.PadLeft(6, '0'); }
+                        result = BRIDATODate.DateChaineVersDateTime(sDate + sHeure, BRIDATODate.Format.AAAAMMJJHHMMSS);
                     }
                 }
             }
