@@ -396,7 +396,7 @@ namespace BRIDATO.SQL
                 throw new BRIDATOException("La rubrique " + champs + "n'existe pas dans la table " + shema.sNomTable);
             }
             var securites = (IACDAttributSecurite[])this.GetType().GetCustomAttributes(typeof(IACDAttributSecurite), true);
-            var enrinmporte = schemaAUtiliser.enregistrements;
+            var enrDejaCharges = schemaAUtiliser.enregistrements;
             if (bLogRequete)
             {
                 Lock();
@@ -436,9 +436,9 @@ namespace BRIDATO.SQL
                     clsql.ExecClose(request);
                 }
             }
-            if (enrinmporte != null && enrinmporte.Count() > 0)
+            if (enrDejaCharges != null && enrDejaCharges.Count() > 0)
             {
-                var clePrimaires = enrinmporte.Values.Select(a => shema.rubriqueClePrimaire.property.GetValue(a)).ToArray();
+                var clePrimaires = enrDejaCharges.Values.Select(a => shema.rubriqueClePrimaire.property.GetValue(a)).ToArray();
                 if (shema.rubriqueClePrimaire.property.FieldType == typeof(string))
                 {
                     SQLSelectEnregistrements(outilSQL.construitConditionIn(clePrimaires.Select(a => (string)a).ToArray(), shema.rubriqueClePrimaire.sNomRubrique));
@@ -450,9 +450,9 @@ namespace BRIDATO.SQL
                 foreach (T enr in enregistrements)
                 {
                     BRIDATOEnr ebase;
-                    if (enrinmporte.TryGetValue(((BRIDATOEnr)enr).ToString(), out ebase))
+                    if (enrDejaCharges.TryGetValue(enr.ToString(), out ebase))
                     {
-                        this.copieEnrToEnr(ebase, shema, (BRIDATOEnr)enr, shema, cnx);
+                        this.copieEnrToEnr(ebase, shema, enr, shema, cnx);
                         ebase.gestionEnr.razModifications();
                         ebase.gestionEnr.bFromBDD = true;
                         ebase.gestionEnr.bAnalyseSynchroBddEffectue = false;
@@ -888,12 +888,12 @@ namespace BRIDATO.SQL
         {
             Type t = GetType();
             var bridatoAttributSecurs = (IACDAttributSecurite[])t.GetCustomAttributes(typeof(IACDAttributSecurite), true);
-            var securities = bridatoAttributSecurs.Count() > 0;
-            if (bThrowException && (!securities))
+            var bSecurise = bridatoAttributSecurs.Count() > 0;
+            if (bThrowException && (!bSecurise))
             {
                 throw new BRIDATOException("Erreur description type " + t + " aucun attribut BRIDATOAttributSecurite trouvé.");
             }
-            return securities;
+            return bSecurise;
         }
         protected int SQLSelectEnregistrementsAvecSecurite(string psCondition = "", string psOrderBy = "", string psLimit = "")
         {
@@ -1351,10 +1351,10 @@ namespace BRIDATO.SQL
             if (shemaTableEnJointure.enregistrements.ContainsKey(enrEnJointure.ToString()))
             {
                 enrEnJointure.gestionEnr = new BRIDATOGestionEnr(true);
-                var enregistreurrefjonion = shemaTableEnJointure.enregistrements[enrEnJointure.ToString()];
-                copieEnrToEnr(enregistreurrefjonion, shemaTableEnJointure, enrEnJointure, shemaTableEnJointure, cnx);
+                var enrReferenceJointure = shemaTableEnJointure.enregistrements[enrEnJointure.ToString()];
+                copieEnrToEnr(enrReferenceJointure, shemaTableEnJointure, enrEnJointure, shemaTableEnJointure, cnx);
                 //met à jour pour le parent.
-                shemaTableEnJointure.conditionJointure.property.SetValue(enregistrementPrincipal, enregistreurrefjonion);
+                shemaTableEnJointure.conditionJointure.property.SetValue(enregistrementPrincipal, enrReferenceJointure);
             }
             else
             {
@@ -1736,8 +1736,7 @@ namespace BRIDATO.SQL
             string condition = "";
             foreach (var enr in enrsFiltre)
             {
-                BRIDATOEnr enrEnCours = ((BRIDATOEnr)enr);
-                condition = outilSQL.ajouteCondition(condition, "(" + cnx.construitConditionFiltre(shema, enrEnCours) + ")", "OR");
+                condition = outilSQL.ajouteCondition(condition, "(" + cnx.construitConditionFiltre(shema, enr) + ")", "OR");
             }
             return SQLSelectEnregistrements(condition, psOrderBy, psLimit);
         }
