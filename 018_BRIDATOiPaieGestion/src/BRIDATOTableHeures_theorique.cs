@@ -131,11 +131,8 @@ namespace BRIDATO.iPaie.Gestion
             // On efface si celà existe déjà
             this.ExecuteCommandSQL("DELETE FROM HEURES_THEORIQUE WHERE ACT_ID=0 AND ETAB_CODE=''");
 
-            BRIDATOEnrHeures_theorique[] heremises =
-                creeHorairesTheorique(
+            return creeHorairesTheorique(
                 enr => { enr.idAct = 0; enr.sEtabCode = ""; });
-
-            return heremises;
         }
 
         public BRIDATOEnrHeures_theorique[] recupHorairesTheoriqueEtablissement(string sCodeEtablissement)
@@ -150,12 +147,9 @@ namespace BRIDATO.iPaie.Gestion
             this.ExecuteCommandSQL("DELETE FROM HEURES_THEORIQUE WHERE ACT_ID=0 AND ETAB_CODE=" + outilSQL.Quote(etabCode));
 
             // A new site set copies the stored default week, not the hard-coded hours.
-            BRIDATOEnrHeures_theorique[] heremises =
-                creeHorairesTheorique(
+            return creeHorairesTheorique(
                 enr => { enr.idAct = 0; enr.sEtabCode = etabCode; },
                 recupHorairesTheoriqueDefaut());
-
-            return heremises;
         } // créer un jeu d'horraire pour un établissement
         public BRIDATOEnrHeures_theorique[] recupHorairesTheoriqueActivite(long actId)
         {
@@ -185,21 +179,18 @@ namespace BRIDATO.iPaie.Gestion
 
             // Uses the site set if one exists, and otherwise the default week, which is created if
             // it is missing.
-            BRIDATOEnrHeures_theorique[] heretabs = recupHorairesTheoriqueEtablissement(enrAct.oEtablissement.sCode);
-            if (heretabs.Length == 0)
+            BRIDATOEnrHeures_theorique[] horairesSource = recupHorairesTheoriqueEtablissement(enrAct.oEtablissement.sCode);
+            if (horairesSource.Length == 0)
             {
-                heretabs = recupHorairesTheoriqueDefaut();
+                horairesSource = recupHorairesTheoriqueDefaut();
             }
 
-            BRIDATOEnrHeures_theorique[] horaires =
-                creeHorairesTheorique(
+            return creeHorairesTheorique(
                 enr =>
                 {
                     enr.idAct = actId;
                 },
-                heretabs); // créer tous les horaires 
-
-            return horaires;
+                horairesSource); // créer tous les horaires 
         } // créer un jeu d'horraire pour une activité
 
         // sauvegarder les horaires theoriques.
@@ -394,29 +385,29 @@ namespace BRIDATO.iPaie.Gestion
             {
                 // Days 1 to 5 get 09:00-12:00 and 14:00-18:00, which is 7 hours a day; days 6 and
                 // 7 are all 0000.
-                BRIDATOEnrHeures_theorique[] hreservs = new BRIDATOEnrHeures_theorique[7];
+                BRIDATOEnrHeures_theorique[] horaires = new BRIDATOEnrHeures_theorique[7];
 
                 for (int i = 0; i < 7; i++)
                 {
-                    hreservs[i] = new BRIDATOEnrHeures_theorique();
-                    hreservs[i].iJour = i + 1;
-                    if (hreservs[i].iJour < 6)
+                    horaires[i] = new BRIDATOEnrHeures_theorique();
+                    horaires[i].iJour = i + 1;
+                    if (horaires[i].iJour < 6)
                     {
-                        hreservs[i].hHeureAmDeb = "0900";
-                        hreservs[i].hHeureAmFin = "1200";
-                        hreservs[i].hHeurePmDeb = "1400";
-                        hreservs[i].hHeurePmFin = "1800";
+                        horaires[i].hHeureAmDeb = "0900";
+                        horaires[i].hHeureAmFin = "1200";
+                        horaires[i].hHeurePmDeb = "1400";
+                        horaires[i].hHeurePmFin = "1800";
                     }
                     else
                     {
-                        hreservs[i].hHeureAmDeb = "0000";
-                        hreservs[i].hHeureAmFin = "0000";
-                        hreservs[i].hHeurePmDeb = "0000";
-                        hreservs[i].hHeurePmFin = "0000";
+                        horaires[i].hHeureAmDeb = "0000";
+                        horaires[i].hHeureAmFin = "0000";
+                        horaires[i].hHeurePmDeb = "0000";
+                        horaires[i].hHeurePmFin = "0000";
                     }
                 }
 
-                return hreservs;
+                return horaires;
 
             }
         }
