@@ -60,19 +60,18 @@ namespace BRIDATO.iPaie.Gestion
         /// </summary>
         public BRIDATO.iPaie.Gestion.BRIDATOEnrAct_comment SauvegardeCommentaire(BRIDATOEnrAct_comment actComm)
         {
-            BRIDATOEnrAct_comment mCopieEnr1 = actComm;
-            return SauvegardeEnregistrement(mCopieEnr1);
+            return SauvegardeEnregistrement(actComm);
         }
 
         internal BRIDATOEnrAct_comment[] recupPeriode(string periode, BRIDATOFiltreActivite bridaToFiltre)
         {
             // The period is quoted as text, and the SQL produced by the activity filter is
             // appended directly after it. That text must therefore fit after this condition.
-            string mysql = "ACTCOM_AAAAMM=" + outilSQL.Quote(periode) + bridaToFiltre.ToSqlQuery(periode, cnx);
+            string sCondition = "ACTCOM_AAAAMM=" + outilSQL.Quote(periode) + bridaToFiltre.ToSqlQuery(periode, cnx);
             
             // The select fills the table's enregistrements, which is returned as the result set
             // for the period.
-            SQLSelectEnregistrementsAvecSecurite(mysql, "", "");
+            SQLSelectEnregistrementsAvecSecurite(sCondition, "", "");
             return enregistrements;
         }
 
@@ -80,8 +79,8 @@ namespace BRIDATO.iPaie.Gestion
         {
             // The activity id is a long written straight into the condition, so only the period
             // needs quoting.
-            string mysql = "ACTCOM_AAAAMM=" + outilSQL.Quote(periode) + " AND ACT_COMMENT.ACT_ID=" + iActId.ToString();
-            SQLSelectEnregistrementsAvecSecurite(mysql, "", "");
+            string sCondition = "ACTCOM_AAAAMM=" + outilSQL.Quote(periode) + " AND ACT_COMMENT.ACT_ID=" + iActId.ToString();
+            SQLSelectEnregistrementsAvecSecurite(sCondition, "", "");
             // Yields null when no comment exists for that activity and month.
             return premierEnregistrementExist(out var enr) ? enr : null;
         }
