@@ -240,17 +240,17 @@ namespace BRIDATO.iPaie.Gestion
             // These stay at DateTime's default when there is no exit date; the second clause below
             // is then false before they are compared.
             DateTime ddateFinactivite = new DateTime();
-            DateTime dInpbut = new DateTime();
+            DateTime dDebutPeriode = new DateTime();
             DateTime dInpMaxSortie = new DateTime();
 
             if (act.dDateSortie != "")
             {
                 ddateFinactivite = BRIDATODate.DateChaineVersDateTime(act.dDateSortie);
 
-                dInpbut = BRIDATODate.DateChaineVersDateTime(cnxipaie.PeriodeEnCours + "01");
+                dDebutPeriode = BRIDATODate.DateChaineVersDateTime(cnxipaie.PeriodeEnCours + "01");
                 // Exit bound is the first day of the next month: for period "202403" an exit
                 // before 2024-04-01 counts.
-                dInpMaxSortie = dInpbut.AddMonths(1);
+                dInpMaxSortie = dDebutPeriode.AddMonths(1);
             }
             // To validate when never sent to payroll and entry not validated, or when leaving
             // during or before the period with state below 2.
