@@ -44,8 +44,7 @@ namespace BRIDATO.iPaie.Gestion
 			// After the select, the loaded rows are available in enregistrements and are returned
 			// as the interface type.
 			SQLSelectEnregistrements("COL_CODE='' AND SOC_CODE=''", "", "");
-			IACDEnrParametre[] retour = enregistrements;
-			return retour;
+			return enregistrements;
 		}
 
 		public IACDEnrParametre[] RecupererParametresCollaborateur(string codeCollaborateur)

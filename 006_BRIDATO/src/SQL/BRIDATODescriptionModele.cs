@@ -336,9 +336,7 @@ namespace BRIDATO.SQL
 
 			BRIDATOFichierIni reader = new BRIDATOFichierIni(fiini.FullName);
 
-			int sourceversion = Convert.ToInt16(reader.GetSetting("@INFO_BASE", "VERSION_BASE", ""));
-
-			return sourceversion;
+			return Convert.ToInt16(reader.GetSetting("@INFO_BASE", "VERSION_BASE", ""));
 		}
 
 		/// <summary>

@@ -78,8 +78,7 @@ namespace BRIDATO.Util
         public static DateTime? DateChaineVersDateTimeNullable(string sDate, Format format = Format.AAAAMMJJ)
         {
             if (string.IsNullOrEmpty(sDate)) return null;
-            var date = DateChaineVersDateTime(sDate, format);
-            return date;
+            return DateChaineVersDateTime(sDate, format);
         }
 
         public static DateTime UnixTimeStampToDateTime(double unixTimeStamp)

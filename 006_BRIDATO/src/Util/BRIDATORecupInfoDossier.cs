@@ -410,8 +410,7 @@ namespace BRIDATO.Util
                         {
                             // Results are sorted on Siege in descending order so that head-office
                             // records, whose flag sorts higher as a string, come first.
-                            InfoDossier[] oD = rep.records.Select(T => { return InfoDossier.NoyauVersDossier(T.fields); }).OrderByDescending(T2 => T2.Siege).ToArray();
-                            return oD;
+                            return rep.records.Select(T => { return InfoDossier.NoyauVersDossier(T.fields); }).OrderByDescending(T2 => T2.Siege).ToArray();
                         }
                         else
                         {

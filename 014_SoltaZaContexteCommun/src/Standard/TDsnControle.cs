@@ -266,14 +266,12 @@ namespace SoltaZa.Contexte.Commun.Standard
 
 		public string GetDetailsEntite( DsnControle entite )
 		{
-			string ret = "";
-			return ret;
+			return "";
 		}
 
 		public string GetDetailsEnr( BRIDATOEnrDsn_controle enr )
 		{
-			string ret = "";
-			return ret;
+			return "";
 		}
 	}
 
