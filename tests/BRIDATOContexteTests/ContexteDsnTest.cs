@@ -10,7 +10,7 @@ using SoltaZa.Entites.Standard;
 namespace BRIDATOContexteTests
 {
     /// <summary>
-    /// L2: the DSN context base created by CreationConnexion from D_Dsn.ini/D_Dsn.sql on the local
+    /// The DSN context base created by CreationConnexion from D_Dsn.ini/D_Dsn.sql on the local
     /// MariaDB (bash .ci/mariadb.sh), read through ContexteCommunPaieStd. Each test has its own base.
     /// </summary>
     [TestClass]

@@ -9,7 +9,7 @@ using MySqlConnector;
 namespace BRIDATOTests
 {
     /// <summary>
-    /// L1 : l'ORM BRIDATO.SQL sur le MariaDB local (127.0.0.1:3306, bridato/bridato). Chaque test
+    /// L'ORM BRIDATO.SQL sur le MariaDB local (127.0.0.1:3306, bridato/bridato). Chaque test
     /// crée sa base et la supprime.
     /// </summary>
     [TestClass]
