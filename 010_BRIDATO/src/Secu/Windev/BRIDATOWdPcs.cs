@@ -20,7 +20,7 @@ namespace BRIDATO.Secu.Windev
 
             // On ignore les retours chariot à la première boucle
             // (retours introduits si les données doivent passer dans un champs clob CF servlet http://forum.hfsql.com/servlet-champs-clob-2258p14.html)
-            byte s1, targetArray11;
+            byte octetSource, sextet2;
             int index = 0;
             MemoryStream memoryStream = new MemoryStream();
             try
@@ -28,10 +28,10 @@ namespace BRIDATO.Secu.Windev
                 for (; index < len; index = index + 4)
                 {
                     remainders = len - index;
-                    s1 = strToProcess[index];
+                    octetSource = strToProcess[index];
 
                     // On ignore les retours chariot
-                    if ((int)s1 == 10 || (int)s1 == 13)
+                    if ((int)octetSource == 10 || (int)octetSource == 13)
                     {
                         index -= 3;
                         continue;
@@ -39,30 +39,30 @@ namespace BRIDATO.Secu.Windev
 
                     // Lors de l'encodage chaque 4 lettres de source encodent 3 lettres de dest donc on reprends la source par 4
                     // et on remplit la dest de 3 en 3 octets pour fabriquer un fichier conséquent
-                    byte targetArray0 = DecodeByte(s1);
+                    byte sextet0 = DecodeByte(octetSource);
 
                     // A = Seulement 3 caractères depuis valeur du bas
-                    byte targetArray1 = remainders < 2 ? (byte)0 : DecodeByte(strToProcess[index + 1]);
-                    targetArray11 = remainders < 3 ? (byte)0 : DecodeByte(strToProcess[index + 2]);
-                    byte targetArray2 = remainders < 4 ? (byte)0 : DecodeByte(strToProcess[index + 3]);
+                    byte sextet1 = remainders < 2 ? (byte)0 : DecodeByte(strToProcess[index + 1]);
+                    sextet2 = remainders < 3 ? (byte)0 : DecodeByte(strToProcess[index + 2]);
+                    byte sextet3 = remainders < 4 ? (byte)0 : DecodeByte(strToProcess[index + 3]);
 
                     // B = Seulement 2 caractères depuis valeur du bas
                     if (remainders < 2)
                         return memoryStream.ToArray();
 
-                    memoryStream.WriteByte((byte)((int)targetArray0 * 4 + ((int)targetArray1 >> 4 & 3)));
+                    memoryStream.WriteByte((byte)((int)sextet0 * 4 + ((int)sextet1 >> 4 & 3)));
 
                     // C = Seulement 1 caractères depuis valeur du bas
                     if (remainders < 3)
                         return memoryStream.ToArray();
 
-                    memoryStream.WriteByte((byte)((int)targetArray1 * 16 + ((int)targetArray11 >> 2 & 15)));
+                    memoryStream.WriteByte((byte)((int)sextet1 * 16 + ((int)sextet2 >> 2 & 15)));
 
                     // D = Bloc complet 4
                     if (remainders < 4)
                         return memoryStream.ToArray();
 
-                    memoryStream.WriteByte((byte)((int)targetArray11 << 6 | (int)targetArray2 & 63));
+                    memoryStream.WriteByte((byte)((int)sextet2 << 6 | (int)sextet3 & 63));
                 }
                 return memoryStream.ToArray();
             }
@@ -142,7 +142,7 @@ namespace BRIDATO.Secu.Windev
             long lengthFile = streamIn.Length;
             while (lengthFile > 0)
             {
-                read = streamIn.Read(buffer, 0, (int)60000);
+                read = streamIn.Read(buffer, 0, 60000);
                 // Encode du buffer
                 buffer = Encode(buffer, read);
                 lengthFile -= read;
