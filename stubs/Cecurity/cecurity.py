@@ -1,5 +1,5 @@
 #!/usr/bin/env python3
-"""Stand-in for the archiving web service of P6 (ProxyCecurity -> 016 BRIDATOMetierCecurity, which
+"""Stand-in for the archiving web service (ProxyCecurity -> 016 BRIDATOMetierCecurity, which
 calls these routes). Accounts are the service's own (comptes.json); documents are kept in DIR.
 All JSON; the base URL is the setting PARAMETRE CECURITY/URL.
  POST /api/v1/session {compte, motDePasse}            -> 200 {jeton} | 401 {erreur}   (account check)

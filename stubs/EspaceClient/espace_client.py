@@ -1,6 +1,6 @@
 #!/usr/bin/env python3
 """Stand-in for the client-space web API (espace client):
-- P8 (ProxyEspaceClient.miseaJourEspaceClient -> cnx.majInfoDiaEspaceClient) pushes the licence/version
+- ProxyEspaceClient (miseaJourEspaceClient -> cnx.majInfoDiaEspaceClient) pushes the licence/version
   rubriques; it takes both forms the code sends and keeps each push as received (the payload is
   encrypted by the client: stored, not read):
    POST /BRIDATOInformationClient/BRIDATOInformationClientService.svc/addInfoClient  {"strJsonCrypte": "..."}
@@ -8,7 +8,7 @@
    POST /EspaceClient/v1/infos-clients   text/plain encrypted JSON (016 BRIDATOMetierInfosClients;
         base URL = PARAMETRE ESPACE_CLIENT/URL)
    GET  the same paths: the pushes received so far, as a JSON list {date, contentType, body}.
-- 016 BRIDATOMetierVersion (base URL = PARAMETRE ESPACE_CLIENT/URL_API), used by 023 MiseAJourPaie (S4):
+- 016 BRIDATOMetierVersion (base URL = PARAMETRE ESPACE_CLIENT/URL_API), used by 023 MiseAJourPaie:
    POST /v1/espace-client/dossiers {identifiant, mdp (AES128 of the contract number)}: the client's
         folders [{Id}], [] for unknown credentials
    POST /v1/espace-client/programmes/derniere-version {adrId, numeroContrat, idProgramme}: the latest

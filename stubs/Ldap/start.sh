@@ -1,5 +1,5 @@
 #!/bin/bash
-# Stand-in for the Active Directory of P13 (ProxyLdap -> 006 BRIDATOLdap): starts a private slapd
+# Stand-in for the Active Directory (ProxyLdap -> 006 BRIDATOLdap): starts a private slapd
 # on 127.0.0.1:PORT (default 10389) with the AD-like schema and seed of this folder, plus an account
 # for the user running it (the logged-in Windows user of an SSO). Idempotent: does nothing if running.
 # Usage: bash stubs/Ldap/start.sh [PORT]   (needs Debian's slapd and ldap-utils)

@@ -1,5 +1,5 @@
 #!/usr/bin/env python3
-"""Stand-in for the HR web service of P16 (proxymeg -> 016 BRIDATOMetierMeg, which calls these routes).
+"""Stand-in for the HR web service (proxymeg -> 016 BRIDATOMetierMeg, which calls these routes).
 Base URL = SOC_MEG_URLSERVICE of the connected collaborator's firm, account = SOC_MEG_IDENTIFIANTSITE /
 SOC_MEG_PASSWORD; site accounts are the service's own (comptes.json).
  POST /api/authentification {identifiantSite, motDePasse} -> 200 {jeton} | 401 {erreur}

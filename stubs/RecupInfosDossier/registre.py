@@ -1,5 +1,5 @@
 #!/usr/bin/env python3
-"""Stand-in for the two company registers P22 (ProxyRecupInfosDossier -> 006 BRIDATORecupInfoDossier)
+"""Stand-in for the two company registers (ProxyRecupInfosDossier -> 006 BRIDATORecupInfoDossier)
 calls: the Opendatasoft SIRENE search API (GET /api/records/1.0/search/?dataset=economicref-france-
 sirene-v3[@public]&q=field="value" AND ...) and the EU VIES checkVat SOAP service (POST
 /taxation_customs/vies/services/checkVatService). Both answer from the register in sirene.json.

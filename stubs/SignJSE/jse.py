@@ -1,5 +1,5 @@
 #!/usr/bin/env python3
-"""Stand-in for the online signing API of P25 (ProxySignJSE -> 016 BRIDATOMetierJSE, which calls these
+"""Stand-in for the online signing API (ProxySignJSE -> 016 BRIDATOMetierJSE, which calls these
 routes; BRIDATORetourSignature gives "{api}/extranet/positioning/{transactionId}/reset").
 Offices are the service's own (comptes.json). Base URL: PARAMETRE JSE/URL_API.
  GET  /oauth/authorize?response_type=code&state=<collab>  the interactive sign-in page (AuthApiJse):

@@ -1,5 +1,5 @@
 #!/usr/bin/env python3
-"""Stand-in for the firm's SMTP server that P15 (ProxyMail -> 016 BRIDATOMetierEmail -> 006
+"""Stand-in for the firm's SMTP server that the code (ProxyMail -> 016 BRIDATOMetierEmail -> 006
 BRIDATOEnvoiEmail, MailKit) sends merged mails through: an SMTP sink on 127.0.0.1 that accepts
 every mail (AUTH PLAIN/LOGIN accepted, no TLS) and keeps it as DIR/<n>.eml with DIR/<n>.json
 (envelope: from, to). Start: python3 stubs/Smtp/smtp_sink.py [--port 2525] [--dir /tmp/bridato-smtp]"""
