@@ -6,14 +6,14 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 namespace ProxyWdl.Tests
 {
     /// <summary>
-    /// P3 : avancement de la production : codes de production par famille, valeurs saisies d'un
+    /// Avancement de la production : codes de production par famille, valeurs saisies d'un
     /// dossier enregistrées puis relues par période (filtre, comptabilité).
     /// </summary>
     [TestClass()]
     public class ProxyAVCTests
     {
         [TestMethod()]
-        public void P3_CodesSauvegardeEtValeursParPeriode()
+        public void CodesSauvegardeEtValeursParPeriode()
         {
             var b = new BaseDiaClient();
             try

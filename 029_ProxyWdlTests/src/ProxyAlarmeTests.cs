@@ -3,7 +3,7 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 namespace ProxyWdl.Tests
 {
     /// <summary>
-    /// P2 : les alarmes échues du collaborateur connecté (son code est le compte MySQL), hors
+    /// Les alarmes échues du collaborateur connecté (son code est le compte MySQL), hors
     /// alarmes à l'état 4.
     /// </summary>
     [TestClass()]

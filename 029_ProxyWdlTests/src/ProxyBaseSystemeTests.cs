@@ -5,7 +5,7 @@ using MySqlConnector;
 namespace ProxyWdl.Tests
 {
     /// <summary>
-    /// P4 : la base système (nom fixe bridato_systeme, créée à la connexion par un administrateur,
+    /// La base système (nom fixe bridato_systeme, créée à la connexion par un administrateur,
     /// ici un compte acdsys créé pour le test) garde la rétention des logs SQL et les purge. Le test
     /// crée et supprime bridato_systeme : il ne doit pas tourner à côté d'un autre utilisateur de
     /// cette base.
@@ -31,7 +31,7 @@ namespace ProxyWdl.Tests
                 ("@id", id), ("@age", iAgeJours));
 
         [TestMethod()]
-        public void P4_RetentionDesLogsSqlEtPurge()
+        public void RetentionDesLogsSqlEtPurge()
         {
             Assert.AreEqual(0L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM information_schema.SCHEMATA WHERE SCHEMA_NAME = 'bridato_systeme'")), "bridato_systeme existe déjà sur ce serveur");
             Sql("CREATE USER IF NOT EXISTS '" + Admin + "'@'127.0.0.1' IDENTIFIED BY '" + Admin + "'");

@@ -5,14 +5,14 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 namespace ProxyWdl.Tests
 {
     /// <summary>
-    /// P1 : un proxy se connecte à une base DiaClient, prend le dossier en cours que l'hôte choisit
+    /// Un proxy se connecte à une base DiaClient, prend le dossier en cours que l'hôte choisit
     /// et trace vers l'hôte les messages du journal (hors SQL).
     /// </summary>
     [TestClass()]
     public class ProxyBaseTests
     {
         [TestMethod()]
-        public void P1_ConnecteChoisitLeDossierEtTrace()
+        public void ConnecteChoisitLeDossierEtTrace()
         {
             var b = new BaseDiaClient();
             try

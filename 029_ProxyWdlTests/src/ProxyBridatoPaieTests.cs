@@ -4,7 +4,7 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 namespace ProxyWdl.Tests
 {
     /// <summary>
-    /// P5 (compte administrateur, celui des outils de base) : la base de paie paie_CODE du dossier en cours est créée (moteur de paie, doublure
+    /// Sous le compte administrateur (celui des outils de base), la base de paie paie_CODE du dossier en cours est créée (moteur de paie, doublure
     /// stubs/PaieExpert), n'est valide qu'avec son entrée PP_TBORD d'origine 3, puis est supprimée
     /// avec cette entrée.
     /// </summary>
@@ -12,7 +12,7 @@ namespace ProxyWdl.Tests
     public class ProxyBridatoPaieTests
     {
         [TestMethod()]
-        public void P5_CreeVerifieEtSupprimeLaBaseDePaieDuDossier()
+        public void CreeVerifieEtSupprimeLaBaseDePaieDuDossier()
         {
             var b = new BaseDiaClient();
             string code = "P5" + Guid.NewGuid().ToString("N").Substring(0, 6);

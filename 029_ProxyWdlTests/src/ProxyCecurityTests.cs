@@ -7,7 +7,7 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 namespace ProxyWdl.Tests
 {
     /// <summary>
-    /// P6 : archivage à valeur probante (doublure stubs/Cecurity, adresse PARAMETRE CECURITY/URL) :
+    /// Archivage à valeur probante (doublure stubs/Cecurity, adresse PARAMETRE CECURITY/URL) :
     /// compte d'archivage du cabinet enregistré, vérifié et supprimé ; un document de la GED du
     /// dossier mis en file, archivé, puis relu depuis l'archive.
     /// </summary>
@@ -15,7 +15,7 @@ namespace ProxyWdl.Tests
     public class ProxyCecurityTests
     {
         [TestMethod()]
-        public void P6_ArchiveUnDocumentDeLaGed()
+        public void ArchiveUnDocumentDeLaGed()
         {
             var b = new BaseDiaClient();
             int port = BaseDiaClient.PortLibre();

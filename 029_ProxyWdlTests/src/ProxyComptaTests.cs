@@ -5,7 +5,7 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 namespace ProxyWdl.Tests
 {
     /// <summary>
-    /// P7 : codes de sécurité et dossiers de la comptabilité (base commune prod_commun), comptes
+    /// Codes de sécurité et dossiers de la comptabilité (base commune prod_commun), comptes
     /// clients et collectifs d'un dossier migré (base compta_DOSSIER), sur le serveur de
     /// l'environnement de production indiqué. Le test crée prod_commun (nom fixe) et la supprime.
     /// </summary>
@@ -13,7 +13,7 @@ namespace ProxyWdl.Tests
     public class ProxyComptaTests
     {
         [TestMethod()]
-        public void P7_SecuritesDossiersEtComptesDeLaComptabilite()
+        public void SecuritesDossiersEtComptesDeLaComptabilite()
         {
             var b = new BaseDiaClient();
             string dossier = "D" + Guid.NewGuid().ToString("N").Substring(0, 6);

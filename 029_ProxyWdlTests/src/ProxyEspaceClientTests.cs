@@ -6,7 +6,7 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 namespace ProxyWdl.Tests
 {
     /// <summary>
-    /// P8 : les informations de licence et de version de la base partent (chiffrées, sans attendre
+    /// Les informations de licence et de version de la base partent (chiffrées, sans attendre
     /// la réponse) vers le service de l'espace client, ici sa doublure stubs/EspaceClient.
     /// </summary>
     [TestClass()]

@@ -5,7 +5,7 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 namespace ProxyWdl.Tests
 {
     /// <summary>
-    /// P9 : ProxyExcel sur la doublure d'Excel (stubs/Excel) : un classeur .xlsm porte des macros
+    /// ProxyExcel sur la doublure d'Excel (stubs/Excel) : un classeur .xlsm porte des macros
     /// quand son paquet contient xl/vbaProject.bin ; les autres fichiers sont refusés avant Excel.
     /// </summary>
     [TestClass()]
@@ -21,7 +21,7 @@ namespace ProxyWdl.Tests
         }
 
         [TestMethod()]
-        public void P9_MacrosDUnClasseurPuisFermetureDExcel()
+        public void MacrosDUnClasseurPuisFermetureDExcel()
         {
             string avec = Classeur(".xlsm", "xl/workbook.xml", "xl/vbaProject.bin");
             string sans = Classeur(".xlsm", "xl/workbook.xml");

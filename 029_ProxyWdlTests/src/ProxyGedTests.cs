@@ -8,10 +8,10 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 namespace ProxyWdl.Tests
 {
     /// <summary>
-    /// P10 : arborescence GED d'un dossier (plans de classement de son genre et documents) construite
+    /// Arborescence GED d'un dossier (plans de classement de son genre et documents) construite
     /// dans le modèle d'arbre WinDev, filtre des documents, sélection, sérialisation d'un filtre ;
-    /// P11 : vues iGed (vue, plans de classement iGed et leurs liens aux plans de la GED) ;
-    /// P30 : le modèle d'arbre signale à l'hôte chaque branche ajoutée et sélectionnée par son chemin.
+    /// vues iGed (vue, plans de classement iGed et leurs liens aux plans de la GED) ;
+    /// le modèle d'arbre signale à l'hôte chaque branche ajoutée et sélectionnée par son chemin.
     /// </summary>
     [TestClass()]
     public class ProxyGedTests
@@ -36,7 +36,7 @@ namespace ProxyWdl.Tests
         }
 
         [TestMethod()]
-        public void P10_ArborescenceDuDossierFiltresEtSelection()
+        public void ArborescenceDuDossierFiltresEtSelection()
         {
             var b = new BaseDiaClient();
             try
@@ -81,7 +81,7 @@ namespace ProxyWdl.Tests
         }
 
         [TestMethod()]
-        public void P11_VuesIGed()
+        public void VuesIGed()
         {
             var b = new BaseDiaClient();
             try
@@ -116,7 +116,7 @@ namespace ProxyWdl.Tests
         }
 
         [TestMethod()]
-        public void P30_ModeleDArbreWindev()
+        public void ModeleDArbreWindev()
         {
             var b = new BaseDiaClient();
             try

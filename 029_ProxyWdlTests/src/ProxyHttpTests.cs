@@ -8,7 +8,7 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 namespace ProxyWdl.Tests
 {
     /// <summary>
-    /// P12 : téléchargement d'un fichier avec sa progression, puis envoi multipart (champ et
+    /// Téléchargement d'un fichier avec sa progression, puis envoi multipart (champ et
     /// fichier) ; la fin de chaque transfert arrive par EventFinTransfert. Le serveur est un
     /// HttpListener du test.
     /// </summary>
@@ -16,7 +16,7 @@ namespace ProxyWdl.Tests
     public class ProxyHttpTests
     {
         [TestMethod()]
-        public void P12_TelechargeEtEnvoieUnFormulaire()
+        public void TelechargeEtEnvoieUnFormulaire()
         {
             byte[] contenu = new byte[700 * 1024];
             new Random(1).NextBytes(contenu);

@@ -8,7 +8,7 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 namespace ProxyWdl.Tests
 {
     /// <summary>
-    /// P13 : annuaire du domaine (doublure stubs/Ldap : slapd au schéma et aux données d'un AD) :
+    /// Annuaire du domaine (doublure stubs/Ldap : slapd au schéma et aux données d'un AD) :
     /// connexion de l'utilisateur courant, login administrateur, installation des attributs BRIDATO
     /// dans le schéma, liaison d'un compte à un collaborateur, recherche d'utilisateurs, arbre des OU.
     /// </summary>
@@ -18,7 +18,7 @@ namespace ProxyWdl.Tests
         const string Admin = "CN=Administrateur,CN=Users,DC=bridato,DC=local";
 
         [TestMethod()]
-        public void P13_AnnuaireLiaisonDUnCollaborateur()
+        public void AnnuaireLiaisonDUnCollaborateur()
         {
             int port = BaseDiaClient.PortLibre();
             string racine = AppDomain.CurrentDomain.BaseDirectory;

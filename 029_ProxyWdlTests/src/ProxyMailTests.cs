@@ -7,7 +7,7 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 namespace ProxyWdl.Tests
 {
     /// <summary>
-    /// P14 : modèles d'e-mail de l'iSuite (prédéfini DEFAUT, modèle du cabinet) ; P15 : envoi d'un
+    /// Modèles d'e-mail de l'iSuite (prédéfini DEFAUT, modèle du cabinet) ; envoi d'un
     /// e-mail fusionné au dossier en cours ou à un collaborateur, par le serveur SMTP des paramètres
     /// (doublure stubs/Smtp).
     /// </summary>
@@ -20,7 +20,7 @@ namespace ProxyWdl.Tests
             b.Execute("INSERT INTO MODELE_EMAIL_MEM (MEM_I_TYPE, MEM_CODE, MEM_DESCRIPTION, MEM_MEMO_OBJET, MEM_MEMO_CORPS) VALUES (@t, 'DEFAUT', 'Nouveau compte', 'Bienvenue @ADRESSE.ADR_NOM@', '<p>Votre espace est ouvert.</p>')", ("@t", Type));
 
         [TestMethod()]
-        public void P14_ModelesEmailListeSauvegardeDefautReinitialisation()
+        public void ModelesEmailListeSauvegardeDefautReinitialisation()
         {
             var b = new BaseDiaClient();
             try
@@ -49,7 +49,7 @@ namespace ProxyWdl.Tests
         }
 
         [TestMethod()]
-        public void P15_EnvoieUnEmailFusionneAuDossierEtAUnCollaborateur()
+        public void EnvoieUnEmailFusionneAuDossierEtAUnCollaborateur()
         {
             var b = new BaseDiaClient();
             int port = BaseDiaClient.PortLibre();

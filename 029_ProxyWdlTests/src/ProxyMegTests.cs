@@ -4,7 +4,7 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 namespace ProxyWdl.Tests
 {
     /// <summary>
-    /// P16 : service RH (doublure stubs/Meg, compte de site du cabinet sur la société) :
+    /// Service RH (doublure stubs/Meg, compte de site du cabinet sur la société) :
     /// accessibilité, entreprise du dossier créée puis retrouvée avec ses sites, adresse SSO d'un
     /// collaborateur, lien du dossier supprimé.
     /// </summary>
@@ -12,7 +12,7 @@ namespace ProxyWdl.Tests
     public class ProxyMegTests
     {
         [TestMethod()]
-        public void P16_EntrepriseDuDossierAuServiceRh()
+        public void EntrepriseDuDossierAuServiceRh()
         {
             var b = new BaseDiaClient();
             int port = BaseDiaClient.PortLibre();

@@ -9,7 +9,7 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 namespace ProxyWdl.Tests
 {
     /// <summary>
-    /// P17 (compte administrateur) : restauration partielle d'une sauvegarde mysqldump compressée (seules les tables
+    /// Sous le compte administrateur : restauration partielle d'une sauvegarde mysqldump compressée (seules les tables
     /// demandées) et vérification de la structure d'une base d'après sa description INI. Le code
     /// lance mysql.exe, gzip.exe et mysqldump.exe posés à côté de ses assemblys : le test y pose des
     /// liens vers les clients mariadb et gzip de Debian (chemins Windows : MONO_IOMAP=all).
@@ -18,7 +18,7 @@ namespace ProxyWdl.Tests
     public class ProxyOutilsSQLTests
     {
         [TestMethod()]
-        public void P17_RestaurationPartielleEtVerificationDeStructure()
+        public void RestaurationPartielleEtVerificationDeStructure()
         {
             string rep = AppDomain.CurrentDomain.BaseDirectory;
             foreach (var (lien, cible) in new[] { ("Mysql.exe", "/usr/bin/mariadb"), ("mysql.exe", "/usr/bin/mariadb"), ("gzip.exe", "/bin/gzip"), ("mysqldump.exe", "/usr/bin/mariadb-dump") })

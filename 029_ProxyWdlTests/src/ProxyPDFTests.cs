@@ -11,7 +11,7 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 namespace ProxyWdl.Tests
 {
     /// <summary>
-    /// P18 à P20 : traitements PDF de ProxyPDF par PribeVia (020), sur des PDF fabriqués par
+    /// Traitements PDF de ProxyPDF par PribeVia (020), sur des PDF fabriqués par
     /// DocumentsDeTest (tests de 020). PribeVia pose ses licences talvodor à sa création ; le
     /// projet n'en a pas et les SDK les refusent : créer ProxyPDF échoue, et les tests commencent
     /// derrière ce contrôle, sur un ProxyPDF et un PribeVia dont les constructeurs n'ont pas tourné.
@@ -38,7 +38,7 @@ namespace ProxyWdl.Tests
         public static void Nettoie() => docs.Dispose();
 
         [TestMethod()]
-        public void P18_TraiteAnalyseEtRepare()
+        public void TraiteAnalyseEtRepare()
         {
             FileInfo endommage = docs.Endommage(docs.Cree("p18.pdf", 2), "p18_endommage.pdf");
             StringAssert.StartsWith(proxy.infoAnalyse(endommage.FullName), "[");
@@ -58,7 +58,7 @@ namespace ProxyWdl.Tests
         }
 
         [TestMethod()]
-        public void P19_DecoupeAssembleCompteEtSignatures()
+        public void DecoupeAssembleCompteEtSignatures()
         {
             FileInfo trois = docs.Cree("p19.pdf", 3), image = docs.Cree("p19_image.pdf", 1, image: true);
             Assert.AreEqual(3, proxy.getNbPage(trois.FullName));
@@ -81,7 +81,7 @@ namespace ProxyWdl.Tests
         }
 
         [TestMethod()]
-        public void P20_FactureXEtSuppressionDuScellement()
+        public void FactureXEtSuppressionDuScellement()
         {
             FileInfo pdf = docs.Cree("p20.pdf", 1);
             File.WriteAllText(docs.Fichier("p20.xml").FullName, XmlFacturX);

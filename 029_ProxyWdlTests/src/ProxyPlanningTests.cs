@@ -4,7 +4,7 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 namespace ProxyWdl.Tests
 {
     /// <summary>
-    /// P21 : un rendez-vous du planning en texte iCalendar (heures en UTC).
+    /// Un rendez-vous du planning en texte iCalendar (heures en UTC).
     /// </summary>
     [TestClass()]
     public class ProxyPlanningTests

@@ -5,7 +5,7 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 namespace ProxyWdl.Tests
 {
     /// <summary>
-    /// P22 : fiche d'une entreprise d'après le registre SIRENE (par SIRET, SIREN ou nom) et d'après
+    /// Fiche d'une entreprise d'après le registre SIRENE (par SIRET, SIREN ou nom) et d'après
     /// son numéro de TVA intracommunautaire (VIES) ; les deux services sont joués par la doublure
     /// stubs/RecupInfosDossier.
     /// </summary>
@@ -13,7 +13,7 @@ namespace ProxyWdl.Tests
     public class ProxyRecupInfosDossierTests
     {
         [TestMethod()]
-        public void P22_RecupereLEntrepriseParSiretSirenNomEtTva()
+        public void RecupereLEntrepriseParSiretSirenNomEtTva()
         {
             int port = BaseDiaClient.PortLibre();
             var doublure = BaseDiaClient.Doublure("RecupInfosDossier/registre.py", port);

@@ -3,7 +3,7 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 namespace ProxyWdl.Tests
 {
     /// <summary>
-    /// P23 : les règles de sécurité iSuite se lisent et s'enregistrent sur une connexion ouverte ;
+    /// Les règles de sécurité iSuite se lisent et s'enregistrent sur une connexion ouverte ;
     /// sans règles, l'enregistrement est refusé.
     /// </summary>
     [TestClass()]

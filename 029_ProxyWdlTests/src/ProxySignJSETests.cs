@@ -7,7 +7,7 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 namespace ProxyWdl.Tests
 {
     /// <summary>
-    /// P25 : signature en ligne (doublure stubs/SignJSE, adresse PARAMETRE JSE/URL_API) : adresse de
+    /// Signature en ligne (doublure stubs/SignJSE, adresse PARAMETRE JSE/URL_API) : adresse de
     /// connexion du cabinet, signataires et position du tampon mis en file. Chaque PDF ajouté est
     /// vérifié et réparé par PribeVia, dont les licences talvodor sont refusées : l'ajout échoue. Sans
     /// jeton du cabinet (la page de connexion les refuse tous) ni document, l'envoi est refusé.
@@ -16,7 +16,7 @@ namespace ProxyWdl.Tests
     public class ProxySignJSETests
     {
         [TestMethod()]
-        public void P25_FileDeSignatureEnLigne()
+        public void FileDeSignatureEnLigne()
         {
             var b = new BaseDiaClient();
             var docs = new DocumentsDeTest();

@@ -9,7 +9,7 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 namespace ProxyWdl.Tests
 {
     /// <summary>
-    /// P24 : signature locale par ProxySign avec un jeton PKCS#11 (softhsm2, créé ici avec sa clé
+    /// Signature locale par ProxySign avec un jeton PKCS#11 (softhsm2, créé ici avec sa clé
     /// et un certificat auto-signé, le certificat posé aussi dans le magasin personnel comme le fait
     /// le middleware d'un dongle) : certificats du jeton, paramètres, documents en file signés.
     /// </summary>
@@ -19,7 +19,7 @@ namespace ProxyWdl.Tests
         static readonly string module = Environment.GetEnvironmentVariable("SOFTHSM2_MODULE") ?? "/usr/lib/softhsm/libsofthsm2.so";
 
         [TestMethod()]
-        public void P24_SigneLesDocumentsEnFileAvecLeJeton()
+        public void SigneLesDocumentsEnFileAvecLeJeton()
         {
             string rep = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "proxysign_" + Guid.NewGuid().ToString("N"))).FullName;
             try

@@ -8,18 +8,18 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 namespace ProxyWdl.Tests
 {
     /// <summary>
-    /// P26 : panier iDépôt d'un dossier. Un dépôt passe par PribeVia (détection Factur-X), dont
+    /// Panier iDépôt d'un dossier. Un dépôt passe par PribeVia (détection Factur-X), dont
     /// les licences talvodor sont refusées : l'ajout échoue, et la suite commence derrière ce
     /// contrôle, sur un dépôt déjà au panier (fichier remplacé puis relu, normalisation d'un PDF
     /// signé ou protégé refusée et notée, archive d'origine, factures saisies par le client,
     /// dossier AVAC).
-    /// P27 : chiffrement d'un fichier en blob et retour, libellé d'une erreur OCR.
+    /// Chiffrement d'un fichier en blob et retour, libellé d'une erreur OCR.
     /// </summary>
     [TestClass()]
     public class ProxyiDepotTests
     {
         [TestMethod()]
-        public void P26_PanierIDepotDuDossier()
+        public void PanierIDepotDuDossier()
         {
             var b = new BaseDiaClient();
             var docs = new DocumentsDeTest();
@@ -66,7 +66,7 @@ namespace ProxyWdl.Tests
         }
 
         [TestMethod()]
-        public void P27_ChiffreUnBlobEtLibelleLesErreursOcr()
+        public void ChiffreUnBlobEtLibelleLesErreursOcr()
         {
             string rep = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "proxyidepot_" + Guid.NewGuid().ToString("N"))).FullName;
             try

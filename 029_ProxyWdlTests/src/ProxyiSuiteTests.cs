@@ -7,10 +7,10 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 namespace ProxyWdl.Tests
 {
     /// <summary>
-    /// P28 : sessions web de l'iSuite (jeton et variables) ouvertes pour un collaborateur, un dossier
-    /// ou un utilisateur web, purge des sessions anciennes ; P29 : liens de publication des documents
+    /// Sessions web de l'iSuite (jeton et variables) ouvertes pour un collaborateur, un dossier
+    /// ou un utilisateur web, purge des sessions anciennes ; liens de publication des documents
     /// de la GED, tuiles d'un dossier, correspondants et leur rôle d'administrateur du dossier.
-    /// L'adresse du portail et le CNX du cabinet sont des paramètres web. P29 se connecte en ADMIN :
+    /// L'adresse du portail et le CNX du cabinet sont des paramètres web. La publication se connecte en ADMIN :
     /// le code le connecte avec le compte MySQL root, sans mot de passe sur le MariaDB des tests.
     /// </summary>
     [TestClass()]
@@ -24,7 +24,7 @@ namespace ProxyWdl.Tests
         }
 
         [TestMethod()]
-        public void P28_SessionsWebCollaborateurDossierUtilisateur()
+        public void SessionsWebCollaborateurDossierUtilisateur()
         {
             var b = Base();
             try
@@ -63,7 +63,7 @@ namespace ProxyWdl.Tests
         }
 
         [TestMethod()]
-        public void P29_PublicationTuilesCorrespondantsEtAdministrateurs()
+        public void PublicationTuilesCorrespondantsEtAdministrateurs()
         {
             var b = Base();
             int port = BaseDiaClient.PortLibre();

@@ -15,8 +15,8 @@ using Newtonsoft.Json.Linq;
 namespace BRIDATODiaClientMetierTests
 {
     /// <summary>
-    /// Archivage (P6, BRIDATOMetierCecurity), service RH (P16, BRIDATOMetierMeg) et signature en ligne
-    /// (P25, BRIDATOMetierJSE) appelés comme les proxies 028 les appellent, connectés comme eux par
+    /// Archivage (BRIDATOMetierCecurity), service RH (BRIDATOMetierMeg) et signature en ligne
+    /// (BRIDATOMetierJSE) appelés comme les proxies 028 les appellent, connectés comme eux par
     /// le collaborateur BRIDATO (compte MySQL bridato) de la société CAB, sur une base DiaClient du
     /// MariaDB local ; chaque service est sa doublure de stubs/ lancée sur 127.0.0.1 et désignée par
     /// son paramètre.

@@ -12,7 +12,7 @@ using Org.BouncyCastle.OpenSsl;
 namespace BRIDATOSignTests
 {
     /// <summary>
-    /// P24 : ZalraLin appelé comme le fait ProxySign (028). Le jeton est un jeton softhsm2 créé ici
+    /// ZalraLin appelé comme le fait ProxySign (028). Le jeton est un jeton softhsm2 créé ici
     /// (clé et certificat auto-signé) ; son certificat est aussi posé dans le magasin personnel, comme le fait
     /// le middleware d'un dongle sous Windows. Un second certificat, avec sa clé, est un certificat logiciel.
     /// </summary>
@@ -63,7 +63,7 @@ namespace BRIDATOSignTests
         }
 
         [TestMethod]
-        public void P24_ListeLesCertificatsEtSigneLesDocumentsEnFileAvecLeJeton()
+        public void ListeLesCertificatsEtSigneLesDocumentsEnFileAvecLeJeton()
         {
             ZalraLin sign = new ZalraLin();
             sign.addMiddleWare(new FileInfo(module), true, "softhsm2");

@@ -8,7 +8,7 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 namespace BRIDATOTalvoDorTests
 {
     /// <summary>
-    /// Les usages de PribeVia derrière ProxyPDF (P18 à P20), sur des PDF fabriqués par les tests.
+    /// Les usages de PribeVia derrière ProxyPDF, sur des PDF fabriqués par les tests.
     /// Le constructeur pose les licences talvodor, que le projet n'a pas et que les SDK refusent :
     /// les tests commencent derrière ce contrôle, sur une instance dont le constructeur n'a pas tourné.
     /// </summary>

@@ -215,9 +215,9 @@ namespace BridatoPaieExpertWindowsServiceTests
             return true;
         }
 
-        /// <summary>S1 : démarrage sur sa configuration, puis arrêt propre.</summary>
+        /// <summary>Démarrage sur sa configuration, puis arrêt propre.</summary>
         [TestMethod]
-        public void S1_DemarrerPuisArreter()
+        public void DemarrerPuisArreter()
         {
             using (var service = new Instance(c => { }))
             {
@@ -237,7 +237,7 @@ namespace BridatoPaieExpertWindowsServiceTests
 
         /// <summary>Sans modèle de service pour son environnement, le service ne démarre pas.</summary>
         [TestMethod]
-        public void S1_EnvironnementSansModele()
+        public void EnvironnementSansModele()
         {
             using (var service = new Instance(c => c.Environnement = "AUTRE"))
             {
@@ -246,9 +246,9 @@ namespace BridatoPaieExpertWindowsServiceTests
             }
         }
 
-        /// <summary>S2 : opérations de paie appelées par WCF sur le dossier.</summary>
+        /// <summary>Opérations de paie appelées par WCF sur le dossier.</summary>
         [TestMethod]
-        public void S2_OperationsWcf()
+        public void OperationsWcf()
         {
             using (var service = new Instance(c => { }))
             {
@@ -298,7 +298,7 @@ namespace BridatoPaieExpertWindowsServiceTests
 
         /// <summary>Une chaîne de dossier chiffrée avec une autre clé n'ouvre aucun dossier.</summary>
         [TestMethod]
-        public void S2_DossierIllisible()
+        public void DossierIllisible()
         {
             using (var service = new Instance(c => { }))
             {
@@ -309,11 +309,11 @@ namespace BridatoPaieExpertWindowsServiceTests
         }
 
         /// <summary>
-        /// S3 : les boucles calculent le bulletin mis à calculer par le traitement mensuel, puis la DSN
+        /// Les boucles calculent le bulletin mis à calculer par le traitement mensuel, puis la DSN
         /// du mois, la génèrent, et le contrôle système journalise la synthèse.
         /// </summary>
         [TestMethod]
-        public void S3_BouclesDeTraitement()
+        public void BouclesDeTraitement()
         {
             string repertoireDsn;
             using (var service = new Instance(c =>
@@ -348,11 +348,11 @@ namespace BridatoPaieExpertWindowsServiceTests
         }
 
         /// <summary>
-        /// S3 : une passe qui échoue à chaque tour (table de supervision supprimée) est retentée après
+        /// Une passe qui échoue à chaque tour (table de supervision supprimée) est retentée après
         /// une pause, sans que la boucle tourne à vide en remplissant les logs.
         /// </summary>
         [TestMethod]
-        public void S3_ErreurPersistanteDansUneBoucle()
+        public void ErreurPersistanteDansUneBoucle()
         {
             using (var service = new Instance(c => c.ExecuterCalculBulletin = true))
             {
@@ -370,12 +370,12 @@ namespace BridatoPaieExpertWindowsServiceTests
         }
 
         /// <summary>
-        /// S4 : la boucle vérifie la version en ligne (espace client : la doublure stubs/EspaceClient,
+        /// La boucle vérifie la version en ligne (espace client : la doublure stubs/EspaceClient,
         /// désignée par ESPACE_CLIENT/URL_API, sert l'archive déposée dans son dossier de versions) et
         /// installe le paramétrage téléchargé : c_paieacd restaurée, version du paramétrage enregistrée.
         /// </summary>
         [TestMethod]
-        public void S4_MiseAJourDuParametrage()
+        public void MiseAJourDuParametrage()
         {
             var l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();

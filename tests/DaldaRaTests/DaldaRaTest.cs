@@ -12,7 +12,7 @@ using static BRIDATOParamServiceTests.BaseDiaClientTest;
 namespace DaldaRaTests
 {
     /// <summary>
-    /// D1 : la fenêtre crée, modifie puis supprime une instance du service de paie. Son param.config
+    /// La fenêtre crée, modifie puis supprime une instance du service de paie. Son param.config
     /// est relu par la classe de configuration du service lui-même, et son modèle par le métier du
     /// service dans la base de gestion. Lancer sous xvfb-run (fenêtres WinForms).
     /// </summary>

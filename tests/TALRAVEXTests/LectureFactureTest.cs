@@ -10,7 +10,7 @@ using static BRIDATO.Util.ACDOCR;
 namespace TALRAVEXTests
 {
     /// <summary>
-    /// L4: one invoice of our own, read from OCR characters (.mir) and from its Factur-X XML.
+    /// One invoice of our own, read from OCR characters (.mir) and from its Factur-X XML.
     /// </summary>
     [TestClass]
     public class LectureFactureTest

@@ -10,7 +10,7 @@ namespace WSDorviLinBRIDATOClientsTests
     [TestClass]
     public class ArchiveDeclarationsTest
     {
-        // L9 : le formulaire de recherche des archives de déclarations part au format du service
+        // Le formulaire de recherche des archives de déclarations part au format du service
         // (énumérations en texte, champs vides omis) et sa réponse se relit dans les contrats.
         [TestMethod]
         public void RechercheArchivesDeclarations_FormulaireEtReponseAuFormatDuService()

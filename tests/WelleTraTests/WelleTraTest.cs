@@ -10,7 +10,7 @@ using static BRIDATOParamServiceTests.BaseDiaClientTest;
 namespace WelleTraTests
 {
     /// <summary>
-    /// D2 : la fenêtre crée puis modifie une instance du service Assistant Virtuel Comptable (son
+    /// La fenêtre crée puis modifie une instance du service Assistant Virtuel Comptable (son
     /// param.config). Lancer sous xvfb-run (fenêtres WinForms).
     /// </summary>
     [TestClass]
