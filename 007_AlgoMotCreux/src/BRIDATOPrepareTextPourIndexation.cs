@@ -170,8 +170,7 @@ namespace AlgoMotCreux
             {
                 if (charact == 46 || charact == 44)
                 {
-                    int? compCarac = charactereAvant;
-                    if (compCarac > 47 && compCarac < 58)
+                    if (charactereAvant > 47 && charactereAvant < 58)
                     {
                         return charValide;
                     }
@@ -230,9 +229,9 @@ namespace AlgoMotCreux
 
             // FileMode.Create truncates an existing file, so the output replaces the input when
             // both names are the same.
-            using (FileStream inFile = new FileStream(fichierResultat, FileMode.Create))
+            using (FileStream outFile = new FileStream(fichierResultat, FileMode.Create))
             {
-                inFile.Write(briqueEnreg, 0, longueurEnreg);
+                outFile.Write(briqueEnreg, 0, longueurEnreg);
             }
         }
     }
