@@ -308,7 +308,7 @@ namespace DaldaRa
                 tbServeurService.Text = cfg.ServeurService;
                 // "BRIDATOPaieService_Prod" shows as "Prod"; a name without the prefix is shown
                 // whole.
-                tbNomService.Text = ExtrairePrefixeNomServeur(cfg.NomService);
+                tbNomService.Text = RetirerPrefixeNomService(cfg.NomService);
                 // The combo box gets only the saved environment, since it is disabled in
                 // modification mode and cannot load the list.
                 comboBoxEnvironnement.Items.Clear();
@@ -397,7 +397,7 @@ namespace DaldaRa
             return null;
         }
 
-        private string ExtrairePrefixeNomServeur(string nomService)
+        private string RetirerPrefixeNomService(string nomService)
         {
             if (nomService.Contains("BRIDATOPaieService_"))
                 return nomService.Substring("BRIDATOPaieService_".Length);
