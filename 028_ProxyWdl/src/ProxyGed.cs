@@ -75,7 +75,7 @@ namespace ProxyWdl
         public static string Serialize(BRIDATOGedFiltre filtreGed)
         {
             System.IO.MemoryStream s = new System.IO.MemoryStream();
-            ((System.Runtime.Serialization.IFormatter)(new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter())).Serialize(s, filtreGed);
+            (new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter()).Serialize(s, filtreGed);
             s.Position = 0;
             // Windows-1252, one byte per character, as Encoding.Default on the Windows hosts: under
             // Mono the default is UTF-8, which loses the filter's bytes on the way back.
@@ -151,14 +151,14 @@ namespace ProxyWdl
             BRIDATOGedRacine oracine = metierGed.recuperePlanDeClassementDossier(adresseencours.idId, paramPDC);
 
             //vider les documents PDC
-            ((BRIDATOEnrArboged)oracine).fils = null;
-            ((BRIDATOEnrArboged)oracine).filsInvisible = null;
+            oracine.fils = null;
+            oracine.filsInvisible = null;
             arbreWindev.razArbre();
             arbreWindev.ajouteBranche("", "Documents", oracine, 2, false);
-            ((BRIDATOEnrArboged)oracine).documents = metierGed.recupereDocuments(tabint, paramPDC.filtreGed);
-            if (((BRIDATOEnrArboged)oracine).documents != null)
+            oracine.documents = metierGed.recupereDocuments(tabint, paramPDC.filtreGed);
+            if (oracine.documents != null)
             {
-                ((BRIDATOEnrArboged)oracine).iNbDoc = ((BRIDATOEnrArboged)oracine).documents.Length;
+                oracine.iNbDoc = oracine.documents.Length;
                 transformeArborescenceEnPlat("1", oracine);
             }
 
@@ -177,7 +177,7 @@ namespace ProxyWdl
                 paramPDC.filtreGed.Criteres = true;
                 oracine = metierGed.recuperePlanDeClassementDossier(adresseencours.idId, paramPDC);
                 arbreWindev.razArbre();
-                arbreWindev.ajouteBranche("", calculLibelleObjet((BRIDATOEnrArboged)oracine), oracine, 2, false);
+                arbreWindev.ajouteBranche("", calculLibelleObjet(oracine), oracine, 2, false);
 
                 transformeArborescenceEnPlat("1", oracine);
                 racine = oracine;
@@ -187,7 +187,7 @@ namespace ProxyWdl
                 oracine = new BRIDATOGedRacine();
                 if (paramPDC.bArchive)
                 {
-                    ((BRIDATOEnrArboged)oracine).sLibelle = "Archive inaccessible";
+                    oracine.sLibelle = "Archive inaccessible";
                     arbreWindev.razArbre();
                     transformeArborescenceEnArbre("", oracine);
                 }
@@ -279,7 +279,7 @@ namespace ProxyWdl
                     oarbodoclost.documents = oracine.documentsPerdus;
                     oarbodoclost.iNbDoc = oracine.iNbDocumentsPerdus;
                     oarbodoclost.sLibelle = "Doc. classés sur rubriques non référencées pour le genre " + adresseencours.oGenre.sCode.ToLower();
-                    arbreWindev.ajouteBranche("1", calculLibelleObjet((BRIDATOEnrArboged)oarbodoclost), oarbodoclost, 5, false);
+                    arbreWindev.ajouteBranche("1", calculLibelleObjet(oarbodoclost), oarbodoclost, 5, false);
                 }
                 if (oracine.dossiersEmails != null && oracine.dossiersEmails.Count() > 0)
                 {
@@ -299,7 +299,7 @@ namespace ProxyWdl
                 oracine = new BRIDATOGedRacine();
                 if (paramPDC.bArchive)
                 {
-                    ((BRIDATOEnrArboged)oracine).sLibelle = "Archive inaccessible";
+                    oracine.sLibelle = "Archive inaccessible";
                     arbreWindev.razArbre();
                     transformeArborescenceEnArbre("", oracine);
                 }
@@ -619,7 +619,7 @@ namespace ProxyWdl
                 if (lste.Remove(odaaid))
                 {
                     planDeClassement.documents = lste.ToArray();
-                    arbreWindev.SupprimeBranche((object)odaaid);
+                    arbreWindev.SupprimeBranche(odaaid);
                 }
                 planDeClassement.iNbDoc--;
                 if (planDeClassement.iNbDoc == 0)
@@ -646,7 +646,7 @@ namespace ProxyWdl
                 if (lste.Remove(odaaid))
                 {
                     planDeClassement.documents = lste.ToArray();
-                    arbreWindev.SupprimeBranche((object)odaaid);
+                    arbreWindev.SupprimeBranche(odaaid);
                 }
                 planDeClassement.iNbDoc--;
                 if (planDeClassement.iNbDoc == 0)
@@ -763,7 +763,7 @@ namespace ProxyWdl
                         {
                             bperdu = true;
                             oracine.documentsPerdus = lste.ToArray();
-                            arbreWindev.SupprimeBranche((object)odoc);
+                            arbreWindev.SupprimeBranche(odoc);
                         }
                     }
                 }
@@ -776,7 +776,7 @@ namespace ProxyWdl
                         supprimeBranche(oarbodoclost);
                         return;
                     }
-                    arbreWindev.ModifieLibelleBranche(oarbodoclost, calculLibelleObjet((BRIDATOEnrArboged)oarbodoclost));
+                    arbreWindev.ModifieLibelleBranche(oarbodoclost, calculLibelleObjet(oarbodoclost));
                     return;
                 }
                 supprimeDocumentsDansPlanDeClassement((BRIDATOEnrArboged)racine, odoc);
@@ -806,7 +806,7 @@ namespace ProxyWdl
                         if (planDeClassement.documents[idx].oDocument.idId == odaaid.oDocument.idId && lste.Remove(odaaid))
                         {
                             planDeClassement.documents = lste.ToArray();
-                            arbreWindev.SupprimeBranche((object)odaaid);
+                            arbreWindev.SupprimeBranche(odaaid);
                         }
                     }
                 }
@@ -852,7 +852,7 @@ namespace ProxyWdl
                         if (planDeClassement.documents[idx].oDocument.idId == odaaid.oDocument.idId && lste.Remove(odaaid))
                         {
                             planDeClassement.documents = lste.ToArray();
-                            arbreWindev.SupprimeBranche((object)odaaid);
+                            arbreWindev.SupprimeBranche(odaaid);
                         }
                     }
                 }
@@ -913,7 +913,7 @@ namespace ProxyWdl
             }
             catch (Exception ex)
             {
-                odoc = metierGed.RecupererDocument(pidaaid, (BRIDATOGedFiltre)null);
+                odoc = metierGed.RecupererDocument(pidaaid, null);
                 if (odoc == null)
                     throw ex;
                 return true;
@@ -936,7 +936,7 @@ namespace ProxyWdl
             }
             if (idBrancheParent != "")
             {
-                BRIDATOArbreWindev.BRIDATOBrancheArbre branche = arbreWindev.trouvePremiereBranche(idBrancheParent, (object)odoc);
+                BRIDATOArbreWindev.BRIDATOBrancheArbre branche = arbreWindev.trouvePremiereBranche(idBrancheParent, odoc);
                 SelectBranche(branche);
             }
             return bajoute;
@@ -1172,9 +1172,9 @@ namespace ProxyWdl
                 {
                     BRIDATOEnrDoc_arbo_adr odoc = trouveDocument(pidaaid, (BRIDATOEnrArboged)racine);
                     if (idBrancheParent != "")
-                        branche = arbreWindev.trouvePremiereBranche(idBrancheParent, (object)odoc);
+                        branche = arbreWindev.trouvePremiereBranche(idBrancheParent, odoc);
                     else
-                        branche = arbreWindev.trouvePremiereBranche((object)odoc);
+                        branche = arbreWindev.trouvePremiereBranche(odoc);
                 }
                 if (branche == null)
                 {
@@ -1182,7 +1182,7 @@ namespace ProxyWdl
                     if (idBrancheParent != "")
                         branche = arbreWindev.trouveBranche(idBrancheParent);
                     else
-                        branche = arbreWindev.trouvePremiereBranche((object)oarbo);
+                        branche = arbreWindev.trouvePremiereBranche(oarbo);
                 }
             }
             else
@@ -1197,9 +1197,9 @@ namespace ProxyWdl
                 {
                     BRIDATOEnrDoc_arbo_adr odoc = trouveDocument(pidaaid, (BRIDATOGedPlanDeClassementCritere)racine, codecrit, valcrit);
                     if (idBrancheParent != "")
-                        branche = arbreWindev.trouvePremiereBranche(idBrancheParent, (object)odoc);
+                        branche = arbreWindev.trouvePremiereBranche(idBrancheParent, odoc);
                     else
-                        branche = arbreWindev.trouvePremiereBranche((object)odoc);
+                        branche = arbreWindev.trouvePremiereBranche(odoc);
                 }
                 if (branche == null)
                 {
@@ -1210,7 +1210,7 @@ namespace ProxyWdl
                     else
                     {
                         BRIDATOGedPlanDeClassementCritere opdc = trouvePDCCrit(piarbogedid, (BRIDATOGedPlanDeClassementCritere)racine, codecrit, valcrit);
-                        branche = arbreWindev.trouvePremiereBranche((object)opdc);
+                        branche = arbreWindev.trouvePremiereBranche(opdc);
                     }
                 }
             }

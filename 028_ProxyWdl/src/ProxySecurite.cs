@@ -45,7 +45,7 @@ namespace ProxyWdl
             try
             {
                 // A missing connection only sets the message; an empty rule set is still returned.
-                if (!((BRIDATOBddMySQLCnx)cnx).isConnecte()) { errmsg = "aucune connexion" ; }
+                if (!cnx.isConnecte()) { errmsg = "aucune connexion" ; }
                 return new BRIDATOReglesSecurite();
                
             }
@@ -61,9 +61,9 @@ namespace ProxyWdl
             errmsg = "";
             try
             {
-                // The cast throws if cnx is not a MySQL connection, and the catch then returns
-                // false with the exception text.
-                if (!((BRIDATOBddMySQLCnx)cnx).isConnecte()) { errmsg = "aucune connexion" ; return false; }
+                // Without a connection object this throws, and the catch then returns false
+                // with the exception text.
+                if (!cnx.isConnecte()) { errmsg = "aucune connexion" ; return false; }
                 if (regles == null)
                 {
                     errmsg = "Aucune regles de securité a enregistrer";
