@@ -27,8 +27,8 @@ namespace Bridato.PaieExpert.WindowsService.MiseAJour
 	internal static class MiseAJourPaie
 	{
 		private static readonly Version versionProgramme = Assembly.GetAssembly(typeof(MiseAJourPaie)).GetName().Version;
-		private static readonly Int64 progIdBRIDATOPaieService = 532; // ID du programme sur le site web, dans la bdd DiaClient
-		private static readonly long progIdParametrageBRIDATOPaie = 525;
+		private static readonly Int64 progIdBRIDATOPaieService = (long)BRIDATOEnumProgramme.BRIDATOPaieService24; // ID du programme sur le site web, dans la bdd DiaClient
+		private static readonly long progIdParametrageBRIDATOPaie = (long)BRIDATOEnumProgramme.BRIDATOPaieParametrage;
 		private static ResultatMaj resultatDerniereMaj = default(ResultatMaj);
 		private static readonly BRIDATOReaderWriterLock verrouMaj = new BRIDATOReaderWriterLock("VerouMiseAJourPaie");
 		private const int TimeoutDefautMilliseconde = 300000;
@@ -64,9 +64,9 @@ namespace Bridato.PaieExpert.WindowsService.MiseAJour
 		public static ResultatMaj InstallerParametrageLivre(string serveurDia, string schemaDia, BRIDATOBddDiaClientCnx.BRIDATOCompteSystem compteSysDia, BRIDATOPaieConfiguration config)
 		{
 			// Permet de retourne le résultat de la mise à jour sans avoir renseigné le résultat du programme, repris ensuite par la mise à jour du programme
-			ResultatMaj CreerResultatMaj(EtatMaj x, string msg)
+			ResultatMaj CreerResultatMaj(EtatMaj etat, string msg)
 			{
-				return new ResultatMaj(x, msg, new ResMaj(EtatMaj.Inconnu, "Version du programme non contrôlée"), false);
+				return new ResultatMaj(etat, msg, new ResMaj(EtatMaj.Inconnu, "Version du programme non contrôlée"), false);
 			}
 
 			verrouMaj.AcquireWriterLock(TimeoutDefautMilliseconde);

@@ -19,7 +19,7 @@ namespace Bridato.PaieExpert.WindowsService.Traitements
         /// <summary>
         /// le thread
         /// </summary>
-        private readonly Thread t;
+        private readonly Thread thread;
 
         /// <summary>
         /// signal d'annulation
@@ -89,7 +89,7 @@ namespace Bridato.PaieExpert.WindowsService.Traitements
             this.cancellationToken = cancellationToken;
             // The thread is created but not started; Demarrer must be called, otherwise the
             // finalizer reports it.
-            this.t = new Thread(this.InternalExecuter) { Name = nomThread };
+            this.thread = new Thread(this.InternalExecuter) { Name = nomThread };
         }
 
         /// <summary>
@@ -97,7 +97,7 @@ namespace Bridato.PaieExpert.WindowsService.Traitements
         /// </summary>
         ~BoucleTraitementSimple()
         {
-            if (this.t?.ThreadState == System.Threading.ThreadState.Unstarted)
+            if (this.thread?.ThreadState == System.Threading.ThreadState.Unstarted)
             {
                 BridatoTrace.TraceError(this.NomAffichage + " : le traitement n'a jamais été démarré");
             }
@@ -112,13 +112,13 @@ namespace Bridato.PaieExpert.WindowsService.Traitements
         protected void Demarrer()
         {
             // A thread can only be started once; a second call is only traced.
-            if (this.t.ThreadState == System.Threading.ThreadState.Unstarted)
+            if (this.thread.ThreadState == System.Threading.ThreadState.Unstarted)
             {
-                this.t.Start();
+                this.thread.Start();
             }
             else
             {
-                BridatoTrace.TraceInformation("Le Thread " + this.t.Name + " à été démarré plusieurs fois");
+                BridatoTrace.TraceInformation("Le Thread " + this.thread.Name + " à été démarré plusieurs fois");
             }
         }
 
@@ -173,7 +173,7 @@ namespace Bridato.PaieExpert.WindowsService.Traitements
         {
             // The loop runs only while the thread is running and no cancellation has been
             // requested.
-            return this.t.ThreadState == System.Threading.ThreadState.Running && !this.cancellationToken.IsCancellationRequested;
+            return this.thread.ThreadState == System.Threading.ThreadState.Running && !this.cancellationToken.IsCancellationRequested;
         }
 
         /// <summary>
@@ -194,13 +194,13 @@ namespace Bridato.PaieExpert.WindowsService.Traitements
             this.RelancerTraitement();
 
             // si le thread existe encore (il doit être arrêté sur cancellationToken.IsCancellationRequested), on attend sa fin
-            if (this.t.ThreadState != System.Threading.ThreadState.Unstarted)
+            if (this.thread.ThreadState != System.Threading.ThreadState.Unstarted)
             {
                 // This busy-waits until the thread reaches Stopped; it returns at once for a
                 // thread never started.
                 do
                 {
-                } while ((this.t.ThreadState & System.Threading.ThreadState.Stopped) != System.Threading.ThreadState.Stopped);
+                } while ((this.thread.ThreadState & System.Threading.ThreadState.Stopped) != System.Threading.ThreadState.Stopped);
             }
         }
 
@@ -224,7 +224,7 @@ namespace Bridato.PaieExpert.WindowsService.Traitements
         private void InternalExecuter()
         {
             // le support de journalisation Threadée
-            AsyncLocalFileLogTraceListener.AlerterDemarrageThread(this.t, new DirectoryInfo(this.config.RepertoireProgramData),
+            AsyncLocalFileLogTraceListener.AlerterDemarrageThread(this.thread, new DirectoryInfo(this.config.RepertoireProgramData),
                 LogFileCreationScheduleOption.Daily, TraceOptions.None, new EventTypeFilter(this.NiveauTracer), this.config.NbOctectsMaxLog);
             this.FaireAvantBoucleGlobale(this.cancellationToken);
             while (this.GetContinuer())
