@@ -294,12 +294,12 @@ namespace BRIDATO.Teledeclaration.Metier.NetEntreprise
             try
             {
 
-                string jet=ObtenirJeton(compte);
+                string jeton=ObtenirJeton(compte);
 
                 // For parameter sheets, the first 9 digits of the current address SIRET are passed
                 // in the id slot. GetDSN uses that slot as the URL suffix for this document type.
-                NomficXml = TypeDocument == TypeDoc.FicheParam ? GetDSN(jet, dDeb, dFin, TypeDocument, repDest, cnxDia.adresseEnCours.sSiret.Substring(0, 9))
-                                  : GetDSN(jet, dDeb, dFin, TypeDocument, repDest);
+                NomficXml = TypeDocument == TypeDoc.FicheParam ? GetDSN(jeton, dDeb, dFin, TypeDocument, repDest, cnxDia.adresseEnCours.sSiret.Substring(0, 9))
+                                  : GetDSN(jeton, dDeb, dFin, TypeDocument, repDest);
                 if (!string.IsNullOrEmpty(NomficXml))
                 {
 

@@ -25,7 +25,7 @@ namespace BRIDATO.Teledeclaration.Metier.Outils
             // Suffix counter: the first candidate has no suffix, then "_1", "_2" and so on are
             // tried until a free name is found.
             int i = 1;
-            string ii = "";
+            string suffixe = "";
             {
                 // Only an exact empty string is replaced; a null name is left as it is.
                 if (fichier == "")
@@ -33,14 +33,14 @@ namespace BRIDATO.Teledeclaration.Metier.Outils
             }
             // The existence check and the later file creation are separate steps, so the name is
             // unique only at the moment of the check.
-            while (File.Exists(Path.Combine(repertoire, fichier + ii + ".xml")))
+            while (File.Exists(Path.Combine(repertoire, fichier + suffixe + ".xml")))
             {
-                ii = "_" + i;
+                suffixe = "_" + i;
                 i++;
             }
             // Example: with "a.xml" and "a_1.xml" present, this returns "a_2.xml" in the same
             // directory.
-            return Path.Combine(repertoire, fichier + ii + ".xml");
+            return Path.Combine(repertoire, fichier + suffixe + ".xml");
         }
 
 
@@ -173,8 +173,8 @@ namespace BRIDATO.Teledeclaration.Metier.Outils
                 File.Delete(fichier);
 
             File.WriteAllBytes(fichier, b);
-            // Despite the .gz name and the method name, the content is opened as a ZIP archive.
-            string s=DecompresseGZIPMultiple(fichier, Repertoire,out fichierPDF);
+            // Despite the .gz name, the content is opened as a ZIP archive.
+            string s=DecompresseZipMultiple(fichier, Repertoire,out fichierPDF);
             // Empty results mean nothing matched, so they are returned as empty and never combined
             // into a path.
             if (s != "")
@@ -219,7 +219,7 @@ namespace BRIDATO.Teledeclaration.Metier.Outils
         /// Extracts every entry of a ZIP archive into the directory and reports the last XML and
         /// the last PDF entry names seen. If several entries share an extension, the last one wins.
         /// </summary>
-        internal string DecompresseGZIPMultiple(string FichierGZIP,string repertoire,out string fichierPDF)
+        internal string DecompresseZipMultiple(string FichierZip,string repertoire,out string fichierPDF)
         {
             fichierPDF = "";
 
@@ -240,7 +240,7 @@ namespace BRIDATO.Teledeclaration.Metier.Outils
             if (!repertoire.EndsWith(Path.DirectorySeparatorChar.ToString()))
                 repertoire += Path.DirectorySeparatorChar;
 
-            using (ZipArchive archive = ZipFile.OpenRead(FichierGZIP))
+            using (ZipArchive archive = ZipFile.OpenRead(FichierZip))
             {
                 foreach (ZipArchiveEntry entry in archive.Entries)
                 {
