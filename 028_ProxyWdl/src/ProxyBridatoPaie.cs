@@ -82,8 +82,8 @@ namespace ProxyWdl
                 outilMysql.SuppressionBase("paie_" + cnx.adresseEnCours.sCode);
                 // Only dashboard entries with origin 3 are looked for, and only the first one
                 // found is deleted.
-                var l = recuperePP_Tbord(3);
-                if (l.Count() > 0) metierPptBord.SupprimePp_tbord(l[0].idId);
+                var entrees = recuperePP_Tbord(3);
+                if (entrees.Count() > 0) metierPptBord.SupprimePp_tbord(entrees[0].idId);
                 return true;
             }
             catch (Exception ex)
