@@ -154,7 +154,7 @@ namespace ProxyWdl
             oracine.fils = null;
             oracine.filsInvisible = null;
             arbreWindev.razArbre();
-            arbreWindev.ajouteBranche("", "Documents", oracine, 2, false);
+            arbreWindev.ajouteBranche("", "Documents", oracine, _TYPE_ARBOGED, false);
             oracine.documents = metierGed.recupereDocuments(tabint, paramPDC.filtreGed);
             if (oracine.documents != null)
             {
@@ -177,7 +177,7 @@ namespace ProxyWdl
                 paramPDC.filtreGed.Criteres = true;
                 oracine = metierGed.recuperePlanDeClassementDossier(adresseencours.idId, paramPDC);
                 arbreWindev.razArbre();
-                arbreWindev.ajouteBranche("", calculLibelleObjet(oracine), oracine, 2, false);
+                arbreWindev.ajouteBranche("", calculLibelleObjet(oracine), oracine, _TYPE_ARBOGED, false);
 
                 transformeArborescenceEnPlat("1", oracine);
                 racine = oracine;
@@ -205,7 +205,7 @@ namespace ProxyWdl
             {
                 foreach (BRIDATOEnrDoc_arbo_adr doc in arboged.documents)
                 {
-                    arbreWindev.ajouteBranche("1", calculLibelleObjet(doc), doc, 1, true);
+                    arbreWindev.ajouteBranche("1", calculLibelleObjet(doc), doc, _TYPE_DOCARBO, true);
                 }
             }
             if (arboged.fils != null)
@@ -223,7 +223,7 @@ namespace ProxyWdl
         {
             if (!paramPDC.bAvecDocuments)
                 return;
-            arbreWindev.triBrancheDeType(1, T => ((BRIDATOEnrDoc_arbo_adr)T.data).oDocument.idId.ToString());
+            arbreWindev.triBrancheDeType(_TYPE_DOCARBO, T => ((BRIDATOEnrDoc_arbo_adr)T.data).oDocument.idId.ToString());
         }
 
         public BRIDATOEnrArboged getListeDossierComplet(Int64 piarbogedid, string psgenre)
@@ -279,18 +279,18 @@ namespace ProxyWdl
                     oarbodoclost.documents = oracine.documentsPerdus;
                     oarbodoclost.iNbDoc = oracine.iNbDocumentsPerdus;
                     oarbodoclost.sLibelle = "Doc. classés sur rubriques non référencées pour le genre " + adresseencours.oGenre.sCode.ToLower();
-                    arbreWindev.ajouteBranche("1", calculLibelleObjet(oarbodoclost), oarbodoclost, 5, false);
+                    arbreWindev.ajouteBranche("1", calculLibelleObjet(oarbodoclost), oarbodoclost, _TYPE_DOCLOST, false);
                 }
                 if (oracine.dossiersEmails != null && oracine.dossiersEmails.Count() > 0)
                 {
                     foreach (BRIDATOGedRacineEmail oemail in oracine.dossiersEmails)
                     {
-                        arbreWindev.ajouteBranche("1", calculLibelleObjet(oemail), oemail, 4, false);
+                        arbreWindev.ajouteBranche("1", calculLibelleObjet(oemail), oemail, _TYPE_EMAIL, false);
                     }
                 }
                 if (oracine.dossieridepot != null)
                 {
-                    arbreWindev.ajouteBranche("1", calculLibelleObjet(oracine.dossieridepot), oracine.dossieridepot, 6, false);
+                    arbreWindev.ajouteBranche("1", calculLibelleObjet(oracine.dossieridepot), oracine.dossieridepot, _TYPE_IDEPOT, false);
                 }
                 racine = oracine;
             }
@@ -318,15 +318,15 @@ namespace ProxyWdl
             string idBranche = "";
             if (arboged.GetType() == typeof(ACDiGedRacine))
             {
-                idBranche = arbreWindev.ajouteBranche(Idparent, calculLibelleObjet(arboged), arboged, 7, false);
+                idBranche = arbreWindev.ajouteBranche(Idparent, calculLibelleObjet(arboged), arboged, _TYPE_IGED, false);
             }
             else if (arboged.GetType() == typeof(BRIDATOArboiGed))
             {
-                idBranche = arbreWindev.ajouteBranche(Idparent, calculLibelleObjet(arboged), arboged, 7, false);
+                idBranche = arbreWindev.ajouteBranche(Idparent, calculLibelleObjet(arboged), arboged, _TYPE_IGED, false);
             }
             else
             {
-                idBranche = arbreWindev.ajouteBranche(Idparent, calculLibelleObjet(arboged), arboged, 2, false);
+                idBranche = arbreWindev.ajouteBranche(Idparent, calculLibelleObjet(arboged), arboged, _TYPE_ARBOGED, false);
             }
             if (arboged.fils != null)
             {
@@ -342,13 +342,13 @@ namespace ProxyWdl
                     for (int idx = arboged.documents.Length - 1; idx >= 0; idx--)
                     {
                         BRIDATOEnrDoc_arbo_adr doc = arboged.documents[idx];
-                        arbreWindev.ajouteBranche(idBranche, calculLibelleObjet(doc), doc, 1, true);
+                        arbreWindev.ajouteBranche(idBranche, calculLibelleObjet(doc), doc, _TYPE_DOCARBO, true);
                     }
                     return;
                 }
                 foreach (BRIDATOEnrDoc_arbo_adr doc in arboged.documents)
                 {
-                    arbreWindev.ajouteBranche(idBranche, calculLibelleObjet(doc), doc, 1, true);
+                    arbreWindev.ajouteBranche(idBranche, calculLibelleObjet(doc), doc, _TYPE_DOCARBO, true);
                 }
             }
         }
@@ -479,7 +479,7 @@ namespace ProxyWdl
 
         private void transformeArborescenceEnArbreCritere(string Idparent, BRIDATOGedPlanDeClassementCritere pdc)
         {
-            string idBranche = arbreWindev.ajouteBranche(Idparent, calculLibelleObjet(pdc), pdc, 3, false);
+            string idBranche = arbreWindev.ajouteBranche(Idparent, calculLibelleObjet(pdc), pdc, _TYPE_PDCCRITERE, false);
             if (pdc.fils != null)
             {
                 foreach (BRIDATOGedPlanDeClassementCritere fils in pdc.fils)
@@ -491,7 +491,7 @@ namespace ProxyWdl
             {
                 foreach (BRIDATOEnrDoc_arbo_adr doc in pdc.documents)
                 {
-                    arbreWindev.ajouteBranche(idBranche, calculLibelleObjet(doc), doc, 1, true);
+                    arbreWindev.ajouteBranche(idBranche, calculLibelleObjet(doc), doc, _TYPE_DOCARBO, true);
                 }
             }
         }
@@ -964,7 +964,7 @@ namespace ProxyWdl
                     branches = arbreWindev.trouveBranches(planDeClassement);
                     foreach (BRIDATOArbreWindev.BRIDATOBrancheArbre branche in branches)
                     {
-                        arbreWindev.ajouteBranche(branche.id, calculLibelleObjet(odaaid), odaaid, 1, true);
+                        arbreWindev.ajouteBranche(branche.id, calculLibelleObjet(odaaid), odaaid, _TYPE_DOCARBO, true);
                     }
                 }
             }
@@ -994,7 +994,7 @@ namespace ProxyWdl
                 branches = arbreWindev.trouveBranches(parent);
                 foreach (BRIDATOArbreWindev.BRIDATOBrancheArbre branche in branches)
                 {
-                    arbreWindev.ajouteBranche(branche.id, calculLibelleObjet(planDeClassement), planDeClassement, 2, false);
+                    arbreWindev.ajouteBranche(branche.id, calculLibelleObjet(planDeClassement), planDeClassement, _TYPE_ARBOGED, false);
                 }
             }
         }
@@ -1009,7 +1009,7 @@ namespace ProxyWdl
                 branches = arbreWindev.trouveBranches(parent);
                 foreach (BRIDATOArbreWindev.BRIDATOBrancheArbre branche in branches)
                 {
-                    arbreWindev.ajouteBranche(branche.id, calculLibelleObjet(planDeClassement), planDeClassement, 3, false);
+                    arbreWindev.ajouteBranche(branche.id, calculLibelleObjet(planDeClassement), planDeClassement, _TYPE_PDCCRITERE, false);
                 }
             }
         }
@@ -1048,7 +1048,7 @@ namespace ProxyWdl
                     branches = arbreWindev.trouveBranches(planDeClassement);
                     foreach (BRIDATOArbreWindev.BRIDATOBrancheArbre branche in branches)
                     {
-                        arbreWindev.ajouteBranche(branche.id, calculLibelleObjet(odaaid), odaaid, 1, true);
+                        arbreWindev.ajouteBranche(branche.id, calculLibelleObjet(odaaid), odaaid, _TYPE_DOCARBO, true);
                     }
                 }
             }
@@ -1128,7 +1128,7 @@ namespace ProxyWdl
             BRIDATOArbreWindev.BRIDATOBrancheArbre branche = arbreWindev.trouveBranche(sid);
             if (branche == null)
                 return "";
-            if (branche.iType == 1)
+            if (branche.iType == _TYPE_DOCARBO)
                 return branche.idParent;
             return sid;
         }
@@ -1363,7 +1363,7 @@ namespace ProxyWdl
                     return null;
                 switch (branche.iType)
                 {
-                    case 2:
+                    case _TYPE_ARBOGED:
                         oarbo = (BRIDATOEnrArboged)branche.data;
                         if (paramPDC.bAvecDocuments && oarbo.documents != null)
                         {
@@ -1373,9 +1373,9 @@ namespace ProxyWdl
                             return tabdocs;
                         }
                         break;
-                    case 1:
+                    case _TYPE_DOCARBO:
                         return tabdocs;
-                    case 3:
+                    case _TYPE_PDCCRITERE:
                         oarbo = ((BRIDATOGedPlanDeClassementCritere)branche.data).arboged;
                         if (((BRIDATOGedPlanDeClassementCritere)branche.data).sCodeCritere == "")
                             return null;
@@ -1387,7 +1387,7 @@ namespace ProxyWdl
                             return tabdocs;
                         }
                         break;
-                    case 5:
+                    case _TYPE_DOCLOST:
                         oarbo = (BRIDATOEnrArboged)branche.data;
                         if (paramPDC.bAvecDocuments && oarbo.documents != null)
                         {
@@ -1403,11 +1403,11 @@ namespace ProxyWdl
                 paramPDC.filtreGed.Criteres = true;
                 switch (branche.iType)
                 {
-                    case 2:
+                    case _TYPE_ARBOGED:
                         tabdocs = metierGed.recupereListeDocument(adresseencours.idId, oarbo, paramPDC.filtreGed, paramPDC.bArchive);
                         ((BRIDATOEnrArboged)branche.data).documents = tabdocs;
                         break;
-                    case 5:
+                    case _TYPE_DOCLOST:
                         tabdocs = metierGed.recupereListeDocumentPerdus(adresseencours.idId, paramPDC);
                         ((BRIDATOEnrArboged)branche.data).documents = tabdocs;
                         ((BRIDATOGedRacine)racine).documentsPerdus = tabdocs;
