@@ -1,7 +1,0 @@
-using BRIDATO.SQL;
-using BRIDATO.Util;
-using ACDSECU.SQL;
-
-namespace BRIDATO.DiaClient.Gestion
-    {
-    }
