@@ -38,7 +38,7 @@ namespace BRIDATO.DiaClient.Gestion
         /// Key column of up to 100 characters; it is compared case-sensitively with the default
         /// codes while the cache is built.
         /// </summary>
-        [BRIDATOAttributRubriqueBdd("TERMI_CODE", (bool)true, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 94, 100)]
+        [BRIDATOAttributRubriqueBdd("TERMI_CODE", true, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 94, 100)]
         private string private_sCode = "";
         public string sCode
         {
@@ -66,7 +66,7 @@ namespace BRIDATO.DiaClient.Gestion
         /// <summary>
         /// Language number; it holds the integer value of a BRIDATOEnumTerminologieLangue.
         /// </summary>
-        [BRIDATOAttributRubriqueBdd("TERMI_I_LANGUE", (bool)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 1, 0)]
+        [BRIDATOAttributRubriqueBdd("TERMI_I_LANGUE", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 1, 0)]
         private int private_iLangue;
         public int iLangue
         {
@@ -84,7 +84,7 @@ namespace BRIDATO.DiaClient.Gestion
         /// <summary>
         /// Singular wording of up to 100 characters, cut without an error.
         /// </summary>
-        [BRIDATOAttributRubriqueBdd("TERMI_SINGULIER", (bool)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 1, 100)]
+        [BRIDATOAttributRubriqueBdd("TERMI_SINGULIER", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 1, 100)]
         private string private_sSingulier = "";
         public string sSingulier
         {
@@ -109,7 +109,7 @@ namespace BRIDATO.DiaClient.Gestion
         /// <summary>
         /// Plural wording of up to 100 characters, cut without an error.
         /// </summary>
-        [BRIDATOAttributRubriqueBdd("TERMI_PLURIEL", (bool)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 1, 100)]
+        [BRIDATOAttributRubriqueBdd("TERMI_PLURIEL", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 1, 100)]
         private string private_sPluriel = "";
         public string sPluriel
         {

@@ -37,7 +37,7 @@ namespace BRIDATO.DiaClient.Gestion
         /// <summary>
         /// Key column of up to 100 characters; the table cache upper-cases it to build its keys.
         /// </summary>
-        [BRIDATOAttributRubriqueBdd("TERMI_CODE", (bool)true, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 94, 100)]
+        [BRIDATOAttributRubriqueBdd("TERMI_CODE", true, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 94, 100)]
         private string private_sCode = "";
         public string sCode
         {
@@ -64,7 +64,7 @@ namespace BRIDATO.DiaClient.Gestion
         /// <summary>
         /// Language number; the cache query selects rows on this column.
         /// </summary>
-        [BRIDATOAttributRubriqueBdd("TERMI_I_LANGUE", (bool)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 1, 0)]
+        [BRIDATOAttributRubriqueBdd("TERMI_I_LANGUE", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 1, 0)]
         private int private_iLangue;
         public int iLangue
         {
@@ -82,7 +82,7 @@ namespace BRIDATO.DiaClient.Gestion
         /// <summary>
         /// Fallback singular, used when no custom row has the same code.
         /// </summary>
-        [BRIDATOAttributRubriqueBdd("TERMI_SINGULIER", (bool)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 1, 100)]
+        [BRIDATOAttributRubriqueBdd("TERMI_SINGULIER", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 1, 100)]
         private string private_sSingulier = "";
         public string sSingulier
         {
@@ -108,7 +108,7 @@ namespace BRIDATO.DiaClient.Gestion
         /// <summary>
         /// Fallback plural, used when no custom row has the same code.
         /// </summary>
-        [BRIDATOAttributRubriqueBdd("TERMI_PLURIEL", (bool)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 1, 100)]
+        [BRIDATOAttributRubriqueBdd("TERMI_PLURIEL", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 1, 100)]
         private string private_sPluriel = "";
         public string sPluriel
         {

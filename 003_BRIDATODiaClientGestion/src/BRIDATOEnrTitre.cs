@@ -48,7 +48,7 @@ namespace BRIDATO.DiaClient.Gestion
         /// <summary>
         /// Key column limited to 10 characters.
         /// </summary>
-        [BRIDATOAttributRubriqueBdd("TITRE_CODE", (bool)true, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 94, 10)]
+        [BRIDATOAttributRubriqueBdd("TITRE_CODE", true, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 94, 10)]
         private string private_sCode = "";
         public string sCode
         {
@@ -75,7 +75,7 @@ namespace BRIDATO.DiaClient.Gestion
         /// <summary>
         /// Short form of up to 30 characters, cut without an error.
         /// </summary>
-        [BRIDATOAttributRubriqueBdd("TITRE_COURT", (bool)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 94, 30)]
+        [BRIDATOAttributRubriqueBdd("TITRE_COURT", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 94, 30)]
         private string private_sCourt = "";
         public string sCourt
         {
@@ -100,7 +100,7 @@ namespace BRIDATO.DiaClient.Gestion
         /// <summary>
         /// Long form of up to 50 characters, cut without an error.
         /// </summary>
-        [BRIDATOAttributRubriqueBdd("TITRE_LONG", (bool)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 94, 50)]
+        [BRIDATOAttributRubriqueBdd("TITRE_LONG", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 94, 50)]
         private string private_sLong = "";
         public string sLong
         {
@@ -125,7 +125,7 @@ namespace BRIDATO.DiaClient.Gestion
         /// <summary>
         /// The two flags are independent; nothing here stops both from being true or both false.
         /// </summary>
-        [BRIDATOAttributRubriqueBdd("TITRE_B_PHYSIQUE", (bool)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 1, 0)]
+        [BRIDATOAttributRubriqueBdd("TITRE_B_PHYSIQUE", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 1, 0)]
         private bool private_bPhysique;
         public bool bPhysique
         {
@@ -139,7 +139,7 @@ namespace BRIDATO.DiaClient.Gestion
                 }
             }
         }
-        [BRIDATOAttributRubriqueBdd("TITRE_B_MORAL", (bool)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 1, 0)]
+        [BRIDATOAttributRubriqueBdd("TITRE_B_MORAL", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 1, 0)]
         private bool private_bMoral;
         public bool bMoral
         {

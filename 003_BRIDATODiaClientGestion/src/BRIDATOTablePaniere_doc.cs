@@ -176,7 +176,7 @@ namespace BRIDATO.DiaClient.Gestion
                     // removed first.
                     FileInfo fo = new FileInfo((BRIDATOFile.getRepertoireTemporaire()?.ToString() + "\\" + Path.GetFileNameWithoutExtension(fi.FullName) + ".pdf"));
                     if (fo.Exists) fo.Delete();
-                    BRIDATOEzTWAIN.ConversionResult cr = et.Convert(fiFile, fo, (int)100, BRIDATOEzTWAIN.ConversionType.MULTIPAGE_PDF);
+                    BRIDATOEzTWAIN.ConversionResult cr = et.Convert(fiFile, fo, 100, BRIDATOEzTWAIN.ConversionType.MULTIPAGE_PDF);
                     if (cr != BRIDATOEzTWAIN.ConversionResult.Success)
                     {
                         BRIDATOLog.Log(BRIDATOChaine.getEnumDescription(cr));
