@@ -180,7 +180,7 @@ namespace BRIDATO.ICompte.Gestion.Commun.C_Compta
             // before the base delete.
             if (!(clePrimaire is Int32))
             {
-                var tmp = SelectUnEnregistrement(clePrimaire);
+                SelectUnEnregistrement(clePrimaire);
             }
             return base.DeleteEnregistrement(clePrimaire);
         }

@@ -134,7 +134,7 @@ namespace BRIDATO.ICompte.Gestion.Commun.C_Compta
             // For keys that are not strings, the row is selected before the base delete.
             if (!(clePrimaire is string))
             {
-                var tmp = SelectUnEnregistrement(clePrimaire);
+                SelectUnEnregistrement(clePrimaire);
             }
             return base.DeleteEnregistrement(clePrimaire);
         }

@@ -96,7 +96,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
 
 			// An Id of 0 means a new row, so a fresh record is built. Any other Id loads the
 			// stored row so that only the changed fields are logged on it.
-			var tmpenr = (entite.Id == 0) ? ((BRIDATOEnrDocument_compte)new BRIDATOEnrDocument_compte()) : (SelectUnEnregistrement(entite.Id));
+			var tmpenr = (entite.Id == 0) ? (new BRIDATOEnrDocument_compte()) : (SelectUnEnregistrement(entite.Id));
 			if (tmpenr == null) 
 			{
 				// A positive Id with no matching row is an error. A negative Id with no matching

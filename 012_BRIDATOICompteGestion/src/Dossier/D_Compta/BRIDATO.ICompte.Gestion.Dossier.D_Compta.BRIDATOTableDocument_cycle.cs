@@ -86,7 +86,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
 
 			// An Id of 0 means a new record. Any other Id reloads the stored row so that only real
 			// changes are logged.
-			var tmpenr = (entite.Id == 0) ? ((BRIDATOEnrDocument_cycle)new BRIDATOEnrDocument_cycle()) : (SelectUnEnregistrement(entite.Id));
+			var tmpenr = (entite.Id == 0) ? (new BRIDATOEnrDocument_cycle()) : (SelectUnEnregistrement(entite.Id));
 			if (tmpenr == null) 
 			{
 				// A positive missing Id throws. A negative missing Id is treated as a new record.

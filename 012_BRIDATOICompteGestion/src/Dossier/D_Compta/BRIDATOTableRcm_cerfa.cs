@@ -112,8 +112,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
 
 		public RcmCerfa[] SauvegardeEnregistrements(IEnumerable<RcmCerfa> entites)
 		{
-		    var temp = EntiteToEnr(entites);
-			return EnrsToEntites(base.SauvegardeEnregistrements(temp));
+			return EnrsToEntites(base.SauvegardeEnregistrements(EntiteToEnr(entites)));
 		}
 
 		public RcmCerfa SelectUneEntite(object clePrimaire)

@@ -132,8 +132,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
 
 		public RecoTiers[] SauvegardeEnregistrements(IEnumerable<RecoTiers> entites)
 		{
-		    var temp = EntiteToEnr(entites);
-			return EnrsToEntites(base.SauvegardeEnregistrements(temp));
+			return EnrsToEntites(base.SauvegardeEnregistrements(EntiteToEnr(entites)));
 		}
 
 		public RecoTiers SelectUneEntite(object clePrimaire)

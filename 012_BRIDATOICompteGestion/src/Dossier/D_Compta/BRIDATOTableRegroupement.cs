@@ -104,8 +104,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
 
 		public Regroupement[] SauvegardeEnregistrements(IEnumerable<Regroupement> entites)
 		{
-		    var temp = EntiteToEnr(entites);
-			return EnrsToEntites(base.SauvegardeEnregistrements(temp));
+			return EnrsToEntites(base.SauvegardeEnregistrements(EntiteToEnr(entites)));
 		}
 
 		public Regroupement SelectUneEntite(object clePrimaire)
