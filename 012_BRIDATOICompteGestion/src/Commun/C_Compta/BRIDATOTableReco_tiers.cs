@@ -160,14 +160,14 @@ namespace BRIDATO.ICompte.Gestion.Commun.C_Compta
 			{
 				return new BRIDATOEnrReco_tiers[0];
 			}
-			string tmp = "";
+			string listeIds = "";
 			foreach (int id in idsLies)
 			{
-				tmp += "," + id.ToString();
+				listeIds += "," + id.ToString();
 			}
 			// Substring(1) drops the leading comma, e.g. ids 3 and 7 give "3,7" and the condition
 			// "(TIER_CODE IN (3,7))" with the mapped column name.
-			SQLSelectEnregistrements(string.Format("({0} IN ({1}))", typeof(BRIDATOEnrReco_tiers).ChampPourRequete("iTierCode"), tmp.Substring(1)),"","");
+			SQLSelectEnregistrements(string.Format("({0} IN ({1}))", typeof(BRIDATOEnrReco_tiers).ChampPourRequete("iTierCode"), listeIds.Substring(1)),"","");
 			return enregistrements;
 		}
 
@@ -234,12 +234,12 @@ namespace BRIDATO.ICompte.Gestion.Commun.C_Compta
 			{
 				return true;
 			}
-			string tmp = "";
+			string listeIds = "";
 			foreach (int id in idsLies)
 			{
-				tmp += "," + id.ToString();
+				listeIds += "," + id.ToString();
 			}
-			return DeleteEnregistrements(string.Format("({0} IN ({1}))", typeof(BRIDATOEnrReco_tiers).ChampPourRequete("iTierCode"), tmp.Substring(1)));
+			return DeleteEnregistrements(string.Format("({0} IN ({1}))", typeof(BRIDATOEnrReco_tiers).ChampPourRequete("iTierCode"), listeIds.Substring(1)));
 		}
 
 	};

@@ -215,14 +215,14 @@ namespace BRIDATO.ICompte.Gestion.Commun.C_Compta
 			{
 				return new BRIDATOEnrTiers[0];
 			}
-			string tmp = "";
+			string listeIds = "";
 			foreach (int id in idsLies)
 			{
-				tmp += "," + id.ToString();
+				listeIds += "," + id.ToString();
 			}
 			// Substring(1) drops the leading comma, e.g. bank codes 2 and 5 give "(col IN (2,5))"
 			// with the mapped column name.
-			SQLSelectEnregistrements(string.Format("({0} IN ({1}))", typeof(BRIDATOEnrTiers).ChampPourRequete("iBqeCode"), tmp.Substring(1)),"","");
+			SQLSelectEnregistrements(string.Format("({0} IN ({1}))", typeof(BRIDATOEnrTiers).ChampPourRequete("iBqeCode"), listeIds.Substring(1)),"","");
 			return enregistrements;
 		}
 			public Tiers[] SelectEntitesParBqeCode(IEnumerable<int> idLies)
@@ -316,12 +316,12 @@ namespace BRIDATO.ICompte.Gestion.Commun.C_Compta
 			{
 				return true;
 			}
-			string tmp = "";
+			string listeIds = "";
 			foreach (int id in idsLies)
 			{
-				tmp += "," + id.ToString();
+				listeIds += "," + id.ToString();
 			}
-			return DeleteEnregistrements(string.Format("({0} IN ({1}))", typeof(BRIDATOEnrTiers).ChampPourRequete("iBqeCode"), tmp.Substring(1)));
+			return DeleteEnregistrements(string.Format("({0} IN ({1}))", typeof(BRIDATOEnrTiers).ChampPourRequete("iBqeCode"), listeIds.Substring(1)));
 		}
 
 	};
