@@ -197,8 +197,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
 		{
 			BRIDATOEnrModele enr = SelectUnEnregistrement(clePrimaire);
 
-			Modele entite = EnrToEntite(enr);
-			return entite;
+			return EnrToEntite(enr);
 		}
 
 		#endregion

@@ -163,8 +163,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
 		{
 			BRIDATOEnrNote_controle_bal enr = SelectUnEnregistrement(clePrimaire);
 
-			NoteControleBal entite = EnrToEntite(enr);
-			return entite;
+			return EnrToEntite(enr);
 		}
 
 		#endregion

@@ -183,8 +183,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
 		{
 			BRIDATOEnrNotes_cycle enr = SelectUnEnregistrement(clePrimaire);
 
-			NotesCycle entite = EnrToEntite(enr);
-			return entite;
+			return EnrToEntite(enr);
 		}
 
 		#endregion

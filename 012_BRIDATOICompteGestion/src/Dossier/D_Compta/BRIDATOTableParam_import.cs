@@ -122,8 +122,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
         public ParamImport[] SauvegardeEnregistrements(IEnumerable<ParamImport> entites)
         {
             BRIDATOEnrParam_import[] enrs = EntiteToEnr(entites);
-            var enrs2 = base.SauvegardeEnregistrements(enrs);
-            return EnrsToEntites(enrs2);
+            return EnrsToEntites(base.SauvegardeEnregistrements(enrs));
         }
 
         public ParamImport SelectUneEntite(Object clePrimaire)
