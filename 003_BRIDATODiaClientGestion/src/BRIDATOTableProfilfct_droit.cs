@@ -135,15 +135,15 @@ namespace BRIDATO.DiaClient.Gestion
                             {
                                 BRIDATOEnrProfilfct_droit oEnrLimitation = new BRIDATOEnrProfilfct_droit();
                                 oEnrLimitation.oDroit_fonctionnel = limitation.oDroit_fonctionnel;
-                                oEnrLimitation.iType = 1;
+                                oEnrLimitation.iType = (int)BRIDATOEnumSecuriteTableType.Ajout;
                                 limitationsCollabEnCours.Add(oEnrLimitation);
                                 oEnrLimitation = new BRIDATOEnrProfilfct_droit();
                                 oEnrLimitation.oDroit_fonctionnel = limitation.oDroit_fonctionnel;
-                                oEnrLimitation.iType = 2;
+                                oEnrLimitation.iType = (int)BRIDATOEnumSecuriteTableType.Suppression;
                                 limitationsCollabEnCours.Add(oEnrLimitation);
                                 oEnrLimitation = new BRIDATOEnrProfilfct_droit();
                                 oEnrLimitation.oDroit_fonctionnel = limitation.oDroit_fonctionnel;
-                                oEnrLimitation.iType = 3;
+                                oEnrLimitation.iType = (int)BRIDATOEnumSecuriteTableType.Modification;
                                 limitationsCollabEnCours.Add(oEnrLimitation);
                             }
                             else
