@@ -86,8 +86,7 @@ namespace BRIDATO.DiaClient.Gestion
         internal bool isSecurise(string myFctSec)
         {
             initialiseSecurite();
-            string Securite = myFctSec;
-            return !string.IsNullOrEmpty((from T in this.limitationsCollabEnCours where T.oDroit_fonctionnel.iType < 5 && T.oDroit_fonctionnel.sCode == Securite select T.oDroit_fonctionnel.sCode).FirstOrDefault());
+            return !string.IsNullOrEmpty((from T in this.limitationsCollabEnCours where T.oDroit_fonctionnel.iType < 5 && T.oDroit_fonctionnel.sCode == myFctSec select T.oDroit_fonctionnel.sCode).FirstOrDefault());
         }
 
 
