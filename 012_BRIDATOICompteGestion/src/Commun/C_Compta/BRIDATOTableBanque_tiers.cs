@@ -278,7 +278,7 @@ namespace BRIDATO.ICompte.Gestion.Commun.C_Compta
         /// <returns>la liste des enregistrements</returns>
         public BRIDATOEnrBanque_tiers[] SelectEnrsParTierCode(IEnumerable<int> idsLies)
         {
-            // Without this guard, Substring(1) on an empty tmpIds would throw. An empty list
+            // Without this guard, Substring(1) on an empty listeIds would throw. An empty list
             // therefore returns an empty array without querying the database.
             if (idsLies == null || idsLies.Count() == 0)
             {
@@ -287,14 +287,14 @@ namespace BRIDATO.ICompte.Gestion.Commun.C_Compta
 
             // Builds ",3,7" for the ids {3, 7}; Substring(1) then drops the leading comma to give
             // "3,7" for the IN list. Duplicate ids are passed through unchanged.
-            string tmpIds = "";
-            foreach (int tmpId in idsLies)
+            string listeIds = "";
+            foreach (int id in idsLies)
             {
-                tmpIds += "," + tmpId.ToString();
+                listeIds += "," + id.ToString();
             }
 
             // No chunking is done, so a very large id list produces one long IN clause.
-            this.SQLSelectEnregistrements($"({typeof(BRIDATOEnrBanque_tiers).ChampPourRequete("iTierCode")} IN ({tmpIds.Substring(1)}))");
+            this.SQLSelectEnregistrements($"({typeof(BRIDATOEnrBanque_tiers).ChampPourRequete("iTierCode")} IN ({listeIds.Substring(1)}))");
             return base.enregistrements;
         }
 		
@@ -427,13 +427,13 @@ namespace BRIDATO.ICompte.Gestion.Commun.C_Compta
             }
 
             // The same comma building as the select: {3, 7} becomes "3,7".
-            string tmpIds = "";
-            foreach (int tmpId in idsLies)
+            string listeIds = "";
+            foreach (int id in idsLies)
             {
-                tmpIds += "," + tmpId.ToString();
+                listeIds += "," + id.ToString();
             }
 
-            return DeleteEnregistrements($"({typeof(BRIDATOEnrBanque_tiers).ChampPourRequete("iTierCode")} IN ({tmpIds.Substring(1)}))");
+            return DeleteEnregistrements($"({typeof(BRIDATOEnrBanque_tiers).ChampPourRequete("iTierCode")} IN ({listeIds.Substring(1)}))");
         }
         #endregion
     }

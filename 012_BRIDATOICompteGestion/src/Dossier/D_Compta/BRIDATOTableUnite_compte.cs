@@ -154,14 +154,14 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
             {
                 return new BRIDATOEnrUnite_compte[0];
             }
-            string str = "";
-            foreach (string str2 in idsLies)
+            string listeCodes = "";
+            foreach (string code in idsLies)
             {
                 // Builds ", 'a', 'b'"; Substring(1) below drops only the leading comma, leaving "
                 // 'a', 'b'".
-                str = str + ", '" + EchappeTexte(str2.ToString()) + "'";
+                listeCodes = listeCodes + ", '" + EchappeTexte(code.ToString()) + "'";
             }
-            base.SQLSelectEnregistrements($"({typeof(BRIDATOEnrUnite_compte).ChampPourRequete("sUnCode")} IN ({str.Substring(1)}))", "", "");
+            base.SQLSelectEnregistrements($"({typeof(BRIDATOEnrUnite_compte).ChampPourRequete("sUnCode")} IN ({listeCodes.Substring(1)}))", "", "");
             return this.enregistrements;
         }
 
@@ -225,12 +225,12 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
             {
                 return true;
             }
-            string str = "";
-            foreach (string str2 in idsLies)
+            string listeCodes = "";
+            foreach (string code in idsLies)
             {
-                str = str + ", '" + EchappeTexte(str2.ToString()) + "'";
+                listeCodes = listeCodes + ", '" + EchappeTexte(code.ToString()) + "'";
             }
-            return this.DeleteEnregistrements($"({typeof(BRIDATOEnrUnite_compte).ChampPourRequete("sUnCode")} IN ({str.Substring(1)}))");
+            return this.DeleteEnregistrements($"({typeof(BRIDATOEnrUnite_compte).ChampPourRequete("sUnCode")} IN ({listeCodes.Substring(1)}))");
         }
     }
 }
