@@ -56,19 +56,19 @@ namespace BRIDATO.DiaClient.Gestion
 			// filtre is dereferenced here, before the null check below.
 			string[] tabperiode = CalculPeriode(BRIDATO.Util.BRIDATODate.DateTimeVersDateChaine(filtre.debut, BRIDATODate.Format.AAAAMM), BRIDATO.Util.BRIDATODate.DateTimeVersDateChaine(filtre.fin, BRIDATODate.Format.AAAAMM),filtre.type);
 
-            string s1 = outilSQL.construitConditionIn(tabperiode ,"AVCPRODADR_AAAAMM");
+            string condition = outilSQL.construitConditionIn(tabperiode ,"AVCPRODADR_AAAAMM");
 
 
 			if (filtre != null)
-				s1 += filtre.getConditionSQL(cnx);
+				condition += filtre.getConditionSQL(cnx);
 
 			// "1" leaves the condition always true when every type is requested.
-			string iType = "1";
+			string conditionType = "1";
             if(filtre.type != BRIDATOEnumAvcTypeProduction.TOUS)
-            iType = "AVCPRODFAM_I_TYPE=" + outilSQL.Quote(Convert.ToInt16(filtre.type).ToString());
+            conditionType = "AVCPRODFAM_I_TYPE=" + outilSQL.Quote(Convert.ToInt16(filtre.type).ToString());
 
-			SQLSelectEnregistrements("( "+ s1 + " ) AND "
-				+ outilSQL.construitConditionIn(filtre.tabadrid, "ADR_ID")  + " AND " + iType
+			SQLSelectEnregistrements("( "+ condition + " ) AND "
+				+ outilSQL.construitConditionIn(filtre.tabadrid, "ADR_ID")  + " AND " + conditionType
                 ,
 				"AVCPRODFAM_I_ORDRE, AVCPROD_I_ORDRE");
 
