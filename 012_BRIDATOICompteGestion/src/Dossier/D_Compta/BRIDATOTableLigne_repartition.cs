@@ -62,7 +62,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
 
 		#endregion
 		#region Méthodes publiques
-		public LigneRepartition[] Entites { get { return EnrsToEntites((BRIDATOEnrLigne_repartition[]) this.enregistrements); } }
+		public LigneRepartition[] Entites { get { return EnrsToEntites(this.enregistrements); } }
 
 
 		// Entites En Enr...

@@ -153,7 +153,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
 
 			// A zero id means a new record; any other id must already exist so that fields not
 			// copied from the entity keep their stored values.
-			BRIDATOEnrTiers enreg = entite.Id == 0 ? new BRIDATOEnrTiers() : SelectUnEnregistrement(entite.Id) as BRIDATOEnrTiers;
+			BRIDATOEnrTiers enreg = entite.Id == 0 ? new BRIDATOEnrTiers() : SelectUnEnregistrement(entite.Id);
 			if (enreg == null)
 			{
 				// A positive id with no stored record is an error rather than a silent insert; a
@@ -401,7 +401,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
 			}
 			else
 			{
-				BRIDATOEnrTiers enreg = SelectUnEnregistrement(clePrimaire) as BRIDATOEnrTiers;
+				BRIDATOEnrTiers enreg = SelectUnEnregistrement(clePrimaire);
 				if (enreg != null)
 				{
 					SupprimerEnregistrementsLies(enreg.iId);

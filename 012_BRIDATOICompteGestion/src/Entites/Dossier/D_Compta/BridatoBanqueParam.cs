@@ -91,7 +91,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
                 // Null or empty clears the amount; anything else is read with the invariant
                 // culture first, then with the current culture, and no equality check runs
                 // before storing.
-                this._Mt = ((Nullable<double>)(System.String.IsNullOrEmpty(value) ? (new Nullable<double>()) : ParseMt(value)));
+                this._Mt = System.String.IsNullOrEmpty(value) ? (new Nullable<double>()) : ParseMt(value);
                 return;
             }
         }

@@ -36,7 +36,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 				// For strings, == compares by value, so an equal but distinct instance does not
 				// replace the stored reference.
 				if (_Id == value) return;
-				_Id = (int)value;
+				_Id = value;
 			}
 		}
 
@@ -51,7 +51,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Rs == value) return;
-				_Rs = (string)value;
+				_Rs = value;
 			}
 		}
 
@@ -63,7 +63,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_NumVoie == value) return;
-				_NumVoie = (string)value;
+				_NumVoie = value;
 			}
 		}
 
@@ -75,7 +75,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_NatVoie == value) return;
-				_NatVoie = (string)value;
+				_NatVoie = value;
 			}
 		}
 
@@ -87,7 +87,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Hameau == value) return;
-				_Hameau = (string)value;
+				_Hameau = value;
 			}
 		}
 
@@ -99,7 +99,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Cplt == value) return;
-				_Cplt = (string)value;
+				_Cplt = value;
 			}
 		}
 
@@ -111,7 +111,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Postal == value) return;
-				_Postal = (string)value;
+				_Postal = value;
 			}
 		}
 
@@ -123,7 +123,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Bureau == value) return;
-				_Bureau = (string)value;
+				_Bureau = value;
 			}
 		}
 
@@ -135,7 +135,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Tel == value) return;
-				_Tel = (string)value;
+				_Tel = value;
 			}
 		}
 
@@ -147,7 +147,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Fax == value) return;
-				_Fax = (string)value;
+				_Fax = value;
 			}
 		}
 
@@ -163,7 +163,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Insee == value) return;
-				_Insee = (string)value;
+				_Insee = value;
 			}
 		}
 
@@ -175,7 +175,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Siren == value) return;
-				_Siren = (string)value;
+				_Siren = value;
 			}
 		}
 
@@ -187,7 +187,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Nic == value) return;
-				_Nic = (string)value;
+				_Nic = value;
 			}
 		}
 
@@ -199,7 +199,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Ape == value) return;
-				_Ape = (string)value;
+				_Ape = value;
 			}
 		}
 
@@ -211,7 +211,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Cee == value) return;
-				_Cee = (string)value;
+				_Cee = value;
 			}
 		}
 
@@ -223,7 +223,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Frp == value) return;
-				_Frp = (string)value;
+				_Frp = value;
 			}
 		}
 
@@ -235,7 +235,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Cdi == value) return;
-				_Cdi = (string)value;
+				_Cdi = value;
 			}
 		}
 
@@ -247,7 +247,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Ref == value) return;
-				_Ref = (string)value;
+				_Ref = value;
 			}
 		}
 
@@ -259,7 +259,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Regl == value) return;
-				_Regl = (string)value;
+				_Regl = value;
 			}
 		}
 
@@ -275,7 +275,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_BqeCode == value) return;
-				_BqeCode = (int)value;
+				_BqeCode = value;
 			}
 		}
 
@@ -287,7 +287,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_CptCode == value) return;
-				_CptCode = (string)value;
+				_CptCode = value;
 			}
 		}
 
@@ -299,7 +299,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Profession == value) return;
-				_Profession = (string)value;
+				_Profession = value;
 			}
 		}
 
@@ -311,7 +311,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Prenom == value) return;
-				_Prenom = (string)value;
+				_Prenom = value;
 			}
 		}
 
@@ -323,7 +323,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_AdrEmail == value) return;
-				_AdrEmail = (string)value;
+				_AdrEmail = value;
 			}
 		}
 
@@ -335,7 +335,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Pays == value) return;
-				_Pays = (string)value;
+				_Pays = value;
 			}
 		}
 
@@ -347,7 +347,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_ZoneOcr == value) return;
-				_ZoneOcr = (string)value;
+				_ZoneOcr = value;
 			}
 		}
 
@@ -359,7 +359,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Titre == value) return;
-				_Titre = (string)value;
+				_Titre = value;
 			}
 		}
 

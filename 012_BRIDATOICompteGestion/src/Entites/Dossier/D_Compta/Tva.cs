@@ -36,7 +36,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Code == value) return;
-				_Code = (string)value;
+				_Code = value;
 			}
 		}
 
@@ -51,7 +51,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_DateValidite == value) return;
-				_DateValidite = (System.DateTime)value;
+				_DateValidite = value;
 			}
 		}
 
@@ -63,7 +63,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Lib == value) return;
-				_Lib = (string)value;
+				_Lib = value;
 			}
 		}
 
@@ -78,7 +78,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Taux == value) return;
-				_Taux = (double?)value;
+				_Taux = value;
 			}
 		}
 	    [global::System.Runtime.Serialization.DataMemberAttribute(Name = "tauxStr")]
@@ -108,7 +108,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Ca3Ded == value) return;
-				_Ca3Ded = (string)value;
+				_Ca3Ded = value;
 			}
 		}
 
@@ -120,7 +120,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Ca12Ded == value) return;
-				_Ca12Ded = (string)value;
+				_Ca12Ded = value;
 			}
 		}
 
@@ -132,7 +132,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Ca3Col == value) return;
-				_Ca3Col = (string)value;
+				_Ca3Col = value;
 			}
 		}
 
@@ -144,7 +144,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Ca12Col == value) return;
-				_Ca12Col = (string)value;
+				_Ca12Col = value;
 			}
 		}
 
@@ -156,7 +156,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_CptDeductible == value) return;
-				_CptDeductible = (string)value;
+				_CptDeductible = value;
 			}
 		}
 
@@ -168,7 +168,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_CptCollectee == value) return;
-				_CptCollectee = (string)value;
+				_CptCollectee = value;
 			}
 		}
 
@@ -180,7 +180,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Id == value) return;
-				_Id = (int)value;
+				_Id = value;
 			}
 		}
 
@@ -192,7 +192,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_ColOgbic03 == value) return;
-				_ColOgbic03 = (string)value;
+				_ColOgbic03 = value;
 			}
 		}
 

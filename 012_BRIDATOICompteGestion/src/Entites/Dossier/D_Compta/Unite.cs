@@ -18,7 +18,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Id == value) return;
-				_Id = (string)value;
+				_Id = value;
 			}
 		}
 
@@ -30,7 +30,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Lib == value) return;
-				_Lib = (string)value;
+				_Lib = value;
 			}
 		}
 
@@ -45,7 +45,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Dec == value) return;
-				_Dec = (int)value;
+				_Dec = value;
 			}
 		}
 
@@ -61,7 +61,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Minqte == value) return;
-				_Minqte = (double)value;
+				_Minqte = value;
 			}
 		}
 
@@ -73,7 +73,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Maxqte == value) return;
-				_Maxqte = (double)value;
+				_Maxqte = value;
 			}
 		}
 
@@ -85,7 +85,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Minprixuni == value) return;
-				_Minprixuni = (double)value;
+				_Minprixuni = value;
 			}
 		}
 
@@ -97,7 +97,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Maxprixuni == value) return;
-				_Maxprixuni = (double)value;
+				_Maxprixuni = value;
 			}
 		}
 

@@ -19,7 +19,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_CptCode == value) return;
-				_CptCode = (string)value;
+				_CptCode = value;
 			}
 		}
 
@@ -31,7 +31,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_UnCode == value) return;
-				_UnCode = (string)value;
+				_UnCode = value;
 			}
 		}
 
@@ -46,7 +46,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_UcNumQte == value) return;
-				_UcNumQte = (int)value;
+				_UcNumQte = value;
 			}
 		}
 

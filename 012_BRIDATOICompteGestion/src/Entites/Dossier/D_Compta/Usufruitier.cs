@@ -21,7 +21,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Id == value) return;
-				_Id = (int)value;
+				_Id = value;
 			}
 		}
 
@@ -37,7 +37,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_CodeNupro == value) return;
-				_CodeNupro = (int)value;
+				_CodeNupro = value;
 			}
 		}
 
@@ -49,7 +49,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_AssCode == value) return;
-				_AssCode = (int)value;
+				_AssCode = value;
 			}
 		}
 
@@ -61,7 +61,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Titre == value) return;
-				_Titre = (string)value;
+				_Titre = value;
 			}
 		}
 
@@ -73,7 +73,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Nom == value) return;
-				_Nom = (string)value;
+				_Nom = value;
 			}
 		}
 
@@ -85,7 +85,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Prenom == value) return;
-				_Prenom = (string)value;
+				_Prenom = value;
 			}
 		}
 
@@ -97,7 +97,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Siret == value) return;
-				_Siret = (string)value;
+				_Siret = value;
 			}
 		}
 
@@ -109,7 +109,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_ComnCode == value) return;
-				_ComnCode = (string)value;
+				_ComnCode = value;
 			}
 		}
 
@@ -121,7 +121,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Comn == value) return;
-				_Comn = (string)value;
+				_Comn = value;
 			}
 		}
 
@@ -133,7 +133,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Paysn == value) return;
-				_Paysn = (string)value;
+				_Paysn = value;
 			}
 		}
 
@@ -149,7 +149,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_NumDeb == value) return;
-				_NumDeb = (int)value;
+				_NumDeb = value;
 			}
 		}
 
@@ -161,7 +161,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_AdresseDeb == value) return;
-				_AdresseDeb = (string)value;
+				_AdresseDeb = value;
 			}
 		}
 
@@ -173,7 +173,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_CpltDeb == value) return;
-				_CpltDeb = (string)value;
+				_CpltDeb = value;
 			}
 		}
 
@@ -185,7 +185,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_CpDeb == value) return;
-				_CpDeb = (string)value;
+				_CpDeb = value;
 			}
 		}
 
@@ -197,7 +197,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_VilleDeb == value) return;
-				_VilleDeb = (string)value;
+				_VilleDeb = value;
 			}
 		}
 
@@ -209,7 +209,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_PaysDeb == value) return;
-				_PaysDeb = (string)value;
+				_PaysDeb = value;
 			}
 		}
 
@@ -221,7 +221,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_NumFin == value) return;
-				_NumFin = (int)value;
+				_NumFin = value;
 			}
 		}
 
@@ -233,7 +233,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_AdresseFin == value) return;
-				_AdresseFin = (string)value;
+				_AdresseFin = value;
 			}
 		}
 
@@ -245,7 +245,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_CpltFin == value) return;
-				_CpltFin = (string)value;
+				_CpltFin = value;
 			}
 		}
 
@@ -257,7 +257,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_CpFin == value) return;
-				_CpFin = (string)value;
+				_CpFin = value;
 			}
 		}
 
@@ -269,7 +269,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_VilleFin == value) return;
-				_VilleFin = (string)value;
+				_VilleFin = value;
 			}
 		}
 
@@ -281,7 +281,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_PaysFin == value) return;
-				_PaysFin = (string)value;
+				_PaysFin = value;
 			}
 		}
 
@@ -296,7 +296,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Nbpart == value) return;
-				_Nbpart = (double)value;
+				_Nbpart = value;
 			}
 		}
 
@@ -312,7 +312,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Datn == value) return;
-				_Datn = (System.DateTime)value;
+				_Datn = value;
 			}
 		}
 
@@ -327,7 +327,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Morale == value) return;
-				_Morale = (bool)value;
+				_Morale = value;
 			}
 		}
 
@@ -339,7 +339,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Nomjf == value) return;
-				_Nomjf = (string)value;
+				_Nomjf = value;
 			}
 		}
 
@@ -351,7 +351,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Depn == value) return;
-				_Depn = (string)value;
+				_Depn = value;
 			}
 		}
 

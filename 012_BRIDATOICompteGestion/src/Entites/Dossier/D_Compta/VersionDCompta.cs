@@ -19,7 +19,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Id == value) return;
-				_Id = (int)value;
+				_Id = value;
 			}
 		}
 

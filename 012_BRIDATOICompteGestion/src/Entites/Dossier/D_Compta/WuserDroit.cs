@@ -20,7 +20,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Id == value) return;
-				_Id = (int)value;
+				_Id = value;
 			}
 		}
 
@@ -32,7 +32,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_WuserId == value) return;
-				_WuserId = (Int64)value;
+				_WuserId = value;
 			}
 		}
 
@@ -44,7 +44,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_Code == value) return;
-				_Code = (string)value;
+				_Code = value;
 			}
 		}
 
@@ -60,7 +60,7 @@ namespace BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta
 			set
 			{
 				if (_IType == value) return;
-				_IType = (int)value;
+				_IType = value;
 			}
 		}
 
