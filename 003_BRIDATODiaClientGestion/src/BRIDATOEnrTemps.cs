@@ -45,7 +45,7 @@ namespace BRIDATO.DiaClient.Gestion
         /// Key column of the entry; the second attribute argument is true only on key columns in
         /// these files.
         /// </summary>
-        [BRIDATOAttributRubriqueBdd("TEMPS_ID", (Boolean)true, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, (Boolean)true, (Boolean)false, 1, 0)]
+        [BRIDATOAttributRubriqueBdd("TEMPS_ID", true, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 1, 0)]
         private Int64 private_idId;
         public Int64 idId
         {
@@ -64,7 +64,7 @@ namespace BRIDATO.DiaClient.Gestion
         /// Address link; the record goes through the TEMPS.ADR_ID = ADRESSE.ADR_ID join rather than
         /// holding the raw id.
         /// </summary>
-        [BRIDATOAttributCleExterneBdd("adresses", "TEMPS.ADR_ID", "ADRESSE.ADR_ID", (Int32)0, 7)]
+        [BRIDATOAttributCleExterneBdd("adresses", "TEMPS.ADR_ID", "ADRESSE.ADR_ID", 0, 7)]
         private BRIDATOEnrAdresse private_oAdresse;
         public BRIDATOEnrAdresse oAdresse
         {
@@ -81,7 +81,7 @@ namespace BRIDATO.DiaClient.Gestion
             }
         }
 
-        [BRIDATOAttributCleExterneBdd("collabs", "TEMPS.COL_CODE", "COLLAB.COL_CODE", (Int32)0, 1)]
+        [BRIDATOAttributCleExterneBdd("collabs", "TEMPS.COL_CODE", "COLLAB.COL_CODE", 0, 1)]
         private BRIDATOEnrCollab private_oCollab;
         public BRIDATOEnrCollab oCollab
         {
@@ -99,7 +99,7 @@ namespace BRIDATO.DiaClient.Gestion
         /// <summary>
         /// Date held as text, not as DateTime; an empty string stands for no date.
         /// </summary>
-        [BRIDATOAttributRubriqueBdd("TEMPS_DATE", (Boolean)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, (Boolean)true, (Boolean)false, 1, 8)]
+        [BRIDATOAttributRubriqueBdd("TEMPS_DATE", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 1, 8)]
         private String private_dDate = "";
         public String dDate
         {
@@ -132,7 +132,7 @@ namespace BRIDATO.DiaClient.Gestion
         /// <summary>
         /// Code column limited to 10 characters, matching the last attribute argument.
         /// </summary>
-        [BRIDATOAttributRubriqueBdd("EXO_CODE", (Boolean)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, (Boolean)true, (Boolean)false, 1, 10)]
+        [BRIDATOAttributRubriqueBdd("EXO_CODE", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 1, 10)]
         private String private_sExoCode = "";
         public String sExoCode
         {
@@ -160,7 +160,7 @@ namespace BRIDATO.DiaClient.Gestion
             }
         }
 
-        [BRIDATOAttributCleExterneBdd("prestations", "TEMPS.PREST_CODE", "PRESTATION.PREST_CODE", (Int32)0, 1)]
+        [BRIDATOAttributCleExterneBdd("prestations", "TEMPS.PREST_CODE", "PRESTATION.PREST_CODE", 0, 1)]
         private BRIDATOEnrPrestation private_oPrestation;
         public BRIDATOEnrPrestation oPrestation
         {
@@ -179,7 +179,7 @@ namespace BRIDATO.DiaClient.Gestion
         /// Memo column; the last attribute argument of 65536 is the same limit that the setter
         /// enforces.
         /// </summary>
-        [BRIDATOAttributRubriqueBdd("TEMPS_MEMO", (Boolean)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, (Boolean)true, (Boolean)false, 1, 65536)]
+        [BRIDATOAttributRubriqueBdd("TEMPS_MEMO", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 1, 65536)]
         private String private_s = "";
         public String s
         {
@@ -206,7 +206,7 @@ namespace BRIDATO.DiaClient.Gestion
             }
         }
 
-        [BRIDATOAttributRubriqueBdd("TEMPS_M_QTE", (Boolean)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, (Boolean)true, (Boolean)false, 4, 0)]
+        [BRIDATOAttributRubriqueBdd("TEMPS_M_QTE", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 4, 0)]
         private Decimal private_rQte;
         public Decimal rQte
         {
@@ -225,7 +225,7 @@ namespace BRIDATO.DiaClient.Gestion
         /// Duration is a Double, unlike the Decimal amounts; the change test is exact, so a NaN
         /// value never equals the stored value and is recorded as a change on every assignment.
         /// </summary>
-        [BRIDATOAttributRubriqueBdd("TEMPS_DUREE", (Boolean)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, (Boolean)true, (Boolean)false, 7, 0)]
+        [BRIDATOAttributRubriqueBdd("TEMPS_DUREE", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 7, 0)]
         private Double private_r;
         public Double r
         {
@@ -240,7 +240,7 @@ namespace BRIDATO.DiaClient.Gestion
             }
         }
 
-        [BRIDATOAttributRubriqueBdd("MISS_ID", (Boolean)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, (Boolean)true, (Boolean)false, 1, 0)]
+        [BRIDATOAttributRubriqueBdd("MISS_ID", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 1, 0)]
         private Int64 private_idMiss;
         public Int64 idMiss
         {
@@ -258,7 +258,7 @@ namespace BRIDATO.DiaClient.Gestion
         /// <summary>
         /// Limited to 10 characters like sExoCode, with the same silent cut.
         /// </summary>
-        [BRIDATOAttributRubriqueBdd("MISS_CODE", (Boolean)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, (Boolean)true, (Boolean)false, 1, 10)]
+        [BRIDATOAttributRubriqueBdd("MISS_CODE", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 1, 10)]
         private String private_sMissCode = "";
         public String sMissCode
         {
@@ -284,7 +284,7 @@ namespace BRIDATO.DiaClient.Gestion
             }
         }
 
-        [BRIDATOAttributRubriqueBdd("TEMPS_M_PVU", (Boolean)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, (Boolean)true, (Boolean)false, 1, 0)]
+        [BRIDATOAttributRubriqueBdd("TEMPS_M_PVU", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 1, 0)]
         private Decimal private_rPvu;
         public Decimal rPvu
         {
@@ -299,7 +299,7 @@ namespace BRIDATO.DiaClient.Gestion
             }
         }
 
-        [BRIDATOAttributRubriqueBdd("TEMPS_M_PV", (Boolean)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, (Boolean)true, (Boolean)false, 1, 0)]
+        [BRIDATOAttributRubriqueBdd("TEMPS_M_PV", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 1, 0)]
         private Decimal private_rPv;
         public Decimal rPv
         {
@@ -314,7 +314,7 @@ namespace BRIDATO.DiaClient.Gestion
             }
         }
 
-        [BRIDATOAttributRubriqueBdd("TEMPS_M_PR", (Boolean)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, (Boolean)true, (Boolean)false, 1, 0)]
+        [BRIDATOAttributRubriqueBdd("TEMPS_M_PR", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 1, 0)]
         private Decimal private_rPr;
         public Decimal rPr
         {
@@ -329,7 +329,7 @@ namespace BRIDATO.DiaClient.Gestion
             }
         }
 
-        [BRIDATOAttributRubriqueBdd("TEMPS_M_PVC", (Boolean)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, (Boolean)true, (Boolean)false, 1, 0)]
+        [BRIDATOAttributRubriqueBdd("TEMPS_M_PVC", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 1, 0)]
         private Decimal private_rPvc;
         public Decimal rPvc
         {
@@ -344,7 +344,7 @@ namespace BRIDATO.DiaClient.Gestion
             }
         }
 
-        [BRIDATOAttributRubriqueBdd("LFACT_ID", (Boolean)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, (Boolean)true, (Boolean)false, 1, 0)]
+        [BRIDATOAttributRubriqueBdd("LFACT_ID", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 1, 0)]
         private Int64 private_idLfact;
         public Int64 idLfact
         {
@@ -359,7 +359,7 @@ namespace BRIDATO.DiaClient.Gestion
             }
         }
 
-        [BRIDATOAttributRubriqueBdd("TEMPS_M_FACTURE", (Boolean)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, (Boolean)true, (Boolean)false, 1, 0)]
+        [BRIDATOAttributRubriqueBdd("TEMPS_M_FACTURE", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 1, 0)]
         private Decimal private_rFacture;
         public Decimal rFacture
         {
@@ -377,7 +377,7 @@ namespace BRIDATO.DiaClient.Gestion
         /// <summary>
         /// Start time held as four-character text; an empty string means no start time.
         /// </summary>
-        [BRIDATOAttributRubriqueBdd("TEMPS_HEURE_DEBUT", (Boolean)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, (Boolean)true, (Boolean)false, 1, 4)]
+        [BRIDATOAttributRubriqueBdd("TEMPS_HEURE_DEBUT", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 1, 4)]
         private String private_hHeureDebut = "";
         public String hHeureDebut
         {
@@ -407,7 +407,7 @@ namespace BRIDATO.DiaClient.Gestion
             }
         }
 
-        [BRIDATOAttributRubriqueBdd("TEMPS_HEURE_FIN", (Boolean)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, (Boolean)true, (Boolean)false, 1, 4)]
+        [BRIDATOAttributRubriqueBdd("TEMPS_HEURE_FIN", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 1, 4)]
         private String private_hHeureFin = "";
         public String hHeureFin
         {
@@ -435,7 +435,7 @@ namespace BRIDATO.DiaClient.Gestion
             }
         }
 
-        [BRIDATOAttributRubriqueBdd("TEMPS_I_ETAT", (Boolean)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, (Boolean)true, (Boolean)false, 46, 0)]
+        [BRIDATOAttributRubriqueBdd("TEMPS_I_ETAT", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 46, 0)]
         private Int32 private_iEtat;
         public Int32 iEtat
         {
@@ -450,7 +450,7 @@ namespace BRIDATO.DiaClient.Gestion
             }
         }
 
-        [BRIDATOAttributRubriqueBdd("TEMPS_I_TYPE", (Boolean)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, (Boolean)true, (Boolean)false, 7, 0)]
+        [BRIDATOAttributRubriqueBdd("TEMPS_I_TYPE", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 7, 0)]
         private Int32 private_iType;
         public Int32 iType
         {
@@ -465,7 +465,7 @@ namespace BRIDATO.DiaClient.Gestion
             }
         }
 
-        [BRIDATOAttributRubriqueBdd("ADR_ID_STRAITANT", (Boolean)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, (Boolean)true, (Boolean)false, 40, 0)]
+        [BRIDATOAttributRubriqueBdd("ADR_ID_STRAITANT", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 40, 0)]
         private Int64 private_idAdrStraitant;
         public Int64 idAdrStraitant
         {
@@ -480,7 +480,7 @@ namespace BRIDATO.DiaClient.Gestion
             }
         }
 
-        [BRIDATOAttributRubriqueBdd("TEMPS_I_ETATBROU", (Boolean)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, (Boolean)true, (Boolean)false, 3, 0)]
+        [BRIDATOAttributRubriqueBdd("TEMPS_I_ETATBROU", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 3, 0)]
         private Int32 private_iEtatbrou;
         public Int32 iEtatbrou
         {
@@ -495,7 +495,7 @@ namespace BRIDATO.DiaClient.Gestion
             }
         }
 
-        [BRIDATOAttributRubriqueBdd("LBROU_ID", (Boolean)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, (Boolean)true, (Boolean)false, 3, 0)]
+        [BRIDATOAttributRubriqueBdd("LBROU_ID", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 3, 0)]
         private Int64 private_idLbrou;
         public Int64 idLbrou
         {
@@ -510,7 +510,7 @@ namespace BRIDATO.DiaClient.Gestion
             }
         }
 
-        [BRIDATOAttributRubriqueBdd("BROU_ID", (Boolean)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, (Boolean)true, (Boolean)false, 3, 0)]
+        [BRIDATOAttributRubriqueBdd("BROU_ID", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 3, 0)]
         private Int64 private_idBrou;
         public Int64 idBrou
         {
@@ -525,7 +525,7 @@ namespace BRIDATO.DiaClient.Gestion
             }
         }
 
-        [BRIDATOAttributRubriqueBdd("TEMPS_B_FORCE", (Boolean)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, (Boolean)true, (Boolean)false, 1, 0)]
+        [BRIDATOAttributRubriqueBdd("TEMPS_B_FORCE", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 1, 0)]
         private Boolean private_bForce;
         public Boolean bForce
         {
@@ -540,7 +540,7 @@ namespace BRIDATO.DiaClient.Gestion
             }
         }
 
-        [BRIDATOAttributCleExterneBdd("lcharges", "TEMPS.LCHARGE_ID", "LCHARGE.LCHARGE_ID", (Int32)0, 10)]
+        [BRIDATOAttributCleExterneBdd("lcharges", "TEMPS.LCHARGE_ID", "LCHARGE.LCHARGE_ID", 0, 10)]
         private BRIDATOEnrLcharge private_oLcharge;
         public BRIDATOEnrLcharge oLcharge
         {
@@ -555,7 +555,7 @@ namespace BRIDATO.DiaClient.Gestion
             }
         }
 
-        [BRIDATOAttributRubriqueBdd("TEMPS_B_VALIDE", (Boolean)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, (Boolean)true, (Boolean)false, 180, 0)]
+        [BRIDATOAttributRubriqueBdd("TEMPS_B_VALIDE", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 180, 0)]
         private Boolean private_bValide;
         public Boolean bValide
         {
@@ -570,7 +570,7 @@ namespace BRIDATO.DiaClient.Gestion
             }
         }
 
-        [BRIDATOAttributRubriqueBdd("TEMPS_M_TVA", (Boolean)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, (Boolean)true, (Boolean)false, 270, 0)]
+        [BRIDATOAttributRubriqueBdd("TEMPS_M_TVA", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 270, 0)]
         private Decimal private_rTva;
         public Decimal rTva
         {
@@ -585,7 +585,7 @@ namespace BRIDATO.DiaClient.Gestion
             }
         }
 
-        [BRIDATOAttributRubriqueBdd("TEMPS_B_TVA_FORCE", (Boolean)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, (Boolean)true, (Boolean)false, 270, 0)]
+        [BRIDATOAttributRubriqueBdd("TEMPS_B_TVA_FORCE", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 270, 0)]
         private Boolean private_bTvaForce;
         public Boolean bTvaForce
         {
@@ -600,7 +600,7 @@ namespace BRIDATO.DiaClient.Gestion
             }
         }
 
-        [BRIDATOAttributRubriqueBdd("TEMPS_B_TRANSFERT", (Boolean)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, (Boolean)true, (Boolean)false, 270, 0)]
+        [BRIDATOAttributRubriqueBdd("TEMPS_B_TRANSFERT", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 270, 0)]
         private Boolean private_bTransfert;
         public Boolean bTransfert
         {
@@ -619,7 +619,7 @@ namespace BRIDATO.DiaClient.Gestion
         /// DateTime is a value type, so this field is never null; an unset value is
         /// DateTime.MinValue.
         /// </summary>
-        [BRIDATOAttributRubriqueBdd("TEMPS_TIMESTP_PSYNC", (Boolean)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, (Boolean)true, (Boolean)false, 400, 0)]
+        [BRIDATOAttributRubriqueBdd("TEMPS_TIMESTP_PSYNC", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 400, 0)]
         private DateTime private_timestpPsync;
         public DateTime timestpPsync
         {
@@ -637,7 +637,7 @@ namespace BRIDATO.DiaClient.Gestion
         /// <summary>
         /// City text limited to 50 characters; longer input is cut without an error.
         /// </summary>
-        [BRIDATOAttributRubriqueBdd("TEMPS_VILLE", (Boolean)false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, (Boolean)true, (Boolean)false, 555, 50)]
+        [BRIDATOAttributRubriqueBdd("TEMPS_VILLE", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.APPLIEDVALUE, true, false, 555, 50)]
         private String private_sVille = "";
         public String sVille
         {

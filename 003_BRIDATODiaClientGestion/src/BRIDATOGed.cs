@@ -141,7 +141,7 @@ namespace BRIDATO.DiaClient.Gestion
             ////Prise en compte de la gestion des signatures
             if (iSignature != -1)
             {
-                sSQL += " AND DOCUMENT.DOC_I_TYPE_SIGNATURE=" + (int)iSignature;
+                sSQL += " AND DOCUMENT.DOC_I_TYPE_SIGNATURE=" + iSignature;
             }
 
             // filtre collab

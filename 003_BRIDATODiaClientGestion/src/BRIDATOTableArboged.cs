@@ -655,7 +655,7 @@ namespace BRIDATO.DiaClient.Gestion {
 		{
 			foreach (BRIDATOEnrDoc_arbo_adr documentAdr in documents)
 			{
-				documentAdr.oArboged = recupEnr(documentAdr.idArboged) as BRIDATOEnrArboged;
+				documentAdr.oArboged = recupEnr(documentAdr.idArboged);
 			}
 		}
 

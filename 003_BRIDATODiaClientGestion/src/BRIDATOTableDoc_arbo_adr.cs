@@ -623,7 +623,7 @@ namespace BRIDATO.DiaClient.Gestion
             {
                 // Forcing skips the per-user tree lookup. The plan record is read directly, and
                 // its read-only flag is cleared on this in-memory copy only.
-                pdc = (BRIDATOEnrArboged)tb.recupEnr(daa.idArboged);
+                pdc = tb.recupEnr(daa.idArboged);
                 if (pdc != null) // l'enregistrement en lecture seul est extrait, on le set en mode lecture/écriture
                     pdc.bLectureSeul = false;
                 else

@@ -460,7 +460,7 @@ namespace BRIDATO.DiaClient.Gestion
             return recupDocuments(filtre)
                 .GroupBy(T => T.oType_idepot)
                 .Where(T => T.Key != null)
-                .ToDictionary(T => (BRIDATOEnrType_idepot)T.Key, T => T.ToArray().Length);
+                .ToDictionary(T => T.Key, T => T.ToArray().Length);
         }
 
         #endregion
