@@ -228,10 +228,10 @@ namespace BRIDATO.DiaClient.Gestion
         {
             // The generated identifier is requested only for its side effect on the table; the
             // returned values are not used.
-            long r = getAzUUID("ADRESSE");
+            getAzUUID("ADRESSE");
             using (ACDSQL cmd = new ACDSQL(cnx))
             {
-                long res = cmd.bdd.getLastInsertId();
+                cmd.bdd.getLastInsertId();
             }
         }
 

@@ -153,7 +153,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
         public override bool DeleteEnregistrements(string condition)
         {
             // Recupère les enregistrements selon la condition (et on ne cloture pas la table)
-            var enregsSupp = SQLSelectEnregistrements(condition, "", "");
+            SQLSelectEnregistrements(condition, "", "");
             // The condition must use prefixed column names; it goes straight into the SQL WHERE
             // clause.
             return base.DeleteEnregistrements(condition);

@@ -183,7 +183,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
             if (clePrimaire is int) { }
             else
             {
-                BRIDATOEnrCompte_reciproque enr = this.SelectUnEnregistrement(clePrimaire);
+                this.SelectUnEnregistrement(clePrimaire);
             }
             return base.DeleteEnregistrement(clePrimaire);
         }

@@ -221,7 +221,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
             if (clePrimaire is string) { }
             else
             {
-                BRIDATOEnrCompte_tiers enr = this.SelectUnEnregistrement(clePrimaire);
+                this.SelectUnEnregistrement(clePrimaire);
             }
             return base.DeleteEnregistrement(clePrimaire);
         }

@@ -180,7 +180,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
             if (clePrimaire is string) { }
             else
             {
-                BRIDATOEnrCorresp_modeles_cycles enr = this.SelectUnEnregistrement(clePrimaire);
+                this.SelectUnEnregistrement(clePrimaire);
             }
             return base.DeleteEnregistrement(clePrimaire);
         }

@@ -187,7 +187,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
 			// The lookup result is never used; only the base delete has an effect.
 			if (!(clePrimaire is string))
 			{
-				BRIDATOEnrNote_controle_bal tmpenr = SelectUnEnregistrement(clePrimaire);
+				SelectUnEnregistrement(clePrimaire);
 			}
 			return base.DeleteEnregistrement(clePrimaire);
 		}
@@ -196,7 +196,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
 		{
 			// The count is not used, so the rows are read and then deleted under the same
 			// condition.
-			int nb = SQLSelectEnregistrements(condition);
+			SQLSelectEnregistrements(condition);
 
 			return base.DeleteEnregistrements(condition);
 		}

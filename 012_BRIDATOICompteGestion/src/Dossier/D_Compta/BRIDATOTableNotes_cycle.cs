@@ -207,7 +207,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
 			// The lookup result is never used; only the base delete has an effect.
 			if (!(clePrimaire is string))
 			{
-				BRIDATOEnrNotes_cycle tmpenr = SelectUnEnregistrement(clePrimaire);
+				SelectUnEnregistrement(clePrimaire);
 			}
 			return base.DeleteEnregistrement(clePrimaire);
 		}
@@ -215,7 +215,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
 		public override bool DeleteEnregistrements(string condition)
 		{
 			// The count is not used; the base delete applies the same condition.
-			int nb = SQLSelectEnregistrements(condition);
+			SQLSelectEnregistrements(condition);
 
 			return base.DeleteEnregistrements(condition);
 		}

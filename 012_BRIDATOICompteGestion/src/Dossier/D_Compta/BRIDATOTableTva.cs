@@ -168,14 +168,14 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
             if(!(clePrimaire is int))
             {
                 //Par sécurité → on vérifie si le code passé correspond a un enregistrement.
-                var enr = this.SelectUnEnregistrement(clePrimaire);
+                this.SelectUnEnregistrement(clePrimaire);
             }
             return base.DeleteEnregistrement(clePrimaire);
         }
 
         public override bool DeleteEnregistrements(string condition)
         {
-            var enrs = this.SQLSelectEnregistrements(condition);
+            this.SQLSelectEnregistrements(condition);
             return base.DeleteEnregistrements(condition);
         }
 

@@ -303,7 +303,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta {
 				// Si c'est un entier, on suppose que la clé primaire forcée contient l'ID
 				return base.DeleteEnregistrement(clePrimaire);
 
-			var enr = SelectUnEnregistrement(clePrimaire);
+			SelectUnEnregistrement(clePrimaire);
 			return base.DeleteEnregistrement(clePrimaire);
 		}
 
