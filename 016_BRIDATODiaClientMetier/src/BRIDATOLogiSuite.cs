@@ -49,9 +49,9 @@ namespace BRIDATO.DiaClient.Metier
 		{
 			// A separate connection with the system account is used so the insert does not share
 			// the caller's connection.
-			BRIDATOBddMySQLCnx cnx2 = new BRIDATOBddMySQLCnx();
-			cnx2.Connect(cnx.UserSystem, cnx.PassSystem, cnx.Serveur, cnx.Base, false);
-			if (cnx2 == null || !cnx2.isConnecte())
+			BRIDATOBddMySQLCnx cnxSysteme = new BRIDATOBddMySQLCnx();
+			cnxSysteme.Connect(cnx.UserSystem, cnx.PassSystem, cnx.Serveur, cnx.Base, false);
+			if (cnxSysteme == null || !cnxSysteme.isConnecte())
 			{
 				return;
 			}
@@ -82,7 +82,7 @@ namespace BRIDATO.DiaClient.Metier
 			alog.iClasse = (int)classe;
 			alog.sMsg = message;
 			
-			BRIDATOBddMySQL bddMySql = new BRIDATOBddMySQL(cnx2);
+			BRIDATOBddMySQL bddMySql = new BRIDATOBddMySQL(cnxSysteme);
 			// Insert failures are swallowed so logging never throws back into the code that
 			// logged.
 			try
@@ -93,7 +93,7 @@ namespace BRIDATO.DiaClient.Metier
 			}
 			catch
 			{ }
-			cnx2.Deconnect();
+			cnxSysteme.Deconnect();
 		}
 
 		public BRIDATOEnrWeblog[] getLogs(BRIDATOFiltreLog filtre)

@@ -408,7 +408,7 @@ namespace BRIDATO.DiaClient.Metier
 
             photos = TableCorresp.RecupererPhotos(photos);
 
-            var photosGentarete = new Dictionary<long, string>();
+            var photosGenerees = new Dictionary<long, string>();
 
             // Generation des url web-servcie
             foreach (var logo in photos)
@@ -425,10 +425,10 @@ namespace BRIDATO.DiaClient.Metier
                     // The web path mirrors the temporary folder layout: for base identifier X and
                     // correspondent 42 it gives "Temp/X/Cor_42_photo.png", matching the file
                     // written under the temporary directory.
-                    photosGentarete.Add(correspondant.idId, $"Temp/{cnx.GenererIdentifiantBase()}/Cor_{correspondant.idId}_photo.png");
+                    photosGenerees.Add(correspondant.idId, $"Temp/{cnx.GenererIdentifiantBase()}/Cor_{correspondant.idId}_photo.png");
                 }
             }
-            return photosGentarete;
+            return photosGenerees;
         }
     }
 }

@@ -598,8 +598,8 @@ namespace BRIDATO.DiaClient.Metier
 
                     // The dossier is read again from the current address id to fill the header
                     // block of the report.
-                    BRIDATOMetierDossier metierAdreseee = new BRIDATOMetierDossier(cnxDia);
-                    BRIDATOEnrAdresse dossier = metierAdreseee.getDossier(cnxDia.iAdrIdEnCours, false);
+                    BRIDATOMetierDossier metierDossier = new BRIDATOMetierDossier(cnxDia);
+                    BRIDATOEnrAdresse dossier = metierDossier.getDossier(cnxDia.iAdrIdEnCours, false);
 
                     sw.WriteLine("TXT_DOSSIER_NOM=" + dossier.sNom);
                     sw.WriteLine("TXT_DOSSIER_CODE=" + dossier.sCode);

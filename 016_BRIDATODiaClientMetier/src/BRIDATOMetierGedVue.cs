@@ -160,21 +160,21 @@ namespace BRIDATO.DiaClient.Metier
             if(string.IsNullOrEmpty(nom))
                 throw new BRIDATOException("Le nom du plan de classement est obligatoire");
 
-            BRIDATOEnrArboiged enic = new BRIDATOEnrArboiged();
+            BRIDATOEnrArboiged enrArbo = new BRIDATOEnrArboiged();
 
             // A parent id of 0 means the folder goes directly under the view's root.
             if(arboigedidparent == 0)
             {
-                enic.idParent = tableVueiGed.getIdRootVue(idvue);
-                enic.sLibelle = nom;
+                enrArbo.idParent = tableVueiGed.getIdRootVue(idvue);
+                enrArbo.sLibelle = nom;
             }
             else
             {
-                enic.idParent = arboigedidparent;
-                enic.sLibelle = nom;
+                enrArbo.idParent = arboigedidparent;
+                enrArbo.sLibelle = nom;
             }
 
-            return tableArboiGed.SauvegardeEnregistrement(enic).idId;
+            return tableArboiGed.SauvegardeEnregistrement(enrArbo).idId;
         }
 
         /// <summary>

@@ -784,12 +784,12 @@ namespace BRIDATO.DiaClient.Metier
                 var tableWUser = new BRIDATOTableWebuser_isuite(this.cnx);
                 liaison.oWebuser_isuite.Options = new Dictionary<int, string>(tableWUser.getOptionsWebUserAdresse(liaison.oWebuser_isuite, new BRIDATOTableAdresse(this.cnx).SelectUnEnregistrement(liaison.idAdr)));
             }
-            List<int> aupprimers = new List<int>();
+            List<int> aSupprimer = new List<int>();
             foreach (int option in liaison.oWebuser_isuite.Options.Keys)
             {
                 if (!affectations.Contains(option))
                 {
-                    aupprimers.Add(option);
+                    aSupprimer.Add(option);
                 }
             }
 
@@ -809,31 +809,31 @@ namespace BRIDATO.DiaClient.Metier
 
             BRIDATOTableWebuser_affectation table = new BRIDATOTableWebuser_affectation(this.cnxDia);
 
-            if (aupprimers.Count > 0)
+            if (aSupprimer.Count > 0)
             {
-                aupprimers = aupprimers.Distinct().ToList();
-                table.SupprimerAffectations(liaison, aupprimers.ToArray());
+                aSupprimer = aSupprimer.Distinct().ToList();
+                table.SupprimerAffectations(liaison, aSupprimer.ToArray());
 
 
-                if (aupprimers.Contains(1))
+                if (aSupprimer.Contains(1))
                 {
                     // on supprime le panier
                     new BRIDATOTableWebuser_paniere(this.cnx).SupprimerLimitationsUtilisateur(liaison);
                 }
 
-                if (aupprimers.Contains(2))
+                if (aSupprimer.Contains(2))
                 {
                     // on supprime les limitations ARBOGED
                     new BRIDATOTableWebuser_arboged(this.cnx).SupprimerLimitationsUtilisateur(liaison);
                 }
 
-                if (aupprimers.Contains(10)
-                    || aupprimers.Contains(16)
-                    || aupprimers.Contains(11)
-                    || aupprimers.Contains(17)
-                    || aupprimers.Contains(24)
-                    || aupprimers.Contains(12)
-                    || aupprimers.Contains(33))
+                if (aSupprimer.Contains(10)
+                    || aSupprimer.Contains(16)
+                    || aSupprimer.Contains(11)
+                    || aSupprimer.Contains(17)
+                    || aSupprimer.Contains(24)
+                    || aSupprimer.Contains(12)
+                    || aSupprimer.Contains(33))
                 {
                     // on supprime les droits iCompta
                     BRIDATOBddCnx cnxIcompta = ((BRIDATOBddDiaClientCnx)this.cnx).getConnexionComptabilite(this.cnxDia.adresseEnCours);
@@ -843,9 +843,9 @@ namespace BRIDATO.DiaClient.Metier
                     }
                 }
 
-                if (aupprimers.Contains(5)
-                    || aupprimers.Contains(6)
-                    || aupprimers.Contains(7))
+                if (aSupprimer.Contains(5)
+                    || aSupprimer.Contains(6)
+                    || aSupprimer.Contains(7))
                 {
                     // on supprime les droits iPaie
                     BRIDATOBddCnx cnxIpaie = this.cnxDia.getConnexionIPaie(this.cnxDia.adresseEnCours);
@@ -855,9 +855,9 @@ namespace BRIDATO.DiaClient.Metier
                     }
                 }
 
-                if (aupprimers.Contains(29)
-                    || aupprimers.Contains(31)
-                    || aupprimers.Contains(32))
+                if (aSupprimer.Contains(29)
+                    || aSupprimer.Contains(31)
+                    || aSupprimer.Contains(32))
                 {
                     BRIDATOBddCnx cnxPaie = this.cnxDia.GetConnexionPaieAdresseEnCours();
                     if (cnxPaie != null)

@@ -316,9 +316,9 @@ namespace BRIDATO.DiaClient.Metier
         /// Recupère le résultat d'une requete web
         /// </summary>
         /// <param name="request"></param>
-        /// <param name="sMessEreeur"></param>
+        /// <param name="sMessageErreur"></param>
         /// <returns></returns>
-        internal string GetResponse(HttpWebRequest request, string sMessEreeur)
+        internal string GetResponse(HttpWebRequest request, string sMessageErreur)
         {
             try
             {
@@ -334,13 +334,13 @@ namespace BRIDATO.DiaClient.Metier
             }
             catch (WebException e)
             {
-                BRIDATOLog.Log(BRIDATO.Log.BRIDATOEnumLogMetier.logErreur, sMessEreeur + " " + e.Message);
-                LogguerWebExecption(e, sMessEreeur);
+                BRIDATOLog.Log(BRIDATO.Log.BRIDATOEnumLogMetier.logErreur, sMessageErreur + " " + e.Message);
+                LogguerWebExecption(e, sMessageErreur);
             }
             catch (Exception e)
             {
-                BRIDATOLog.Log(BRIDATO.Log.BRIDATOEnumLogMetier.logErreur, sMessEreeur + " " + e.Message);
-                throw new BRIDATOException(sMessEreeur + e.Message);
+                BRIDATOLog.Log(BRIDATO.Log.BRIDATOEnumLogMetier.logErreur, sMessageErreur + " " + e.Message);
+                throw new BRIDATOException(sMessageErreur + e.Message);
             }
             return "";
 
@@ -691,7 +691,7 @@ namespace BRIDATO.DiaClient.Metier
             HttpWebRequest request;
             string URL = "";
             string sRetour = "";
-            string sMessEreeur = "";
+            string sMessageErreur = "";
             string sMethod = "";
             string sAutorisation = "";
             string sType = "";
@@ -701,7 +701,7 @@ namespace BRIDATO.DiaClient.Metier
             switch (WebService)
             {
                 case EnumeWebService.ConnectUser:
-                    sMessEreeur = "Erreur à la connexion client : ";
+                    sMessageErreur = "Erreur à la connexion client : ";
                     URL = URL_API_XSSO + "/oauth/token?grant_type=password&client_id=" + CODE_CLIENT;
                     URL += "&client_secret=" + SECRET_CODE;
                     URL += "&username=" + oUsr.oauthlogin + "&password=" + oUsr.oauthlogin;
@@ -710,7 +710,7 @@ namespace BRIDATO.DiaClient.Metier
                     sNomWS = "Connect User";
                     break;
                 case EnumeWebService.ConnectAdmin:
-                    sMessEreeur = "Erreur à la connexion BRIDATO : ";
+                    sMessageErreur = "Erreur à la connexion BRIDATO : ";
                     URL = URL_API_XSSO + "/oauth/token?grant_type=password&client_id=" + CODE_CLIENT;
                     URL += "&client_secret=" + SECRET_CODE;
                     sMethod = "POST";
@@ -718,7 +718,7 @@ namespace BRIDATO.DiaClient.Metier
                     sNomWS = "Connect Adim";
                     break;
                 case EnumeWebService.CreateUser:
-                    sMessEreeur = "Erreur à la création du compte : ";
+                    sMessageErreur = "Erreur à la création du compte : ";
                     URL = URL_API_VX + "/users";
                     sMethod = "POST";
                     sAutorisation = "Bearer " + BridatoToken.access_token;
@@ -727,7 +727,7 @@ namespace BRIDATO.DiaClient.Metier
                     sNomWS = "Create User";
                     break;
                 case EnumeWebService.AccesTuile:
-                    sMessEreeur = "Erreur récupération du token client : ";
+                    sMessageErreur = "Erreur récupération du token client : ";
                     URL = URL_API_XSSO + "/oauth/token?grant_type=password&client_id";
                     URL += "=" + CODE_CLIENT + "&client_secret=" + SECRET_CODE;
                     URL += "&username=" + oUsr.oauthlogin + "&password=" + oUsr.oauthlogin;
@@ -737,7 +737,7 @@ namespace BRIDATO.DiaClient.Metier
                     sNomWS = "Accès tuile";
                     break;
                 case EnumeWebService.UpdateUser:
-                    sMessEreeur = "Erreur à la mise à jour du compte :";
+                    sMessageErreur = "Erreur à la mise à jour du compte :";
                     URL = URL_API_VX + "/users/" + oUsr.id;
                     sMethod = "PUT";
                     sAutorisation = "Bearer " + BridatoToken.access_token;
@@ -746,7 +746,7 @@ namespace BRIDATO.DiaClient.Metier
                     bJson = true;
                     break;
                 case EnumeWebService.SupprimeCompte:
-                    sMessEreeur = "Erreur à la suppression du compte : ";
+                    sMessageErreur = "Erreur à la suppression du compte : ";
                     URL = URL_API_VX + "/users/" + sGuid;
                     sMethod = "DELETE";
                     sAutorisation = "Bearer " + BridatoToken.access_token;
@@ -754,7 +754,7 @@ namespace BRIDATO.DiaClient.Metier
                     sNomWS = "Supprime compte";
                     break;
                 case EnumeWebService.GetUser:
-                    sMessEreeur = "Erreur récupération des comptes ";
+                    sMessageErreur = "Erreur récupération des comptes ";
                     if (sGuid == "") URL = URL_API_VX + "/users"; else URL = URL_API_VX + "/users/" + sGuid;
                     request = WebRequest.Create(URL) as HttpWebRequest;
                     sMethod = "GET";
@@ -763,7 +763,7 @@ namespace BRIDATO.DiaClient.Metier
                     sNomWS = "Récupère info compte";
                     break;
                 case EnumeWebService.GetNbAgent:
-                    sMessEreeur = "Erreur récupération du nombre d'agents comptes : ";
+                    sMessageErreur = "Erreur récupération du nombre d'agents comptes : ";
                     URL = URL_API_VX + "/agents";
                     sMethod = "GET";
                     sAutorisation = "Bearer " + BridatoToken.access_token;
@@ -772,7 +772,7 @@ namespace BRIDATO.DiaClient.Metier
                     break;
 
                 case EnumeWebService.FtpLog:
-                    sMessEreeur = "Erreur récupération des logs FTP : ";
+                    sMessageErreur = "Erreur récupération des logs FTP : ";
                     URL = URL_API_VX + "/users/" + oUsr.id + "/ftp";
                     sMethod = "PUT";
                     sAutorisation = "Bearer " + BridatoToken.access_token;
@@ -780,7 +780,7 @@ namespace BRIDATO.DiaClient.Metier
                     sNomWS = "envoi Fichier FTP test";
                     break;
                 case EnumeWebService.GetAgent:
-                    sMessEreeur = "Erreur récupération de l'agent : ";
+                    sMessageErreur = "Erreur récupération de l'agent : ";
                     URL = URL_API_VX + "/agents";
                     sMethod = "GET";
                     sAutorisation = "Bearer " + BridatoToken.access_token;
@@ -851,7 +851,7 @@ namespace BRIDATO.DiaClient.Metier
             }
 
 
-            sRetour = GetResponse(request, sMessEreeur);
+            sRetour = GetResponse(request, sMessageErreur);
             BRIDATOLog.Log(BRIDATO.Log.BRIDATOEnumLogMetier.logErreur, "WS appelé à réussi");
             return sRetour;
         }

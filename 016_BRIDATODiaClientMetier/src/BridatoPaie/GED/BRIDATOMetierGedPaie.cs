@@ -126,12 +126,12 @@ namespace BRIDATO.DiaClient.Metier.BridatoPaie.GED
         /// </summary>
         protected bool SupprimerDocuments(IEnumerable<BRIDATOEnrDoc_arbo_adr> docs)
         {
-            bool supA = true;
+            bool toutSupprime = true;
             foreach (var doc in docs)
             {
-                if (!SupprimerDocument(doc)) supA = false;
+                if (!SupprimerDocument(doc)) toutSupprime = false;
             }
-            return supA;
+            return toutSupprime;
         }
 
         protected bool SupprimerDocument(BRIDATOEnrDoc_arbo_adr doc)

@@ -153,14 +153,14 @@ namespace BRIDATO.DiaClient.Metier.DiaClient.Metier
             cnxDia.parametres.setParam("PDP", "CLIENT_SECRET_PIC", onBoardingTechniqueReponse.Secret);
             BRIDATOLog.Log("Adhesion PDP - Ajout des paramètres cabinet: ClientId:" + onBoardingTechniqueReponse.Id);
             //on génère le JWT
-            var genererTokenParametresBis = new PIC.Entites.BRIDATOGenererTokenParametres
+            var genererTokenParametresCabinet = new PIC.Entites.BRIDATOGenererTokenParametres
             {
                 GrantType = "client_credentials",
                 ClientId = onBoardingTechniqueReponse.Id,
                 ClientSecret = onBoardingTechniqueReponse.Secret,
             };
 
-            Token = await GenererToken(genererTokenParametresBis);
+            Token = await GenererToken(genererTokenParametresCabinet);
 
         }
 

@@ -140,10 +140,10 @@ namespace BRIDATO.iPaie.Metier
                 throw new Exception("Erreur lors de la récupération de l'employé demandé");
             }
 
-            BRIDATOTableWebuser_isuite tppol = new BRIDATOTableWebuser_isuite(cnxDia);
+            BRIDATOTableWebuser_isuite tableWebuserIsuite = new BRIDATOTableWebuser_isuite(cnxDia);
             // The web user is looked up by the trimmed payroll e-mail, so that e-mail must match
             // the login address.
-            BRIDATOEnrWebuser_isuite user = tppol.RecupererUtilisateur(employe.sEmail.Trim());
+            BRIDATOEnrWebuser_isuite user = tableWebuserIsuite.RecupererUtilisateur(employe.sEmail.Trim());
 
             if(user == null)
             {
@@ -151,7 +151,7 @@ namespace BRIDATO.iPaie.Metier
             }
             // Options are reloaded for the current address, because rights are kept per web user
             // and address.
-            user.Options = new Dictionary<int, string>(tppol.getOptionsWebUserAdresse(user, cnxDia.adresseEnCours));
+            user.Options = new Dictionary<int, string>(tableWebuserIsuite.getOptionsWebUserAdresse(user, cnxDia.adresseEnCours));
 
             // Option 9 is the right checked here and in getiSalarieGestion to mean the portal
             // access is active. Without it no token is created and an exception is thrown.
@@ -368,8 +368,8 @@ namespace BRIDATO.iPaie.Metier
             BRIDATOEnrEmploye enr = new BRIDATOTableEmploye(cnx).recupEmploye(idEmployePaie);
             if (enr is not null)
             {
-                BRIDATOTableWebuser_isuite tppol = new BRIDATOTableWebuser_isuite(cnxDia);
-                BRIDATOEnrWebuser_isuite user = tppol.RecupererUtilisateur(enr.sEmail.Trim());
+                BRIDATOTableWebuser_isuite tableWebuserIsuite = new BRIDATOTableWebuser_isuite(cnxDia);
+                BRIDATOEnrWebuser_isuite user = tableWebuserIsuite.RecupererUtilisateur(enr.sEmail.Trim());
                 if(user is not null)
                 {
                     BRIDATOTableWebuser_adresse liaison = new BRIDATOTableWebuser_adresse(cnxDia);
@@ -378,7 +378,7 @@ namespace BRIDATO.iPaie.Metier
                     {
                         // Fresh options are read so that only the portal identity right is removed
                         // and every other right on this address stays.
-                        liaisonTable.oWebuser_isuite.Options = new Dictionary<int, string>(tppol.getOptionsWebUserAdresse(user, cnxDia.adresseEnCours));
+                        liaisonTable.oWebuser_isuite.Options = new Dictionary<int, string>(tableWebuserIsuite.getOptionsWebUserAdresse(user, cnxDia.adresseEnCours));
                         List<int> webuserOptions = new List<int>(liaisonTable.oWebuser_isuite.Options.Keys);
                         // List.Remove drops only the first occurrence of the value.
                         webuserOptions.Remove((int)BRIDATOEnumOptionWeb._OPTION_ISALARIE);
@@ -398,8 +398,8 @@ namespace BRIDATO.iPaie.Metier
             // A null nouvelEmail throws here, before any lookup.
             nouvelEmail = nouvelEmail.Trim();
 
-            BRIDATOTableEmploye tpol = new BRIDATOTableEmploye(cnx);
-            BRIDATOEnrEmploye employePaie = tpol.recupEmploye(idEmployePaie);
+            BRIDATOTableEmploye tableEmploye = new BRIDATOTableEmploye(cnx);
+            BRIDATOEnrEmploye employePaie = tableEmploye.recupEmploye(idEmployePaie);
             BRIDATOTableWebuser_isuite webuser = new BRIDATOTableWebuser_isuite(cnxDia);
 
             if (employePaie is not null)
@@ -411,12 +411,12 @@ namespace BRIDATO.iPaie.Metier
                 {
                     // An employee without an e-mail may only take an address that no other payroll
                     // employee uses. Setting it also triggers activation of the portal access.
-                    if (tpol.RecupererEmployes(nouvelEmail).Count() > 0)
+                    if (tableEmploye.RecupererEmployes(nouvelEmail).Count() > 0)
                     {
                         throw new Exception("Cette adresse email est déjà utilisée par un autre employé.");
                     }
                     employePaie.sEmail = nouvelEmail;
-                    tpol.SauvegardeEnregistrementNonBloquant(employePaie);
+                    tableEmploye.SauvegardeEnregistrementNonBloquant(employePaie);
                     // A web user already registered under the new address is reused, so no second
                     // login is created for it.
                     if (enr is null)
@@ -439,7 +439,7 @@ namespace BRIDATO.iPaie.Metier
                     if (enr is null)
                     {
                         employePaie.sEmail = nouvelEmail;
-                        tpol.SauvegardeEnregistrementNonBloquant(employePaie);
+                        tableEmploye.SauvegardeEnregistrementNonBloquant(employePaie);
                     }else
                     {
                         // When the portal right is active, the change goes through the admin layer
@@ -452,7 +452,7 @@ namespace BRIDATO.iPaie.Metier
                         }else
                         {
                             employePaie.sEmail = nouvelEmail;
-                            tpol.SauvegardeEnregistrement(employePaie);
+                            tableEmploye.SauvegardeEnregistrement(employePaie);
                         }
                     }
                 }
@@ -807,18 +807,18 @@ namespace BRIDATO.iPaie.Metier
                 return ret;
             }
 
-            List<BRIDATOEnrActivite> temp = new List<BRIDATOEnrActivite>();
+            List<BRIDATOEnrActivite> activitesADiffuser = new List<BRIDATOEnrActivite>();
             // Only activities whose employee e-mail belongs to an enabled web user, compared
             // trimmed and case-insensitively, are kept for distribution.
             foreach(var group in tabAct.GroupBy(T => T.oEmploye.sEmail))
             {
                 if (!string.IsNullOrEmpty(group.Key) && tabEmails.Any(T => T.Trim().Equals(group.Key.Trim(), StringComparison.InvariantCultureIgnoreCase)))
                 {
-                    temp.AddRange(group);
+                    activitesADiffuser.AddRange(group);
                 }
             }
 
-            tabAct = temp.ToArray();
+            tabAct = activitesADiffuser.ToArray();
 
             if(tabAct.Length == 0)
             {
