@@ -151,8 +151,7 @@ namespace BRIDATO.DiaClient.Metier
                 throw new BRIDATOException("L'identifiant de vue n'est pas valide " + idvue);
                 
             BRIDATOEnrVueiged enr = new BRIDATOEnrVueiged { idId = idvue };
-            var x = tableVueiGed.SelectUnEnregistrement(enr);
-            return x;
+            return tableVueiGed.SelectUnEnregistrement(enr);
         }
 
         public long creePlanDeClassementiGed(string nom, long idvue, long arboigedidparent = 0)

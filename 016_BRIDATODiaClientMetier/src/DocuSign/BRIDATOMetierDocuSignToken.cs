@@ -50,20 +50,16 @@ namespace BRIDATO.DiaClient.Metier.DocuSign
                 return null;
             }
 
-            BRIDATOEnrOauth_jeton jeton = _tableOauthJeton.RecupererJetonCollaborateur(
+            return _tableOauthJeton.RecupererJetonCollaborateur(
                 cnxDia.collabEnCours.sCode,
                 Gestion.OAuth.Enums.BRIDATOEnumOrigineOauthJeton.DocuSign);
-
-            return jeton;
         }
 
         public BRIDATOEnrOauth_jeton RecupererJetonParCollaborateur(string codeCollaborateur)
         {
-            BRIDATOEnrOauth_jeton jeton = _tableOauthJeton.RecupererJetonCollaborateur(
+            return _tableOauthJeton.RecupererJetonCollaborateur(
                 codeCollaborateur,
                 Gestion.OAuth.Enums.BRIDATOEnumOrigineOauthJeton.DocuSign);
-
-            return jeton;
         }
 
         public async System.Threading.Tasks.Task<string> RecupererAccessTokenValideAsync(System.Threading.CancellationToken ct = default(System.Threading.CancellationToken))

@@ -89,9 +89,7 @@ namespace BRIDATO.DiaClient.Metier.PlateformeAgreee
                 throw new BRIDATOException("Le numéro de siren du fournisseur n'est pas renseigné");
             }
 
-            var uuidFacture = await MetierPIC.EnvoyerFactureAvecFormData(facture, cleClient);
-
-            return uuidFacture;
+            return await MetierPIC.EnvoyerFactureAvecFormData(facture, cleClient);
         }
 
         public async Task<FactureCycleDeVie> RecupererCycleDeVieFacture(Guid uuidFacture, Guid cleClient)
@@ -428,8 +426,7 @@ namespace BRIDATO.DiaClient.Metier.PlateformeAgreee
             var enrSoc = tableSoc.RecupererSocieteDossierCompta(codeDosCpt);
             // enrSoc is dereferenced without a check, so the accounting file must resolve to a
             // company.
-            var uuidAdr = cnxDia.parametres.getParamSociete("PDP", "UUID_FOURNISSEUR", enrSoc.sCode);
-            return uuidAdr;
+            return cnxDia.parametres.getParamSociete("PDP", "UUID_FOURNISSEUR", enrSoc.sCode);
         }
 
         /// <summary>

@@ -289,9 +289,7 @@ namespace BRIDATO.DiaClient.Metier.Qonto
                 throw new BRIDATOException(MethodInfo.GetCurrentMethod().Name + " : " + reponse.StatusCode.ToString() + ";" + erreur);
             }
 
-            Webhook? resultat = await reponse.Content.ReadFromJsonAsync<Webhook>();
-
-            return resultat;
+            return await reponse.Content.ReadFromJsonAsync<Webhook>();
         }
 
         public async Task<BRIDATOEnrAdresse_qonto> MiseAJourStatutEnregistrement(AppelWebhook evenement, BRIDATOEnrAdresse_qonto adresseQonto)

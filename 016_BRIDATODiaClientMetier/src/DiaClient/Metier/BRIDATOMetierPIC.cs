@@ -293,9 +293,7 @@ namespace BRIDATO.DiaClient.Metier.DiaClient.Metier
 
             var responseContent = await response.Content.ReadAsStringAsync();
             BRIDATOLog.Log("Adhesion PDP - Réponse d'onboarding technique reçue");
-            var o = JsonConvert.DeserializeObject<BRIDATOOnBoardingTechniqueReponse>(responseContent);
-
-            return o;
+            return JsonConvert.DeserializeObject<BRIDATOOnBoardingTechniqueReponse>(responseContent);
         }
 
         public async Task<List<BRIDATOPdpReponse>> RecupererListePDP()
