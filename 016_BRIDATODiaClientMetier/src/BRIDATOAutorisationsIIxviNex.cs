@@ -16,7 +16,7 @@ namespace BRIDATO.DiaClient.Metier
 		{
 			// Option 2 on the current web user gates the document-management module; the value is
 			// used as it stands.
-			return this.cnxDia.webuserEnCours.Options.ContainsKey(2);
+			return this.cnxDia.webuserEnCours.Options.ContainsKey((int)BRIDATOEnumOptionWeb._OPTION_IGED);
 		}
 
 

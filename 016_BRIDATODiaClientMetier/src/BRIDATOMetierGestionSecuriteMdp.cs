@@ -326,26 +326,26 @@ namespace BRIDATO.DiaClient.Metier
             {
                 // Web connection mode 3 stores its history under type 2; other collaborators use
                 // type 1, file contacts 3 and web users 4.
-                if(cnxDia.collabEnCours.iModecnxweb == 3)
+                if(cnxDia.collabEnCours.iModecnxweb == (int)BRIDATOEnumCollabModeCnxWeb._MDP_WEB)
                 {
-                    enr.iType = 2;
+                    enr.iType = (int)BRIDATOEnumTypeConnexionHistoMdp.Collaborateur_Web;
                 }
                 else
                 {
-                    enr.iType = 1;
+                    enr.iType = (int)BRIDATOEnumTypeConnexionHistoMdp.Collaborateur;
                 }
                 enr.sColCode = cnxDia.collabEnCours.sCode; 
             }
             else
             if (cnxDia.estUnDossier)
             {
-                enr.iType = 3;
+                enr.iType = (int)BRIDATOEnumTypeConnexionHistoMdp.Client;
                 enr.idAdrId = cnxDia.adresseEnCours.idId;
             }
             else
             if (cnxDia.estUnUtilisateur)
             {
-                enr.iType = 4;
+                enr.iType = (int)BRIDATOEnumTypeConnexionHistoMdp.Utilisateur;
                 enr.idWuserId = cnxDia.webuserEnCours.idId;
             }
             else

@@ -567,7 +567,7 @@ namespace BRIDATO.DiaClient.Metier
                 BRIDATOMetierDossier metierDossier = new BRIDATOMetierDossier(this.cnxDia);
                 BRIDATOEnrAdresse dossieru = metierDossier.getDossier(liaison.idAdr, false);
 
-                if (dossieru != null && new BRIDATOTableWebuser_isuite(this.cnxDia).RecupererOptions(webuser, dossieru).Contains(9))
+                if (dossieru != null && new BRIDATOTableWebuser_isuite(this.cnxDia).RecupererOptions(webuser, dossieru).Contains((int)BRIDATOEnumOptionWeb._OPTION_ISALARIE))
                 {
                     try
                     {

@@ -498,7 +498,7 @@ public class BRIDATOMetierEmployeActivite:BRIDATOMetierPaie
                         try
                         {
                             var options = tabWebuser.RecupererOptions(web, cnxDia.adresseEnCours);
-                            return options.Contains(9);
+                            return options.Contains((int)BRIDATOEnumOptionWeb._OPTION_ISALARIE);
                         }
                         catch { }
                     }

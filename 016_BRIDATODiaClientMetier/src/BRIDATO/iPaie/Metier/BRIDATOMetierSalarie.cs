@@ -155,7 +155,7 @@ namespace BRIDATO.iPaie.Metier
 
             // Option 9 is the right checked here and in getiSalarieGestion to mean the portal
             // access is active. Without it no token is created and an exception is thrown.
-            if (user.Options.ContainsKey(9))
+            if (user.Options.ContainsKey((int)BRIDATOEnumOptionWeb._OPTION_ISALARIE))
             {
                 // The token is bound to the current address before it is generated.
                 user.idAdr = cnxDia.adresseEnCours.idId;
