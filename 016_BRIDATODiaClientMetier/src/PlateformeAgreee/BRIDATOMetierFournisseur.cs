@@ -381,7 +381,7 @@ namespace BRIDATO.DiaClient.Metier.PlateformeAgreee
             // "12345678900011" and CodeRoutage "SERVICE_A".
             var maille = adrPdpFourn.sMailleAdressage.Split('_');
             var type = (BRIDATOEnumTypeMailleAdressage)adrPdpFourn.iTypeMailleAdressage;
-            // BBA-8123 - Le champ iTypeMailleAdressage n'est pas forcément alimenté sur la table adresse_pdp_acheteur.
+            // Le champ iTypeMailleAdressage n'est pas forcément alimenté sur la table adresse_pdp_acheteur.
             //Dans se cas on se base sur le format de la maille d'adressage pour déterminer le type 
             if (type == BRIDATOEnumTypeMailleAdressage.Inconnu)
             {
