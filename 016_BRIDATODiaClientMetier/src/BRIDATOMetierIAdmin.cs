@@ -135,9 +135,9 @@ namespace BRIDATO.DiaClient.Metier
 
         private BRIDATOEnrWebuser_isuite[] AffecterLimitationsUtilisateurs(BRIDATOEnrWebuser_isuite[] utilisateurs)
         {
-            BRIDATOBddCnx cnxiCompte = ((BRIDATOBddDiaClientCnx)cnx).getConnexionComptabilite(cnxDia.adresseEnCours);
-            BRIDATOBddCnx cnxIPaie = ((BRIDATOBddDiaClientCnx)cnx).getConnexionIPaie(cnxDia.adresseEnCours);
-            BRIDATOBddCnx cnxPaie = ((BRIDATOBddDiaClientCnx)cnx).GetConnexionPaieAdresseEnCours();
+            BRIDATOBddCnx cnxiCompte = cnx.getConnexionComptabilite(cnxDia.adresseEnCours);
+            BRIDATOBddCnx cnxIPaie = cnx.getConnexionIPaie(cnxDia.adresseEnCours);
+            BRIDATOBddCnx cnxPaie = cnx.GetConnexionPaieAdresseEnCours();
 
             Func<bool, BRIDATOEnrWebuser_isuite.Limitation> fonctionAffectationLimitation = new Func<bool, BRIDATOEnrWebuser_isuite.Limitation>((bool autorise) => (autorise ? BRIDATOEnrWebuser_isuite.Limitation.Autorise : BRIDATOEnrWebuser_isuite.Limitation.Interdit)); 
 
@@ -415,13 +415,13 @@ namespace BRIDATO.DiaClient.Metier
             }
 
             // On supprime ses droits iPaie et iCompta liés au dossier. Pas forcément nécessaire, puisque l'on signifie à l'utilisateur que s'il a un droit sur un module non paramétré le droit sera refusé <=> on considère que c'est cohérent.
-            BRIDATOBddCnx cnxIpaie = ((BRIDATOBddDiaClientCnx)cnx).getConnexionIPaie(dossier);
+            BRIDATOBddCnx cnxIpaie = cnx.getConnexionIPaie(dossier);
             if (cnxIpaie != null)
             {
                 new BRIDATO.iPaie.Gestion.BRIDATOTableWuser_droit(cnxIpaie).SupprimerWuser_droits(enr.idId);
             }
 
-            BRIDATOBddCnx cnxICompta = ((BRIDATOBddDiaClientCnx)cnx).getConnexionComptabilite(dossier);
+            BRIDATOBddCnx cnxICompta = cnx.getConnexionComptabilite(dossier);
             if (cnxICompta != null)
             {
                 new BRIDATO.iCompta.Gestion.BRIDATOTableWuser_droit(cnxICompta).SupprimerWuser_droits(enr.idId);
@@ -477,7 +477,7 @@ namespace BRIDATO.DiaClient.Metier
             BRIDATOEnrWebuser_adresse liaisonCible = tableWaduser.RecupererLiaisonUtilisateur(new BRIDATOEnrWebuser_isuite() { idId = userIdCible }, this.cnxDia.adresseEnCours);
             new BRIDATOTableWebuser_arboged(this.cnx).dupliquesecurite(liaisonSource, liaisonCible);
 
-            BRIDATOBddCnx cnxipaie = ((BRIDATOBddDiaClientCnx)this.cnx).getConnexionIPaie(this.cnxDia.adresseEnCours);
+            BRIDATOBddCnx cnxipaie = this.cnx.getConnexionIPaie(this.cnxDia.adresseEnCours);
             if (cnxipaie != null)
             {
                 BRIDATO.iPaie.Gestion.BRIDATOTableWuser_droit tableWuser_Droit = new BRIDATO.iPaie.Gestion.BRIDATOTableWuser_droit(cnxipaie);
@@ -486,7 +486,7 @@ namespace BRIDATO.DiaClient.Metier
                 tableWuser_Droit.SauvegardeEnregistrements(droits);
             }
 
-            BRIDATOBddCnx cnxicompte = ((BRIDATOBddDiaClientCnx)this.cnx).getConnexionComptabilite(this.cnxDia.adresseEnCours);
+            BRIDATOBddCnx cnxicompte = this.cnx.getConnexionComptabilite(this.cnxDia.adresseEnCours);
             if (cnxicompte != null)
             {
                 BRIDATO.iCompta.Gestion.BRIDATOTableWuser_droit tableWuser_Droit = new BRIDATO.iCompta.Gestion.BRIDATOTableWuser_droit(cnxicompte);
@@ -836,7 +836,7 @@ namespace BRIDATO.DiaClient.Metier
                     || aSupprimer.Contains(33))
                 {
                     // on supprime les droits iCompta
-                    BRIDATOBddCnx cnxIcompta = ((BRIDATOBddDiaClientCnx)this.cnx).getConnexionComptabilite(this.cnxDia.adresseEnCours);
+                    BRIDATOBddCnx cnxIcompta = this.cnx.getConnexionComptabilite(this.cnxDia.adresseEnCours);
                     if (cnxIcompta != null)
                     {
                         new BRIDATO.iCompta.Gestion.BRIDATOTableWuser_droit(cnxIcompta).SupprimerWuser_droits(liaison.oWebuser_isuite.idId);

@@ -90,15 +90,13 @@ namespace BRIDATO.DiaClient.Metier
         /// Returns null, not an empty array, when the connected user is not a collaborator.
         /// </summary>
         public BRIDATOEnrListe[] recupListesWebPlanningCollab() {
-            var webuser = (BRIDATOBddDiaClientCnx)cnx;
-            if (!webuser.estUnCollaborateur) return null;
-            return new BRIDATOTableListe(cnx).recupListes(webuser.collabEnCours.sCode, BRIDATOEnumListesComposant._LST_WEB_PLANNING_COLLAB); ;
+            if (!cnx.estUnCollaborateur) return null;
+            return new BRIDATOTableListe(cnx).recupListes(cnx.collabEnCours.sCode, BRIDATOEnumListesComposant._LST_WEB_PLANNING_COLLAB); ;
         }
 
         public BRIDATOEnrListe[] recupListesPlanningCollab() {
-            var webuser = (BRIDATOBddDiaClientCnx)cnx;
-            if (!webuser.estUnCollaborateur) return null;
-            return new BRIDATOTableListe(cnx).recupListes(webuser.collabEnCours.sCode, BRIDATOEnumListesComposant._LST_CP_PLANNING); ;
+            if (!cnx.estUnCollaborateur) return null;
+            return new BRIDATOTableListe(cnx).recupListes(cnx.collabEnCours.sCode, BRIDATOEnumListesComposant._LST_CP_PLANNING); ;
         }
 
         public BRIDATOEnrListe recupListe(long lstId)
@@ -200,7 +198,7 @@ namespace BRIDATO.DiaClient.Metier
             new BRIDATOParametres(cnx).setParamCollab(
                 "LISTE",
                 BRIDATOEnumListesComposant._LST_WEB_PLANNING_COLLAB.ToString(),
-                ((BRIDATOBddDiaClientCnx)cnx).collabEnCours.sCode,
+                cnx.collabEnCours.sCode,
                 valeur
             );
         }
@@ -230,9 +228,9 @@ namespace BRIDATO.DiaClient.Metier
             WriteResponse("CALSCALE:GREGORIAN");
             WriteResponse("METHOD:PUBLISH");
             WriteResponse("X-PUBLISHED-TTL:PT1M");
-            WriteResponse("Name:Calendrier de "+ ((BRIDATOBddDiaClientCnx)cnx).collabEnCours.sPrenom +" "+ ((BRIDATOBddDiaClientCnx)cnx).collabEnCours.sNom);
-            WriteResponse("X-WR-CALNAME:Calendrier de "+ ((BRIDATOBddDiaClientCnx)cnx).collabEnCours.sPrenom +" "+ ((BRIDATOBddDiaClientCnx)cnx).collabEnCours.sNom);
-            WriteResponse("X-WR-CALDESC:Calendrier Diaclient du collaborateur "+ ((BRIDATOBddDiaClientCnx)cnx).collabEnCours.sPrenom +" "+ ((BRIDATOBddDiaClientCnx)cnx).collabEnCours.sNom);
+            WriteResponse("Name:Calendrier de "+ cnx.collabEnCours.sPrenom +" "+ cnx.collabEnCours.sNom);
+            WriteResponse("X-WR-CALNAME:Calendrier de "+ cnx.collabEnCours.sPrenom +" "+ cnx.collabEnCours.sNom);
+            WriteResponse("X-WR-CALDESC:Calendrier Diaclient du collaborateur "+ cnx.collabEnCours.sPrenom +" "+ cnx.collabEnCours.sNom);
             WriteResponse("X-WR-TIMEZONE:Europe/Paris");
             foreach (BRIDATOEnrPlanning tache in taches) {
                 WriteResponse("BEGIN:VEVENT");
@@ -278,7 +276,7 @@ namespace BRIDATO.DiaClient.Metier
                     WriteResponse(attendee);
                     
                     //alarme pour le collab connecté dans la gestion du planning (autres que lui ne sont pas considérés...dommage!)
-                    if (rdv.oCollab.sCode == ((BRIDATOBddDiaClientCnx)cnx).collabEnCours.sCode && rdv.oAlarme != null) {
+                    if (rdv.oCollab.sCode == cnx.collabEnCours.sCode && rdv.oAlarme != null) {
                             DateTime alarmeDate = BRIDATODate.DateChaineVersDateTime(rdv.oAlarme.dDate + rdv.oAlarme.hHeure + "00", BRIDATO.Util.BRIDATODate.Format.yyyyMMddHHmmss);
 
                             // Positive when the alarm is before the start, giving a negative

@@ -356,7 +356,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePublie
         {
             // Unlike SuppressionEcriture, a null connection is not checked here and goes straight
             // to ACDSQL.
-            using (ACDSQL bdd = new ACDSQL((BRIDATOBddCnx)this._cnxDia.getConnexionComptabilite(this._cnxDia.adresseEnCours)))
+            using (ACDSQL bdd = new ACDSQL(this._cnxDia.getConnexionComptabilite(this._cnxDia.adresseEnCours)))
             {
                 // Month and day are not zero padded: 2024, 3, 5 gives '2024-3-5'.
                 string dateLet = "'" + annee + "-" + mois + "-" + jour + "'";
@@ -381,7 +381,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePublie
         /// </summary>
         public void SynchronisationMajDernierLettrageICompte(string cptCode, string codeLet)
         {
-            using (ACDSQL bdd = new ACDSQL((BRIDATOBddCnx)this._cnxDia.getConnexionComptabilite(this._cnxDia.adresseEnCours)))
+            using (ACDSQL bdd = new ACDSQL(this._cnxDia.getConnexionComptabilite(this._cnxDia.adresseEnCours)))
             {
                 StringBuilder stb = new StringBuilder();
                 stb.Append("UPDATE COMPTE SET ");
@@ -396,7 +396,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePublie
         /// </summary>
         public void SynchronisationReglementEcheanceIcompte(int codeEcheance, int codeEcriture)
         {
-            using (ACDSQL bdd = new ACDSQL((BRIDATOBddCnx)this._cnxDia.getConnexionComptabilite(this._cnxDia.adresseEnCours)))
+            using (ACDSQL bdd = new ACDSQL(this._cnxDia.getConnexionComptabilite(this._cnxDia.adresseEnCours)))
             {
                 StringBuilder stb = new StringBuilder();
                 stb.Append("UPDATE ECHEANCE SET ");
@@ -413,7 +413,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePublie
         /// <param name="codeLet"></param>
         public void SynchronisationLettragePartielICompte(string whereLigne, string codeLet, bool letp1)
         {
-            using (ACDSQL bdd = new ACDSQL((BRIDATOBddCnx)this._cnxDia.getConnexionComptabilite(this._cnxDia.adresseEnCours)))
+            using (ACDSQL bdd = new ACDSQL(this._cnxDia.getConnexionComptabilite(this._cnxDia.adresseEnCours)))
             {
                 StringBuilder stb = new StringBuilder();
                 stb.Append("UPDATE LIGNE_ECRITURE SET ");
@@ -432,7 +432,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePublie
         /// <param name="requete"></param>
         public void SynchronistationICompteParRequete(string requete)
         {
-            using (ACDSQL bdd = new ACDSQL((BRIDATOBddCnx)this._cnxDia.getConnexionComptabilite(this._cnxDia.adresseEnCours)))
+            using (ACDSQL bdd = new ACDSQL(this._cnxDia.getConnexionComptabilite(this._cnxDia.adresseEnCours)))
             {
                 // The text is run as given, with no checking or escaping.
                 bdd.Exec(requete);
