@@ -42,12 +42,12 @@ namespace BRIDATO.DiaClient.Metier.CreationFactureX
 		{
 			BRIDATOEnrFacture facture = donnees.Facture;
 			bool b2g = EstB2g(donnees);
-			List<LigneFacturX> LigneFacturXS = Lignes(donnees);
+			List<LigneFacturX> lignes = Lignes(donnees);
 			// The historic Chorus profile copies the dossier ventilation as absolute values. EN
 			// 16931 rebuilds it from the computed lines.
-			List<TvaFacturX> UneTvaFacturXes = _chorus ? donnees.Ventilation.Select(Tva).ToList() : VentilationEn16931(donnees, LigneFacturXS);
+			List<TvaFacturX> ventilation = _chorus ? donnees.Ventilation.Select(Tva).ToList() : VentilationEn16931(donnees, lignes);
 
-			var UneFactureFacturX = new FactureFacturX
+			return new FactureFacturX
 			{
 				Profil = _profil,
 				B2g = b2g,
@@ -56,7 +56,7 @@ namespace BRIDATO.DiaClient.Metier.CreationFactureX
 				TypeDocument = TypeDocument(donnees),
 				DateEmission = _chorus ? Date(facture.dDate) : DateOuNull(facture.dDate),
 				Notes = _chorus ? null : Mentions(donnees, b2g),
-				Lignes = LigneFacturXS,
+				Lignes = lignes,
 				ReferenceAcheteur = ReferenceAcheteur(donnees.DossierFacturation),
 				Vendeur = Vendeur(donnees, envoiPaLvc && donnees.EnvoiElectroniqueActif, b2g),
 				Acheteur = Acheteur(donnees, b2g),
@@ -66,13 +66,12 @@ namespace BRIDATO.DiaClient.Metier.CreationFactureX
 				Devise = _options.Devise,
 				MoyenPaiement = MoyenPaiement(donnees.TypeReglement),
 				CompteVirement = CompteVirement(donnees),
-				Ventilation = UneTvaFacturXes,
+				Ventilation = ventilation,
 				ExigibiliteTva = _options.ExigibiliteTva,
 				DateEcheance = _chorus ? Date(facture.dDateEch) : DateOuNull(facture.dDateEch),
 				Totaux = _chorus ? Totaux(donnees) : TotauxEn16931(donnees),
 				FactureInitiale = FactureInitiale(donnees)
 			};
-			return UneFactureFacturX;
 		}
 
 		private BRIDATOEnumTypeDocumentFactureX TypeDocument(DonneesFactureX donnees)
@@ -144,9 +143,9 @@ namespace BRIDATO.DiaClient.Metier.CreationFactureX
 			int compteur = 0;
 			// Lines whose service code is "*" are dropped in both profiles. Only lines whose free
 			// text is "*" get the profile-specific comment handling below.
-			foreach (BRIDATOEnrLignfact LigneFacturXs in donnees.Lignes.Where(ligne => ligne.sPrestCode != LIBELLE_COMMENTAIRE))
+			foreach (BRIDATOEnrLignfact ligne in donnees.Lignes.Where(ligne => ligne.sPrestCode != LIBELLE_COMMENTAIRE))
 			{
-				string texteLibre = BRIDATOOutilsFactureX.ConvertirRtfEnTexte(LigneFacturXs.s);
+				string texteLibre = BRIDATOOutilsFactureX.ConvertirRtfEnTexte(ligne.s);
 				if (texteLibre == LIBELLE_COMMENTAIRE)
 				{
 					if (_chorus)
@@ -157,17 +156,17 @@ namespace BRIDATO.DiaClient.Metier.CreationFactureX
 					}
 					continue;
 				}
-				decimal taux = TauxLigne(donnees, LigneFacturXs);
-				var LigneFacturX = new LigneFacturX
+				decimal taux = TauxLigne(donnees, ligne);
+				var ligneFacturX = new LigneFacturX
 				{
-					Identifiant = (_chorus ? LigneFacturXs.idId : ++compteur).ToString(CultureInfo.InvariantCulture),
-					Nom = string.IsNullOrEmpty(texteLibre) ? LigneFacturXs.sPrestCode : LigneFacturXs.sPrestCode + " : " + texteLibre,
+					Identifiant = (_chorus ? ligne.idId : ++compteur).ToString(CultureInfo.InvariantCulture),
+					Nom = string.IsNullOrEmpty(texteLibre) ? ligne.sPrestCode : ligne.sPrestCode + " : " + texteLibre,
 					Unite = _options.UniteMesure,
 					CategorieTva = CategorieTva(taux),
 					TauxTva = _chorus ? taux * 100 : Arrondir(taux * 100)
 				};
-				CalculerMontants(donnees, LigneFacturXs, LigneFacturX);
-				lignes.Add(LigneFacturX);
+				CalculerMontants(donnees, ligne, ligneFacturX);
+				lignes.Add(ligneFacturX);
 			}
 			return lignes;
 		}
@@ -191,11 +190,11 @@ namespace BRIDATO.DiaClient.Metier.CreationFactureX
 		/// En volet Chorus historique, un prix négatif est rendu positif et la quantité inversée, le montant
 		/// gardant son signe ; sinon le montant est pris en valeur absolue.
 		/// </summary>
-		private void CalculerMontants(DonneesFactureX donnees, BRIDATOEnrLignfact ligne, LigneFacturX LigneFacturX)
+		private void CalculerMontants(DonneesFactureX donnees, BRIDATOEnrLignfact ligne, LigneFacturX ligneFacturX)
 		{
 			if (!_chorus)
 			{
-				CalculerMontantsEn16931(donnees, ligne, LigneFacturX);
+				CalculerMontantsEn16931(donnees, ligne, ligneFacturX);
 				return;
 			}
 			decimal prix = ligne.rPu;
@@ -213,16 +212,16 @@ namespace BRIDATO.DiaClient.Metier.CreationFactureX
 			{
 				montant = Math.Abs(montant);
 			}
-			LigneFacturX.PrixNet = prix;
-			LigneFacturX.Quantite = quantite;
-			LigneFacturX.Montant = montant;
+			ligneFacturX.PrixNet = prix;
+			ligneFacturX.Quantite = quantite;
+			ligneFacturX.Montant = montant;
 		}
 
 		/// <summary>
 		/// En EN 16931, le montant de ligne reprend <c>rPv</c> arrondi et signé ; le prix net unitaire
 		/// est recalculé uniquement en cas d'écart d'arrondi avec prix x quantité.
 		/// </summary>
-		private void CalculerMontantsEn16931(DonneesFactureX donnees, BRIDATOEnrLignfact ligne, LigneFacturX LigneFacturX)
+		private void CalculerMontantsEn16931(DonneesFactureX donnees, BRIDATOEnrLignfact ligne, LigneFacturX ligneFacturX)
 		{
 			// The amount is negated only when Sens returns -1, which means a credit note with a
 			// negative total.
@@ -242,16 +241,16 @@ namespace BRIDATO.DiaClient.Metier.CreationFactureX
 				}
 				prix = Arrondir(Math.Abs(montant) / quantite, DECIMALES_PRIX);
 			}
-			LigneFacturX.PrixNet = prix;
+			ligneFacturX.PrixNet = prix;
 			// The quantity takes the sign of the amount, and the price stays positive.
-			LigneFacturX.Quantite = montant < 0 ? -quantite : quantite;
-			LigneFacturX.Montant = montant;
+			ligneFacturX.Quantite = montant < 0 ? -quantite : quantite;
+			ligneFacturX.Montant = montant;
 			// A remaining gap above 0.01 is only logged. The line is emitted with the values as
 			// computed.
-			if (Math.Abs(Arrondir(LigneFacturX.PrixNet * LigneFacturX.Quantite) - LigneFacturX.Montant) > TOLERANCE_CALCUL)
+			if (Math.Abs(Arrondir(ligneFacturX.PrixNet * ligneFacturX.Quantite) - ligneFacturX.Montant) > TOLERANCE_CALCUL)
 			{
-				BRIDATOLog.Log($"FACTUR-X : ligne {ligne.idId} de la facture {donnees.Facture.idId}, montant {LigneFacturX.Montant}" +
-					$" différent de prix x quantité ({LigneFacturX.PrixNet} x {LigneFacturX.Quantite}).");
+				BRIDATOLog.Log($"FACTUR-X : ligne {ligne.idId} de la facture {donnees.Facture.idId}, montant {ligneFacturX.Montant}" +
+					$" différent de prix x quantité ({ligneFacturX.PrixNet} x {ligneFacturX.Quantite}).");
 			}
 		}
 
@@ -408,7 +407,7 @@ namespace BRIDATO.DiaClient.Metier.CreationFactureX
 		private LivraisonFacturX Livraison(DonneesFactureX donnees)
 		{
 			BRIDATOEnrFacture facture = donnees.Facture;
-			AdresseLivraisonFactureX AdresseLivraisonFactureX = donnees.AdresseLivraison;
+			AdresseLivraisonFactureX adresseLivraison = donnees.AdresseLivraison;
 			if (_chorus)
 			{
 				return new LivraisonFacturX { Nom = string.Empty };
@@ -416,7 +415,7 @@ namespace BRIDATO.DiaClient.Metier.CreationFactureX
 			// A separate delivery block is emitted only when a delivery address id is set, its
 			// data was loaded and it differs from the billing address. Otherwise only the buyer
 			// name is given.
-			if (facture.idAdrLivraison <= 0 || AdresseLivraisonFactureX == null || EstAdresseFacturation(donnees, AdresseLivraisonFactureX))
+			if (facture.idAdrLivraison <= 0 || adresseLivraison == null || EstAdresseFacturation(donnees, adresseLivraison))
 			{
 				return new LivraisonFacturX { Nom = facture.sNom ?? string.Empty };
 			}
@@ -424,8 +423,8 @@ namespace BRIDATO.DiaClient.Metier.CreationFactureX
 			return new LivraisonFacturX
 			{
 				Identifiant = identifiant,
-				Nom = AdresseLivraisonFactureX.Nom ?? string.Empty,
-				Adresse = Adresse(AdresseLivraisonFactureX.CodePostal, AdresseLivraisonFactureX.Ligne1, AdresseLivraisonFactureX.Ligne2, AdresseLivraisonFactureX.Ville, donnees.CodePaysLivraison)
+				Nom = adresseLivraison.Nom ?? string.Empty,
+				Adresse = Adresse(adresseLivraison.CodePostal, adresseLivraison.Ligne1, adresseLivraison.Ligne2, adresseLivraison.Ville, donnees.CodePaysLivraison)
 			};
 		}
 
