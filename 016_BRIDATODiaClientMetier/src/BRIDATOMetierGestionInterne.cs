@@ -32,19 +32,19 @@ namespace BRIDATO.DiaClient.Metier
     {
       // Every service starts unattached; services of the mission then set the flag, or are added
       // when absent from the main table.
-      List<Prestation> Texte = new List<Prestation>(new Gestion.BRIDATOTablePrestation(cnx).enregistrements.Select(T =>  new Prestation(T, false)));
+      List<Prestation> liste = new List<Prestation>(new Gestion.BRIDATOTablePrestation(cnx).enregistrements.Select(T =>  new Prestation(T, false)));
       if (missid != 0)
       {
         var prestations = new Gestion.BRIDATOTableMissprest(cnx).recupPrestations(missid);
         for(int i=0;i <prestations.Length; i++) {
           var prestation = prestations[i];
           // Matching is by sCode, and only the first match is flagged.
-          var dansListe = Texte.Where(T => T.prestation.sCode == prestation.sCode).ToArray();
+          var dansListe = liste.Where(T => T.prestation.sCode == prestation.sCode).ToArray();
           if (dansListe.Length > 0) {
             dansListe[0].onmission = true;
           } else {
             Prestation prst = new Prestation(prestation, true);
-            Texte.Add(prst);
+            liste.Add(prst);
           }
 
         }
@@ -52,7 +52,7 @@ namespace BRIDATO.DiaClient.Metier
       }
       // Attached services come first because false sorts before true; OrderBy keeps the original
       // order within each group.
-      return Texte.OrderBy(T => !T.onmission ).ToArray();
+      return liste.OrderBy(T => !T.onmission ).ToArray();
     }
 
     public Gestion.BRIDATOEnrPrestation getPrestation(string code)

@@ -479,15 +479,15 @@ namespace BRIDATO.iPaie.Metier
                 }
             };
 
-            List<BRIDATOGedFiltreCritere.BRIDATOGedConditionCritere> tppolCriteres = new List<BRIDATOGedFiltreCritere.BRIDATOGedConditionCritere>();
-            tppolCriteres.Add(new BRIDATOGedFiltreCritere.BRIDATOGedConditionCritere("TYPEDOC", new string[] { "BULLETIN", "BULLETIN DETAILLE" }));
+            List<BRIDATOGedFiltreCritere.BRIDATOGedConditionCritere> criteres = new List<BRIDATOGedFiltreCritere.BRIDATOGedConditionCritere>();
+            criteres.Add(new BRIDATOGedFiltreCritere.BRIDATOGedConditionCritere("TYPEDOC", new string[] { "BULLETIN", "BULLETIN DETAILLE" }));
             // Zero or a negative value means no filter on payroll activity, so payslips of every
             // activity for the address can match.
             if (actidpaie > 0)
             {
-                tppolCriteres.Add(new BRIDATOGedFiltreCritere.BRIDATOGedConditionCritere("ACTPAIE", new string[] { actidpaie.ToString() }));
+                criteres.Add(new BRIDATOGedFiltreCritere.BRIDATOGedConditionCritere("ACTPAIE", new string[] { actidpaie.ToString() }));
             }
-            pgdParam.filtreGed.filtreAvance.filtreCritere.criteres = tppolCriteres.ToArray();
+            pgdParam.filtreGed.filtreAvance.filtreCritere.criteres = criteres.ToArray();
             pgdParam.filtreGed.filtreAvance.filtreCritere.AdrId = cnxDia.adresseEnCours.idId;
 
 
