@@ -209,13 +209,13 @@ namespace BRIDATO.DiaClient.Metier.PlateformeAgreee
 
             // The code must parse, ignoring case, and be a defined member. A numeric string such
             // as "99" parses but is not defined, so it gets the generic error label.
-            if (!Enum.TryParse(code, true, out BRIDATOEnumPicStatutCode condamnationCodeEnum) ||
-                !Enum.IsDefined(typeof(BRIDATOEnumPicStatutCode), condamnationCodeEnum))
+            if (!Enum.TryParse(code, true, out BRIDATOEnumPicStatutCode statutCode) ||
+                !Enum.IsDefined(typeof(BRIDATOEnumPicStatutCode), statutCode))
             {
                 return "Code d'erreur: " + code.ToUpper();
             }
 
-            return BRIDATOChaine.getEnumDescription(condamnationCodeEnum) + " (" + code.ToUpper() + ")";
+            return BRIDATOChaine.getEnumDescription(statutCode) + " (" + code.ToUpper() + ")";
         }
 
 

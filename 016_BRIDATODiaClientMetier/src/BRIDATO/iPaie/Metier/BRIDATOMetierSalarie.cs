@@ -711,9 +711,9 @@ namespace BRIDATO.iPaie.Metier
             BRIDATOGedParamPlanDeClassement param = new BRIDATOGedParamPlanDeClassement(filtre);
             param.bModeIPaie = true;
 
-            BRIDATOMetierGed metiergGed = new BRIDATOMetierGed(cnxDia);
+            BRIDATOMetierGed metierGed = new BRIDATOMetierGed(cnxDia);
 
-            BRIDATOEnrDoc_arbo_adr[] documents = metiergGed.recupereListeDocument(
+            BRIDATOEnrDoc_arbo_adr[] documents = metierGed.recupereListeDocument(
                             cnxDia.adresseEnCours.idId,
                             filtre,
                             param
@@ -729,7 +729,7 @@ namespace BRIDATO.iPaie.Metier
                     // always kept.
                     try
                     {
-                        doc.oArboged.sLibelleComplet = metiergGed.getLibelleFromArbogedid(doc.oArboged.idId);
+                        doc.oArboged.sLibelleComplet = metierGed.getLibelleFromArbogedid(doc.oArboged.idId);
                     }
                     catch
                     {
