@@ -80,7 +80,6 @@ namespace BRIDATO.DiaClient.Gestion
             {
                 if (filtreGed.isFiltreAvecCritere())
                 {
-                    //DIAPASON-5492
                     var Docs = new BRIDATOTableDoc_crit(cnx);
                     return Docs.recupPlanDeClassementUtilise(iAdrId, filtreGed);
                 }
@@ -724,7 +723,6 @@ namespace BRIDATO.DiaClient.Gestion
                     var docsCri = new BRIDATOTableDoc_crit(cnx);
                     docsCri.SauvegardeEnregistrements(daa.criteres);
 
-                    //DIAPASON-7634
                     //s'il y a un critere nommé EMPLOYE et il est affecté à d'autre document, il faut modifier ces documents
                     //on affecter l'employé existant aux anciens documents 
                     //et on remplace le critere EMPLOYE par nouvau document par l'employé détecté dans le critère
@@ -737,7 +735,6 @@ namespace BRIDATO.DiaClient.Gestion
                     }
                 }
 
-                //DIAPASON-5038
                 var tblog = new BRIDATOTableDoc_log(cnx);
                 tblog.Ajouter(daa.oDocument, BRIDATOEnumTypeLog._EVE_CREATION, daa.oDocument.oCollab);
                 return daa;

@@ -169,7 +169,6 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite
             return true;
         }
 
-        //PRODU-16104
         /// <summary>
         /// Ajout du préfixe GED; si il n'existe pas
         /// Suppression des caractères blancs dans la chaîne
