@@ -435,7 +435,7 @@ namespace ProxyWdl
                 {
                     this.metieriSuite = new BRIDATOMetieriIxviNex(cnx);
                 }
-                bool flag1 = true;
+                bool urlConnue = true;
                 String baseUrl = String.Empty;
                 Uri urlISuite = metieriSuite.getUrlIsuite();
                 if (urlISuite != null)
@@ -450,7 +450,7 @@ namespace ProxyWdl
                 // configuration message instead of a URL.
                 if (string.IsNullOrWhiteSpace(baseUrl))
                 {
-                    flag1 = false;
+                    urlConnue = false;
                 }
                 BRIDATOMetierGed metierGed = new BRIDATOMetierGed(cnx);
                 BRIDATOEnrDoc_arbo_adr[] docarboadrArray = metierGed.recupereDocuments(daaids, new BRIDATOGedFiltre());
@@ -464,7 +464,7 @@ namespace ProxyWdl
                     // the input list.
                     if (doc.idDaaId.HasValue)
                     {
-                        if (flag1)
+                        if (urlConnue)
                         {
                             // Share type 1 links by document id to the portal page; other types go
                             // to the public service by record key.
@@ -508,7 +508,7 @@ namespace ProxyWdl
                 {
                     this.metieriSuite = new BRIDATOMetieriIxviNex(cnx);
                 }
-                bool flag1 = true;
+                bool urlConnue = true;
                 String baseUrl = String.Empty;
                 Uri urlISuite = metieriSuite.getUrlIsuite();
                 if (urlISuite != null)
@@ -521,7 +521,7 @@ namespace ProxyWdl
                 }
                 if (string.IsNullOrWhiteSpace(baseUrl))
                 {
-                    flag1 = false;
+                    urlConnue = false;
                 }
                 BRIDATOMetierGed metierGed = new BRIDATOMetierGed(cnx);
                 BRIDATOEnrDoc_arbo_adr[] docarboadrArray = metierGed.recupereDocuments(daaids, new BRIDATOGedFiltre());
@@ -534,7 +534,7 @@ namespace ProxyWdl
                 {
                     if (doc.idDaaId.HasValue)
                     {
-                        if (flag1)
+                        if (urlConnue)
                         {
                             if (doc.iTypePartage == 1)
                             {

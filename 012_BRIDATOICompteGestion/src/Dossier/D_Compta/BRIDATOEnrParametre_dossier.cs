@@ -1892,11 +1892,9 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
             {
                 // A nullable has to be compared on both the value and HasValue. GetValueOrDefault
                 // alone would treat null and 0 as equal and drop that change from the history.
-                int? nullable = value;
-                int? nullable2 = this.private_iChoixSaisie;
                 // Null and a value count as different in both directions, so null to 0 and 0 to
                 // null are both logged. Null to null, and 3 to 3, log nothing.
-                if (!((nullable.GetValueOrDefault() == nullable2.GetValueOrDefault()) & (nullable.HasValue == nullable2.HasValue)))
+                if (!((value.GetValueOrDefault() == this.private_iChoixSaisie.GetValueOrDefault()) & (value.HasValue == this.private_iChoixSaisie.HasValue)))
                 {
                     this.private_iChoixSaisie = value;
                     base.AjouteHistoriqueModification("private_iChoixSaisie");

@@ -130,11 +130,9 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
                 this.private_rTaux;
             set
             {
-                double? nullable = value;
-                double? nullable2 = this.private_rTaux;
                 // Both checks are needed: comparing values alone would treat null and 0 as equal
                 // and lose a change between them.
-                if ((nullable.GetValueOrDefault() != nullable2.GetValueOrDefault()) || (nullable.HasValue != nullable2.HasValue))
+                if ((value.GetValueOrDefault() != this.private_rTaux.GetValueOrDefault()) || (value.HasValue != this.private_rTaux.HasValue))
                 {
                     this.private_rTaux = value;
                     base.AjouteHistoriqueModification("private_rTaux");
