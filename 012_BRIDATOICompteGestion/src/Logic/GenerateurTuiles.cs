@@ -155,7 +155,7 @@ namespace BRIDATO.ICompte.Gestion.Logic {
             // If there is no entry, the displayed date becomes the end of that combined period.
             var derniereEcriture = AccessDonnees.Lecteurs.LecteurEcriture.ObtenirDateMaxEcriture(cnx, RACINE_TUILE_TRESORERIE_TOTALE);
             var periodeNetNP1 = Factories.PeriodesFactory.ObtenirPeriodeNEtNP1(parametresDossier);
-            Entites.Tuiles.Tresorerie resultat = new Entites.Tuiles.Tresorerie() {
+            return new Entites.Tuiles.Tresorerie() {
                 Id = ID_TUILE_TRESORERIE,
                 Titre = TITRE_TUILE_TRESORERIE,
                 DerniereEcriture = derniereEcriture > DateTime.MinValue ? derniereEcriture : periodeNetNP1.Fin,
@@ -163,7 +163,6 @@ namespace BRIDATO.ICompte.Gestion.Logic {
                 Placement = AccessDonnees.Lecteurs.LecteurSoldePeriodique.ObtenirSoldesPeriodiquesParRacineCompte(cnx, RACINE_TUILE_TRESORERIE_PLACEMENT, periodeNetNP1),
                 TresorerieNegative = AccessDonnees.Lecteurs.LecteurTresorerie.CalculerTresorerieNegative(cnx, parametresDossier)
             };
-            return resultat;
         }
 
     }

@@ -47,15 +47,15 @@ namespace BRIDATO.ICompte.Gestion.Logic {
 
             // The root is normalised in place. The date lookup and the groupings above
             // deliberately still use the raw form. The returned flag is passed to every reader.
-            bool supportRazCompteComplementaire = GestionnaireRacineCompte.NormaliserRacineCompte(ref racineCompte);
-            var caN = AccessDonnees.Lecteurs.LecteurEncoursJournaliers.ObtenirEncoursJournalierN(cnx, racineCompte, supportRazCompteComplementaire, parametresDossier.FinEx0, parametresDossier.ICompteModePhoto(), parametresDossier.DateValeurIcompte);
+            bool inverserSomme = GestionnaireRacineCompte.NormaliserRacineCompte(ref racineCompte);
+            var encoursN = AccessDonnees.Lecteurs.LecteurEncoursJournaliers.ObtenirEncoursJournalierN(cnx, racineCompte, inverserSomme, parametresDossier.FinEx0, parametresDossier.ICompteModePhoto(), parametresDossier.DateValeurIcompte);
             // Without an N+1 fiscal year, N+1 data is an empty array, so the accounts end up with
             // no N+1 balances.
-            var caNP1 = possedeNP1 ? AccessDonnees.Lecteurs.LecteurEncoursJournaliers.ObtenirEncoursJournalierNP1(cnx, racineCompte, supportRazCompteComplementaire, parametresDossier.FinEx0, parametresDossier.ICompteModePhoto(), parametresDossier.DateValeurIcompte) : Array.Empty<Entites.Comptes.EncoursJournalier>();
-            var caRAN = AccessDonnees.Lecteurs.LecteurEncoursJournaliers.ObtenirEncoursJournalierRAN(cnx, racineCompte, supportRazCompteComplementaire, parametresDossier.DebEx0, parametresDossier.ICompteModePhoto(), parametresDossier.DateValeurIcompte);
+            var encoursNP1 = possedeNP1 ? AccessDonnees.Lecteurs.LecteurEncoursJournaliers.ObtenirEncoursJournalierNP1(cnx, racineCompte, inverserSomme, parametresDossier.FinEx0, parametresDossier.ICompteModePhoto(), parametresDossier.DateValeurIcompte) : Array.Empty<Entites.Comptes.EncoursJournalier>();
+            var encoursRAN = AccessDonnees.Lecteurs.LecteurEncoursJournaliers.ObtenirEncoursJournalierRAN(cnx, racineCompte, inverserSomme, parametresDossier.DebEx0, parametresDossier.ICompteModePhoto(), parametresDossier.DateValeurIcompte);
 
-            var caNEtRAN = FusionnerRANDansN(caN, caRAN);
-            resultat.TableauComptes = ConstruireComptes(caNEtRAN, caNP1, periodeN, periodeNP1);
+            var encoursNEtRAN = FusionnerRANDansN(encoursN, encoursRAN);
+            resultat.TableauComptes = ConstruireComptes(encoursNEtRAN, encoursNP1, periodeN, periodeNP1);
             GestionnaireRegroupements.ResoudreRegroupements(resultat.TableauComptes, resultat.Regroupements, modeCalculRegroupement);
             return resultat;
         }
@@ -119,18 +119,18 @@ namespace BRIDATO.ICompte.Gestion.Logic {
                 .ThenBy(g => g.Key, StringComparer.Ordinal)
                 .Select(groupeCompte => {
                     var premier = groupeCompte.First();
-                    var encoursN = groupeCompte.Where(e => e.ExerciceRelatif == Entites.Enums.BRIDATOEnumExerciceRelatif.N).ToList();
-                    var encoursNP1 = groupeCompte.Where(e => e.ExerciceRelatif == Entites.Enums.BRIDATOEnumExerciceRelatif.NP1).ToList();
+                    var encoursCompteN = groupeCompte.Where(e => e.ExerciceRelatif == Entites.Enums.BRIDATOEnumExerciceRelatif.N).ToList();
+                    var encoursCompteNP1 = groupeCompte.Where(e => e.ExerciceRelatif == Entites.Enums.BRIDATOEnumExerciceRelatif.NP1).ToList();
 
                     return new Entites.Comptes.Compte {
                         Code = groupeCompte.Key,
                         Intitule = premier.LibelleCompte,
                         Regroupement = premier.Regroupement,
-                        SoldesN = ConstruireSoldesMensuels(encoursN, periodeN),
-                        SoldesNP1 = ConstruireSoldesMensuels(encoursNP1, periodeNP1),
+                        SoldesN = ConstruireSoldesMensuels(encoursCompteN, periodeN),
+                        SoldesNP1 = ConstruireSoldesMensuels(encoursCompteNP1, periodeNP1),
                         SoldesNM1 = Array.Empty<decimal>(),
-                        SoldesNJour = ConstruireSoldesJournaliers(encoursN),
-                        SoldesNP1Jour = ConstruireSoldesJournaliers(encoursNP1),
+                        SoldesNJour = ConstruireSoldesJournaliers(encoursCompteN),
+                        SoldesNP1Jour = ConstruireSoldesJournaliers(encoursCompteNP1),
                         SoldesNM1Jour = Array.Empty<Entites.Comptes.SoldeDate>()
                     };
                 })];

@@ -11,12 +11,12 @@ namespace BRIDATO.ICompte.Gestion.Logic
         /// </summary>
         public static (DateTime dateDebut, DateTime dateFin) ParserEtVerifierPeriode(string chaineDateDebut, string chaineDateFin)
         {
-            DateTime dateEx0Debut = ParserOuLeverException(chaineDateDebut, nameof(chaineDateDebut));
-            DateTime dateEx0Fin = ParserOuLeverException(chaineDateFin, nameof(chaineDateFin));
+            DateTime dateDebut = ParserOuLeverException(chaineDateDebut, nameof(chaineDateDebut));
+            DateTime dateFin = ParserOuLeverException(chaineDateFin, nameof(chaineDateFin));
 
-            VerifierPeriode(dateEx0Debut, dateEx0Fin);
+            VerifierPeriode(dateDebut, dateFin);
 
-            return (dateEx0Debut, dateEx0Fin);
+            return (dateDebut, dateFin);
         }
 
         public static DateTime ParserOuLeverException(string valeur, string nomParametre)
