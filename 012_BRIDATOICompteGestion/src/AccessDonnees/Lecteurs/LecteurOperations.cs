@@ -111,13 +111,13 @@ namespace BRIDATO.ICompte.Gestion.AccessDonnees.Lecteurs
                     long refNumDaaID = -1;
                     if (nature == "B")
                     {
-                        _ = GestionnaireReferenceDocument.TryExtraireReference(sql.Col(14), "PANIERE;", out refNumPaniere);
-                        _ = GestionnaireReferenceDocument.TryExtraireReference(sql.Col(14), "GED;", out refNumDaaID);
+                        _ = GestionnaireReferenceDocument.TryExtraireReference(sql.Col(14), GestionnaireReferenceDocument.PREFIXE_PANIERE, out refNumPaniere);
+                        _ = GestionnaireReferenceDocument.TryExtraireReference(sql.Col(14), GestionnaireReferenceDocument.PREFIXE_GED, out refNumDaaID);
                     }
                     else if (nature == "P")
                     {
-                        _ = GestionnaireReferenceDocument.TryExtraireReference(sql.Col(13), "PANIERE;", out refNumPaniere);
-                        _ = GestionnaireReferenceDocument.TryExtraireReference(sql.Col(13), "GED;", out refNumDaaID);
+                        _ = GestionnaireReferenceDocument.TryExtraireReference(sql.Col(13), GestionnaireReferenceDocument.PREFIXE_PANIERE, out refNumPaniere);
+                        _ = GestionnaireReferenceDocument.TryExtraireReference(sql.Col(13), GestionnaireReferenceDocument.PREFIXE_GED, out refNumDaaID);
                     }
                     // on ne récupère pas le document de GED mais juste le numéro de document (reconstruit au niveau de l'IHM)
                     operations.Add(new Operation

@@ -28,14 +28,14 @@ namespace BRIDATO.ICompte.Gestion.AccessDonnees.Lecteurs
                 sql.Exec(requete.ToString());
                 while (sql.Suivant())
                 {
-                    string codeCompte = sql.Col(0);
-                    string codeRegroupement = sql.Col(1);
-                    string libelleRegroupement = sql.Col(2);
+                    string code = sql.Col(0);
+                    string libelle = sql.Col(1);
+                    string racine = sql.Col(2);
 
                     regroupements.Add(new CalculRacine(
-                        codeCompte,
-                        codeRegroupement,
-                        libelleRegroupement
+                        code,
+                        libelle,
+                        racine
                     ));
                     numeroRegroupement++;
                 }
@@ -58,18 +58,18 @@ namespace BRIDATO.ICompte.Gestion.AccessDonnees.Lecteurs
                 sql.Exec(requete.ToString());
                 while (sql.Suivant())
                 {
-                    string codeCompte = sql.Col(0);
-                    string codeRegroupement = sql.Col(1);
+                    string code = sql.Col(0);
+                    string libelle = sql.Col(1);
 
                     // Si le libellé du regroupement n'est pas renseigné, on prend l'intitulé du compte commençant par le code de l'enregistrement
-                    if (string.IsNullOrWhiteSpace(codeRegroupement))
+                    if (string.IsNullOrWhiteSpace(libelle))
                     {
-                        // An empty grouping code falls back to the account code.
-                        codeRegroupement = codeCompte;
+                        // An empty label falls back to the grouping code.
+                        libelle = code;
                     }
                     regroupements.Add(new CalculRacine(
-                        codeCompte,
-                        codeRegroupement,
+                        code,
+                        libelle,
                         racine
                     ));
                 }

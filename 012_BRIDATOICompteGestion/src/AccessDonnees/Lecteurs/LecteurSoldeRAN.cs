@@ -21,7 +21,7 @@ namespace BRIDATO.ICompte.Gestion.AccessDonnees.Lecteurs
         /// <returns></returns>
         public static SoldeCompteRAN[] ObtenirSoldeRAN(BRIDATOBddMySQLCnx cnx, string racineCompte)
         {
-            List<SoldeCompteRAN> soldeMensuel = new List<SoldeCompteRAN>();
+            List<SoldeCompteRAN> soldesRAN = new List<SoldeCompteRAN>();
             // The root is normalised first. The log message below therefore shows the normalised
             // root, not the caller's value.
             bool inverserSomme = GestionnaireRacineCompte.NormaliserRacineCompte(ref racineCompte);
@@ -35,7 +35,7 @@ namespace BRIDATO.ICompte.Gestion.AccessDonnees.Lecteurs
                 {
                     // Columns map by position: code, then a balance rounded to two decimals away
                     // from zero.
-                    soldeMensuel.Add(new SoldeCompteRAN
+                    soldesRAN.Add(new SoldeCompteRAN
                     {
                         Code = sql.Col(0),
                         Solde = Math.Round(sql.ColDecimal(1), 2, MidpointRounding.AwayFromZero),
@@ -48,7 +48,7 @@ namespace BRIDATO.ICompte.Gestion.AccessDonnees.Lecteurs
                 BRIDATOLog.Log(BRIDATOEnumLogMetier.Invalide, BRIDATOEnumLogClasse.SQL, "Une erreur est survenue lors de la récupération des soldes RAN pour la racine de compte " + racineCompte + " : " + e.Message);
                 throw;
             }
-            return soldeMensuel.ToArray();
+            return soldesRAN.ToArray();
         }
     }
 }

@@ -17,7 +17,7 @@ namespace BRIDATO.ICompte.Gestion.AccessDonnees.Lecteurs
         /// </summary>
         public static decimal CalculerTresorerieNegative(BRIDATOBddMySQLCnx cnx, ParametreDossier parametresDossier)
         {
-            decimal CompteBanqueNegatif = 0;
+            decimal tresorerieNegative = 0;
 
             // The query depends on the snapshot mode and on the value date held in the file
             // settings.
@@ -34,13 +34,13 @@ namespace BRIDATO.ICompte.Gestion.AccessDonnees.Lecteurs
                     {
                         // Away-from-zero rounding sends halves outward on both signs: -12.345
                         // becomes -12.35 and 12.345 becomes 12.35.
-                        CompteBanqueNegatif = Math.Round(sql.ColDecimal(0), 2, MidpointRounding.AwayFromZero);
+                        tresorerieNegative = Math.Round(sql.ColDecimal(0), 2, MidpointRounding.AwayFromZero);
                     }
                     catch (InvalidCastException) { }
                 }
             }
 
-            return CompteBanqueNegatif;
+            return tresorerieNegative;
         }
 
         /// <summary>
