@@ -249,11 +249,11 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
             // A null or empty list returns an empty array without querying, because IN () is not
             // valid SQL.
             if (idsLies == null || idsLies.Count() == 0) { return new BRIDATOEnrSaisie_ht[] { }; }
-            string strMLIE = "";
+            string strIds = "";
             // Every id gets a leading comma and Substring(1) removes the first one. Example: 3 and
             // 7 give ",3,7", then "3,7".
-            foreach (int strId in idsLies) { strMLIE += "," + strId.ToString(); }
-            SQLSelectEnregistrements(string.Format("({0} IN ({1}))", typeof(BRIDATOEnrSaisie_ht).ChampPourRequete("iLctCode"), strMLIE.Substring(1)));
+            foreach (int id in idsLies) { strIds += "," + id.ToString(); }
+            SQLSelectEnregistrements(string.Format("({0} IN ({1}))", typeof(BRIDATOEnrSaisie_ht).ChampPourRequete("iLctCode"), strIds.Substring(1)));
             return enregistrements;
         }
         /// <summary>
@@ -287,11 +287,11 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
         public BRIDATOEnrSaisie_ht[] SelectEnrsParTvaCode(IEnumerable<string> idsLies) {
             // The empty case is handled early so the IN list is never empty.
             if (idsLies == null || idsLies.Count() == 0) { return new BRIDATOEnrSaisie_ht[] { }; }
-            string strMLIE = "";
+            string strIds = "";
             // Each code is quoted and escaped. Example: A and B'C give ", 'A', 'B''C'".
             // Substring(1) then drops only the comma and keeps the space.
-            foreach (string strId in idsLies) { strMLIE += ", '" + strId.Replace("'", "''") + "'"; }
-            SQLSelectEnregistrements(string.Format("({0} IN ({1}))", typeof(BRIDATOEnrSaisie_ht).ChampPourRequete("sTvaCode"), strMLIE.Substring(1)));
+            foreach (string strId in idsLies) { strIds += ", '" + strId.Replace("'", "''") + "'"; }
+            SQLSelectEnregistrements(string.Format("({0} IN ({1}))", typeof(BRIDATOEnrSaisie_ht).ChampPourRequete("sTvaCode"), strIds.Substring(1)));
             return enregistrements;
         }
         /// <summary>
@@ -398,10 +398,10 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
         public bool DeleteParLctCode(IEnumerable<int> idsLies) {
             // Returns true with no query when the list is empty, so no empty IN () is ever sent.
             if (idsLies == null || idsLies.Count() == 0) { return true; }
-            string strMLIE = "";
-            foreach (int strId in idsLies) { strMLIE += "," + strId.ToString(); }
+            string strIds = "";
+            foreach (int id in idsLies) { strIds += "," + id.ToString(); }
             // Same comma-joined list as SelectEnrsParLctCode, for example "3,7".
-            return DeleteEnregistrements(string.Format("({0} IN ({1}))", typeof(BRIDATOEnrSaisie_ht).ChampPourRequete("iLctCode"), strMLIE.Substring(1)));
+            return DeleteEnregistrements(string.Format("({0} IN ({1}))", typeof(BRIDATOEnrSaisie_ht).ChampPourRequete("iLctCode"), strIds.Substring(1)));
         }
         /// <summary>
         /// Supprime les enregistrements liés à l'enregistrement donné dans le paramètre.
@@ -423,10 +423,10 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
         public bool DeleteParTvaCode(IEnumerable<string> idsLies) {
             // The empty case returns true without deleting anything.
             if (idsLies == null || idsLies.Count() == 0) { return true; }
-            string strMLIE = "";
-            foreach (string strId in idsLies) { strMLIE += ", '" + strId.Replace("'", "''") + "'"; }
+            string strIds = "";
+            foreach (string strId in idsLies) { strIds += ", '" + strId.Replace("'", "''") + "'"; }
             // Uses the same quoted list as the selection, with a space left before the first item.
-            return DeleteEnregistrements(string.Format("({0} IN ({1}))", typeof(BRIDATOEnrSaisie_ht).ChampPourRequete("sTvaCode"), strMLIE.Substring(1)));
+            return DeleteEnregistrements(string.Format("({0} IN ({1}))", typeof(BRIDATOEnrSaisie_ht).ChampPourRequete("sTvaCode"), strIds.Substring(1)));
         }
 
     #endregion

@@ -329,10 +329,10 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
             }
             else
             {
-                BRIDATOEnrCerfa_tva tmp = SelectUnEnregistrement(clePrimaire);
-                if (tmp != null)
+                BRIDATOEnrCerfa_tva enr = SelectUnEnregistrement(clePrimaire);
+                if (enr != null)
                 {
-                    SupprimerEnregistrementsLies(tmp.iId);
+                    SupprimerEnregistrementsLies(enr.iId);
                 }
             }
             return base.DeleteEnregistrement(clePrimaire);

@@ -59,17 +59,17 @@ public class BRIDATOTableCompte:SQL.BRIDATOTable<BRIDATO.ICompte.Gestion.Dossier
 		}
 	}
 
-	private BRIDATO.ICompte.Gestion.Dossier.D_Compta.BRIDATOTableArchivage_notes tableArchivahe_notesLiee;
-	private BRIDATO.ICompte.Gestion.Dossier.D_Compta.BRIDATOTableArchivage_notes TableArchivahe_notesLiee
+	private BRIDATO.ICompte.Gestion.Dossier.D_Compta.BRIDATOTableArchivage_notes tableArchivage_notesLiee;
+	private BRIDATO.ICompte.Gestion.Dossier.D_Compta.BRIDATOTableArchivage_notes TableArchivage_notesLiee
 	{
 		get
 		{
-			if (tableArchivahe_notesLiee == null || (tableArchivahe_notesLiee.getCnx() != this.cnx))
+			if (tableArchivage_notesLiee == null || (tableArchivage_notesLiee.getCnx() != this.cnx))
 			{
-				tableArchivahe_notesLiee = new BRIDATO.ICompte.Gestion.Dossier.D_Compta.BRIDATOTableArchivage_notes(this.cnx);
+				tableArchivage_notesLiee = new BRIDATO.ICompte.Gestion.Dossier.D_Compta.BRIDATOTableArchivage_notes(this.cnx);
 			}
 
-			return tableArchivahe_notesLiee;
+			return tableArchivage_notesLiee;
 		}
 	}
 
@@ -129,17 +129,17 @@ public class BRIDATOTableCompte:SQL.BRIDATOTable<BRIDATO.ICompte.Gestion.Dossier
 		}
 	}
 
-	private BRIDATO.ICompte.Gestion.Dossier.D_Compta.BRIDATOTableLigne_bordereau tableLigneBorderauLiee;
-	private BRIDATO.ICompte.Gestion.Dossier.D_Compta.BRIDATOTableLigne_bordereau TableLigneBorderauLiee
+	private BRIDATO.ICompte.Gestion.Dossier.D_Compta.BRIDATOTableLigne_bordereau tableLigneBordereauLiee;
+	private BRIDATO.ICompte.Gestion.Dossier.D_Compta.BRIDATOTableLigne_bordereau TableLigneBordereauLiee
 	{
 		get
 		{
-			if (tableLigneBorderauLiee == null || (tableLigneBorderauLiee.getCnx() != this.cnx))
+			if (tableLigneBordereauLiee == null || (tableLigneBordereauLiee.getCnx() != this.cnx))
 			{
-				tableLigneBorderauLiee = new BRIDATO.ICompte.Gestion.Dossier.D_Compta.BRIDATOTableLigne_bordereau(this.cnx);
+				tableLigneBordereauLiee = new BRIDATO.ICompte.Gestion.Dossier.D_Compta.BRIDATOTableLigne_bordereau(this.cnx);
 			}
 
-			return tableLigneBorderauLiee;
+			return tableLigneBordereauLiee;
 		}
 	}
 
@@ -550,13 +550,13 @@ public BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.Compte[] SelectEntitesPa
 	private void SupprimerEnregistrementsLies(string id)
 	{
 		TableArchivageLiee.DeleteParCptCode(id);
-		TableArchivahe_notesLiee.DeleteParId(id);
+		TableArchivage_notesLiee.DeleteParId(id);
 		TableAutre_compte_htLiee.DeleteParCptCode(id);
 		TableAutre_compte_htLiee.DeleteParCptCodeHt(id);
 		TableBalanceLiee.DeleteParId(id);
 		TableHistoLigneEcritureLiee.DeleteParCptCode(id);
 		TableLigneEcritureLiee.DeleteParCptCode(id);
-		TableLigneBorderauLiee.DeleteParCptCode(id);
+		TableLigneBordereauLiee.DeleteParCptCode(id);
 		TableTiersLiee.DeleteParCptCode(id);
 		TableParamFeuilleSaisieLiee.DeleteParCptCode(id);
 		TableDocumentCompteLiee.DeleteParCptCode(id);
@@ -569,13 +569,13 @@ public BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta.Compte[] SelectEntitesPa
 	private void SupprimerEnregistrementsLies(IEnumerable<string> ids)
 	{
 		TableArchivageLiee.DeleteParCptCode(ids);
-		TableArchivahe_notesLiee.DeleteParId(ids);
+		TableArchivage_notesLiee.DeleteParId(ids);
 		TableAutre_compte_htLiee.DeleteParCptCode(ids);
 		TableAutre_compte_htLiee.DeleteParCptCodeHt(ids);
 		TableBalanceLiee.DeleteParId(ids);
 		TableHistoLigneEcritureLiee.DeleteParCptCode(ids);
 		TableLigneEcritureLiee.DeleteParCptCode(ids);
-		TableLigneBorderauLiee.DeleteParCptCode(ids);
+		TableLigneBordereauLiee.DeleteParCptCode(ids);
 		TableTiersLiee.DeleteParCptCode(ids);
 		TableParamFeuilleSaisieLiee.DeleteParCptCode(ids);
 		TableDocumentCompteLiee.DeleteParCptCode(ids);
