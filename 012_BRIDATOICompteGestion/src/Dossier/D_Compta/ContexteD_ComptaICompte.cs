@@ -40,7 +40,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
         private BRIDATOTableClt_mt_force_echeance tableCltMtForceEcheance;
         private BRIDATOTableCommentaire_rapp tableCommentaireRapp;
         private BRIDATOTableCompte tableCompte;
-        private BRIDATOTableCompte_tiers tableComptetiers;
+        private BRIDATOTableCompte_tiers tableCompteTiers;
         private BRIDATOTableCompte_reciproque tableCompteReciproque;
         private BRIDATOTableCorresp_modeles_cycles tableCorrespModelesCycles;
         private BRIDATOTableDestinataire_note tableDestinataireNote;
@@ -256,13 +256,9 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
             get { return tableCompte ?? (tableCompte = new BRIDATOTableCompte(cnx)); }
         }
 
-        /// <summary>
-        /// The field is spelled tableComptetiers while the property is TableCompteTiers; RazCache
-        /// clears that same field.
-        /// </summary>
         public BRIDATOTableCompte_tiers TableCompteTiers
         {
-            get { return tableComptetiers ?? (tableComptetiers = new BRIDATOTableCompte_tiers(cnx)); }
+            get { return tableCompteTiers ?? (tableCompteTiers = new BRIDATOTableCompte_tiers(cnx)); }
         }
 
         public BRIDATOTableCompte_reciproque TableCompteReciproque
@@ -614,7 +610,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
             tableCltMtForceEcheance = null;
             tableCommentaireRapp = null;
             tableCompte = null;
-            tableComptetiers = null;
+            tableCompteTiers = null;
             tableCompteReciproque = null;
             tableCorrespModelesCycles = null;
             tableDestinataireNote = null;

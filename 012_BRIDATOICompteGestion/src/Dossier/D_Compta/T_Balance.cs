@@ -202,12 +202,12 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
             // An empty list returns at once, because "IN ()" would not be valid SQL.
             if (idsLies == null || idsLies.Count() == 0)
                 return new BRIDATOEnrBalance[0];
-            string sProduction = "";
+            string strIds = "";
             // Each id is prefixed with ", ". Substring(1) drops only the first comma and leaves a
             // space: for ids A and B the list is " 'A', 'B'". A null element throws on ToString.
             foreach (string s in idsLies)
-                sProduction += ", '" + ProtegeValeur(s.ToString()) + "'";
-            string query = string.Format("({0} IN ({1}))", typeof(BRIDATOEnrBalance).ChampPourRequete("sId"), sProduction.Substring(1));
+                strIds += ", '" + ProtegeValeur(s.ToString()) + "'";
+            string query = string.Format("({0} IN ({1}))", typeof(BRIDATOEnrBalance).ChampPourRequete("sId"), strIds.Substring(1));
             SQLSelectEnregistrements(query);
             return enregistrements;  
         }
@@ -290,10 +290,10 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
              // No ids counts as success, which also avoids an empty "IN ()" list.
              if (idsLies == null || idsLies.Count() == 0)
                 return true;
-            string sProduction = "";
+            string strIds = "";
             foreach (string s in idsLies)
-                sProduction += ", '" + ProtegeValeur(s.ToString()) + "'";
-            string condition = string.Format("({0} IN ({1}))", typeof(BRIDATOEnrBalance).ChampPourRequete("sId"), sProduction.Substring(1));
+                strIds += ", '" + ProtegeValeur(s.ToString()) + "'";
+            string condition = string.Format("({0} IN ({1}))", typeof(BRIDATOEnrBalance).ChampPourRequete("sId"), strIds.Substring(1));
             return DeleteEnregistrements(condition);
         }
     }
