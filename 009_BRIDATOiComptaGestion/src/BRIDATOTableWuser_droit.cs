@@ -23,7 +23,7 @@ namespace BRIDATO.iCompta.Gestion
     /// Distinct collapses users holding several rights to one id; an empty table yields an empty
     /// array. This reads the rows already loaded into enregistrements and runs no query of its own.
     /// </summary>
-    public long[] recupUserIdAvecLimitation() => (premierEnregistrementExist()) ? enregistrements.Select((BRIDATOEnrWuser_droit T) => T.idWuser).Distinct().ToArray() : new long[0];
+    public long[] recupUserIdAvecLimitation() => (premierEnregistrementExist()) ? enregistrements.Select((BRIDATOEnrWuser_droit enr) => enr.idWuser).Distinct().ToArray() : new long[0];
 
     public string[] getCodesAutorises(long userISuiteID, CodeSecuriteTable codeSecuriteTable)
     {
@@ -32,7 +32,7 @@ namespace BRIDATO.iCompta.Gestion
       SQLSelectEnregistrements("WUSERDRT_I_TYPE=" + (int)codeSecuriteTable + " AND WUSER_ID=" + userISuiteID.ToString(), "", "");
       // With no matching rows this returns an empty array, not null, so callers can iterate
       // without a check.
-      return (premierEnregistrementExist()) ? enregistrements.Select((BRIDATOEnrWuser_droit T) => T.sCode).ToArray() : new string[0];
+      return (premierEnregistrementExist()) ? enregistrements.Select((BRIDATOEnrWuser_droit enr) => enr.sCode).ToArray() : new string[0];
     }
 
     public BRIDATOEnrWuser_droit[] getWuser_droits(CodeSecuriteTable codeSecuriteTable, string sCode, long userISuiteID)

@@ -17,8 +17,7 @@ namespace BRIDATO.SQL
             // Only a long key equal to 0 counts as not yet assigned; any other type returns false.
             if (champClePrimaire is long)
             {
-                long lTest = (long)champClePrimaire;
-                return lTest == 0L;
+                return (long)champClePrimaire == 0L;
             }
 
             return false;
