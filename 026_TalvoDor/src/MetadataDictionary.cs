@@ -293,7 +293,7 @@ namespace TalvoDor
             int it = TalvoDor_MetadataDictionary_GetW(Handle, key);
             // Error code 5 is the expected "not found" result and yields -1 without throwing; any
             // other error on -1 throws.
-            if (it == -1 && TalvoDor.Internal.NativeBase.TalvoDor_GetLastError() != 5)
+            if (it == -1 && TalvoDor.Internal.NativeBase.TalvoDor_GetLastError() != TalvoDor.Internal.NativeBase.ErrorNotFound)
             {
                 TalvoDor.Internal.NativeBase.ThrowLastError(false);
             }
@@ -412,7 +412,7 @@ namespace TalvoDor
             bool ICollection<string>.Contains(string item)
             {
                 // Linear scan over all values; a null stored value matches only a null item.
-                foreach (string value in (IEnumerable<string>)this)
+                foreach (string value in this)
                 {
                     if (string.Equals(value, item))
                     {

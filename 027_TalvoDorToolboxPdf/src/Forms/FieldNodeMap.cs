@@ -406,14 +406,13 @@ namespace TalvoDor.Toolbox.Pdf.Forms
       if (arrayIndex + Count > array.Length)
         throw new ArgumentException("The number of elements in the list is greater than the number of elements that the array can contain.");
 
-      int count = arrayIndex;
+      int index = arrayIndex;
       int it = NativeGetBegin();
       // The end iterator is fetched again from native code on every loop pass.
       while (it != NativeGetEnd())
       {
-        array [count++] = new KeyValuePair<string, FieldNode>(NativeGetKey(it), NativeGetValue(it));
-        int next = NativeGetNext(it);
-        it = next;
+        array [index++] = new KeyValuePair<string, FieldNode>(NativeGetKey(it), NativeGetValue(it));
+        it = NativeGetNext(it);
       }
     }
 

@@ -109,18 +109,17 @@ namespace TalvoDor.Toolbox.Pdf.Structure
             if (arrayIndex + this.Count > array.Length)
                 throw new ArgumentException("The number of elements in the list is greater than the number of elements that the array can contain.");
 
-            Int32 t = arrayIndex;
+            Int32 index = arrayIndex;
             // Copies in native iteration order, from begin until the iterator equals end. It is
             // not sorted by key.
-            Int32 key = this.NativeGetBegin();
+            Int32 it = this.NativeGetBegin();
             Int32 end = this.NativeGetEnd();
-            while (key != end)
+            while (it != end)
             {
-                array[t++] = new KeyValuePair<string, string>(this.NativeGetKey(key), this.NativeGetValue(key));
+                array[index++] = new KeyValuePair<string, string>(this.NativeGetKey(it), this.NativeGetValue(it));
                 // The next iterator is fetched only after this entry's key and value have been
                 // read, because both reads use the current iterator.
-                Int32 nextEntry = this.NativeGetNext(key);
-                key = nextEntry;
+                it = this.NativeGetNext(it);
             }
         }
 
@@ -264,7 +263,7 @@ namespace TalvoDor.Toolbox.Pdf.Structure
             int it = PtxPdfStructure_RoleMap_GetW(Handle, key);
             // A -1 result with last error 5 is returned as "key absent". Any other error code
             // throws.
-            if (it == -1 && NativeBase.Ptx_GetLastError() != 5)
+            if (it == -1 && NativeBase.Ptx_GetLastError() != (int)ExceptionType.KeyNotFound)
                 NativeBase.ThrowLastError();
 
             return it;
