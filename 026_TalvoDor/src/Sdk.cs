@@ -81,10 +81,9 @@ namespace TalvoDor
             }
             StringBuilder buffer = new StringBuilder((int)length.ToUInt32());
             TalvoDor_Sdk_GetProxyW(buffer, length);
-            string ret = buffer.ToString();
                 // Only a non-empty length reaches this point, but the text must still parse as an
                 // absolute URI or the Uri constructor throws.
-                return new Uri(ret);
+                return new Uri(buffer.ToString());
         }
         set {
                 NativeBase.Init();
@@ -140,8 +139,7 @@ namespace TalvoDor
                 NativeBase.ThrowLastError(false);
             StringBuilder buffer = new StringBuilder((int)length.ToUInt32());
             TalvoDor_Sdk_GetLicensingServiceW(buffer, length);
-            string ret = buffer.ToString();
-            return new Uri(ret);
+            return new Uri(buffer.ToString());
         }
         set {
                 NativeBase.Init();

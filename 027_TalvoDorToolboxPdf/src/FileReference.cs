@@ -120,8 +120,7 @@ namespace TalvoDor.Toolbox.Pdf
 				}
 				// A failed call with no pending error means the date is absent, and the result is
 				// null rather than a default date.
-				var modificationDate = success ? modificationDateNative : null;
-				return modificationDate?.ToManaged();
+				return (success ? modificationDateNative : null)?.ToManaged();
 			}
 		}
 

@@ -217,8 +217,7 @@ namespace TalvoDor.Toolbox.Pdf
 				}
 				// When there is no creation date the result is null, never a default
 				// DateTimeOffset.
-				var creationDate = success ? creationDateNative : null;
-				return creationDate?.ToManaged();
+				return (success ? creationDateNative : null)?.ToManaged();
 			}
 			set {
 				// A null value is converted by DateNative.FromManaged and passed to the native
@@ -244,8 +243,7 @@ namespace TalvoDor.Toolbox.Pdf
 				if (!success) {
 					NativeBase.ThrowLastError(nullAllowed: true);
 				}
-				var modificationDate = success ? modificationDateNative : null;
-				return modificationDate?.ToManaged();
+				return (success ? modificationDateNative : null)?.ToManaged();
 			}
 		}
 

@@ -199,8 +199,7 @@ namespace TalvoDor.Pdf
 
                 // On failure the partly filled object is dropped, so the property yields null
                 // instead of a default date if ThrowLastError returns.
-                var tmp = success ? creationDate : null;
-                return tmp?.ToManaged();
+                return (success ? creationDate : null)?.ToManaged();
             }
         }
 
@@ -222,8 +221,7 @@ namespace TalvoDor.Pdf
                 }
 
                 // On failure null is returned instead of an unfilled date.
-                var tmp = success ? modificationDate : null;
-                return tmp?.ToManaged();
+                return (success ? modificationDate : null)?.ToManaged();
             }
         }
     }

@@ -102,8 +102,7 @@ namespace TalvoDor.Toolbox.Pdf.Forms
 
                 // Without a date the result is null, so callers must handle a missing signing
                 // date.
-                DateNative dateNative = haveDate ? result : null;
-                return dateNative?.ToManaged();
+                return (haveDate ? result : null)?.ToManaged();
             }
         }
 
