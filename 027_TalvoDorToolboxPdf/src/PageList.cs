@@ -124,12 +124,12 @@ namespace TalvoDor.Toolbox.Pdf
             if (arrayIndex + this.Count > array.Length)
                 throw new ArgumentException("The number of elements in the list exceeds the size of the array.");
 
-            // i tracks the position in the array, and x tracks the position in the list.
-            int i = arrayIndex;
+            // targetIndex tracks the position in the array, and i tracks the position in the list.
+            int targetIndex = arrayIndex;
             // Each element read goes through the indexer, so every copied element is a fresh Page
             // wrapper created from a native call.
-            for (int x = 0; x < Count; x++)
-                array[i++] = this[x];
+            for (int i = 0; i < Count; i++)
+                array[targetIndex++] = this[i];
         }
 
         /// <summary>

@@ -214,11 +214,11 @@ namespace TalvoDor.Toolbox.Pdf.Content
             if (stream == null)
                 throw new System.ArgumentNullException(nameof(stream));
 
-            var liStream = new NativeStreamDescriptor(stream);
+            var libStream = new NativeStreamDescriptor(stream);
 
             // A null image type becomes a null array, letting the native side choose among all
             // types; a value becomes a one-element array restricting extraction to that type.
-            if(!PtxPdfContent_Image_Extract(Handle, in liStream, NullableToArray(imageType)))
+            if(!PtxPdfContent_Image_Extract(Handle, in libStream, NullableToArray(imageType)))
             {
                 ThrowLastError();
             }

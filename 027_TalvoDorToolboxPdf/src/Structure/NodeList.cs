@@ -85,12 +85,12 @@ namespace TalvoDor.Toolbox.Pdf.Structure
             if (arrayIndex + this.Count > array.Length)
                 throw new ArgumentException("The number of elements in the list exceeds the size of the array.");
 
-            Int32 t = arrayIndex;
+            Int32 targetIndex = arrayIndex;
 
             // Count is queried again on every iteration, and each element is a fresh wrapper from
             // the indexer.
             for (Int32 i = 0; i < this.Count; ++i)
-                array[t++] = this[i];
+                array[targetIndex++] = this[i];
         }
 
         /// <exclude/>

@@ -251,11 +251,11 @@ namespace TalvoDor.Toolbox.Pdf.Structure
 
         private int NativeGetNext(int it)
         {
-            int it2 = PtxPdfStructure_RoleMap_GetNext(Handle, it);
-            if (it2 == -1)
+            int next = PtxPdfStructure_RoleMap_GetNext(Handle, it);
+            if (next == -1)
                 NativeBase.ThrowLastError();
 
-            return it2;
+            return next;
         }
 
         private int NativeGet(string key)

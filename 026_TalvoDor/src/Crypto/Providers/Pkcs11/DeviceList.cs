@@ -159,11 +159,11 @@ namespace TalvoDor.Crypto.Providers.Pkcs11
             // an array of at least 5 elements.
             if (arrayIndex + Count > array.Length)
                 throw new ArgumentException("The number of elements in the list exceeds the size of the array.");
-            int i = arrayIndex;
+            int targetIndex = arrayIndex;
             // Count is evaluated on every pass, so each iteration makes a native count call as
             // well as a native get call.
-            for (int e = 0; e < Count; ++e)
-                array[i++] = this[e];
+            for (int i = 0; i < Count; ++i)
+                array[targetIndex++] = this[i];
         }
 
         bool System.Collections.Generic.ICollection<Device>.Remove(Device item)
