@@ -41,9 +41,9 @@ namespace TalvoDor.Crypto.Providers.BuiltIn
                 }
                 // The buffer capacity is the size reported by the first call, and the second call
                 // fills it. A size above int range would overflow the cast.
-                var value = new StringBuilder((int)dstSize.ToUInt32());
-                TalvoDorCryptoProvidersBuiltIn_Provider_GetTimestampUrlW(Handle, value, dstSize);
-                return new Uri(value.ToString());
+                var buffer = new StringBuilder((int)dstSize.ToUInt32());
+                TalvoDorCryptoProvidersBuiltIn_Provider_GetTimestampUrlW(Handle, buffer, dstSize);
+                return new Uri(buffer.ToString());
             }
             set
             {
