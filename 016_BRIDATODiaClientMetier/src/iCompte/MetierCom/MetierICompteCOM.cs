@@ -223,8 +223,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte.MetierCom
                 vDossier.Tel2 = adresse.sTel2;
                 vDossier.Fax = adresse.sFax;
                 vDossier.Email = adresse.sEmail;
-                var titre = adresse.oTitre != null ? adresse.oTitre.sCourt : string.Empty;
-                vDossier.Titre = titre;
+                vDossier.Titre = adresse.oTitre != null ? adresse.oTitre.sCourt : string.Empty;
                 vDossier.Prenom = adresse.sPrenom;
                 // The boolean becomes 1 for a legal entity and 0 otherwise.
                 vDossier.Morale = Convert.ToInt16(adresse.bMorale);
