@@ -74,13 +74,13 @@ namespace BRIDATO.DiaClient.Metier.EspaceClient
             string urlRequete = "v1/outils/url/est-valide?url=" + Uri.EscapeDataString(urlAControler);
             try
             {
-                HttpResponseMessage requete = ClientHttp.GetAsync(urlRequete).GetAwaiter().GetResult();
-                string contenuRequete = requete.Content.ReadAsStringAsync().GetAwaiter().GetResult();
-                if (requete.IsSuccessStatusCode)
+                HttpResponseMessage reponse = ClientHttp.GetAsync(urlRequete).GetAwaiter().GetResult();
+                string contenuReponse = reponse.Content.ReadAsStringAsync().GetAwaiter().GetResult();
+                if (reponse.IsSuccessStatusCode)
                 {
-                    return JsonConvert.DeserializeObject<AccessibiliteUrl>(contenuRequete);
+                    return JsonConvert.DeserializeObject<AccessibiliteUrl>(contenuReponse);
                 }
-                throw new BRIDATOException(requete.StatusCode.ToString());
+                throw new BRIDATOException(reponse.StatusCode.ToString());
             }
             catch (Exception err)
             {
@@ -197,11 +197,11 @@ namespace BRIDATO.DiaClient.Metier.EspaceClient
                 throw new BRIDATOException("Recupération de la licence impossible : identifiant Espace Client introuvable");
             }
 
-            HttpResponseMessage requete = await ClientHttp.GetAsync(string.Format($"v1/licences?AdrId={adrIdEspaceClient.Value}"));
-            contenuReponse = await requete.Content.ReadAsStringAsync();
-            if (!requete.IsSuccessStatusCode)
+            HttpResponseMessage reponse = await ClientHttp.GetAsync(string.Format($"v1/licences?AdrId={adrIdEspaceClient.Value}"));
+            contenuReponse = await reponse.Content.ReadAsStringAsync();
+            if (!reponse.IsSuccessStatusCode)
             {
-                throw new Exception($"La requête a échouée avec le code {(int)requete.StatusCode} : {contenuReponse}.");
+                throw new Exception($"La requête a échouée avec le code {(int)reponse.StatusCode} : {contenuReponse}.");
             }
 
             return JsonConvert.DeserializeObject<IEnumerable<BRIDATOLicence>>(contenuReponse);
@@ -212,10 +212,9 @@ namespace BRIDATO.DiaClient.Metier.EspaceClient
         /// </summary>
         private async Task<long?> RecupererAdrIdEspaceClient()
         {
-            long? adrId = this.adrIdEspaceClient;
             // The instance cache is checked first. The lookup only runs when nothing is cached,
             // and a null result leaves the cache empty so the next call retries.
-            this.adrIdEspaceClient ??= adrId ?? await new BRIDATOMetierVersion(cnxDia).RecupererAdrId();
+            this.adrIdEspaceClient ??= await new BRIDATOMetierVersion(cnxDia).RecupererAdrId();
             return this.adrIdEspaceClient;
         }
     }
