@@ -886,26 +886,26 @@ namespace BRIDATO.DiaClient.Metier.PlateformeAgreee
             // an earlier call travels with the credentials. Callers must therefore set their own
             // headers after any token call, never before it.
             _httpClient.DefaultRequestHeaders.Clear();
-            var contenuReponse = await _httpClient.PostAsync(urlEndPoint, new FormUrlEncodedContent(formContent));
+            var reponse = await _httpClient.PostAsync(urlEndPoint, new FormUrlEncodedContent(formContent));
 
-            BRIDATOLog.Log($"Adhesion PA - Requête de génération de token effectuée retour avec statut: {contenuReponse.StatusCode}");
-            if (!contenuReponse.IsSuccessStatusCode)
+            BRIDATOLog.Log($"Adhesion PA - Requête de génération de token effectuée retour avec statut: {reponse.StatusCode}");
+            if (!reponse.IsSuccessStatusCode)
             {
-                string error = contenuReponse.Content != null ? await contenuReponse.Content.ReadAsStringAsync() : "(aucun contenu dans l'erreur ...)";
+                string error = reponse.Content != null ? await reponse.Content.ReadAsStringAsync() : "(aucun contenu dans l'erreur ...)";
                 BRIDATOLog.Log("Adhesion PA - Erreur lors de la génération du token : " + error);
             }
 
 
-            if (contenuReponse.StatusCode == HttpStatusCode.Unauthorized)
+            if (reponse.StatusCode == HttpStatusCode.Unauthorized)
             {
                 throw new BRIDATOException("Impossible d'authentifier le cabinet auprès de la PIC, les identifiants " +
                     "configurés sont invalides ou le cabinet n'est pas reconnu par la PIC.");
             }
 
-            contenuReponse.EnsureSuccessStatusCode();
-            var contenuReponseString = await contenuReponse.Content.ReadAsStringAsync();
+            reponse.EnsureSuccessStatusCode();
+            var contenuReponse = await reponse.Content.ReadAsStringAsync();
             BRIDATOLog.Log($"Adhesion PA - Url de génération de token: {urlEndPoint}");
-            return JsonConvert.DeserializeObject<GenererTokenReponse>(contenuReponseString);
+            return JsonConvert.DeserializeObject<GenererTokenReponse>(contenuReponse);
         }
 
 
@@ -1085,12 +1085,12 @@ namespace BRIDATO.DiaClient.Metier.PlateformeAgreee
         private PicEnvironnement RecupererConfigurationEnvironnement()
         {
             var environnement = cnxDia.parametres.getParam("PDP", "PIC_ENVIRONNEMENT", false);
-            // When parsing fails, valeurParDefaut is the enum's default value. Enum.TryParse also
-            // accepts numeric strings such as "99", which hasKey then rejects; the test below
+            // When parsing fails, typeEnvironnement is the enum's default value. Enum.TryParse also
+            // accepts numeric strings such as "99", which isDefined then rejects; the test below
             // returns null when either fails.
-            var isEnumDefined = Enum.TryParse(environnement, true, out BRIDATOEnumPicEnvironnement valeurParDefaut);
-            var hasKey = Enum.IsDefined(typeof(BRIDATOEnumPicEnvironnement), valeurParDefaut);
-            if (string.IsNullOrEmpty(environnement) || !isEnumDefined || !hasKey)
+            var isParsed = Enum.TryParse(environnement, true, out BRIDATOEnumPicEnvironnement typeEnvironnement);
+            var isDefined = Enum.IsDefined(typeof(BRIDATOEnumPicEnvironnement), typeEnvironnement);
+            if (string.IsNullOrEmpty(environnement) || !isParsed || !isDefined)
             {
                 return null;
             }
@@ -1098,11 +1098,11 @@ namespace BRIDATO.DiaClient.Metier.PlateformeAgreee
             var config = new PicEnvironnement
             {
                 ClientIdBRIDATO = BRIDATOCryptographie.BRIDATODecrypte(cnxDia.parametres.getParam("PDP", "CLIENT_ID_PIC_BRIDATO", false)),
-                Environnement = valeurParDefaut,
+                Environnement = typeEnvironnement,
             };
             // An enum value not listed below leaves Url null, and the constructor's new Uri(null)
             // would then throw.
-            switch (valeurParDefaut)
+            switch (typeEnvironnement)
             {
                 case BRIDATOEnumPicEnvironnement.Recette:
                     config.Url = "https://pic-rec.village-connecte.com/";
