@@ -156,14 +156,14 @@ namespace BRIDATO.DiaClient.Metier.PlateformeAgreee
 
             // Links without a file are dropped, and only the first director link of each file is
             // kept.
-            var adrIdAdrAdrCorDico = adrCor.Where(s => s.oAdresse != null).GroupBy(s => s.oAdresse?.idId).ToDictionary(
+            var dirigeantsParAdrId = adrCor.Where(s => s.oAdresse != null).GroupBy(s => s.oAdresse?.idId).ToDictionary(
                 g => g.Key,
                 g => new { Adresse = g.First().oAdresse, Corresp = g.First().oCorresp, Liaison = g.First() }
             );
 
             // Rebuilds adr_corresp so that it holds only this director link. The merge step then
             // sees this single correspondent.
-            foreach (var nextAdrCor in adrIdAdrAdrCorDico.Values)
+            foreach (var nextAdrCor in dirigeantsParAdrId.Values)
             {
                 nextAdrCor.Adresse.adr_corresp = new BRIDATOEnrAdr_cor[] { nextAdrCor.Liaison };
             }
@@ -171,24 +171,24 @@ namespace BRIDATO.DiaClient.Metier.PlateformeAgreee
             foreach (var nextAdrId in idsAdresses)
             {
                 // Files that came back with no director link are skipped without any log entry.
-                if (adrIdAdrAdrCorDico.TryGetValue(nextAdrId, out var nextCortObj))
+                if (dirigeantsParAdrId.TryGetValue(nextAdrId, out var nextDirigeant))
                 {
-                    if (nextCortObj.Adresse == null || nextCortObj.Corresp == null)
+                    if (nextDirigeant.Adresse == null || nextDirigeant.Corresp == null)
                     {
                         BRIDATOLog.Log($"Erreur d'envoi de mail en lot (Modele : {modeleEmail}) sur l'ADR_ID {nextAdrId}, le dossier ou " +
-                            $"le correspondant dirigeant était null : ({nextCortObj.Adresse == null}, {nextCortObj.Corresp == null})");
+                            $"le correspondant dirigeant était null : ({nextDirigeant.Adresse == null}, {nextDirigeant.Corresp == null})");
                         continue;
                     }
 
                     // The file suffix combines ADR_ID and correspondent id, so each director gets
                     // a separate file in the shared temporary folder.
-                    string suffixeFichier = $"{nextCortObj.Adresse.idId}_{nextCortObj.Corresp.idId}";
+                    string suffixeFichier = $"{nextDirigeant.Adresse.idId}_{nextDirigeant.Corresp.idId}";
 
-                    BRIDATOLog.Log($"Sauvegarde du mail au dirigeant {nextCortObj.Corresp.idId} pour le dossier {nextCortObj.Adresse.sActCode}");
-                    metierEmail.FusionnerEmail(nextCortObj.Corresp, nextCortObj.Adresse);
+                    BRIDATOLog.Log($"Sauvegarde du mail au dirigeant {nextDirigeant.Corresp.idId} pour le dossier {nextDirigeant.Adresse.sActCode}");
+                    metierEmail.FusionnerEmail(nextDirigeant.Corresp, nextDirigeant.Adresse);
                     // The email is only written to the temporary folder here. Sending is done by
                     // the watcher, which picks up files in batches of nombreMailsParEnvoi.
-                    metierEmail.PreparerEtSauvegarderEmail(new[] { nextCortObj.Corresp.sEmail }, repertoireTemporaire, suffixeFichier);
+                    metierEmail.PreparerEtSauvegarderEmail(new[] { nextDirigeant.Corresp.sEmail }, repertoireTemporaire, suffixeFichier);
                 }
             }
 
@@ -265,10 +265,10 @@ namespace BRIDATO.DiaClient.Metier.PlateformeAgreee
                     continue;
                 }
 
-                var metierWuserAdresse = new BRIDATOTableWebuser_adresse(cnxDia);
+                var tableWuserAdresse = new BRIDATOTableWebuser_adresse(cnxDia);
                 // Looks for an existing link between this file and the director's email. A new
                 // Microsoft account and an invitation are created only when there is no link.
-                var enrWuserAdresse = metierWuserAdresse.RecupererLiaisonUtilisateur(nextAdresse.idId, nextInfosDirigeant.oCorresp.sEmail);
+                var enrWuserAdresse = tableWuserAdresse.RecupererLiaisonUtilisateur(nextAdresse.idId, nextInfosDirigeant.oCorresp.sEmail);
                 if (enrWuserAdresse == null)
                 {
                     var enrWuserIsuite = new BRIDATOEnrWebuser_isuite
@@ -293,13 +293,13 @@ namespace BRIDATO.DiaClient.Metier.PlateformeAgreee
                 else if (!enrWuserAdresse.isOptionWuserType(BRIDATOEnrWebuser_adresse.EnumWuserType.Guest))
                 {
                     enrWuserAdresse.addOptionWuserType(BRIDATOEnrWebuser_adresse.EnumWuserType.Guest);
-                    metierWuserAdresse.SauvegardeEnregistrement(enrWuserAdresse);
+                    tableWuserAdresse.SauvegardeEnregistrement(enrWuserAdresse);
 
                     // Suppression des affectations afin de resynchroniser sur iSuite après la mise à jour du profil
-                    var metierWuserIsuite = new BRIDATOTableWebuser_affectation(cnxDia);
+                    var tableWuserAffectation = new BRIDATOTableWebuser_affectation(cnxDia);
                     // Deleting the assignments after saving the role forces iSuite to
                     // resynchronise them with the new profile.
-                    metierWuserIsuite.SupprimerAffectations(enrWuserAdresse);
+                    tableWuserAffectation.SupprimerAffectations(enrWuserAdresse);
                 }
             }
 
