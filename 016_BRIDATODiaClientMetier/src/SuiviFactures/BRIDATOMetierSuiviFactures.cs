@@ -425,17 +425,17 @@ namespace BRIDATO.DiaClient.Metier.SuiviFactures
             // is therefore created from such a line before the 4/6/7/2 lines add tax and net
             // amounts. Grouping on code plus year keeps current and history entries with the same
             // code apart.
-            var fin = factures.OrderByDescending(T => T.CPT_CODE.StartsWith(clefTiers)).GroupBy(T => T.ECR_CODE + "_" + T.ECR_ANNEE);
+            var lignesParEcriture = factures.OrderByDescending(T => T.CPT_CODE.StartsWith(clefTiers)).GroupBy(T => T.ECR_CODE + "_" + T.ECR_ANNEE);
             // The approval records (BAP/BAE) for all rows are loaded in one query, then filtered
             // per schedule in memory.
             var donneesBAPBAEPrechargees = RecupererBapBae(factures);
             int seuilValidateursBapBaePreCharge = GetParametreCompta().PAR_SEUIL_VALIDATEURS_BAP_BAE;
-            foreach (var fact in fin)
+            foreach (var lignesEcriture in lignesParEcriture)
             {
                 var validTiers = false;
                 Facture facture = null;
                 DonneesFacture lastData = null;
-                foreach (var ligne in fact)
+                foreach (var ligne in lignesEcriture)
                 {
                     try
                     {
@@ -1041,7 +1041,7 @@ namespace BRIDATO.DiaClient.Metier.SuiviFactures
 
                 if (dicoDossier.Count > 0)
                 {
-                    List<DonneesFacture> dico = new List<DonneesFacture>();
+                    List<DonneesFacture> banques = new List<DonneesFacture>();
 
                     constructeur.Clear();
                     constructeur.AppendLine("SELECT BQE_CODE AS ECH_BQE_DOSSIER, BQE_LIB AS ECH_BQE_DOSSIER_LIBELLE");
@@ -1050,9 +1050,9 @@ namespace BRIDATO.DiaClient.Metier.SuiviFactures
 
                     // Bank labels missing from the accounting database are looked up in the shared
                     // C_COMMUN BANQUE table.
-                    _wscompta.Selects<DonneesFacture>("C_COMMUN", "BANQUE", constructeur.ToString(), dico);
+                    _wscompta.Selects<DonneesFacture>("C_COMMUN", "BANQUE", constructeur.ToString(), banques);
 
-                    foreach (var donnee in dico)
+                    foreach (var donnee in banques)
                     {
                         if (dicoDossier.ContainsKey(donnee.ECH_BQE_DOSSIER))
                         {
@@ -1639,15 +1639,15 @@ namespace BRIDATO.DiaClient.Metier.SuiviFactures
 
                 // Rows are grouped by entry code so that single-line entries and schedule rows of
                 // multi-line entries can be told apart.
-                var cle = data.GroupBy(T => T.ECR_CODE);
+                var lignesParEcriture = data.GroupBy(T => T.ECR_CODE);
                 _factureEnRetard = 0;
-                foreach (var fact in cle)
+                foreach (var lignesEcriture in lignesParEcriture)
                 {
                     // Only the first row of each entry counts towards the overdue invoice count.
-                    // validTiers is cleared after the first row.
-                    var validTiers = true;
+                    // premiereLigne is cleared after the first row.
+                    var premiereLigne = true;
 
-                    foreach (var ligne in fact)
+                    foreach (var ligne in lignesEcriture)
                     {
                         // Partially lettered lines are collected so their already-settled part can
                         // be subtracted from the total at the end.
@@ -1663,7 +1663,7 @@ namespace BRIDATO.DiaClient.Metier.SuiviFactures
 
                         // For a single-row entry, the schedule's payment mode is used when there
                         // is a schedule date, otherwise the line's.
-                        if (fact.Count() == 1)
+                        if (lignesEcriture.Count() == 1)
                         {
                             var isRegl = ligne.ECH_DATE != DateTime.MinValue;
 
@@ -1675,20 +1675,18 @@ namespace BRIDATO.DiaClient.Metier.SuiviFactures
 
                             montant += CalculerMontant(ligne);
                         }
-                        else if (fact.Count() > 1 && ligne.ECH_DATE != DateTime.MinValue)
+                        else if (lignesEcriture.Count() > 1 && ligne.ECH_DATE != DateTime.MinValue)
                         {
-                            // typeReglement == 0 is the same test as AucunReglement above, written
-                            // numerically.
-                            if (ECH_REGL == (char)typeReglement || (typeReglement == 0))
+                            if (ECH_REGL == (char)typeReglement || (typeReglement == BRIDATOEnumTypeReglement.AucunReglement))
                             {
-                                MontantEnRetard += RecupererEcheanceEnRetard(ligne, validTiers);
+                                MontantEnRetard += RecupererEcheanceEnRetard(ligne, premiereLigne);
                                 RecupererMontantEcheanceInterval(ligne);
                             }
 
                             montant += CalculerMontant(ligne);
                         }
 
-                        validTiers = false;
+                        premiereLigne = false;
                     }
                 }
 
