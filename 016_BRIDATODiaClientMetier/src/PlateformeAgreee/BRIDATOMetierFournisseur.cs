@@ -218,7 +218,7 @@ namespace BRIDATO.DiaClient.Metier.PlateformeAgreee
                 // exception below, so a status is never sent without its file.
                 if (result.Contenu?.Length > 0)
                 {
-                    param.FichierCdarNom = result.Item2;
+                    param.FichierCdarNom = result.NomFichier;
                     param.FichierCdar = result.Contenu;
                     Guid cleClient;
                     // A caller-supplied key is used only when it is non-empty; Guid.Empty falls

@@ -363,7 +363,7 @@ namespace BRIDATO.DiaClient.Metier.PlateformeAgreee
 				return arboged.idId;
 			}
 
-			// The name here must match the label on line 338, or a lookup that finds nothing
+			// The name here must match the label of the folder created below, or a lookup that finds nothing
 			// creates a duplicate folder on every call.
 			arboged = metierGed.RecupererPlanDeClassement(0, "Mandat de délégation PA LVC");
 			if (arboged != null)
