@@ -198,8 +198,8 @@ namespace BRIDATO.DiaClient.Metier
                                 titreEdition = "heures ";
                                 // One planning per activity is expected. The list filter keeps the
                                 // same structure that rempliSourceHeure expects.
-                                var tmpHeure = lstHeure.Where(T => T.activité.idId == activite.idId).ToList();
-                                rempliSourceHeure(fileSource, tmpHeure);
+                                var heuresActivite = lstHeure.Where(T => T.activité.idId == activite.idId).ToList();
+                                rempliSourceHeure(fileSource, heuresActivite);
                             }
                             ///remplissage des éléments variables pour l'employé
                             if (tblEdition.Contains(EnumContenuEdition.ELEMENTS_VARIABLES))
@@ -661,10 +661,10 @@ namespace BRIDATO.DiaClient.Metier
                 {
                     // Events are grouped by their activity object, so each employee gets one
                     // header line followed by that employee's events.
-                    var tmpTabEvts = tabEvts.GroupBy(T => T.oActivite);
+                    var evtsParActivite = tabEvts.GroupBy(T => T.oActivite);
 
                     sw.WriteLine(_SEPARATEUR_EVENEMENT);
-                    foreach (var evtEmp in tmpTabEvts)
+                    foreach (var evtEmp in evtsParActivite)
                     {
                         string sSuffix = "";
                         string sLibelleEmploye = "";

@@ -875,19 +875,19 @@ namespace BRIDATO.DiaClient.Metier
                 {
                     String table = liste[i];
                     generate += string.IsNullOrEmpty(generate) ? table : "\t" + table;
-                    BRIDATOEnr ret2 = null;
-                    if (tablesPositiones.TryGetValue(generate, out ret2) == false)
+                    BRIDATOEnr enregistrementSuivant = null;
+                    if (tablesPositiones.TryGetValue(generate, out enregistrementSuivant) == false)
                     {
                         // The first link gets a null parent, so it only resolves if it was
                         // registered with setTable or is a chpParam table.
-                        ret2 = getEnregistrementSuivant(table, ret);
-                        tablesPositiones.Add(generate, ret2);
+                        enregistrementSuivant = getEnregistrementSuivant(table, ret);
+                        tablesPositiones.Add(generate, enregistrementSuivant);
                     }
-                    if (ret2 == null)
+                    if (enregistrementSuivant == null)
                     {
                         return null;
                     }
-                    ret = ret2;
+                    ret = enregistrementSuivant;
                 }
             }
             return ret;

@@ -49,8 +49,8 @@ namespace BRIDATO.DiaClient.Metier
             if (!string.IsNullOrEmpty(value))
             {
                 value = BRIDATOCryptographie.BRIDATODecrypte(value, true);
-                var ht = JsonConvert.DeserializeObject<JObject>(value);
-                ReglesMdp = new BRIDATOModeleSecuriteGestionMdp(ht);
+                var jsonRegles = JsonConvert.DeserializeObject<JObject>(value);
+                ReglesMdp = new BRIDATOModeleSecuriteGestionMdp(jsonRegles);
                 return ReglesMdp;
             }
 

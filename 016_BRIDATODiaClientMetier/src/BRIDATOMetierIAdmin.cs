@@ -799,11 +799,11 @@ namespace BRIDATO.DiaClient.Metier
             {
                 if (!liaison.oWebuser_isuite.Options.ContainsKey(affectation))
                 {
-                    BRIDATOEnrWebuser_affectation enreg1 = new BRIDATOEnrWebuser_affectation();
-                    enreg1.idWuserAdresse = liaison.id;
-                    enreg1.iOption = affectation;
+                    BRIDATOEnrWebuser_affectation nouvelleAffectation = new BRIDATOEnrWebuser_affectation();
+                    nouvelleAffectation.idWuserAdresse = liaison.id;
+                    nouvelleAffectation.iOption = affectation;
 
-                    aAjouter.Add(enreg1);
+                    aAjouter.Add(nouvelleAffectation);
                 }
             }
 

@@ -326,23 +326,23 @@ namespace BRIDATO.DiaClient.Metier
                 WriteResponse("DTSTAMP:" + DateTime.Now.ToUniversalTime().ToString(DateFormat));
                 WriteResponse("SUMMARY:" + tache.sObjet);
 
-                string ss = tache.s;
+                string description = tache.s;
 
                 if (tache.oAdresse != null) {
-                    ss += "\r\n" + "----------------------" + "\r\n";
-                    ss += tache.oAdresse.getLibelle() + "\r\n";
+                    description += "\r\n" + "----------------------" + "\r\n";
+                    description += tache.oAdresse.getLibelle() + "\r\n";
 
 
-                    ss += (!string.IsNullOrEmpty(tache.oAdresse.sTel1) ? tache.oAdresse.sTel1 + "\r\n" : "");
-                    ss += (!string.IsNullOrEmpty(tache.oAdresse.sTel2) ? tache.oAdresse.sTel2 + "\r\n" : "");
+                    description += (!string.IsNullOrEmpty(tache.oAdresse.sTel1) ? tache.oAdresse.sTel1 + "\r\n" : "");
+                    description += (!string.IsNullOrEmpty(tache.oAdresse.sTel2) ? tache.oAdresse.sTel2 + "\r\n" : "");
 
-                    ss += (!string.IsNullOrEmpty(tache.oAdresse.sAdr1) ? tache.oAdresse.sAdr1 + "\r\n" : "");
-                    ss += (!string.IsNullOrEmpty(tache.oAdresse.sAdr2) ? tache.oAdresse.sAdr2 + "\r\n" : "");
-                    ss += (!string.IsNullOrEmpty(tache.oAdresse.sAdr3) ? tache.oAdresse.sAdr3 + "\r\n" : "");
-                    ss += tache.oAdresse.sPostalCode + " " + tache.oAdresse.sVille + "\r\n";
+                    description += (!string.IsNullOrEmpty(tache.oAdresse.sAdr1) ? tache.oAdresse.sAdr1 + "\r\n" : "");
+                    description += (!string.IsNullOrEmpty(tache.oAdresse.sAdr2) ? tache.oAdresse.sAdr2 + "\r\n" : "");
+                    description += (!string.IsNullOrEmpty(tache.oAdresse.sAdr3) ? tache.oAdresse.sAdr3 + "\r\n" : "");
+                    description += tache.oAdresse.sPostalCode + " " + tache.oAdresse.sVille + "\r\n";
                 }
                 
-                WriteResponse("DESCRIPTION:" + ss);
+                WriteResponse("DESCRIPTION:" + description);
 
                 WriteResponse("PRIORITY:5");
                 WriteResponse("CLASS:PUBLIC");
