@@ -329,7 +329,7 @@ namespace BRIDATO.DiaClient.Metier
             }
         }
 
-        private void ChargementListeTiersApprentissage(string sirendDosEnCours, string typeTiers, BaseDeDonnees baseARequeter, List<TALRAVEX.BRIDATOTalravex.Tiers> tiersApprentissage)
+        private void ChargementListeTiersApprentissage(string sirenDosEnCours, string typeTiers, BaseDeDonnees baseARequeter, List<TALRAVEX.BRIDATOTalravex.Tiers> tiersApprentissage)
         {
             string compteEnCours = "";
             int indiceTiersTrouve = -1;
@@ -346,7 +346,7 @@ namespace BRIDATO.DiaClient.Metier
                                        "FROM TIERS LEFT JOIN RECO_TIERS ON TIERS.TIER_CODE = RECO_TIERS.TIER_CODE " +
                                        "WHERE MID(CPT_CODE, 1, 1) = ? " +
                                        "AND TIER_SIREN <> ?";
-                using (DbDataReader reader = ExecuterRequeteAvecRetour(dbConnection, requete, typeTiers, sirendDosEnCours))
+                using (DbDataReader reader = ExecuterRequeteAvecRetour(dbConnection, requete, typeTiers, sirenDosEnCours))
                 {
                     while (reader.Read())
                     {

@@ -210,10 +210,10 @@ namespace BRIDATO.DiaClient.Metier
 
         public FileInfo RecupererFileInfoLogoCabinet(BRIDATOEnrSociete societe)
         {
-            string recup = RecupererLogoCabinetInterne(societe, "SOC_BLOB_ISUITE", string.Empty);
+            string cheminLogo = RecupererLogoCabinetInterne(societe, "SOC_BLOB_ISUITE", string.Empty);
             string tempFolder = BRIDATO.Util.BRIDATOFile.RecupererRepertoireTemporaire(cnx.GenererIdentifiantBase(), string.Empty, true).FullName;
 
-            if (string.IsNullOrEmpty(recup))
+            if (string.IsNullOrEmpty(cheminLogo))
             {
                 return null;
             }
@@ -228,11 +228,10 @@ namespace BRIDATO.DiaClient.Metier
             }
             BRIDATOTableSociete tSociete = new BRIDATOTableSociete(cnx);
 
-            var rep = BRIDATO.Util.BRIDATOFile.RecupererRepertoireTemporaire(cnx.GenererIdentifiantBase(), string.Empty, true);
-            string repertoireTemp = rep.FullName;
-            FileInfo fich = new FileInfo(Path.Combine(repertoireTemp, $@"{enrSociete.sCode}{suffixeFichier}.png"));
+            string repertoireTemp = BRIDATO.Util.BRIDATOFile.RecupererRepertoireTemporaire(cnx.GenererIdentifiantBase(), string.Empty, true).FullName;
+            FileInfo fichierLogo = new FileInfo(Path.Combine(repertoireTemp, $@"{enrSociete.sCode}{suffixeFichier}.png"));
 
-            if (fich.Exists && tSociete.ComparerLogoMD5(enrSociete, fich, nomRubriqueBlob))
+            if (fichierLogo.Exists && tSociete.ComparerLogoMD5(enrSociete, fichierLogo, nomRubriqueBlob))
             {
                 return string.Format(@"Temp/{0}/{1}{2}.png", cnx.GenererIdentifiantBase(), enrSociete.sCode, suffixeFichier);
             }
@@ -248,13 +247,13 @@ namespace BRIDATO.DiaClient.Metier
             {
                 try
                 {
-                    if (fich.Exists)
+                    if (fichierLogo.Exists)
                     {
-                        File.Replace(tempFile.FullName, fich.FullName,null);
+                        File.Replace(tempFile.FullName, fichierLogo.FullName,null);
                     }
                     else
                     {
-                        File.Move(tempFile.FullName, fich.FullName);
+                        File.Move(tempFile.FullName, fichierLogo.FullName);
                     }
                     return string.Format(@"Temp/{0}/{1}{2}.png", cnx.GenererIdentifiantBase(), enrSociete.sCode, suffixeFichier);
                 }
@@ -549,7 +548,7 @@ namespace BRIDATO.DiaClient.Metier
 
         public string GenererTOTP(string identifiant, BRIDATOEnumTypeTOTP type, bool verifierPrecedent = false)
         {
-            int typedelaisSecondes = type == BRIDATOEnumTypeTOTP.INSCRIPTION ? 300 : 3000;
+            int delaiSecondes = type == BRIDATOEnumTypeTOTP.INSCRIPTION ? 300 : 3000;
             //A chaque intervalle, on génère un code a 6 digits différent, 
             //Si il y a un écart d'un intervalle avec l'heure du serveur, on acceptera le jeton précédent
 
@@ -559,7 +558,7 @@ namespace BRIDATO.DiaClient.Metier
             //Génération du décallage horaire secondelement
             //L'époque actuelle (c'est à dire l'heure actuelle en nombre de temps passé depuis le 1 janvier 1970)
             //on divise par l'intervalle du TOTP, ce qui est non sensible au changement d'heure
-            byte[] time = BitConverter.GetBytes((verifierPrecedent ? DateTimeOffset.Now.ToUnixTimeSeconds() - typedelaisSecondes : DateTimeOffset.Now.ToUnixTimeSeconds()) / typedelaisSecondes);
+            byte[] time = BitConverter.GetBytes((verifierPrecedent ? DateTimeOffset.Now.ToUnixTimeSeconds() - delaiSecondes : DateTimeOffset.Now.ToUnixTimeSeconds()) / delaiSecondes);
             Array.Reverse(time);
             byte[] clef = Encoding.ASCII.GetBytes(clefSecrete);
             byte[] hash = new HMACSHA1
