@@ -461,10 +461,10 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Rendu
             // Il devient:
             //   images/arrow.png
             string premier = parts[0];
-            string[] ok = { "images", "img", "fonts", "font", "assets", "static" };
+            string[] dossiersAssets = { "images", "img", "fonts", "font", "assets", "static" };
             // Only the listed folder prefixes are turned back into folders. Any other dotted name
             // keeps its dots and is written as one flat file.
-            if (!ok.Any(x => x.Equals(premier, StringComparison.OrdinalIgnoreCase)))
+            if (!dossiersAssets.Any(x => x.Equals(premier, StringComparison.OrdinalIgnoreCase)))
             {
                 return apresToken;
             }

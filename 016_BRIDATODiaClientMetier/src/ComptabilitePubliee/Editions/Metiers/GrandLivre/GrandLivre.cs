@@ -59,11 +59,11 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Metiers.GrandLiv
             {
                 // Materialised once because the group-sum and the final filter both walk the same
                 // filtered lines.
-                List<LigneEcritureDto> tmp = query.ToList();
+                List<LigneEcritureDto> lignesFiltrees = query.ToList();
 
                 // Group-sum uniquement sur les lignes qui ne sont pas des Report.
                 HashSet<string> comptesAGarder = new HashSet<string>(
-                    tmp.GroupBy(l => l.CodeCompte ?? "", StringComparer.OrdinalIgnoreCase)
+                    lignesFiltrees.GroupBy(l => l.CodeCompte ?? "", StringComparer.OrdinalIgnoreCase)
                        .Where(g => decimal.Round(
                                        g.Where(l => !l.EstReport).Sum(l => l.Debit - l.Credit),
                                        2) != 0m)
@@ -73,7 +73,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Metiers.GrandLiv
                 // Report lines are kept for accounts that survive, even though they took no part
                 // in the sum; an account whose non-Report lines net to 0.00 loses all its lines,
                 // Report ones included.
-                query = tmp.Where(l => comptesAGarder.Contains(l.CodeCompte ?? ""));
+                query = lignesFiltrees.Where(l => comptesAGarder.Contains(l.CodeCompte ?? ""));
             }
 
             // 4) Tri final pour le solde progressif
