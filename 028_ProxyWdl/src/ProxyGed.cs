@@ -25,7 +25,7 @@ namespace ProxyWdl
 
 
         private BRIDATOMetierGed metierGed;
-        private BRIDATOMetierDossier metieradresse;
+        private BRIDATOMetierDossier metierDossier;
         public object racine = null;
         public bool baffichenbdoc = true;
         public BRIDATOEnrAdresse adresseencours;
@@ -51,7 +51,7 @@ namespace ProxyWdl
             if (Connect(psUser, psPass, psServeur, psBase, false))
             {
                 metierGed = new BRIDATOMetierGed(cnx);
-                metieradresse = new BRIDATOMetierDossier(cnx);
+                metierDossier = new BRIDATOMetierDossier(cnx);
                 paramPDC = new BRIDATOGedParamPlanDeClassement();
                 paramCrit = new BRIDATOGedParamPlanDeClassementCritere();
                 paramPDC.filtreGed = new BRIDATOGedFiltre();
