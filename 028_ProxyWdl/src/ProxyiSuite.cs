@@ -171,7 +171,7 @@ namespace ProxyWdl
         {
             try
             {
-                string url = "";
+                string login = "";
                 string pass = "";
                 BRIDATOEnrCollab collab = null;
                 BRIDATOEnrAdresse dossier = null;
@@ -202,7 +202,7 @@ namespace ProxyWdl
                         return "";
                     }
                     metierSessionWeb = new BRIDATOMetierSessionWeb(cnx);
-                    url = webuser.sEmail;
+                    login = webuser.sEmail;
                     pass = BRIDATOCryptographie.BRIDATODecrypte(webuser.sPasswordCrypte);
                 }
                 else
@@ -216,7 +216,7 @@ namespace ProxyWdl
                     collab = new BRIDATOMetierCollab(cnx).getCollab(code);
                     if (collab != null)
                     {
-                        url = collab.sCode;
+                        login = collab.sCode;
                         // Only modes 0 and 3 yield a password; modes 1 and 2 stop here with a
                         // message. Any other mode leaves pass empty and continues to validation.
                         switch (collab.iModecnxweb)
@@ -230,7 +230,7 @@ namespace ProxyWdl
                             case 3: pass = collab.sPasswebCrypte; break;
                         }
                         // le collaborateur ADMIN utilise un déchiffrement spécifique
-                        if (url.ToUpper() != "ADMIN")
+                        if (login.ToUpper() != "ADMIN")
                         {
                             pass = BRIDATOCryptographie.BRIDATODecrypte(pass);
                         }
@@ -253,28 +253,28 @@ namespace ProxyWdl
                             errmsg = "Aucun dossier ne correspond à au code " + code;
                             return "";
                         }
-                        url = dossier.sCode;
+                        login = dossier.sCode;
                         // Client file web passwords use a different decryption routine from
                         // collaborators and web users.
                         pass = BRIDATOCryptographie.AZDecrypte55(dossier.sMdpweb);
                     }
                 }
-                if (string.IsNullOrEmpty(url))
+                if (string.IsNullOrEmpty(login))
                 {
                     errmsg = "Un login est obligatoire cette connexion";
                     return "";
                 }
 
                 //Generation de la session web
-                string uuidAvecUrl = "";
+                string uuid = "";
                 // The session identifier is only requested after the login and password validate;
                 // a failed validation leaves it empty and the method returns the "no uuid"
                 // message.
-                if (this.cnx.valideCodePass(url, pass, true))
+                if (this.cnx.valideCodePass(login, pass, true))
                 {
-                    uuidAvecUrl = this.cnx.getIdentifiantSessionWeb();
+                    uuid = this.cnx.getIdentifiantSessionWeb();
                 }
-                if (string.IsNullOrEmpty(uuidAvecUrl))
+                if (string.IsNullOrEmpty(uuid))
                 {
                     errmsg = "Aucun uuid n'a été généré pour cette connexion";
                     return "";
@@ -285,7 +285,7 @@ namespace ProxyWdl
                 if (varSessionAAjouter != null && varSessionAAjouter.Count() > 0)
                 {
                     metierSessionWeb = new BRIDATOMetierSessionWeb(cnx);
-                    BRIDATOEnrWeb_identity identity = metierSessionWeb.getIdentityFromUUID(uuidAvecUrl);
+                    BRIDATOEnrWeb_identity identity = metierSessionWeb.getIdentityFromUUID(uuid);
                     if (identity == null)
                     {
                         errmsg = "L'uuid n'est plus valide.";
@@ -308,7 +308,7 @@ namespace ProxyWdl
                 
 
                 // On retourne une url avec l'uuid
-                return (urlISuite.AbsoluteUri + "&UUID=" + uuidAvecUrl);
+                return (urlISuite.AbsoluteUri + "&UUID=" + uuid);
             }
             catch (Exception ex)
             {
@@ -468,7 +468,7 @@ namespace ProxyWdl
                         {
                             // Share type 1 links by document id to the portal page; other types go
                             // to the public service by record key.
-                            if (doc.iTypePartage == 1)
+                            if (doc.iTypePartage == (int)BRIDATOEnumTypePublication.LIEN_PRIVE)
                             {
                                 documentPublicationList.Add(new BRIDATODocumentPublication(doc.idDaaId.Value, doc.iTypePartage, doc.dhValidite, String.Format("{0}?cnx={1}&daa_id={2}&cmd=DOWNLOAD", baseUrl, cnx.parametresWeb.getParam("GENERAL", "CNX"), doc.idDaaId)));
                             }
@@ -536,7 +536,7 @@ namespace ProxyWdl
                     {
                         if (urlConnue)
                         {
-                            if (doc.iTypePartage == 1)
+                            if (doc.iTypePartage == (int)BRIDATOEnumTypePublication.LIEN_PRIVE)
                             {
                                 documentPublicationList.Add(new BRIDATODocumentPublication(doc.idDaaId.Value, doc.iTypePartage, doc.dhValidite, String.Format("{0}?cnx={1}&daa_id={2}&cmd=DOWNLOAD", baseUrl, cnx.parametresWeb.getParam("GENERAL", "CNX"), doc.idDaaId)));
                             }
@@ -603,7 +603,6 @@ namespace ProxyWdl
             {
                 baseUrl = urlISuite.Scheme + Uri.SchemeDelimiter + urlISuite.Authority + urlISuite.AbsolutePath;
             }
-            String idlien = idWebDoc;
             url += baseUrl;
             // The length check keeps Last() from throwing on an empty base address.
             if (url.Length == 0 || url.Last().ToString() != "/")
@@ -612,8 +611,8 @@ namespace ProxyWdl
             }
             url += "BRIDATOPublic.svc/Ged/download?";
             url += "cnx=" + cnx.parametresWeb.getParam("GENERAL", "CNX");
-            url += "&identifiant=" + idlien;
-            if ((string.IsNullOrEmpty(baseUrl) || this.cnx == null) || string.IsNullOrEmpty(idlien))
+            url += "&identifiant=" + idWebDoc;
+            if ((string.IsNullOrEmpty(baseUrl) || this.cnx == null) || string.IsNullOrEmpty(idWebDoc))
             {
                 url = "Veuillez configurer le paramètre web (URL, IIXVINEX), s'il vous plaît.";
             }
@@ -798,7 +797,7 @@ namespace ProxyWdl
                     return new BRIDATOCorresp[0];
                 // roles is a bit mask; bit 1 marks an administrator and -1 means the contact has
                 // no web account. For example roles 3 is kept and roles 2 is not.
-                return corList.Where(T => T.roles != -1 && (T.roles & 1) > 0).ToArray();
+                return corList.Where(T => T.roles != -1 && (T.roles & (int)BRIDATOEnrWebuser_adresse.EnumWuserType.ADMINISTRATEUR) > 0).ToArray();
             }
             catch (Exception ex)
             {
