@@ -122,14 +122,13 @@ namespace BRIDATO.Teledeclaration.Metier.Traitements {
         }
 
         /// <summary>
-        /// The names are swapped: dateFin is 6 hours before dateDebut, and it is passed as the
-        /// start of the range.
+        /// The range runs from 6 hours before now up to now.
         /// </summary>
         private ReponseListeNE RecupererReponsesCompteNE(WebServiceNE webSvc, CompteNE compte, out string nomFichierXML, TypeDoc typeDoc) {
-            var dateDebut = DateTime.Now;
-            var dateFin = dateDebut.AddMinutes(-PERIODE_RECUP_RETOURS_MINUTES);
+            var dateFin = DateTime.Now;
+            var dateDebut = dateFin.AddMinutes(-PERIODE_RECUP_RETOURS_MINUTES);
 
-            return webSvc.RechercherParPlage(compte, System.IO.Path.GetTempPath(), dateFin, dateDebut, typeDoc, out nomFichierXML, CnxDia);
+            return webSvc.RechercherParPlage(compte, System.IO.Path.GetTempPath(), dateDebut, dateFin, typeDoc, out nomFichierXML, CnxDia);
         }
 
         // Retour : true si appel effectué avec succès
@@ -142,8 +141,8 @@ namespace BRIDATO.Teledeclaration.Metier.Traitements {
             var retourFluxNE = RecupererReponsesCompteNE(webSvc, compte, out string nomFichierXml, typeDoc);
             // Code "99" means failure; an empty result is only logged as information. In both
             // cases nothing is cached and false is returned.
-            if(retourFluxNE.Coderetour == "99") {
-                if(retourFluxNE.Intituleretour == "99 - Le fichier résultat est vide.") {
+            if(retourFluxNE.Coderetour == WebServiceNE.CodeRetKO) {
+                if(retourFluxNE.Intituleretour == WebServiceNE.IntitRetFichVide) {
 
                     BridatoTrace.TraceInformation($"Aucune donnée à récupérer pour le compte net-entreprises {compte.Identifiant}");
                 } else {
@@ -251,7 +250,7 @@ namespace BRIDATO.Teledeclaration.Metier.Traitements {
             foreach(BRIDATOEnrDoc_arbo_adr rapport in metierGed.GetDsnADeposer(CnxDia.iAdrIdEnCours)) {
                 FileInfo fichier = metierGed.RecupererFichierDocument(rapport);
                 var retour = webSvc.DeposerDSN(compte, new PieceJointeNE() { Fichier = fichier.FullName }, BRIDATO.Util.BRIDATOFile.getRepertoireTemporaire().FullName);
-                if(retour.Coderetour != "00") {
+                if(retour.Coderetour != WebServiceNE.CodeRetOK) {
                     BridatoTrace.TraceError($"Retour de dépot KO pour le document GED '{rapport.oDocument.sNom}' : {retour.Intituleretour}");
                     continue;
                 }
@@ -403,16 +402,16 @@ namespace BRIDATO.Teledeclaration.Metier.Traitements {
         /// id&gt;&lt;extension&gt;" in its own directory, and any older file of that name is
         /// overwritten.
         /// </summary>
-        private void AjouterFichierLocalPuisGed(FileInfo fichier, fichesDeclarantFiche fiche, Dictionary<string, string> criteresPDF, BRIDATOMetierGedTeledeclarationDsn metierGed, string extension) {
+        private void AjouterFichierLocalPuisGed(FileInfo fichier, fichesDeclarantFiche fiche, Dictionary<string, string> criteres, BRIDATOMetierGedTeledeclarationDsn metierGed, string extension) {
             if(fichier != null) {
-                string nomFichierPDF = '\\' + fiche.id + extension;
-                var newFichierPDF = new FileInfo(fichier.DirectoryName + nomFichierPDF);
-                if(newFichierPDF.Exists) newFichierPDF.Delete();
+                string nomFichier = '\\' + fiche.id + extension;
+                var nouveauFichier = new FileInfo(fichier.DirectoryName + nomFichier);
+                if(nouveauFichier.Exists) nouveauFichier.Delete();
                 // On .NET Framework, MoveTo updates this FileInfo to the new path, so the upload
                 // and the delete below act on the renamed file.
-                fichier.MoveTo(fichier.DirectoryName + nomFichierPDF);
+                fichier.MoveTo(fichier.DirectoryName + nomFichier);
 
-                metierGed.AjouterRapportFicheParam(fichier, criteresPDF, CnxDia.iAdrIdEnCours);
+                metierGed.AjouterRapportFicheParam(fichier, criteres, CnxDia.iAdrIdEnCours);
 
                 if(fichier.Exists) fichier.Delete();
             }
