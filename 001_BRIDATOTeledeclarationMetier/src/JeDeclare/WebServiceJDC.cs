@@ -300,7 +300,7 @@ namespace BRIDATO.Teledeclaration.Metier.JeDeclare
         public ReponseDepotJDC DeposeDSN(CompteJDC compte, PieceJointeJDC piecejointe, string repertoire)
         {
             var depotService = new BRIDATO.Teledeclaration.Metier.com.jedeclare.www.CommunicationV2Service();
-            var resultatZ = new ReponseDepotJDC();
+            var resultat = new ReponseDepotJDC();
 
             try
             {
@@ -318,9 +318,9 @@ namespace BRIDATO.Teledeclaration.Metier.JeDeclare
                 string pJointe = oOutils.Fichier_Chaine64(piecejointe.fichier, out var pb);
                 if (string.IsNullOrEmpty(pJointe))
                 {
-                    resultatZ.Coderetour = CodeRetourKO;
-                    resultatZ.Intituleretour = PieceJointeIllisible + " " + pb;
-                    return resultatZ;
+                    resultat.Coderetour = CodeRetourKO;
+                    resultat.Intituleretour = PieceJointeIllisible + " " + pb;
+                    return resultat;
                 }
 
                 depot.pieceJointe = pJointe;
@@ -330,12 +330,12 @@ namespace BRIDATO.Teledeclaration.Metier.JeDeclare
                 depotRequest.Depot = depot;
                 var depotResponse = new BRIDATO.Teledeclaration.Metier.com.jedeclare.www.DeposeInterchangeResponse();
                 depotResponse = depotService.DeposeInterchange(depotRequest);
-                resultatZ.Coderetour = depotResponse.codeRetour;
+                resultat.Coderetour = depotResponse.codeRetour;
                 if (depotResponse.codeRetour != CodeRetourOK)
                 {
                     dicoErreurs.TryGetValue(depotResponse.codeRetour, out var intitule);
-                    resultatZ.Intituleretour = intitule ?? (depotResponse.codeRetour + ErrNonRecensee);
-                    return resultatZ;
+                    resultat.Intituleretour = intitule ?? (depotResponse.codeRetour + ErrNonRecensee);
+                    return resultat;
                 }
                 else
                 {
@@ -348,24 +348,24 @@ namespace BRIDATO.Teledeclaration.Metier.JeDeclare
                     {
                         adsdepot = LectureXML.LireAvis<avisDepotSigne>(FichierTelecharge);
 
-                        resultatZ.AvisDepotSigne = adsdepot;
-                        resultatZ.Fichier = FichierTelecharge;
-                        resultatZ.NumeroADS = depotResponse.numeroADS;
-                        resultatZ.Intituleretour = FichierDeposeCorrect;
+                        resultat.AvisDepotSigne = adsdepot;
+                        resultat.Fichier = FichierTelecharge;
+                        resultat.NumeroADS = depotResponse.numeroADS;
+                        resultat.Intituleretour = FichierDeposeCorrect;
                     }
                     else
                     {
-                        resultatZ.Coderetour = CodeRetourKO;
-                        resultatZ.Intituleretour = FichierDeposeRetourIllisible;
+                        resultat.Coderetour = CodeRetourKO;
+                        resultat.Intituleretour = FichierDeposeRetourIllisible;
                     }
-                    return resultatZ;
+                    return resultat;
                 }
             }
             catch (Exception e)
             {
-                resultatZ.Coderetour = CodeRetourKO;
-                resultatZ.Intituleretour = (e.Message + "\r\nDeposeDSN");
-                return resultatZ;
+                resultat.Coderetour = CodeRetourKO;
+                resultat.Intituleretour = (e.Message + "\r\nDeposeDSN");
+                return resultat;
             }
         }
 

@@ -619,8 +619,7 @@ namespace BRIDATO.Teledeclaration.Metier.NetEntreprise
                     }
                 }
             }
-            Uri testUri = new Uri(url);
-            return testUri;
+            return new Uri(url);
         }
 
         private string GetNameXml(string Repdest)

@@ -69,11 +69,11 @@ namespace BRIDATO.Teledeclaration.Metier.Outils
                 // "C:\x\data.xml".
                 string newFileName = currentFileName.Remove(currentFileName.Length - fileToDecompress.Extension.Length);
 
-                using (FileStream decompresseddFileStream = File.Create(newFileName))
+                using (FileStream decompressedFileStream = File.Create(newFileName))
                 {
                     using (GZipStream decompressionStream = new GZipStream(originalFileStream, CompressionMode.Decompress))
                     {
-                        decompressionStream.CopyTo(decompresseddFileStream);
+                        decompressionStream.CopyTo(decompressedFileStream);
                     }
                 }
             }
@@ -174,18 +174,18 @@ namespace BRIDATO.Teledeclaration.Metier.Outils
 
             File.WriteAllBytes(fichier, b);
             // Despite the .gz name, the content is opened as a ZIP archive.
-            string s=DecompresseZipMultiple(fichier, Repertoire,out fichierPDF);
+            string fichierXML = DecompresseZipMultiple(fichier, Repertoire,out fichierPDF);
             // Empty results mean nothing matched, so they are returned as empty and never combined
             // into a path.
-            if (s != "")
+            if (fichierXML != "")
             {
-                s = Path.Combine(Repertoire, s);
+                fichierXML = Path.Combine(Repertoire, fichierXML);
             }
             if (fichierPDF != "")
             {
                 fichierPDF = Path.Combine(Repertoire, fichierPDF);
             }
-            return s;
+            return fichierXML;
         }
     
 
@@ -208,7 +208,7 @@ namespace BRIDATO.Teledeclaration.Metier.Outils
 
                 byte[] fileBytes = System.IO.File.ReadAllBytes(Fichier);
                 string sortie =
-                          System.Convert.ToBase64String(fileBytes.ToArray());
+                          System.Convert.ToBase64String(fileBytes);
 
                 messErr = "";
                 return sortie;
