@@ -146,11 +146,11 @@ namespace Bridato.PaieExpert.WindowsService
                 try
                 {
                     //Extraction des informations de version de l'application
-                    string processusAppDirectory = Environment.GetCommandLineArgs()[0];
+                    string cheminExecutable = Environment.GetCommandLineArgs()[0];
                     // Version lookup failures are only journaled, because start-up must not depend
                     // on them.
-                    FileVersionInfo fi = FileVersionInfo.GetVersionInfo(processusAppDirectory);
-                    DateTime dtm = File.GetLastWriteTime(processusAppDirectory);
+                    FileVersionInfo fi = FileVersionInfo.GetVersionInfo(cheminExecutable);
+                    DateTime dtm = File.GetLastWriteTime(cheminExecutable);
                     this.AjouterMessageJournal(new String[] {
                         "--------",
                         "Processus",
@@ -169,10 +169,10 @@ namespace Bridato.PaieExpert.WindowsService
                 // ajustement de la priorité du processus associé au service
                 if (this.config.Priorite != ProcessPriorityClass.Normal)
                 {
-                    System.Diagnostics.Process p_this = System.Diagnostics.Process.GetCurrentProcess();
+                    System.Diagnostics.Process processus = System.Diagnostics.Process.GetCurrentProcess();
                     // The priority is changed only when it differs from Normal, so a default
                     // configuration leaves the process untouched.
-                    p_this.PriorityClass = this.config.Priorite;
+                    processus.PriorityClass = this.config.Priorite;
                     this.AjouterMessageJournal(String.Format("Priorité du processus : {0}", this.config.Priorite));
                 }
                 // forcer, en fonction à la fois de la configuration et du tracer Dia, le niveau de trace du framework
@@ -215,11 +215,11 @@ namespace Bridato.PaieExpert.WindowsService
                     if (serviceHost != null)
                         serviceHost.Close();
                     // Only the port after the colon in ServeurService is used; the endpoint always
-                    // listens on localhost, and a value without a colon makes str[1] throw.
-                    var str = config.ServeurService.Split(':');
+                    // listens on localhost, and a value without a colon makes serveurEtPort[1] throw.
+                    var serveurEtPort = config.ServeurService.Split(':');
                     serviceHost = new
                         ServiceHost(typeof(ServiceWCF.ServicePaieCalcul),
-                                new Uri("net.tcp://localhost:" + str[1]
+                                new Uri("net.tcp://localhost:" + serveurEtPort[1]
                                     + "/ServicePaieCalcul")
                                     );
                     serviceHost.Open();
@@ -321,11 +321,11 @@ namespace Bridato.PaieExpert.WindowsService
             dtLimite = DateTime.Now.AddDays(-5).Date;
             bRencontrerErreur = false;
             // Only log files whose names start with the executable name are considered.
-            foreach (var s in Directory.GetFiles(this.config.RepertoireProgramData, Path.GetFileNameWithoutExtension(Environment.GetCommandLineArgs().First()) + "*.log"))
+            foreach (var fichier in Directory.GetFiles(this.config.RepertoireProgramData, Path.GetFileNameWithoutExtension(Environment.GetCommandLineArgs().First()) + "*.log"))
             {
                 try
                 {
-                    FileInfo fi = new FileInfo(s);
+                    FileInfo fi = new FileInfo(fichier);
                     if (fi.LastWriteTime < dtLimite)
                     {
                         fi.Delete();
@@ -414,15 +414,15 @@ namespace Bridato.PaieExpert.WindowsService
         /// <summary>
         /// journaliser directement les informations
         /// </summary>
-        /// <param name="s">les informations à journaliser</param>
-        private void AjouterMessageJournal(params string[] s)
+        /// <param name="lignes">les informations à journaliser</param>
+        private void AjouterMessageJournal(params string[] lignes)
         {
             // Before the configuration is read, messages go to a fixed file under common
             // application data named after the service.
             File.AppendAllLines(!String.IsNullOrEmpty(this.fichierJournal) ? this.fichierJournal :
                 Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
                     "IxviNex", "BRIDATOPaieService", this.ServiceName + "_install.rpt"),
-                s);
+                lignes);
         }
     }
 }

@@ -29,9 +29,9 @@ namespace Bridato.PaieExpert.WindowsService.ServiceWCF {
                         throw new Exception("Echec de connexion (serveur:" + config.SrvDia + " / base:" + config.BaseDia);
 
                     }
-                    var decrypter = BRIDATOCryptographie.DecryptageAES128ChaineAvecCle(chaineCryptee, uuid);
+                    var chaineDecryptee = BRIDATOCryptographie.DecryptageAES128ChaineAvecCle(chaineCryptee, uuid);
 
-                    if (!int.TryParse(decrypter, out var idAdr)) {
+                    if (!int.TryParse(chaineDecryptee, out var idAdr)) {
                         throw new Exception("dossier incorect");
                     }
 

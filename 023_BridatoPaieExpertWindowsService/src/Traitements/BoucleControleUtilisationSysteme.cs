@@ -120,7 +120,7 @@ namespace Bridato.PaieExpert.WindowsService.Traitements
         protected override void FaireTraitement(CancellationToken ct, ref bool traitementTermine)
         {
             // instance du processus bridatoPaieService
-            Process pThis = Process.GetCurrentProcess();
+            Process processus = Process.GetCurrentProcess();
 
             // The counters summed across the calculation classes are traced at each pass whenever
             // any check is enabled.
@@ -136,13 +136,13 @@ namespace Bridato.PaieExpert.WindowsService.Traitements
             {
                 // Working set values are in bytes and divided twice by 1024, for example 268435456
                 // bytes shows as 256 MB.
-                BRIDATO.Diagnostics.BridatoTrace.TraceInformation(String.Format("[RAM] Courant : {0} Mo | Maximum : {1} Mo", (pThis.WorkingSet64 / 1024 / 1024), (pThis.PeakWorkingSet64 / 1024 / 1024)));
+                BRIDATO.Diagnostics.BridatoTrace.TraceInformation(String.Format("[RAM] Courant : {0} Mo | Maximum : {1} Mo", (processus.WorkingSet64 / 1024 / 1024), (processus.PeakWorkingSet64 / 1024 / 1024)));
             }
 
             // Trace de l'utilisation processeur
             if ((this.config.ControlesSysteme & EnumLogSysteme.Cpu) == EnumLogSysteme.Cpu)
             {
-                BRIDATO.Diagnostics.BridatoTrace.TraceInformation(String.Format("[CPU] Utilisateur : {0:G} | Noyau : {1:G} | Total : {2:G}", pThis.UserProcessorTime, pThis.PrivilegedProcessorTime, pThis.TotalProcessorTime));
+                BRIDATO.Diagnostics.BridatoTrace.TraceInformation(String.Format("[CPU] Utilisateur : {0:G} | Noyau : {1:G} | Total : {2:G}", processus.UserProcessorTime, processus.PrivilegedProcessorTime, processus.TotalProcessorTime));
             }
 
             // Contrôle de garbage collector

@@ -152,8 +152,8 @@ namespace Bridato.PaieExpert.WindowsService.Traitements
                 }
                 if (erreur is AggregateException ex)
                 {
-                    foreach (var e1 in ex.InnerExceptions)
-                        TracerEx("", e1, indent + 2);
+                    foreach (var interne in ex.InnerExceptions)
+                        TracerEx("", interne, indent + 2);
                 }
                 else
                 {
@@ -277,11 +277,11 @@ namespace Bridato.PaieExpert.WindowsService.Traitements
                         }
                     }
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
                     // An exception in a pass is traced and the loop continues with the next pass
                     // after two seconds.
-                    this.GererException(ex2, String.Empty);
+                    this.GererException(ex, String.Empty);
                     lock (this.threadLock)
                     {
                         // No wait once a stop is asked, since its pulse may already have been given.

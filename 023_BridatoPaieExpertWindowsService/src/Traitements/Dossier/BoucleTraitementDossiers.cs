@@ -102,8 +102,8 @@ namespace Bridato.PaieExpert.WindowsService.Traitements.Dossier {
                         GC.Collect();
                     }
                 }
-                catch (BRIDATOMetierBddPaie.MiseAjourException myEx) {
-                    BridatoTrace.TraceInformation($"Une base de donnée n'a pas pu être mise à jour. {myEx.Message}");
+                catch (BRIDATOMetierBddPaie.MiseAjourException ex) {
+                    BridatoTrace.TraceInformation($"Une base de donnée n'a pas pu être mise à jour. {ex.Message}");
                     //on continue la boucle sur les dossiers
                 }
                 catch (BRIDATO.SQL.BRIDATOBddMySQLCnx.BRIDATOMySQLTooManyConnectionsException) {
