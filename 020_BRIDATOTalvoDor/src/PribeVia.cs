@@ -141,10 +141,10 @@ namespace BRIDATO.TalvoDor {
 
 							var aresult = validator.Analyze( inPDF, aoptions );
 
-							var con = new global::TalvoDor.PdfA.Conversion.Converter();
-							con.AddInvoiceXml( InvoiceType.FacturX, xmlFileStream );
+							var converter = new global::TalvoDor.PdfA.Conversion.Converter();
+							converter.AddInvoiceXml( InvoiceType.FacturX, xmlFileStream );
 
-							con.ConversionEvent += delegate( object omsg, ConverterConversionEventEventArgs e ) {
+							converter.ConversionEvent += delegate( object omsg, ConverterConversionEventEventArgs e ) {
 								EventSeverity newSeverity = e.Severity;
 								string newMessage = e.Message;
 								if( newSeverity > eventsSeverity ) {
@@ -155,7 +155,7 @@ namespace BRIDATO.TalvoDor {
 							Document outPdf = null;
 							try {
 								using( FileStream outFileStream = outFile.Create() ) {
-									outPdf = con.Convert( aresult, inPDF, outFileStream );
+									outPdf = converter.Convert( aresult, inPDF, outFileStream );
 								}
 								switch( eventsSeverity ) {
 									case EventSeverity.Information:
@@ -399,7 +399,7 @@ namespace BRIDATO.TalvoDor {
 			if( alreadySigned( inFile ) )
 				throw new PDFisSigned( "Traitement impossible, le fichier est signé" );
 
-			List<FileInfo> outFile = null;
+			List<FileInfo> outFiles = null;
 			Document newDoc = null;
 			try {
 				using( FileStream fileInStream = inFile.OpenRead() ) {
@@ -407,7 +407,7 @@ namespace BRIDATO.TalvoDor {
 						int pageCount = inPDF.PageCount;
 						int pageCountStrLength = pageCount.ToString().Length;
 						string newfilename = Path.Combine( Path.GetDirectoryName( inFile.FullName ), Path.GetFileNameWithoutExtension( inFile.FullName ) + "_decoupe_" );
-						outFile = new List<FileInfo>( inPDF.PageCount );
+						outFiles = new List<FileInfo>( inPDF.PageCount );
 						for( int pageNo = 1; pageNo <= inPDF.PageCount; pageNo++ ) {
 							FileInfo outFilePage = new FileInfo( newfilename + pageNo.ToString().PadLeft( pageCountStrLength, '0' ) + inFile.Extension );
 							using( FileStream fileOutStream = outFilePage.Create() ) {
@@ -422,10 +422,10 @@ namespace BRIDATO.TalvoDor {
 								}
 							}
 							outFilePage.Refresh();
-							outFile.Add( outFilePage );
+							outFiles.Add( outFilePage );
 						}
-						if( pageCount == outFile.Count )
-							return outFile.ToArray();
+						if( pageCount == outFiles.Count )
+							return outFiles.ToArray();
 					}
 				}
 				return null;
@@ -1238,8 +1238,8 @@ namespace BRIDATO.TalvoDor {
 						}
 
 
-						var con = new global::TalvoDor.PdfA.Conversion.Converter();
-						con.ConversionEvent += delegate( object s, ConverterConversionEventEventArgs e ) {
+						var converter = new global::TalvoDor.PdfA.Conversion.Converter();
+						converter.ConversionEvent += delegate( object s, ConverterConversionEventEventArgs e ) {
 							EventSeverity newSeverity = e.Severity;
 							string newMessage = e.Message;
 							if( newSeverity > eventsSeverity ) {
@@ -1250,7 +1250,7 @@ namespace BRIDATO.TalvoDor {
 						Document outPdf = null;
 						try {
 							using( FileStream fileOutStream = outFile.Create() ) {
-								outPdf = con.Convert( aresult, inPDF, fileOutStream );
+								outPdf = converter.Convert( aresult, inPDF, fileOutStream );
 							}
 							switch( eventsSeverity ) {
 								case EventSeverity.Information:
