@@ -168,9 +168,9 @@ namespace BRIDATO.Sign
         /// </summary>
         public void addMiddleWare(FileInfo middleWare, bool middleWareDefaut, string nom="")
         {
-            BRIDATOMiddleWare acdmiddeware = new BRIDATOMiddleWare(middleWare, middleWareDefaut,nom);
-            acdmiddeware.valideMiddleWare();
-            middleware.Add(acdmiddeware);                            
+            BRIDATOMiddleWare nouveauMiddleWare = new BRIDATOMiddleWare(middleWare, middleWareDefaut,nom);
+            nouveauMiddleWare.valideMiddleWare();
+            middleware.Add(nouveauMiddleWare);                            
         }
 
         /// <summary>
@@ -184,7 +184,7 @@ namespace BRIDATO.Sign
         public static bool verifieMiddleWare(BRIDATOMiddleWare middleWare)
         {
             try {
-                using (IPkcs11Library obj = factories.Pkcs11LibraryFactory.LoadPkcs11Library(factories, middleWare.middleware.FullName, Net.Pkcs11Interop.Common.AppType.MultiThreaded))
+                using (IPkcs11Library bibliotheque = factories.Pkcs11LibraryFactory.LoadPkcs11Library(factories, middleWare.middleware.FullName, Net.Pkcs11Interop.Common.AppType.MultiThreaded))
                 {
                     return true;
                 }
