@@ -64,11 +64,11 @@ namespace WelleTra
                     // SauvegarderConfiguration builds the same path, so the two must stay in step.
                     ChargerConfiguration(System.IO.Path.Combine(BRIDATOParamService.BRIDATOParamService.ObtenirDossierService(NomService), "BRIDATOVirtuelAssistCpta_" + tbSuffixeInstance.Text));
                 }
-                catch (System.Exception exPC)
+                catch (System.Exception ex)
                 {
                     // The error is shown but not rethrown, so the form still opens with whatever
                     // fields were loaded before the failure.
-                    MessageBox.Show(this, exPC.Message, "Erreur", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(this, ex.Message, "Erreur", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             // Initialisation pour la création

@@ -185,7 +185,7 @@ namespace Cedricom
         public FichierRecu[] ListsdesFichiersReleve(String _refAbonnement, TypeFichier etypFich)
         {
 
-            List<FichierRecu> ofic = new List<FichierRecu>();
+            List<FichierRecu> fichiersRecus = new List<FichierRecu>();
 
 
             String urlSycomore = this._urldeBaseduWS + "/sycomore/rest/comm/v1/abonnements/" + _refAbonnement + "/fr/*/receptions?TypeFichier=" + BRIDATOChaine.getEnumDescription(etypFich);
@@ -229,7 +229,7 @@ namespace Cedricom
                                     finfo.DateReception = xEl["DateReception"].InnerText;
                                     finfo.Etat = xEl["Etat"].InnerText;
                                     finfo.IdReception = xEl["IdReception"].InnerText;
-                                    ofic.Add(finfo);
+                                    fichiersRecus.Add(finfo);
                                 }
                             }
 
@@ -249,7 +249,7 @@ namespace Cedricom
 
 
             }
-            return ofic.ToArray();
+            return fichiersRecus.ToArray();
 
         }
 
@@ -289,18 +289,18 @@ namespace Cedricom
                     {
                         using (StreamReader sr = new StreamReader(oRep.GetResponseStream()))
                         {
-                            string s = sr.ReadToEnd();
+                            string contenu = sr.ReadToEnd();
 
-                            String upNom;
+                            String nomFichier;
                             // The name concatenates the local time (minute precision), the
                             // reception date and the id with no separators, then uses the file
                             // type code as extension, e.g. "IntegreLe05-03-2024 14-07" + date + id
                             // + ".RLV". Two downloads of the same reception within one minute
                             // overwrite each other.
-                            upNom = "IntegreLe" + DateTime.Now.ToString("dd-MM-yyyy HH-mm") + oDoc.DateReception + oDoc.IdReception + "." + BRIDATOChaine.getEnumDescription(etypFich);
+                            nomFichier = "IntegreLe" + DateTime.Now.ToString("dd-MM-yyyy HH-mm") + oDoc.DateReception + oDoc.IdReception + "." + BRIDATOChaine.getEnumDescription(etypFich);
 
-                            StreamWriter sw = new StreamWriter(sRep + "\\" + upNom);
-                            sw.Write(s);
+                            StreamWriter sw = new StreamWriter(sRep + "\\" + nomFichier);
+                            sw.Write(contenu);
                             sw.Close();
 
 

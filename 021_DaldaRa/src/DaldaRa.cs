@@ -433,10 +433,10 @@ namespace DaldaRa
             if (!tbServeurService.Enabled)
                 return;
             var nomHote = Dns.GetHostName();
-            var valeurDns = Dns.GetHostAddresses(Dns.GetHostName())?.FirstOrDefault(a => a.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork)?.ToString();
+            var adresseIPv4 = Dns.GetHostAddresses(Dns.GetHostName())?.FirstOrDefault(a => a.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork)?.ToString();
             // If the field already starts with this machine's first IPv4 address, the host name is used
             // instead, so pressing the button switches between address and name.
-            if (!string.IsNullOrEmpty(valeurDns) && tbServeurService.Text.StartsWith(valeurDns))
+            if (!string.IsNullOrEmpty(adresseIPv4) && tbServeurService.Text.StartsWith(adresseIPv4))
             {
                 tbServeurService.Text = nomHote + ":" + BRIDATOParamService.BRIDATOParamService.ObtenirNumInstanceDispo("BRIDATOPaieService", InstanceParDefaut);
             }
@@ -444,7 +444,7 @@ namespace DaldaRa
             {
                 // Falls back to the host name when no address is found; the port is the first free
                 // instance number from 7000 on.
-                tbServeurService.Text = (valeurDns ?? nomHote) + ":" + BRIDATOParamService.BRIDATOParamService.ObtenirNumInstanceDispo("BRIDATOPaieService", InstanceParDefaut);
+                tbServeurService.Text = (adresseIPv4 ?? nomHote) + ":" + BRIDATOParamService.BRIDATOParamService.ObtenirNumInstanceDispo("BRIDATOPaieService", InstanceParDefaut);
             }
         }
 
