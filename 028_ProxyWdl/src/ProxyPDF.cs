@@ -256,10 +256,10 @@ namespace ProxyWdl
                 FileInfo fileIn = new FileInfo(pathFile);
                 // ToList throws on a null result, which the catch turns into an empty array, so
                 // the null test that follows is never false.
-                List<FileInfo> ls =this.talvoDor.decoupeDocumentUnePage(fileIn, "").ToList();
-                if (ls != null)
+                List<FileInfo> fichiers =this.talvoDor.decoupeDocumentUnePage(fileIn, "").ToList();
+                if (fichiers != null)
                 {
-                    return ls.Select<FileInfo,string>(T => T.FullName).ToArray(); 
+                    return fichiers.Select<FileInfo,string>(T => T.FullName).ToArray(); 
                 }
                 return new string[0];
             }

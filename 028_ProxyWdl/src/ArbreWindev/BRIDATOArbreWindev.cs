@@ -311,29 +311,29 @@ namespace ProxyWdl.ArbreWindev
         /// </summary>
         public BRIDATOBrancheArbre trouvePremiereBranche(string idBrancheParent, object pData)
         {
-            BRIDATOBrancheArbre x = null;
+            BRIDATOBrancheArbre trouvee = null;
             try
             {
                 // Data is compared by reference, not with Equals.
-                x = _branches.Where(T => T.idParent == idBrancheParent && T.data == pData).First();
+                trouvee = _branches.Where(T => T.idParent == idBrancheParent && T.data == pData).First();
             }
             catch (Exception ex)
             {
             }
-            return x;
+            return trouvee;
         }
 
         public BRIDATOBrancheArbre trouvePremiereBranche(object pData)
         {
-            BRIDATOBrancheArbre x = null;
+            BRIDATOBrancheArbre trouvee = null;
             try
             {
-                x = _branches.Where(T => T.data == pData).First();
+                trouvee = _branches.Where(T => T.data == pData).First();
             }
             catch (Exception ex)
             {
             }
-            return x;
+            return trouvee;
         }
 
         /// <summary>
@@ -342,41 +342,41 @@ namespace ProxyWdl.ArbreWindev
         /// </summary>
         public BRIDATOBrancheArbre[] trouveBranches(object pData)
         {
-            BRIDATOBrancheArbre[] x = null;
+            BRIDATOBrancheArbre[] trouvees = null;
             try
             {
-                x = _branches.Where(T => T.data == pData).ToArray();
+                trouvees = _branches.Where(T => T.data == pData).ToArray();
             }
             catch (Exception ex)
             {
             }
-            return x;
+            return trouvees;
         }
 
         public BRIDATOBrancheArbre trouveBranche(string id)
         {
-            BRIDATOBrancheArbre x = null;
+            BRIDATOBrancheArbre trouvee = null;
             try
             {
-                x = _branches.Where(T => T.id == id).First();
+                trouvee = _branches.Where(T => T.id == id).First();
             }
             catch (Exception ex)
             {
             }
-            return x;
+            return trouvee;
         }
 
         public BRIDATOBrancheArbre[] trouveBranchesFils(string idparent)
         {
-            BRIDATOBrancheArbre[] x = null;
+            BRIDATOBrancheArbre[] trouvees = null;
             try
             {
-                x = _branches.Where(T => T.idParent == idparent).ToArray();
+                trouvees = _branches.Where(T => T.idParent == idparent).ToArray();
             }
             catch (Exception ex)
             {
             }
-            return x;
+            return trouvees;
         }
 
         public class BRIDATOBrancheArbre
