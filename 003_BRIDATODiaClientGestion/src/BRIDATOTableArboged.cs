@@ -117,10 +117,10 @@ namespace BRIDATO.DiaClient.Gestion {
 					case BRIDATOEnumTypeConnexion.Collaborateur:
 						BRIDATOTableArboged_profilacc arbopc = new BRIDATOTableArboged_profilacc(cnx);
 						BRIDATOTableProfilacc_collab proCol = new BRIDATOTableProfilacc_collab(cnx);
-						BRIDATOEnrProfilacc_arbo[] plan_arbocg = proCol.recupereProfilsCollab(iCnx.sCodeCollabSecurite);
-						if (plan_arbocg.Count() > 0)
+						BRIDATOEnrProfilacc_arbo[] profilsCollab = proCol.recupereProfilsCollab(iCnx.sCodeCollabSecurite);
+						if (profilsCollab.Count() > 0)
 						{
-							arbopc.initialiseSecurite(plan_arbocg);
+							arbopc.initialiseSecurite(profilsCollab);
 							arbogedSecurite = arbopc;
 						}	
 						break;
@@ -373,8 +373,8 @@ namespace BRIDATO.DiaClient.Gestion {
 			BRIDATOGedRacine racine = this.recupPlanDeClassementArborescent(iAdrId, param);
 			// Only folders holding documents are kept. Their ancestors survive because
 			// TraitePlanDeClassementFils keeps any node that still has children.
-			long[] paanpdcAGarder = nbDocParPlanDeClassement.Keys.ToArray();
-			racine = this.TraitePlanDeClassement(racine, paanpdcAGarder, nbDocParPlanDeClassement, param);
+			long[] pdcAGarder = nbDocParPlanDeClassement.Keys.ToArray();
+			racine = this.TraitePlanDeClassement(racine, pdcAGarder, nbDocParPlanDeClassement, param);
             return racine;
 		}
 
@@ -624,14 +624,14 @@ namespace BRIDATO.DiaClient.Gestion {
 		/// returns null, and callers pass that on to TraitePlanDeClassementCritere, which turns
 		/// null into an empty array.
 		/// </summary>
-		private BRIDATOGedPlanDeClassementCritere[] TransformeArbogedEnArbogedCritere(BRIDATOEnrArboged[] bridaToEnrArboged, string sCodeCritere, string sValeurCritere)
+		private BRIDATOGedPlanDeClassementCritere[] TransformeArbogedEnArbogedCritere(BRIDATOEnrArboged[] arbogeds, string sCodeCritere, string sValeurCritere)
 		{
-			if (bridaToEnrArboged is null)
+			if (arbogeds is null)
 			{
 				return null;
 			}
 			List<BRIDATOGedPlanDeClassementCritere> newEnr = new List<BRIDATOGedPlanDeClassementCritere>();
-			foreach (BRIDATOEnrArboged arbo_ged in bridaToEnrArboged)
+			foreach (BRIDATOEnrArboged arbo_ged in arbogeds)
 			{
 				BRIDATOGedPlanDeClassementCritere enrCriteres = new BRIDATOGedPlanDeClassementCritere(arbo_ged, sCodeCritere, sValeurCritere);
 				newEnr.Add(enrCriteres);
@@ -863,7 +863,7 @@ namespace BRIDATO.DiaClient.Gestion {
 			planDeClassement.remplaceFils(newFils);
 			if (!bPDCAvecFiltre && param is not null && !param.bModeICompta && !(param.bModeIPaie))
 			{
-				int nbDocumentpeduAjouter = 0;
+				int nbDocumentsPerdusAAjouter = 0;
 				// Keys and Values of a dictionary not modified in between enumerate in the same
 				// order, so index i pairs an id with its count. Example: leftover {12:4, 40:1}
 				// with only 12 lost adds 4.
@@ -871,10 +871,10 @@ namespace BRIDATO.DiaClient.Gestion {
 				{
 					if (planDeClassementPerduOuIncorrect(nbDocParPlanDeClassement.Keys.ToArray()[i]))
 					{
-						nbDocumentpeduAjouter += (nbDocParPlanDeClassement.Values.ToArray())[i];
+						nbDocumentsPerdusAAjouter += (nbDocParPlanDeClassement.Values.ToArray())[i];
 					}
 				}
-				planDeClassement.iNbDocumentsPerdus += nbDocumentpeduAjouter;
+				planDeClassement.iNbDocumentsPerdus += nbDocumentsPerdusAAjouter;
 			}
 			//si vuclient ==False les dossier vide non visible doivent déménager aux yeux de tous
 			if (bModeClient && !((IACDConnexionDia)cnx).parametresWeb.getParamBool("GED", "VUCLIENTCOMPLETE"))
@@ -1028,34 +1028,34 @@ namespace BRIDATO.DiaClient.Gestion {
 					}
 					arbogedTotal.Add(arbo.idId, arbo);
 				}
-				bool compteur = true;
+				bool bAjoutEffectue = true;
 
 				affectVisibiliteInitiale(arbogedTotal.Values);
 
 				// A record can only attach once its parent is in arbogedEnCoursConstruction.
 				// Records whose parent is not yet placed wait for a later pass. The loop ends when
 				// a pass attaches nothing, leaving unreachable records out of the tree.
-				while(arbogedTotal.Values.Count > 0 && compteur == true)
+				while(arbogedTotal.Values.Count > 0 && bAjoutEffectue == true)
 				{
-					compteur = false;
+					bAjoutEffectue = false;
 					// Iterates over a copy because records are removed from arbogedTotal inside
 					// the loop.
-					foreach (BRIDATOEnrArboged arbo in arbogedTotal.Values.ToArray().Cast<BRIDATOEnrArboged>())
+					foreach (BRIDATOEnrArboged arbo in arbogedTotal.Values.ToArray())
 					{
 						if (arbo.bVisible != null && (bool)arbo.bVisible)
 						{
-							BRIDATOEnrArboged? Ppdc;
-							arbogedEnCoursConstruction.TryGetValue(arbo.idParent, out Ppdc);
-							if (Ppdc is not null)
+							BRIDATOEnrArboged? pdcParent;
+							arbogedEnCoursConstruction.TryGetValue(arbo.idParent, out pdcParent);
+							if (pdcParent is not null)
 							{
 								if (genreOk(CodesGenreAFiltrer, arbo))
 								{
 									arbo.bLectureSeul = planDeClassementLectureSeul(arbo);
 									arbo.bSecurise = planDeClassementSecurise(arbo);
-									Ppdc.ajouteFils(arbo);
+									pdcParent.ajouteFils(arbo);
 									arbogedEnCoursConstruction.Add(arbo.idId, arbo);
 									arbogedTotal.Remove(arbo.idId);
-									compteur = true;
+									bAjoutEffectue = true;
 								}
 							}
 							else if (planDeClassementParentVisible(arbo))
@@ -1066,7 +1066,7 @@ namespace BRIDATO.DiaClient.Gestion {
 								{
 									parentTRaite.bVisible = true;
 									ajoutePlanDeClassementVisible(parentTRaite.idId);
-									compteur = true;
+									bAjoutEffectue = true;
 								}
 							}
 							else
@@ -1127,7 +1127,7 @@ namespace BRIDATO.DiaClient.Gestion {
 
 		/// <summary>
 		/// Builds the empty root. For a folder, it loads the folder if needed and throws when it is
-		/// not found. Any error reading the genre leaves sGenreCodeAFiltrer empty.
+		/// not found. Any error reading the genre leaves sCodeGenreAFiltrer empty.
 		/// </summary>
 		private BRIDATOGedRacine creationArboGedRacine(long iAdrId, BRIDATOGedParamPlanDeClassement? param, out string sCodeGenreAFiltrer)
 		{
@@ -1161,7 +1161,7 @@ namespace BRIDATO.DiaClient.Gestion {
 			{
 				racine.sLibelle = adresseEnCours.sNom + " " + adresseEnCours.sPrenom;
 			}
-			//38393SDF : on affiche le titre archivé quand on est dans cet onglet.
+			//on affiche le titre archivé quand on est dans cet onglet.
 			// et on ne peut passer queue en lecture
 			if(param.bArchive)
 			{
