@@ -327,7 +327,7 @@ namespace BRIDATO.DiaClient.Gestion
             return enregistrements;
         }
         /// <summary>
-        /// Permet de récupèrer un enregistrement //0049330: [iTEMG] Amélioration du message a afficher pout le secure web mobile
+        /// Permet de récupèrer un enregistrement ; [iTEMG] amélioration du message a afficher pout le secure web mobile
         /// </summary>
         /// <param name="iDaaId"></param>
         /// <param name="filtreGed"></param>
@@ -769,7 +769,7 @@ namespace BRIDATO.DiaClient.Gestion
             // on sauvegarde la liste des version pour supprimer les VERSIONNING dans l'autre table
             long[] daaidversions = this.recupArrayVersion(daaid);
 
-            //0028844: Corriger l'associations d'évenements pour qu'automatiquement on desassocie un document supprimé
+            //Corriger l'associations d'évenements pour qu'automatiquement on desassocie un document supprimé
             BRIDATOTableEve_objet tableObjet = new BRIDATOTableEve_objet(cnx);
             tableObjet.supprimeobjetsliés(BRIDATOEnumTypeEvenementLie._OBJ_TYPE_DOCUMENT, daaid);
 
@@ -778,11 +778,11 @@ namespace BRIDATO.DiaClient.Gestion
             if (daa.oDocument != null && daa.oDocument.idId > 0)
             {
                 strDocId[0] = "DOC_ARBO_ADR.DOC_ID";
-                var test = this.SQLCompte(strDocId, "DOC_ARBO_ADR.DOC_ID=" + daa.oDocument.idId.ToString(), "*");
+                var nbLiensDuDocument = this.SQLCompte(strDocId, "DOC_ARBO_ADR.DOC_ID=" + daa.oDocument.idId.ToString(), "*");
 
                 // The document row and its logs are removed only when the count is below 2. The
                 // logs are removed only if the document delete succeeds.
-                if (test.Keys.Count > 0 && test.Values.First() < 2) // on détruit les propriété du document en question
+                if (nbLiensDuDocument.Keys.Count > 0 && nbLiensDuDocument.Values.First() < 2) // on détruit les propriété du document en question
                 {
                     //on supprimer le doc
                     var docTb = new BRIDATOTableDocument(cnx);
@@ -816,7 +816,7 @@ namespace BRIDATO.DiaClient.Gestion
             // The count runs after the delete. When no link row left in the same folder uses this
             // blob, a DOCSUPLOG entry with date yyyyMMdd and time HHmm records the orphaned blob.
             var countDaaWithBlobId = this.SQLCompte("DOC_ARBO_ADR.ADR_ID=" + daa.idAdr.ToString() + " AND DOC_ARBO_ADR.DOCBLOB_ID=" + daa.idDocblob.ToString());
-            if ((long)countDaaWithBlobId == 0)
+            if (countDaaWithBlobId == 0)
             {
                 BRIDATOEnrDocsuplog docsupblob = new BRIDATOEnrDocsuplog();
                 docsupblob.dDate = DateTime.Now.ToString("yyyyMMdd");
@@ -890,11 +890,11 @@ namespace BRIDATO.DiaClient.Gestion
                 if (sql.Exec(strReq))
                     while (sql.Suivant())
                     {
-                        long daa = Convert.ToInt64(sql.Col(1));
+                        long idDaaVersion = Convert.ToInt64(sql.Col(1));
                         // Only ids equal to daaid are kept, from column 1 of each row. The result
                         // therefore contains daaid at most once per joined row.
-                        if (daa > 0 && daa == daaid)
-                            versions.Add(daa);
+                        if (idDaaVersion > 0 && idDaaVersion == daaid)
+                            versions.Add(idDaaVersion);
                     }
             }
 
@@ -937,10 +937,10 @@ namespace BRIDATO.DiaClient.Gestion
                 // Logs are matched by document id. Creation takes the first creation log found,
                 // while modification and access take the latest by dDate. Each is null when there
                 // is none.
-                var txDocLogs = EnrDocLogs.Where(T => T.idDoc == doc.oDocument.idId).ToArray();
-                RetourAvecLog.Cree = txDocLogs.Where(T => T.iType == (int)BRIDATOEnumTypeLog._EVE_CREATION).FirstOrDefault();
-                RetourAvecLog.Modifie = txDocLogs.Where(T => T.iType == (int)BRIDATOEnumTypeLog._EVE_MODIF).OrderByDescending(T => T.dDate).FirstOrDefault();
-                RetourAvecLog.Vu = txDocLogs.Where(T => T.iType == (int)BRIDATOEnumTypeLog._EVE_IGED).OrderByDescending(T => T.dDate).FirstOrDefault();
+                var docLogs = EnrDocLogs.Where(T => T.idDoc == doc.oDocument.idId).ToArray();
+                RetourAvecLog.Cree = docLogs.Where(T => T.iType == (int)BRIDATOEnumTypeLog._EVE_CREATION).FirstOrDefault();
+                RetourAvecLog.Modifie = docLogs.Where(T => T.iType == (int)BRIDATOEnumTypeLog._EVE_MODIF).OrderByDescending(T => T.dDate).FirstOrDefault();
+                RetourAvecLog.Vu = docLogs.Where(T => T.iType == (int)BRIDATOEnumTypeLog._EVE_IGED).OrderByDescending(T => T.dDate).FirstOrDefault();
                 RetourRes.Add(RetourAvecLog);
             }
 
@@ -995,9 +995,9 @@ namespace BRIDATO.DiaClient.Gestion
                         // Besides sGenreCode, the plan carries sGenreCode2 to sGenreCode10, read
                         // here by name (gc runs 2 to 10). If all of them are empty, any folder
                         // genre is accepted.
-                        string temp = (string)TypeArbo.GetProperty("sGenreCode" + gc.ToString()).GetValue(arbogedDestination);
-                        if (!string.IsNullOrEmpty(temp))
-                            listeGenreCode.Add(temp);
+                        string genreCode = (string)TypeArbo.GetProperty("sGenreCode" + gc.ToString()).GetValue(arbogedDestination);
+                        if (!string.IsNullOrEmpty(genreCode))
+                            listeGenreCode.Add(genreCode);
                     }
                     // Genre codes are checked only when a branch is given. Without a branch, only
                     // a change of genre can move the plan.
