@@ -221,8 +221,8 @@ namespace BRIDATO.DiaClient.Gestion
                             v.oAlarme.idAdr = planning.oAdresse.idId;
                         }
 
-                        v.oAlarme.iEtat = 2;
-                        v.oAlarme.iOrigine = 1;
+                        v.oAlarme.iEtat = (int)BRIDATOEnumEtatAlarme._ETAT_ENCOURS;
+                        v.oAlarme.iOrigine = (int)BRIDATOEnumOrigineAlarme._ORIGINE_PLANNING;
                         v.oAlarme.iVersion = 1;
                     }
                 }
@@ -267,10 +267,10 @@ namespace BRIDATO.DiaClient.Gestion
             // workload is adjusted by the difference. For example, rPlanifiee 10 with a stored r
             // of 3 and a new r of 5 gives 12. A new planning has no stored row, so the whole new r
             // is added.
-            double holdTpsRealise = 0;
-            BRIDATOEnrPlanning holdEnrPla = SQLSelectUnEnregistrement(planning.idId);
-            if (holdEnrPla != null)
-                holdTpsRealise = holdEnrPla.r;
+            double ancienTpsRealise = 0;
+            BRIDATOEnrPlanning ancienEnrPla = SQLSelectUnEnregistrement(planning.idId);
+            if (ancienEnrPla != null)
+                ancienTpsRealise = ancienEnrPla.r;
                 
             planning = base.SauvegardeEnregistrement(planning);
 
@@ -283,11 +283,11 @@ namespace BRIDATO.DiaClient.Gestion
 
                 if (!lchargeSuite)
                 {
-                    double retir = lcharge.rPlanifiee + planning.r - holdTpsRealise;
+                    double nouveauPlanifie = lcharge.rPlanifiee + planning.r - ancienTpsRealise;
                     // The planned workload is never allowed to go negative.
-                    if (retir < 0)
-                        retir = 0;
-                    lcharge.rPlanifiee = retir;
+                    if (nouveauPlanifie < 0)
+                        nouveauPlanifie = 0;
+                    lcharge.rPlanifiee = nouveauPlanifie;
                 }
 
                 BRIDATOTablePlanning_collab plan_collab = new BRIDATOTablePlanning_collab(this.cnx);
@@ -393,7 +393,7 @@ namespace BRIDATO.DiaClient.Gestion
             planning.planning_collabs = planning.planning_collabs.Where(T => listCollab.Contains(T.oCollab.sCode)).ToArray();
 
             // ToDictionary throws if two stored links share a collaborator code.
-            Dictionary<string, BRIDATOEnrPlanning_collab> holdPlaCollab =
+            Dictionary<string, BRIDATOEnrPlanning_collab> anciensPlaCollab =
                 planning.planning_collabs.ToDictionary(T => T.oCollab.sCode, T => T);
 
             List<BRIDATOEnrPlanning_collab> finalPlaCollab = new List<BRIDATOEnrPlanning_collab>(planning.planning_collabs);
@@ -401,7 +401,7 @@ namespace BRIDATO.DiaClient.Gestion
             foreach (BRIDATOEnrPlanning_collab v in placollabs)
             {
                 BRIDATOEnrPlanning_collab oldPlaCollab = null;
-                holdPlaCollab.TryGetValue(v.oCollab.sCode, out oldPlaCollab);
+                anciensPlaCollab.TryGetValue(v.oCollab.sCode, out oldPlaCollab);
 
                 if (oldPlaCollab != null)
                 {
@@ -457,17 +457,17 @@ namespace BRIDATO.DiaClient.Gestion
             }
 
             planning.planning_corresps = planning.planning_corresps.Where(T => listCorresp.Contains(T.oCorresp.idId)).ToArray();
-            Dictionary<long, BRIDATOEnrPlanning_corresp> holdPlaCorresp = planning.planning_corresps.ToDictionary(T => T.oCorresp.idId, T => T);
+            Dictionary<long, BRIDATOEnrPlanning_corresp> anciensPlaCorresp = planning.planning_corresps.ToDictionary(T => T.oCorresp.idId, T => T);
             List<BRIDATOEnrPlanning_corresp> finalPlaCorresp = new List<BRIDATOEnrPlanning_corresp>(planning.planning_corresps);
             foreach (BRIDATOEnrPlanning_corresp v in placorresps)
             {
-                BRIDATOEnrPlanning_corresp oldPlaCollab = null;
-                holdPlaCorresp.TryGetValue(v.oCorresp.idId, out oldPlaCollab);
+                BRIDATOEnrPlanning_corresp oldPlaCorresp = null;
+                anciensPlaCorresp.TryGetValue(v.oCorresp.idId, out oldPlaCorresp);
 
-                if (oldPlaCollab != null)
+                if (oldPlaCorresp != null)
                 {
-                    oldPlaCollab.bConfirme = v.bConfirme;
-                    oldPlaCollab.bEmail = v.bEmail;
+                    oldPlaCorresp.bConfirme = v.bConfirme;
+                    oldPlaCorresp.bEmail = v.bEmail;
                 }
                 else
                 {
