@@ -62,13 +62,13 @@ namespace BRIDATO.DiaClient.Gestion
                         // schema, so a full-text search never mixes live and archived rows.
                         if (shema.isModeArchive())
                         {
-                            BRIDATOTableDoc_critMemo_Archive tableMemo_writeArchive = new BRIDATOTableDoc_critMemo_Archive(cnx);
-                            return tableMemo_writeArchive.recupListeDocumentsCritere(iAdrId, filtreGed);
+                            BRIDATOTableDoc_critMemo_Archive tableMemoArchive = new BRIDATOTableDoc_critMemo_Archive(cnx);
+                            return tableMemoArchive.recupListeDocumentsCritere(iAdrId, filtreGed);
                         }
                         else
                         {
-                            BRIDATOTableDoc_critMemo tableMemo_write = new BRIDATOTableDoc_critMemo(cnx);
-                            return tableMemo_write.recupListeDocumentsCritere(iAdrId, filtreGed);
+                            BRIDATOTableDoc_critMemo tableMemo = new BRIDATOTableDoc_critMemo(cnx);
+                            return tableMemo.recupListeDocumentsCritere(iAdrId, filtreGed);
                         }
                     }
                 }
@@ -107,13 +107,13 @@ namespace BRIDATO.DiaClient.Gestion
                     {
                         if (shema.isModeArchive())
                         {
-                            BRIDATOTableDoc_critMemo_Archive tableMemo_writeArchive = new BRIDATOTableDoc_critMemo_Archive(cnx);
-                            return tableMemo_writeArchive.recupListeDocuments(iAdrId, filtreGed, false);
+                            BRIDATOTableDoc_critMemo_Archive tableMemoArchive = new BRIDATOTableDoc_critMemo_Archive(cnx);
+                            return tableMemoArchive.recupListeDocuments(iAdrId, filtreGed, false);
                         }
                         else
                         {
-                            BRIDATOTableDoc_critMemo tableMemo_write = new BRIDATOTableDoc_critMemo(cnx);
-                            return tableMemo_write.recupListeDocuments(iAdrId, filtreGed, false);
+                            BRIDATOTableDoc_critMemo tableMemo = new BRIDATOTableDoc_critMemo(cnx);
+                            return tableMemo.recupListeDocuments(iAdrId, filtreGed, false);
                         }
                     }
                 }
@@ -158,13 +158,13 @@ namespace BRIDATO.DiaClient.Gestion
                     {
                         if (shema.isModeArchive())
                         {
-                            BRIDATOTableDoc_critMemo_Archive tableMemo_writeArchive = new BRIDATOTableDoc_critMemo_Archive(cnx);
-                            return tableMemo_writeArchive.recupDocument(iDaaId, filtreGed);
+                            BRIDATOTableDoc_critMemo_Archive tableMemoArchive = new BRIDATOTableDoc_critMemo_Archive(cnx);
+                            return tableMemoArchive.recupDocument(iDaaId, filtreGed);
                         }
                         else
                         {
-                            BRIDATOTableDoc_critMemo tableMemo_write = new BRIDATOTableDoc_critMemo(cnx);
-                            return tableMemo_write.recupDocument(iDaaId, filtreGed);
+                            BRIDATOTableDoc_critMemo tableMemo = new BRIDATOTableDoc_critMemo(cnx);
+                            return tableMemo.recupDocument(iDaaId, filtreGed);
                         }
                     }
                 }
@@ -248,13 +248,13 @@ namespace BRIDATO.DiaClient.Gestion
                     {
                         if (shema.isModeArchive())
                         {
-                            BRIDATOTableDoc_critMemo_Archive tableMemo_writeArchive = new BRIDATOTableDoc_critMemo_Archive(cnx);
-                            return tableMemo_writeArchive.recupNbDoc(iAdrId, filtreGed);
+                            BRIDATOTableDoc_critMemo_Archive tableMemoArchive = new BRIDATOTableDoc_critMemo_Archive(cnx);
+                            return tableMemoArchive.recupNbDoc(iAdrId, filtreGed);
                         }
                         else
                         {
-                            BRIDATOTableDoc_critMemo tableMemo_write = new BRIDATOTableDoc_critMemo(cnx);
-                            return tableMemo_write.recupNbDoc(iAdrId, filtreGed);
+                            BRIDATOTableDoc_critMemo tableMemo = new BRIDATOTableDoc_critMemo(cnx);
+                            return tableMemo.recupNbDoc(iAdrId, filtreGed);
                         }
                     }
                 }
@@ -288,13 +288,13 @@ namespace BRIDATO.DiaClient.Gestion
                     {
                         if (shema.isModeArchive())
                         {
-                            BRIDATOTableDoc_critMemo_Archive tableMemo_writeArchive = new BRIDATOTableDoc_critMemo_Archive(cnx);
-                            return tableMemo_writeArchive.recupNbDocParPlanDeClassement(iAdrId, filtreGed);
+                            BRIDATOTableDoc_critMemo_Archive tableMemoArchive = new BRIDATOTableDoc_critMemo_Archive(cnx);
+                            return tableMemoArchive.recupNbDocParPlanDeClassement(iAdrId, filtreGed);
                         }
                         else
                         {
-                            BRIDATOTableDoc_critMemo tableMemo_write = new BRIDATOTableDoc_critMemo(cnx);
-                            return tableMemo_write.recupNbDocParPlanDeClassement(iAdrId, filtreGed);
+                            BRIDATOTableDoc_critMemo tableMemo = new BRIDATOTableDoc_critMemo(cnx);
+                            return tableMemo.recupNbDocParPlanDeClassement(iAdrId, filtreGed);
                         }
                     }
                 }
@@ -335,13 +335,13 @@ namespace BRIDATO.DiaClient.Gestion
                     {
                         if (shema.isModeArchive())
                         {
-                            BRIDATOTableDoc_critMemo_Archive tableMemo_writeArchive = new BRIDATOTableDoc_critMemo_Archive(cnx);
-                            return tableMemo_writeArchive.recupPlanDeClassementDiffusable(iAdrid, filtreGed);
+                            BRIDATOTableDoc_critMemo_Archive tableMemoArchive = new BRIDATOTableDoc_critMemo_Archive(cnx);
+                            return tableMemoArchive.recupPlanDeClassementDiffusable(iAdrid, filtreGed);
                         }
                         else
                         {
-                            BRIDATOTableDoc_critMemo tableMemo_write = new BRIDATOTableDoc_critMemo(cnx);
-                            return tableMemo_write.recupPlanDeClassementDiffusable(iAdrid, filtreGed);
+                            BRIDATOTableDoc_critMemo tableMemo = new BRIDATOTableDoc_critMemo(cnx);
+                            return tableMemo.recupPlanDeClassementDiffusable(iAdrid, filtreGed);
                         }
                     }
                 }
@@ -378,13 +378,13 @@ namespace BRIDATO.DiaClient.Gestion
                     {
                         if (shema.isModeArchive())
                         {
-                            BRIDATOTableDoc_critMemo_Archive tableMemo_writeArchive = new BRIDATOTableDoc_critMemo_Archive(cnx);
-                            return tableMemo_writeArchive.recupPlanDeClassementUtilise(iAdrid, filtreGed);
+                            BRIDATOTableDoc_critMemo_Archive tableMemoArchive = new BRIDATOTableDoc_critMemo_Archive(cnx);
+                            return tableMemoArchive.recupPlanDeClassementUtilise(iAdrid, filtreGed);
                         }
                         else
                         {
-                            BRIDATOTableDoc_critMemo tableMemo_write = new BRIDATOTableDoc_critMemo(cnx);
-                            return tableMemo_write.recupPlanDeClassementUtilise(iAdrid, filtreGed);
+                            BRIDATOTableDoc_critMemo tableMemo = new BRIDATOTableDoc_critMemo(cnx);
+                            return tableMemo.recupPlanDeClassementUtilise(iAdrid, filtreGed);
                         }
                     }
                 }
@@ -497,24 +497,24 @@ namespace BRIDATO.DiaClient.Gestion
         /// <returns></returns>
         public string getDocumentsDIFFUEMPetACTPAIE(string dateDebut)
         {
-            IACDConnexionDia cnx = (IACDConnexionDia)this.cnx;
-            string sCondition = "SELECT DOCARBOADR.DAA_ID FROM DOC_ARBO_ADR AS DOCARBOADR ";
+            IACDConnexionDia cnxDia = (IACDConnexionDia)this.cnx;
+            string sRequete = "SELECT DOCARBOADR.DAA_ID FROM DOC_ARBO_ADR AS DOCARBOADR ";
 
             // The inner join keeps only documents with a non-empty ACTPAIE criterion.
-            sCondition += "JOIN DOC_CRIT as DOC_CRITEMP ON ( DOCARBOADR.DAA_ID = DOC_CRITEMP.DAA_ID AND DOC_CRITEMP.CRITGED_CODE='ACTPAIE' AND DOC_CRITEMP.DOC_CRIT_VALEUR != '' ) ";
+            sRequete += "JOIN DOC_CRIT as DOC_CRITEMP ON ( DOCARBOADR.DAA_ID = DOC_CRITEMP.DAA_ID AND DOC_CRITEMP.CRITGED_CODE='ACTPAIE' AND DOC_CRITEMP.DOC_CRIT_VALEUR != '' ) ";
 
-            sCondition += "LEFT JOIN DOC_CRIT AS DOCCRITCRIT ON ( DOCARBOADR.DAA_ID = DOCCRITCRIT.DAA_ID AND DOCCRITCRIT.CRITGED_CODE='DIFFUEMP') ";
+            sRequete += "LEFT JOIN DOC_CRIT AS DOCCRITCRIT ON ( DOCARBOADR.DAA_ID = DOCCRITCRIT.DAA_ID AND DOCCRITCRIT.CRITGED_CODE='DIFFUEMP') ";
 
-            sCondition += "LEFT JOIN DOCUMENT AS DOCTEMP ON (DOCARBOADR.DOC_ID = DOCTEMP.DOC_ID) ";
+            sRequete += "LEFT JOIN DOCUMENT AS DOCTEMP ON (DOCARBOADR.DOC_ID = DOCTEMP.DOC_ID) ";
 
             // The left join plus this test keep documents whose DIFFUEMP criterion is missing,
             // null or empty.
-            sCondition += "WHERE (DOCCRITCRIT.DOC_CRIT_VALEUR = '' OR DOCCRITCRIT.DOC_CRIT_VALEUR is Null) ";
+            sRequete += "WHERE (DOCCRITCRIT.DOC_CRIT_VALEUR = '' OR DOCCRITCRIT.DOC_CRIT_VALEUR is Null) ";
             // Limited to the folder open on the connection and to documents created on or after
             // dateDebut, compared as text by the database.
-            sCondition += "AND DOCTEMP.DOC_DATE_CREAT >= " + outilSQL.Quote(dateDebut) + " AND DOCARBOADR.ADR_ID=" + cnx.adresseEnCours.idId.ToString();
+            sRequete += "AND DOCTEMP.DOC_DATE_CREAT >= " + outilSQL.Quote(dateDebut) + " AND DOCARBOADR.ADR_ID=" + cnxDia.adresseEnCours.idId.ToString();
 
-            return sCondition;
+            return sRequete;
         }
     }
 
