@@ -376,11 +376,11 @@ namespace BRIDATO.DiaClient.Gestion
                     // "-" and "JJ/MM/AAAA" gives "/".
                     if (this.sMask.Length >= 7)
                     {
-                        int posSep1;
-                        posSep1 = sMask.IndexOf(this._MSK_AA) + 1;
+                        int positionAA;
+                        positionAA = sMask.IndexOf(this._MSK_AA) + 1;
                         positionMM = sMask.IndexOf(this._MSK_MM) + 1;
                         positionJJ = sMask.IndexOf(this._MSK_JJ) + 1;
-                        if (posSep1 == 1)
+                        if (positionAA == 1)
                         {
                             if ((positionMM < positionJJ))
                             {
@@ -397,17 +397,17 @@ namespace BRIDATO.DiaClient.Gestion
                         {
                             if (positionMM == 1)
                             {
-                                if (positionJJ < posSep1 && positionJJ > 0)
+                                if (positionJJ < positionAA && positionJJ > 0)
                                 {
                                     this.separator = sMask.Substring(this._MSK_MM.Length, positionJJ - this._MSK_MM.Length - 1);
                                 }
-                                else { this.separator = sMask.Substring(this._MSK_MM.Length, posSep1 - this._MSK_MM.Length - 1); }
+                                else { this.separator = sMask.Substring(this._MSK_MM.Length, positionAA - this._MSK_MM.Length - 1); }
                             }
                             else
                             {
 
-                                if (positionMM < posSep1 && positionMM > 0) { this.separator = sMask.Substring(this._MSK_JJ.Length, positionMM - this._MSK_JJ.Length - 1); }
-                                else { this.separator = sMask.Substring(this._MSK_JJ.Length, posSep1 - this._MSK_JJ.Length - 1); }
+                                if (positionMM < positionAA && positionMM > 0) { this.separator = sMask.Substring(this._MSK_JJ.Length, positionMM - this._MSK_JJ.Length - 1); }
+                                else { this.separator = sMask.Substring(this._MSK_JJ.Length, positionAA - this._MSK_JJ.Length - 1); }
 
                             }
                         }
