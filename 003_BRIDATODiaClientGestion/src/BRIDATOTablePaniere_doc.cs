@@ -373,18 +373,18 @@ namespace BRIDATO.DiaClient.Gestion
                 FileInfo fitemp = tb.RecupererDocumentPaniere(pdoc);
 
                 // The old ids are kept because pdoc is updated before the old blob is deleted.
-                long oldPdocBigId = pdoc.idPdocblob;
+                long oldPdocblobId = pdoc.idPdocblob;
 
                 pdoc.idPdocblob = getAzUUID("PANIERE_BLOB_" + adresse.idId.ToString(), 1);
                 if (pdoc.idPdocblob == 0)
                     throw new BRIDATOException("Erreur lors de la reservation du compteur PANIERE_BLOB");
 
-                long oldId = pdoc.idAdr;
+                long oldAdrId = pdoc.idAdr;
                 pdoc.idAdr = adresse.idId;
 
                 tb.addBlob(pdoc, fitemp);
                 SauvegardeDocument(pdoc);
-                tb.delBlob(oldPdocBigId, oldId);
+                tb.delBlob(oldPdocblobId, oldAdrId);
                 IACDConnexionDia cnxe = (IACDConnexionDia)cnx;
                 if (cnxe.getVersionBase() >= 515)
                 {
