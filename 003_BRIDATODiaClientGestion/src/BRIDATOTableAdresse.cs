@@ -143,9 +143,9 @@ namespace BRIDATO.DiaClient.Gestion
             bool bAvecCorresp = filtre.bAvecCorresp;
             filtre.bAvecCorresp = false;
 
-            string sliimit = "";
+            string sLimit = "";
             // A limit of zero or less means no limit; 20 gives "LIMIT 0 , 20".
-            if (filtre.limit > 0) sliimit = "LIMIT  0 , " + filtre.limit.ToString();
+            if (filtre.limit > 0) sLimit = "LIMIT  0 , " + filtre.limit.ToString();
             string sOrderBy = "";
             if (!string.IsNullOrEmpty(filtre.sRecherche))
             {
@@ -155,9 +155,9 @@ namespace BRIDATO.DiaClient.Gestion
                 sOrderBy = "if(position(" + outilSQL.Quote(filtre.sRecherche) + " in concat(ADR_CODE," + outilSQL.Quote(" ") + ",ADR_NOM," + outilSQL.Quote(" ") + ",ADR_VILLE)) = 0,9999,position(" + outilSQL.Quote(filtre.sRecherche) + " in concat(ADR_CODE,ADR_NOM,ADR_VILLE))), ADR_CODE";
             }
             if (bavecSecurite)
-                SQLSelectEnregistrementsAvecSecurite(filtre.ToSqlQuery(cnx), sOrderBy, sliimit);
+                SQLSelectEnregistrementsAvecSecurite(filtre.ToSqlQuery(cnx), sOrderBy, sLimit);
             else
-                SQLSelectEnregistrements(filtre.ToSqlQuery(cnx), sOrderBy, sliimit);
+                SQLSelectEnregistrements(filtre.ToSqlQuery(cnx), sOrderBy, sLimit);
             if (bAvecCorresp)
             {
                 filtre.bAvecCorresp = true;
