@@ -1303,11 +1303,11 @@ namespace BRIDATO.SQL
                 string clePrimaire = val.ToString();
                 if (dicEnregBase.ContainsKey(clePrimaire))
                 {
-                    BRIDATOEnr enregistreurref = (BRIDATOEnr)dicEnregBase[clePrimaire];
+                    BRIDATOEnr enregistrementReference = (BRIDATOEnr)dicEnregBase[clePrimaire];
                     //copieEnrtoEnr ne fonctionne pas car des attributs de classe peuvent être comparé.
                     char sAlias = 'A';
-                    BRIDATOAttributTableBdd shemaClass = BRIDATOTable<T>.getShemaClass(enregistreurref.GetType(), ref sAlias, bRecuperesLesValeursDesTablesLies);
-                    copieEnrToEnr(enregistreurref, shemaClass, enregistrement, schemaAUtiliser, cnx);
+                    BRIDATOAttributTableBdd shemaClass = BRIDATOTable<T>.getShemaClass(enregistrementReference.GetType(), ref sAlias, bRecuperesLesValeursDesTablesLies);
+                    copieEnrToEnr(enregistrementReference, shemaClass, enregistrement, schemaAUtiliser, cnx);
                 }
                 else
                 {
@@ -1315,9 +1315,9 @@ namespace BRIDATO.SQL
                     lstnewEnreg.Add(enregistrement);
                 }
             }
-            List<T> enregistrement1 = new List<T>(dicEnregBase.Values.ToArray());
-            enregistrement1.AddRange(lstnewEnreg);
-            return enregistrement1.ToArray();
+            List<T> tousEnregistrements = new List<T>(dicEnregBase.Values.ToArray());
+            tousEnregistrements.AddRange(lstnewEnreg);
+            return tousEnregistrements.ToArray();
 
         }
 
@@ -1766,20 +1766,20 @@ namespace BRIDATO.SQL
                     int posCle = schemaATraiter.rubriqueClePrimaire == null ? -1 : clsql.getIndexColonne(schemaATraiter.rubriqueClePrimaire.sNomRubrique);
                     while (clsql.Suivant())
                     {
-                        Object objEnr = schemaATraiter.rubriqueClePrimaire == null ? "" : clsql.Col(posCle);
+                        Object cleEnr = schemaATraiter.rubriqueClePrimaire == null ? "" : clsql.Col(posCle);
                         BRIDATOEnr enr;
-                        if (enrCreer.Keys.Contains(objEnr.ToString()) && objEnr.ToString() != "")
+                        if (enrCreer.Keys.Contains(cleEnr.ToString()) && cleEnr.ToString() != "")
                         {
-                            enr = (BRIDATOEnr)enrCreer[objEnr.ToString()];
+                            enr = (BRIDATOEnr)enrCreer[cleEnr.ToString()];
                         }
                         else
                         {
                             BRIDATOGestionEnr gestionEnr = new BRIDATOGestionEnr(true);
                             enr = (BRIDATOEnr)Activator.CreateInstance(schemaAUtiliser.typeEnr);
                             schemaAUtiliser.gestionEnrProperty.SetValue(enr, gestionEnr);
-                            if (objEnr.ToString() != "")
+                            if (cleEnr.ToString() != "")
                             {
-                                enrCreer.Add(objEnr.ToString(), enr);
+                                enrCreer.Add(cleEnr.ToString(), enr);
                             }
                             else
                             {
@@ -2025,13 +2025,13 @@ namespace BRIDATO.SQL
         /// Vérifie si le code Doc est dans le blob.
         /// </summary>
         /// <param name="sNomRubriqueBlob">Nom de la rubrique blob</param>
-        /// <param name="clePrimare">Valeur de la clepimaire passé en object</param>
-        protected String getCodeDeloc(long clePrimare, String sNomRubriqueBlob)
+        /// <param name="clePrimaire">Valeur de la clepimaire passé en object</param>
+        protected String getCodeDeloc(long clePrimaire, String sNomRubriqueBlob)
         {
             bool bCodeDeloc = false;
             using (BRINOREL clsql = getObjetSQLPourLectures(cnx))
             {
-                string request = "SELECT (left(" + sNomRubriqueBlob.ToUpper() + ",10) = " + sNomRubriqueBlob + ") FROM " + shema.sNomTable + " WHERE " + shema.rubriqueClePrimaire.sNomRubrique + "= " + clePrimare + ";";
+                string request = "SELECT (left(" + sNomRubriqueBlob.ToUpper() + ",10) = " + sNomRubriqueBlob + ") FROM " + shema.sNomTable + " WHERE " + shema.rubriqueClePrimaire.sNomRubrique + "= " + clePrimaire + ";";
                 if (clsql.Exec(request))
                 {
                     if (clsql.Suivant())
@@ -2042,7 +2042,7 @@ namespace BRIDATO.SQL
             }
             if (bCodeDeloc)
             {
-                return Encoding.UTF8.GetString(getBlob(clePrimare, sNomRubriqueBlob));
+                return Encoding.UTF8.GetString(getBlob(clePrimaire, sNomRubriqueBlob));
             }
             return "";
         }
