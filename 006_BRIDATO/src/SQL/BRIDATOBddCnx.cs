@@ -387,10 +387,10 @@ namespace BRIDATO.SQL
                     // record, so it only holds the value for the record currently being built.
                     BRIDATOAttributCleExterneBdd maCleExt = shem.conditionJointure;               
                     object sValeur = null;
-                    BRIDATOEnr enr2 = (BRIDATOEnr)shem.conditionJointure.property.GetValue(enr);
-                    if (enr2 != null)
+                    BRIDATOEnr enrLie = (BRIDATOEnr)shem.conditionJointure.property.GetValue(enr);
+                    if (enrLie != null)
                     {
-                        sValeur = shem.rubriqueClePrimaire.property.GetValue(enr2);
+                        sValeur = shem.rubriqueClePrimaire.property.GetValue(enrLie);
                     }
 
                     if (sValeur == null)
@@ -908,10 +908,10 @@ namespace BRIDATO.SQL
                 {
                     // This recurses into linked records that are set, so the filter also covers
                     // values on joined tables.
-                    BRIDATOEnr enr2 = (BRIDATOEnr)shem.conditionJointure.property.GetValue(enr);
-                    if (enr2 != null)
+                    BRIDATOEnr enrLie = (BRIDATOEnr)shem.conditionJointure.property.GetValue(enr);
+                    if (enrLie != null)
                     {
-                        strCondition = cSQL.ajouteCondition(strCondition, construitConditionFiltre(shem, enr2), "AND");
+                        strCondition = cSQL.ajouteCondition(strCondition, construitConditionFiltre(shem, enrLie), "AND");
                     }
                 }
             }
@@ -968,11 +968,11 @@ namespace BRIDATO.SQL
         /// Permet de tranformer le nom d'une table en alias.
         /// </summary>
         /// <param name="shemaAUtiliser">Le schema de la base de donnée.</param>
-        /// <param name="p">Le texte à tranformer.</param>
+        /// <param name="psTexte">Le texte à tranformer.</param>
         /// <returns>Le nom d'alias pour eviter les conflit de colonne.</returns>
-        internal static string transformeNomTableEnAlias(BRIDATOAttributTableBdd shemaAUtiliser, string p)
+        internal static string transformeNomTableEnAlias(BRIDATOAttributTableBdd shemaAUtiliser, string psTexte)
         {
-            string cond = p;
+            string cond = psTexte;
             // Each table in the tree rewrites its own name, depth first, so names of nested joined
             // tables are also replaced by their aliases.
             cond = shemaAUtiliser.replaceTable(cond);
@@ -1054,7 +1054,7 @@ namespace BRIDATO.SQL
         private string getvalueClefExt(BRIDATOAttributCleExterneBdd maCleExt)
         {
             //il sera toujours vide si tableLie = null donc on peut pas faire f(tableLie==null && sValeurJointure="") 
-            if (maCleExt.iTypeJointure == 1 && maCleExt.sValeurJointure == "")
+            if (maCleExt.iTypeJointure == BRIDATOAttributCleExterneBdd.TYPE_JOINTURE_INNER && maCleExt.sValeurJointure == "")
                 throw new BRIDATOException("La rubrique " + maCleExt.sNomRubriqueLocal + " est obligatoire. (jointure stricte)");
             //On regarde si il n'y a pas de valeur de jointure en entre sur un objet.
             string valeur = maCleExt.sValeurJointure;
