@@ -254,23 +254,23 @@ namespace BRIDATO.Util
 				//recuperer la valeur convertie
 				string strNumericString = convertedValue.ToString();
 
-				int strLeadingDigit = int.Parse(strNumericString.Substring(0, 1));
+				int reste = int.Parse(strNumericString.Substring(0, 1));
 
 				for (int i = 1; i < strNumericString.Length; i++)
 				{
-					int strNextDigit = int.Parse(strNumericString.Substring(i, 1));
+					int chiffreSuivant = int.Parse(strNumericString.Substring(i, 1));
 
-					strLeadingDigit *= 10;
+					reste *= 10;
 
-					strLeadingDigit += strNextDigit;
+					reste += chiffreSuivant;
 
 					// Reducing after each digit keeps the running value below 97, so the
 					// intermediate value stays below 980. The full number would not fit in an int.
-					strLeadingDigit %= 97;
+					reste %= 97;
 
 				}       
 				
-				return strLeadingDigit == 1;
+				return reste == 1;
 			}
 			else
 			{
