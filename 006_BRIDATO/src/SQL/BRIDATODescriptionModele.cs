@@ -346,65 +346,65 @@ namespace BRIDATO.SQL
 		/// </summary>
 		private bool isModifie(string snomtable)
 		{
-			rubrique[] IntiniRubriques = getrubriques(source, snomtable);
-			rubrique[] UpdtIniRubriques = getrubriques(destination, snomtable);
+			rubrique[] sourceRubriques = getrubriques(source, snomtable);
+			rubrique[] destinationRubriques = getrubriques(destination, snomtable);
 
 			// Check the count of destination
-			if (UpdtIniRubriques.Count() != IntiniRubriques.Count())
+			if (destinationRubriques.Count() != sourceRubriques.Count())
 			{
 				return true;
 			}
 
 			// Check all rubriques
-			Dictionary<string, rubrique> dicIntiniRubriques = IntiniRubriques.ToDictionary( T => T.nom, T => T );
-			foreach (rubrique UpdtIniRubrique in UpdtIniRubriques)
+			Dictionary<string, rubrique> dicSourceRubriques = sourceRubriques.ToDictionary( T => T.nom, T => T );
+			foreach (rubrique destinationRubrique in destinationRubriques)
 			{
-				rubrique correspondingIntiniRubrique = null;
-				dicIntiniRubriques.TryGetValue(UpdtIniRubrique.nom, out correspondingIntiniRubrique );
+				rubrique correspondingSourceRubrique = null;
+				dicSourceRubriques.TryGetValue(destinationRubrique.nom, out correspondingSourceRubrique );
 
-				if (correspondingIntiniRubrique == null || correspondingIntiniRubrique.definition != UpdtIniRubrique.definition)
+				if (correspondingSourceRubrique == null || correspondingSourceRubrique.definition != destinationRubrique.definition)
 				{
 					return true;
 				}
 			}
 
 			// Check indexes
-			index[] IntiniIndexs = getindexs(source, snomtable);
-			index[] UpdtIniIndexs = getindexs(destination, snomtable);
+			index[] sourceIndexs = getindexs(source, snomtable);
+			index[] destinationIndexs = getindexs(destination, snomtable);
 
-			if (UpdtIniIndexs.Count() != IntiniIndexs.Count())
+			if (destinationIndexs.Count() != sourceIndexs.Count())
 			{
 				return true;
 			}
 
-			Dictionary<string, index> dicIntiniIndexs = IntiniIndexs.ToDictionary( T => T.nom, T => T );
-			foreach (index UpdtIniIndex in UpdtIniIndexs)
+			Dictionary<string, index> dicSourceIndexs = sourceIndexs.ToDictionary( T => T.nom, T => T );
+			foreach (index destinationIndex in destinationIndexs)
 			{
-				index correspondingIntiniIndex = null;
-				dicIntiniIndexs.TryGetValue(UpdtIniIndex.nom, out correspondingIntiniIndex );
+				index correspondingSourceIndex = null;
+				dicSourceIndexs.TryGetValue(destinationIndex.nom, out correspondingSourceIndex );
 
-				if (correspondingIntiniIndex == null || correspondingIntiniIndex.definition != UpdtIniIndex.definition)
+				if (correspondingSourceIndex == null || correspondingSourceIndex.definition != destinationIndex.definition)
 				{
 					return true;
 				}
 			}
 
 			// Check options
-			option[] IntiniOptions = getoptions(source, snomtable);
-			option[] UpdtIniOptions = getoptions(destination, snomtable);
+			option[] sourceOptions = getoptions(source, snomtable);
+			option[] destinationOptions = getoptions(destination, snomtable);
 
-			if (UpdtIniOptions.Count() !=IntiniOptions.Count())
+			if (destinationOptions.Count() !=sourceOptions.Count())
 			{
 				return true;
 			}
 
-			Dictionary<string, option> dicIntiniOptions = IntiniOptions.ToDictionary( T => T.nom, T => T );
-			foreach (option UpdtIniOption in UpdtIniOptions)
+			Dictionary<string, option> dicSourceOptions = sourceOptions.ToDictionary( T => T.nom, T => T );
+			foreach (option destinationOption in destinationOptions)
 			{
-				option correspondingIntiniOption = null;
-				dicIntiniOptions.TryGetValue(UpdtIniOption.nom, out correspondingIntiniOption );
+				option correspondingSourceOption = null;
+				dicSourceOptions.TryGetValue(destinationOption.nom, out correspondingSourceOption );
 
-				if (correspondingIntiniOption == null || correspondingIntiniOption.valeur != UpdtIniOption.valeur)
+				if (correspondingSourceOption == null || correspondingSourceOption.valeur != destinationOption.valeur)
 				{
 					return true;
 				}
