@@ -229,37 +229,37 @@ namespace BRIDATO.iPaie.Gestion
                         // A stored 0000 means the hour is not set, so noon ends the morning and
                         // 14:00 starts the afternoon; e.g. 0000/0000 gives 12:00 and 14:00.
                         TimeSpan horaireMatinFin = heureTheoDebut.hHeureAmFin != "0000" ? BRIDATOHeure.HeureToTimeSpan(heureTheoDebut.hHeureAmFin, BRIDATOHeure.Format.HHmmSS) : BRIDATOHeure.HeureToTimeSpan("1200", BRIDATOHeure.Format.HHmmSS);
-                        TimeSpan horaireAprenMidiDeb = heureTheoDebut.hHeurePmDeb != "0000" ? BRIDATOHeure.HeureToTimeSpan(heureTheoDebut.hHeurePmDeb, BRIDATOHeure.Format.HHmmSS) : BRIDATOHeure.HeureToTimeSpan("1400", BRIDATOHeure.Format.HHmmSS);
+                        TimeSpan horaireApresMidiDeb = heureTheoDebut.hHeurePmDeb != "0000" ? BRIDATOHeure.HeureToTimeSpan(heureTheoDebut.hHeurePmDeb, BRIDATOHeure.Format.HHmmSS) : BRIDATOHeure.HeureToTimeSpan("1400", BRIDATOHeure.Format.HHmmSS);
 
                         // A start before the morning end is AM and a start at or after the
                         // afternoon start is PM; a start in the gap between is left for the block
                         // below.
                         if (heureDeb.TimeOfDay < horaireMatinFin)
                             evenement.debut = BRIDATOEnumEvenementsDebutFin._AM;
-                        if (heureDeb.TimeOfDay >= horaireAprenMidiDeb)
+                        if (heureDeb.TimeOfDay >= horaireApresMidiDeb)
                             evenement.debut = BRIDATOEnumEvenementsDebutFin._PM;
 
                         DateTime heureFin = BRIDATODate.DateChaineVersDateTime(evenement.dDateFin + evenement.hHeureFin, BRIDATODate.Format.yyyyMMdd_HHmm);
                         BRIDATOEnrHeures_theorique heureTheoFin = ACDiPaieFonctions.trouveHeureTheorique(heuresTheoriques, BRIDATODate.DateversJour(heureFin), evenement.oActivite);
-                        TimeSpan horaireMatinFin1 = heureTheoFin.hHeureAmFin != "0000" ? BRIDATOHeure.HeureToTimeSpan(heureTheoFin.hHeureAmFin, BRIDATOHeure.Format.HHmmSS) : BRIDATOHeure.HeureToTimeSpan("1200", BRIDATOHeure.Format.HHmmSS);
-                        TimeSpan horaireAprenMidiDeb1 = heureTheoFin.hHeurePmDeb != "0000" ? BRIDATOHeure.HeureToTimeSpan(heureTheoFin.hHeurePmDeb, BRIDATOHeure.Format.HHmmSS) : BRIDATOHeure.HeureToTimeSpan("1400", BRIDATOHeure.Format.HHmmSS);
+                        TimeSpan horaireMatinFinJourFin = heureTheoFin.hHeureAmFin != "0000" ? BRIDATOHeure.HeureToTimeSpan(heureTheoFin.hHeureAmFin, BRIDATOHeure.Format.HHmmSS) : BRIDATOHeure.HeureToTimeSpan("1200", BRIDATOHeure.Format.HHmmSS);
+                        TimeSpan horaireApresMidiDebJourFin = heureTheoFin.hHeurePmDeb != "0000" ? BRIDATOHeure.HeureToTimeSpan(heureTheoFin.hHeurePmDeb, BRIDATOHeure.Format.HHmmSS) : BRIDATOHeure.HeureToTimeSpan("1400", BRIDATOHeure.Format.HHmmSS);
 
 
                         // At the end the limits flip: ending exactly at the morning end is AM, and
                         // ending exactly at the afternoon start is not PM.
-                        if (heureFin.TimeOfDay <= horaireMatinFin1)
+                        if (heureFin.TimeOfDay <= horaireMatinFinJourFin)
                             evenement.fin = BRIDATOEnumEvenementsDebutFin._AM;
-                        if (heureFin.TimeOfDay > horaireAprenMidiDeb1)
+                        if (heureFin.TimeOfDay > horaireApresMidiDebJourFin)
                             evenement.fin = BRIDATOEnumEvenementsDebutFin._PM;
 
                         // A start in the midday gap is resolved here: on one day it follows the
                         // end (after the afternoon start gives PM/PM, else AM/AM), and on a
                         // multi-day event it counts as PM.
-                        if ((horaireMatinFin <= heureDeb.TimeOfDay) && (heureDeb.TimeOfDay < horaireAprenMidiDeb))
+                        if ((horaireMatinFin <= heureDeb.TimeOfDay) && (heureDeb.TimeOfDay < horaireApresMidiDeb))
                         {
                             if (heureDeb.Date == heureFin.Date)
                             {
-                                if (heureFin.TimeOfDay > horaireAprenMidiDeb)
+                                if (heureFin.TimeOfDay > horaireApresMidiDeb)
                                 {
                                     evenement.debut = BRIDATOEnumEvenementsDebutFin._PM;
                                     evenement.fin = BRIDATOEnumEvenementsDebutFin._PM;
@@ -424,30 +424,30 @@ namespace BRIDATO.iPaie.Gestion
                         // A stored 0000 falls back to noon for the morning end and to 14:00 for
                         // the afternoon start.
                         TimeSpan horaireMatinFin = heureTheorique.hHeureAmFin != "0000" ? BRIDATOHeure.HeureToTimeSpan(heureTheorique.hHeureAmFin, BRIDATOHeure.Format.HHmmSS) : BRIDATOHeure.HeureToTimeSpan("1200", BRIDATOHeure.Format.HHmmSS);
-                        TimeSpan horaireAprenMidiDeb = heureTheorique.hHeurePmDeb != "0000" ? BRIDATOHeure.HeureToTimeSpan(heureTheorique.hHeurePmDeb, BRIDATOHeure.Format.HHmmSS) : BRIDATOHeure.HeureToTimeSpan("1400", BRIDATOHeure.Format.HHmmSS);
+                        TimeSpan horaireApresMidiDeb = heureTheorique.hHeurePmDeb != "0000" ? BRIDATOHeure.HeureToTimeSpan(heureTheorique.hHeurePmDeb, BRIDATOHeure.Format.HHmmSS) : BRIDATOHeure.HeureToTimeSpan("1400", BRIDATOHeure.Format.HHmmSS);
 
                         if (heureDeb.TimeOfDay < horaireMatinFin)
                             evenement.debut = BRIDATOEnumEvenementsDebutFin._AM;
-                        if (heureDeb.TimeOfDay >= horaireAprenMidiDeb)
+                        if (heureDeb.TimeOfDay >= horaireApresMidiDeb)
                             evenement.debut = BRIDATOEnumEvenementsDebutFin._PM;
 
                         DateTime heureFin = BRIDATODate.DateChaineVersDateTime(evenement.dDateFin + evenement.hHeureFin, BRIDATODate.Format.yyyyMMdd_HHmm);
-                        BRIDATOEnrHeures_theorique heureTheorique1 = ACDiPaieFonctions.trouveHeureTheorique(heuresActivite, BRIDATODate.DateversJour(heureFin), evenement.oActivite);
-                        TimeSpan horaireMatinFin1 = heureTheorique1.hHeureAmFin != "0000" ? BRIDATOHeure.HeureToTimeSpan(heureTheorique1.hHeureAmFin, BRIDATOHeure.Format.HHmmSS) : BRIDATOHeure.HeureToTimeSpan("1200", BRIDATOHeure.Format.HHmmSS);
-                        TimeSpan horaireAprenMidiDeb1 = heureTheorique1.hHeurePmDeb != "0000" ? BRIDATOHeure.HeureToTimeSpan(heureTheorique1.hHeurePmDeb, BRIDATOHeure.Format.HHmmSS) : BRIDATOHeure.HeureToTimeSpan("1400", BRIDATOHeure.Format.HHmmSS);
+                        BRIDATOEnrHeures_theorique heureTheoriqueFin = ACDiPaieFonctions.trouveHeureTheorique(heuresActivite, BRIDATODate.DateversJour(heureFin), evenement.oActivite);
+                        TimeSpan horaireMatinFinJourFin = heureTheoriqueFin.hHeureAmFin != "0000" ? BRIDATOHeure.HeureToTimeSpan(heureTheoriqueFin.hHeureAmFin, BRIDATOHeure.Format.HHmmSS) : BRIDATOHeure.HeureToTimeSpan("1200", BRIDATOHeure.Format.HHmmSS);
+                        TimeSpan horaireApresMidiDebJourFin = heureTheoriqueFin.hHeurePmDeb != "0000" ? BRIDATOHeure.HeureToTimeSpan(heureTheoriqueFin.hHeurePmDeb, BRIDATOHeure.Format.HHmmSS) : BRIDATOHeure.HeureToTimeSpan("1400", BRIDATOHeure.Format.HHmmSS);
 
-                        if (heureFin.TimeOfDay <= horaireMatinFin1)
+                        if (heureFin.TimeOfDay <= horaireMatinFinJourFin)
                             evenement.fin = BRIDATOEnumEvenementsDebutFin._AM;
-                        if (heureFin.TimeOfDay > horaireAprenMidiDeb1)
+                        if (heureFin.TimeOfDay > horaireApresMidiDebJourFin)
                             evenement.fin = BRIDATOEnumEvenementsDebutFin._PM;
 
                         // A start in the midday gap is settled by the end time on a one-day event
                         // and counts as PM when the event runs over several days.
-                        if ((horaireMatinFin <= heureDeb.TimeOfDay) && (heureDeb.TimeOfDay < horaireAprenMidiDeb))
+                        if ((horaireMatinFin <= heureDeb.TimeOfDay) && (heureDeb.TimeOfDay < horaireApresMidiDeb))
                         {
                             if (heureDeb.Date == heureFin.Date)
                             {
-                                if (heureFin.TimeOfDay > horaireAprenMidiDeb)
+                                if (heureFin.TimeOfDay > horaireApresMidiDeb)
                                 {
                                     evenement.debut = BRIDATOEnumEvenementsDebutFin._PM;
                                     evenement.fin = BRIDATOEnumEvenementsDebutFin._PM;
@@ -475,7 +475,7 @@ namespace BRIDATO.iPaie.Gestion
                             if (evenement.debut == BRIDATOEnumEvenementsDebutFin._PM &&
                                 evenement.fin == BRIDATOEnumEvenementsDebutFin._PM &&
                                 evenement.hHeureDeb == heureTheorique.hHeurePmDeb &&
-                                evenement.hHeureFin == heureTheorique1.hHeurePmFin)
+                                evenement.hHeureFin == heureTheoriqueFin.hHeurePmFin)
                                 evenement.plage = BRIDATOEnumEvenementsPlage._APRES_MIDI;
                         }
                     }
