@@ -241,7 +241,7 @@ namespace BRIDATO.iPaie.Gestion
             // is then false before they are compared.
             DateTime ddateFinactivite = new DateTime();
             DateTime dDebutPeriode = new DateTime();
-            DateTime dInpMaxSortie = new DateTime();
+            DateTime dDebutPeriodeSuivante = new DateTime();
 
             if (act.dDateSortie != "")
             {
@@ -250,11 +250,11 @@ namespace BRIDATO.iPaie.Gestion
                 dDebutPeriode = BRIDATODate.DateChaineVersDateTime(cnxipaie.PeriodeEnCours + "01");
                 // Exit bound is the first day of the next month: for period "202403" an exit
                 // before 2024-04-01 counts.
-                dInpMaxSortie = dDebutPeriode.AddMonths(1);
+                dDebutPeriodeSuivante = dDebutPeriode.AddMonths(1);
             }
             // To validate when never sent to payroll and entry not validated, or when leaving
             // during or before the period with state below 2.
-            act._bActiviteAValider = ((act.iIdPaie == 0 && !act.bEntreeValide) || (act.dDateSortie != "" && ddateFinactivite < dInpMaxSortie && act.iEtat < 2));
+            act._bActiviteAValider = ((act.iIdPaie == 0 && !act.bEntreeValide) || (act.dDateSortie != "" && ddateFinactivite < dDebutPeriodeSuivante && act.iEtat < 2));
             return act;
         }
 
