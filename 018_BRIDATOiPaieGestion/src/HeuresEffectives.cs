@@ -222,21 +222,21 @@ namespace BRIDATO.iPaie.Gestion
             rDuree = Math.Min(rDuree,24);
 
             // On recherche l'enreigstrement pour la date et acte
-            BRIDATOEnrHeures_effectives[] rheurs = recupHeuresEffectives(actid, date, date);
+            BRIDATOEnrHeures_effectives[] heures = recupHeuresEffectives(actid, date, date);
 
             // Exactly one existing row is updated in place; if there are none, or several, they
             // are replaced by one new row.
-            if (rheurs.Length == 1)
+            if (heures.Length == 1)
             {
-                rheurs[0].rHeures = rDuree;
-                return SauvegardeEnregistrement(rheurs[0]);
+                heures[0].rHeures = rDuree;
+                return SauvegardeEnregistrement(heures[0]);
             }
             else
             {
-                if (rheurs.Length > 1)
+                if (heures.Length > 1)
                 {
                     // Enregistrements multiples
-                    DeleteEnregistrements(rheurs);
+                    DeleteEnregistrements(heures);
                 }
                 
                 // The activity is reloaded by its ID so the new row gets a full activity record
