@@ -91,8 +91,7 @@ namespace BRIDATO.iPaie.Gestion
             
             // AffecteM1 changes each record in place and returns it. The array therefore holds the
             // same objects that were loaded.
-            BRIDATOEnrLignebulletin[]  x= enregistrements.Select(T => AffecteM1(T)).ToArray();
-            SauvegardeEnregistrements(x);
+            SauvegardeEnregistrements(enregistrements.Select(T => AffecteM1(T)).ToArray());
 
         }
         /// <summary>
