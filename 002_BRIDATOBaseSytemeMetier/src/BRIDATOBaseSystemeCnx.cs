@@ -24,13 +24,13 @@ namespace BRIDATO.BaseSyteme.Metier
         /// </summary>
         public bool ConnectSystem(string sUserSystem, string sPassSystem, string sServeur)
         {
-            string sSGBD = "MYSQL";
+            string sBaseMySQL = "MYSQL";
 
             BRIDATO.SQL.BRIDATOBddMySQLCnx oCnx = this;
 
             // This first connection targets the server only, because the system database may not
             // exist yet.
-            if(oCnx.Connect(sUserSystem, sPassSystem, sServeur, sSGBD, true) == false)
+            if(oCnx.Connect(sUserSystem, sPassSystem, sServeur, sBaseMySQL, true) == false)
             {
                 throw new BRIDATO.Util.BRIDATOException("Impossible de se connecter : " + oCnx.err_DernierMsgErreur);
             }
