@@ -198,10 +198,10 @@ namespace BRIDATO.DiaClient.Gestion
         {
             // Walks every day from debut to fin inclusive, using integer day numbers. Holidays add
             // 0.
-            int plage1 = BRIDATO.Util.BRIDATODate.DateversEntier(debut);
-            int plage2 = BRIDATO.Util.BRIDATODate.DateversEntier(fin);
+            int jourDebut = BRIDATO.Util.BRIDATODate.DateversEntier(debut);
+            int jourFin = BRIDATO.Util.BRIDATODate.DateversEntier(fin);
             double retour = 0;
-            for (int i = plage1; i <= plage2; i++)
+            for (int i = jourDebut; i <= jourFin; i++)
             {
                 double quant = 0;
                 DateTime ladate = BRIDATO.Util.BRIDATODate.EntierversDate(i);
