@@ -10,6 +10,7 @@ using BRIDATO.DiaClient.Gestion;
 using BRIDATO.DiaClient.Metier;
 using BRIDATO.DiaClient.Metier.BridatoPaie.GED;
 using BRIDATO.DiaClient.Metier.Entite;
+using BRIDATO.PaieExpert.Gestion.Dossier;
 using BRIDATO.Teledeclaration.Metier.BRIDATOException;
 using BRIDATO.Teledeclaration.Metier.NetEntreprise;
 using BRIDATO.Teledeclaration.Metier.Traitements;
@@ -127,8 +128,8 @@ namespace BRIDATOTeledeclarationMetierTests
             var rapport = ged.RecupererRapportsDsn("FLUX_ID", idFlux, 1).Single();
             Assert.AreEqual("11 OK 7", $"{Critere(rapport, "NATURE")} {Critere(rapport, "STATUT")} {Critere(rapport, "DSN_ID")}");
             StringAssert.Contains(File.ReadAllText(ged.RecupererFichierDocument(rapport).FullName), $"idflux=\"{idFlux}\"");
-            // Certificat conforme : la DSN en attente passe à CertifOK (3).
-            Assert.AreEqual(3, Convert.ToInt32(Executer(sBasePaie, "SELECT DSN_I_ETAT FROM DONNEES_SUPERVISEUR_DSN WHERE DSN_ID=7")));
+            // Certificat conforme : la DSN en attente passe à CertifOK.
+            Assert.AreEqual((int)BRIDATOEnrDonnees_superviseur_dsn.EtatDsn.CertifOK, Convert.ToInt32(Executer(sBasePaie, "SELECT DSN_I_ETAT FROM DONNEES_SUPERVISEUR_DSN WHERE DSN_ID=7")));
 
             // Passage suivant du service : le retour, toujours listé, est déjà à jour en GED.
             new TraitementDossier(cnx, () => false, reponses).Executer();
