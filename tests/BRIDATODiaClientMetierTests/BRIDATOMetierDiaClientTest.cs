@@ -136,7 +136,7 @@ namespace BRIDATODiaClientMetierTests
             var cnx = Connexion();
             var iadmin = new BRIDATOMetierIAdmin(cnx);
             var utilisateur = iadmin.AjouterUtilisateur(new BRIDATOEnrWebuser_isuite { sEmail = "paul@dupont.fr", sNom = "Martin", sPrenom = "Paul" },
-                cnx.adresseEnCours, new List<int> { (int)BRIDATOEnumOptionWeb._OPTION_IGED, 6 }, false);
+                cnx.adresseEnCours, new List<int> { (int)BRIDATOEnumOptionWeb._OPTION_IGED, (int)BRIDATOEnumOptionWeb._OPTION_IPREPAIE_MOINS_DE_50 }, false);
 
             Assert.AreEqual("paul@dupont.fr", utilisateur.sEmail);
             // Les options iPaie vont ensemble : 6 donne 5, 6 et 7.
