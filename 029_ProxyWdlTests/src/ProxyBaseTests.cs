@@ -17,7 +17,7 @@ namespace ProxyWdl.Tests
             var b = new BaseDiaClient();
             try
             {
-                long adrId = b.Dossier("P1DOS");
+                long adrId = b.Dossier("DOSBASE");
                 // ProxyBRIDATOPaie (qui veut un compte administrateur) dit dans errmsg quel dossier
                 // la connexion a en cours
                 string admin = b.Administrateur();
@@ -30,7 +30,7 @@ namespace ProxyWdl.Tests
 
                 proxy.SetAdrId(adrId);
                 Assert.IsFalse(proxy.isDossierBRIDATOPaieValide());
-                Assert.AreEqual("Le dossier paie P1DOS n'existe pas", proxy.errmsg);
+                Assert.AreEqual("Le dossier paie DOSBASE n'existe pas", proxy.errmsg);
 
                 BRIDATOLog.Log(BRIDATOEnumLogMetier.IO, BRIDATOEnumLogClasse.INFO, "bonjour");
                 BRIDATOLog.Log(BRIDATOEnumLogMetier.SQL, BRIDATOEnumLogClasse.INFO, "SELECT 1");

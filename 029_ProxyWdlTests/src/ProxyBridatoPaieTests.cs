@@ -15,7 +15,7 @@ namespace ProxyWdl.Tests
         public void CreeVerifieEtSupprimeLaBaseDePaieDuDossier()
         {
             var b = new BaseDiaClient();
-            string code = "P5" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            string code = "PAIE" + Guid.NewGuid().ToString("N").Substring(0, 6);
             try
             {
                 long adrId = b.Dossier(code);

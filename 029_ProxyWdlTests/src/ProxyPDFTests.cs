@@ -40,59 +40,59 @@ namespace ProxyWdl.Tests
         [TestMethod()]
         public void TraiteAnalyseEtRepare()
         {
-            FileInfo endommage = docs.Endommage(docs.Cree("p18.pdf", 2), "p18_endommage.pdf");
+            FileInfo endommage = docs.Endommage(docs.Cree("analyse.pdf", 2), "analyse_endommage.pdf");
             StringAssert.StartsWith(proxy.infoAnalyse(endommage.FullName), "[");
-            string repare = proxy.analyseRepareDocument(endommage.FullName, docs.Fichier("p18_repare.pdf").FullName);
-            Assert.AreEqual(docs.Fichier("p18_repare.pdf").FullName, repare, proxy.errmsgComplet);
+            string repare = proxy.analyseRepareDocument(endommage.FullName, docs.Fichier("analyse_repare.pdf").FullName);
+            Assert.AreEqual(docs.Fichier("analyse_repare.pdf").FullName, repare, proxy.errmsgComplet);
             StringAssert.StartsWith(proxy.infoAnalyse(repare), "[AUCUNE_ERREUR]");
 
             PribeViaParam param = proxy.recupereParamProfil(BRIDATOEnumProfileOptimize.MOYENNE_QUALITE);
-            Assert.AreEqual(docs.Fichier("p18_traite.pdf").FullName, proxy.traiteDocument(param, repare, docs.Fichier("p18_traite.pdf").FullName), proxy.errmsgComplet);
+            Assert.AreEqual(docs.Fichier("analyse_traite.pdf").FullName, proxy.traiteDocument(param, repare, docs.Fichier("analyse_traite.pdf").FullName), proxy.errmsgComplet);
             Assert.IsFalse(File.Exists(repare));
-            Assert.AreEqual(2, DocumentsDeTest.Pages(docs.Fichier("p18_traite.pdf")));
-            StringAssert.Contains(DocumentsDeTest.Xmp(docs.Fichier("p18_traite.pdf")), "pdfaid:part");
+            Assert.AreEqual(2, DocumentsDeTest.Pages(docs.Fichier("analyse_traite.pdf")));
+            StringAssert.Contains(DocumentsDeTest.Xmp(docs.Fichier("analyse_traite.pdf")), "pdfaid:part");
 
-            FileInfo signe = docs.Signe(docs.Cree("p18_b.pdf", 1), "p18_signe.pdf");
-            Assert.AreEqual("", proxy.traiteDocument(param, signe.FullName, docs.Fichier("p18_refus.pdf").FullName));
+            FileInfo signe = docs.Signe(docs.Cree("analyse_b.pdf", 1), "analyse_signe.pdf");
+            Assert.AreEqual("", proxy.traiteDocument(param, signe.FullName, docs.Fichier("analyse_refus.pdf").FullName));
             Assert.AreEqual("Le traitement du document n'est pas disponible car le fichier est signé", proxy.errmsg);
         }
 
         [TestMethod()]
         public void DecoupeAssembleCompteEtSignatures()
         {
-            FileInfo trois = docs.Cree("p19.pdf", 3), image = docs.Cree("p19_image.pdf", 1, image: true);
+            FileInfo trois = docs.Cree("decoupe.pdf", 3), image = docs.Cree("decoupe_image.pdf", 1, image: true);
             Assert.AreEqual(3, proxy.getNbPage(trois.FullName));
-            Assert.IsTrue(proxy.decoupeDocument(trois.FullName, docs.Fichier("p19_2_3.pdf").FullName, 2, 3), proxy.errmsgComplet);
-            Assert.AreEqual(2, proxy.getNbPage(docs.Fichier("p19_2_3.pdf").FullName));
+            Assert.IsTrue(proxy.decoupeDocument(trois.FullName, docs.Fichier("decoupe_2_3.pdf").FullName, 2, 3), proxy.errmsgComplet);
+            Assert.AreEqual(2, proxy.getNbPage(docs.Fichier("decoupe_2_3.pdf").FullName));
             string[] pages = proxy.decoupeDocumentenunepage(trois.FullName);
             Assert.AreEqual(3, pages.Length, proxy.errmsgComplet);
-            Assert.IsTrue(proxy.concateneDocuments(new[] { trois.FullName, image.FullName, docs.Fichier("absent.pdf").FullName }, docs.Fichier("p19_tout.pdf").FullName));
-            Assert.AreEqual(4, proxy.getNbPage(docs.Fichier("p19_tout.pdf").FullName));
-            Assert.IsFalse(proxy.concateneDocuments(new[] { docs.Fichier("absent.pdf").FullName }, docs.Fichier("p19_rien.pdf").FullName));
+            Assert.IsTrue(proxy.concateneDocuments(new[] { trois.FullName, image.FullName, docs.Fichier("absent.pdf").FullName }, docs.Fichier("decoupe_tout.pdf").FullName));
+            Assert.AreEqual(4, proxy.getNbPage(docs.Fichier("decoupe_tout.pdf").FullName));
+            Assert.IsFalse(proxy.concateneDocuments(new[] { docs.Fichier("absent.pdf").FullName }, docs.Fichier("decoupe_rien.pdf").FullName));
 
-            FileInfo signe = docs.Signe(trois, "p19_signe.pdf"), certifie = docs.Signe(trois, "p19_certifie.pdf", docMdp: 2);
+            FileInfo signe = docs.Signe(trois, "decoupe_signe.pdf"), certifie = docs.Signe(trois, "decoupe_certifie.pdf", docMdp: 2);
             Assert.IsTrue(proxy.isDcoumentsigne(signe.FullName));
             Assert.IsFalse(proxy.isDcoumentsigne(trois.FullName));
             Assert.AreEqual((int)BRIDATOEnumTypeSignature.NO_SIGNATURE, proxy.recupereTypeSignature(trois.FullName));
             Assert.AreEqual((int)BRIDATOEnumTypeSignature.SIGN, proxy.recupereTypeSignature(signe.FullName));
             Assert.AreEqual((int)BRIDATOEnumTypeSignature.CERTIFICATED, proxy.recupereTypeSignature(certifie.FullName));
-            string liste = proxy.listeDocuments(image.FullName, docs.Fichier("p19_images.txt").FullName);
+            string liste = proxy.listeDocuments(image.FullName, docs.Fichier("decoupe_images.txt").FullName);
             CollectionAssert.AreEqual(new[] { "Page 1 : 4x2 pixels, 8 bits" }, File.ReadAllLines(liste));
         }
 
         [TestMethod()]
         public void FactureXEtSuppressionDuScellement()
         {
-            FileInfo pdf = docs.Cree("p20.pdf", 1);
-            File.WriteAllText(docs.Fichier("p20.xml").FullName, XmlFacturX);
+            FileInfo pdf = docs.Cree("facturx.pdf", 1);
+            File.WriteAllText(docs.Fichier("facturx.xml").FullName, XmlFacturX);
             Assert.IsFalse(proxy.isFactureX(pdf.FullName));
-            string facture = proxy.genereFactureX(pdf.FullName, docs.Fichier("p20.xml").FullName, docs.Fichier("p20_facturx.pdf").FullName);
-            Assert.AreEqual(docs.Fichier("p20_facturx.pdf").FullName, facture, proxy.errmsgComplet);
+            string facture = proxy.genereFactureX(pdf.FullName, docs.Fichier("facturx.xml").FullName, docs.Fichier("facturx_facturx.pdf").FullName);
+            Assert.AreEqual(docs.Fichier("facturx_facturx.pdf").FullName, facture, proxy.errmsgComplet);
             Assert.IsTrue(proxy.isFactureX(facture));
 
-            FileInfo certifie = docs.Signe(pdf, "p20_certifie.pdf", docMdp: 2);
-            string sans = proxy.SupprimerSignatureScellement(certifie.FullName, docs.Fichier("p20_sans.pdf").FullName);
-            Assert.AreEqual(docs.Fichier("p20_sans.pdf").FullName, sans, proxy.errmsgComplet);
+            FileInfo certifie = docs.Signe(pdf, "facturx_certifie.pdf", docMdp: 2);
+            string sans = proxy.SupprimerSignatureScellement(certifie.FullName, docs.Fichier("facturx_sans.pdf").FullName);
+            Assert.AreEqual(docs.Fichier("facturx_sans.pdf").FullName, sans, proxy.errmsgComplet);
             Assert.IsFalse(File.Exists(certifie.FullName));
             Assert.IsFalse(proxy.isDcoumentsigne(sans));
         }

@@ -36,7 +36,7 @@ namespace ProxyWdl.Tests
                 Assert.IsFalse(proxy.isDocumentsTailleTotaleConformes());
                 Assert.IsTrue(proxy.ajouteSignataire("Anne", "Durand", "anne.durand@client.test", "0600000000"), proxy.errmsgComplet);
                 proxy.definiPositionTampon(1, (int)BRIDATOEnumPositionJSE.BAS_DROITE);
-                Assert.IsNull(proxy.signeDocuments(true, "REF-P25"));
+                Assert.IsNull(proxy.signeDocuments(true, "REF-JSE"));
                 Assert.AreNotEqual("", proxy.errmsg);
                 proxy.Quit();
             }

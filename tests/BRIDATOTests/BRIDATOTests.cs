@@ -36,7 +36,7 @@ namespace BRIDATOTests
         [TestInitialize]
         public void Initialise()
         {
-            sBase = "bridato_l1_" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            sBase = "bridato_orm_" + Guid.NewGuid().ToString("N").Substring(0, 12);
             ExecuteServeur("CREATE DATABASE " + sBase);
             cnx = new BRIDATOBddMySQLCnx();
             Assert.IsTrue(cnx.Connect("bridato", "bridato", _SERVEUR, sBase, false));
