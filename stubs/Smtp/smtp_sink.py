@@ -5,7 +5,7 @@ every mail (AUTH PLAIN/LOGIN accepted, no TLS) and keeps it as DIR/<n>.eml with 
 (envelope: from, to). Start: python3 stubs/Smtp/smtp_sink.py [--port 2525] [--dir /tmp/bridato-smtp]"""
 import argparse, json, os, socketserver, threading
 
-compteur = threading.Lock()
+verrou = threading.Lock()
 
 class Session(socketserver.StreamRequestHandler):
     def dit(self, ligne):
@@ -53,7 +53,7 @@ class Session(socketserver.StreamRequestHandler):
                     if not l or l in (b".\r\n", b".\n"):
                         break
                     donnees += l[1:] if l.startswith(b"..") else l
-                with compteur:
+                with verrou:
                     n = len([f for f in os.listdir(self.server.dossier) if f.endswith(".eml")]) + 1
                     base = os.path.join(self.server.dossier, "%05d" % n)
                     with open(base + ".eml", "wb") as f:
