@@ -104,11 +104,11 @@ class Handler(BaseHTTPRequestHandler):
                                     '<faultstring>INVALID_INPUT</faultstring></soap:Fault></soap:Body></soap:Envelope>' % SOAP_NS,
                                "text/xml; charset=utf-8")
         valide, nom, adresse = check_vat(pays, numero)
-        def x(s): return s.replace("&", "&amp;").replace("<", "&lt;").replace(">", "&gt;")
+        def echappe(s): return s.replace("&", "&amp;").replace("<", "&lt;").replace(">", "&gt;")
         self.envoie(200, '<soap:Envelope xmlns:soap="%s"><soap:Body><checkVatResponse xmlns="%s"><countryCode>%s</countryCode>'
                          '<vatNumber>%s</vatNumber><requestDate>%s</requestDate><valid>%s</valid><name>%s</name><address>%s</address>'
                          '</checkVatResponse></soap:Body></soap:Envelope>'
-                    % (SOAP_NS, VIES_NS, pays, x(numero), datetime.now().strftime("%Y-%m-%d+01:00"), str(valide).lower(), x(nom), x(adresse)),
+                    % (SOAP_NS, VIES_NS, pays, echappe(numero), datetime.now().strftime("%Y-%m-%d+01:00"), str(valide).lower(), echappe(nom), echappe(adresse)),
                     "text/xml; charset=utf-8")
 
 if __name__ == "__main__":
