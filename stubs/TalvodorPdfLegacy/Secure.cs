@@ -50,7 +50,7 @@ namespace Talvodor.PdfSecure
     {
         private PdfDocument document;
         private Signature signatureAAjouter;
-        private string session;
+        private string fournisseurSession;
 
         public PDFErrorCode ErrorCode { get; private set; }
         public string ErrorMessage { get; private set; } = "";
@@ -105,13 +105,13 @@ namespace Talvodor.PdfSecure
 
         public bool BeginSession(string provider)
         {
-            session = provider;
+            fournisseurSession = provider;
             return true;
         }
 
         public bool EndSession()
         {
-            session = null;
+            fournisseurSession = null;
             return true;
         }
 
@@ -137,7 +137,7 @@ namespace Talvodor.PdfSecure
                     // Heure de signature : Signature.Date ("D:yyyyMMddHHmmss"), sinon l'heure courante
                     AttributeTable attributs = signatureAAjouter.Date == null ? null : new AttributeTable(new Asn1EncodableVector())
                         .Add(CmsAttributes.SigningTime, new Time(DateTime.ParseExact(signatureAAjouter.Date, "'D:'yyyyMMddHHmmss", CultureInfo.InvariantCulture)));
-                    string[] fournisseur = (string.IsNullOrEmpty(signatureAAjouter.Provider) ? session ?? "" : signatureAAjouter.Provider).Split(new[] { ';' }, 3);
+                    string[] fournisseur = (string.IsNullOrEmpty(signatureAAjouter.Provider) ? fournisseurSession ?? "" : signatureAAjouter.Provider).Split(new[] { ';' }, 3);
                     SignataireCms signataire;
                     if (fournisseur[0] == "")
                         signataire = new SignataireCms(Certificat(signatureAAjouter.SignerFingerprintStr), null, attributs);
