@@ -230,8 +230,7 @@ class Extractor : public QPDFObjectHandle::ParserCallbacks {
             operands.push_back(obj);
             return;
         }
-        std::string op = obj.getOperatorValue();
-        operate(op);
+        operate(obj.getOperatorValue());
         operands.clear();
     }
 
