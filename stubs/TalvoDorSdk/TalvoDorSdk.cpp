@@ -443,7 +443,7 @@ void addImagePage(QPDF& q, const ImageDocument& img, const Margin& m)
 }
 
 void* imagesToPdf(Image2PdfConverter*, const std::vector<std::shared_ptr<ImageDocument>>& images,
-                  StreamDescriptor* outStream, Image2PdfArchive* profile)
+                  const StreamDescriptor* outStream, Image2PdfArchive* profile)
 {
     QPDF q;
     q.emptyPDF();
@@ -848,7 +848,7 @@ STUB_API void* TalvoDorImage2Pdf_Converter_Convert(void* handle, void* image, co
         auto* img = as<ImageDocument>(image);
         auto* p = as<Image2PdfArchive>(profile);
         if (!c || !img || !p) return nullptr;
-        return imagesToPdf(c, {std::make_shared<ImageDocument>(*img)}, const_cast<StreamDescriptor*>(outStream), p);
+        return imagesToPdf(c, {std::make_shared<ImageDocument>(*img)}, outStream, p);
     });
 }
 
@@ -861,6 +861,6 @@ STUB_API void* TalvoDorImage2Pdf_Converter_ConvertMultiple(void* handle, void* i
         auto* p = as<Image2PdfArchive>(profile);
         if (!c || !l || !p) return nullptr;
         if (l->images.empty()) { setError(E_ILLEGAL_ARGUMENT, "No image to convert."); return nullptr; }
-        return imagesToPdf(c, l->images, const_cast<StreamDescriptor*>(outStream), p);
+        return imagesToPdf(c, l->images, outStream, p);
     });
 }
