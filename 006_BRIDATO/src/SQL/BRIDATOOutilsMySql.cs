@@ -334,9 +334,9 @@ namespace BRIDATO.SQL
 
         return true;
       }
-      catch (Exception ex3)
+      catch (Exception ex)
       {
-        string sErreurSauvegarde = "Erreur lors de la sauvegarde : " + ex3.Message;
+        string sErreurSauvegarde = "Erreur lors de la sauvegarde : " + ex.Message;
         throw new BRIDATOBddMySQLCnx.BRIDATOMySQLException(sErreurSauvegarde);
       }
     }
@@ -358,7 +358,7 @@ namespace BRIDATO.SQL
         CreationBase(sNombase);
 
         string sRep = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\";
-        string repTemp = BRIDATOFile.getFichierTemporaire().FullName;
+        string cheminTemporaire = BRIDATOFile.getFichierTemporaire().FullName;
         string sErreurRestauraion = "";
 
         // Préparation des arguments de mysql
@@ -423,7 +423,7 @@ namespace BRIDATO.SQL
         proc.WaitForExit();
 
         // Suppression du fichier Temporaire
-        FileInfo fichTemporaire = new FileInfo(repTemp);
+        FileInfo fichTemporaire = new FileInfo(cheminTemporaire);
         fichTemporaire.Delete();
 
         if (sErreurRestauraion != "")
@@ -433,9 +433,9 @@ namespace BRIDATO.SQL
         }
         return true;
       }
-      catch (Exception ex3)
+      catch (Exception ex)
       {
-        string sErreurRestauraion = ("Erreur lors de la restauration : " + ex3.Message);
+        string sErreurRestauraion = ("Erreur lors de la restauration : " + ex.Message);
         throw new BRIDATOBddMySQLCnx.BRIDATOMySQLException(sErreurRestauraion);
       }
     }
@@ -477,11 +477,11 @@ namespace BRIDATO.SQL
       {
         string sLigne = "";
         // The file is always read as gzip, so a plain .sql dump fails here.
-        GZipStream WriteZip = new GZipStream(fichierSauvegarde.OpenRead(), CompressionMode.Decompress);
-        StreamReader sw = new StreamReader(WriteZip, Encoding.Default);
+        GZipStream fluxZip = new GZipStream(fichierSauvegarde.OpenRead(), CompressionMode.Decompress);
+        StreamReader lecteur = new StreamReader(fluxZip, Encoding.Default);
         // The header is read only until the first table structure or the "-- FIN INFO" marker, so
         // the whole dump is not decompressed.
-        while ((sLigne = sw.ReadLine()) != null)
+        while ((sLigne = lecteur.ReadLine()) != null)
         {
           if (sLigne.Contains("-- Table structure for"))
             break;
@@ -499,8 +499,8 @@ namespace BRIDATO.SQL
           if (sLigne.Contains("-- LISTETABLE="))
             info.listeTables = sLigne.Split('=')[1].Split(',');
         }
-        sw.Close();
-        WriteZip.Close();
+        lecteur.Close();
+        fluxZip.Close();
 
         // A file carrying the "-- SAUVEGARDE BRIDATO --" marker is refused even when its other
         // header fields were read.
@@ -508,9 +508,9 @@ namespace BRIDATO.SQL
           erreurInfos = "Le fichier de sauvegarde " + fichierSauvegarde.FullName + " n'est pas dans la bonne version.Veuillez le sauvegarder à nouveau";
 
       }
-      catch (Exception ex3)
+      catch (Exception ex)
       {
-        throw new BRIDATOBddMySQLCnx.BRIDATOMySQLException("Erreur sur la récupération des informations sur le fichier de sauvegarde :" + fichierSauvegarde.FullName + "\n" + ex3.Message);
+        throw new BRIDATOBddMySQLCnx.BRIDATOMySQLException("Erreur sur la récupération des informations sur le fichier de sauvegarde :" + fichierSauvegarde.FullName + "\n" + ex.Message);
       }
 
       if (erreurInfos != "")
@@ -538,13 +538,13 @@ namespace BRIDATO.SQL
       StreamWriter SWTemp = new StreamWriter(fichTemp.OpenWrite(), Encoding.Default);
 
       //Lecture du GZ
-      GZipStream WriteZip = new GZipStream(sFichGZ.OpenRead(), CompressionMode.Decompress);
-      StreamReader sw = new StreamReader(WriteZip, Encoding.Default);
+      GZipStream fluxZip = new GZipStream(sFichGZ.OpenRead(), CompressionMode.Decompress);
+      StreamReader lecteur = new StreamReader(fluxZip, Encoding.Default);
 
 
       // Builds a plain dump: header lines up to the first DROP TABLE are copied, then only the
       // blocks of the requested tables.
-      while ((sLigne = sw.ReadLine()) != null)
+      while ((sLigne = lecteur.ReadLine()) != null)
       {
         if (!bRestaurationtable && sLigne.Length >= 20)
           if (sLigne.Substring(0, 20).ToUpper() != "DROP TABLE IF EXISTS")
@@ -563,7 +563,7 @@ namespace BRIDATO.SQL
               SWTemp.WriteLine(sLigne);
               // Copies the table block through "UNLOCK TABLES;", the end that --add-locks writes;
               // at end of file a null line is written instead.
-              while ((sLigne = sw.ReadLine()) != null && sLigne != "UNLOCK TABLES;")
+              while ((sLigne = lecteur.ReadLine()) != null && sLigne != "UNLOCK TABLES;")
               {
                 SWTemp.WriteLine(sLigne);
               }
@@ -572,8 +572,8 @@ namespace BRIDATO.SQL
           }
       }
 
-      sw.Close();
-      WriteZip.Close();
+      lecteur.Close();
+      fluxZip.Close();
 
       SWTemp.Close();
 
