@@ -44,18 +44,16 @@ namespace BRIDATO.SQL
                 Deconnect();
             }
             err_DernierMsgErreur = "";
-            string user = psUser;
-            string pass = psPass;
             // User Id and Password are workgroup credentials and are put into the string as given;
             // Connect(base, pass) uses the database password instead.
-            string cnx = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + psBase + ";User Id=" + user+ ";Password=" + pass + ";";
+            string cnx = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + psBase + ";User Id=" + psUser+ ";Password=" + psPass + ";";
             JetCnx = new OleDbConnection(cnx);
             try
             {
                 JetCnx.Open();
                 protected_database = psBase;
                 protected_host = "";
-                protected_user = user;
+                protected_user = psUser;
             }
             catch(Exception e)
             {
@@ -177,9 +175,9 @@ namespace BRIDATO.SQL
             }
             try
             {
-                DataTable All_Columns = JetCnx.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, null);
+                DataTable schemaTables = JetCnx.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, null);
                 List<String> tables = new List<string>();
-                foreach (DataRow row in All_Columns.Rows)
+                foreach (DataRow row in schemaTables.Rows)
                 {
                     String tableName = row["TABLE_NAME"].ToString();
                     // Only TABLE rows count, so views and system tables with that suffix are
@@ -209,17 +207,17 @@ namespace BRIDATO.SQL
         {
             string[] restrictions = new string[3];
             DataTable res = JetCnx.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, null);
-            List<string> lists = new List<string>();
+            List<string> tables = new List<string>();
             foreach (DataRow row in res.Rows) {
 
                 String tableName = row["TABLE_NAME"].ToString();
                 if ((row["TABLE_TYPE"].ToString() == "TABLE"))
                 {
-                    lists.Add(tableName);
+                    tables.Add(tableName);
                 }
             }
             myFKs = new List<ForeignKey>();
-            foreach (string item in lists)
+            foreach (string item in tables)
             {
                 // Index 2 of the restrictions is the foreign-key table, so each call returns only
                 // the keys owned by that table.
