@@ -103,10 +103,10 @@ namespace BRIDATO.SQL
                 int cnxerr = ex.Number;
                 if (ex.InnerException != null)
                 {
-                    MySqlException exschemaerr = ex.InnerException as MySqlException;
-                    if (exschemaerr != null)
+                    MySqlException exInterne = ex.InnerException as MySqlException;
+                    if (exInterne != null)
                     {
-                        cnxerr = exschemaerr.Number;
+                        cnxerr = exInterne.Number;
                     }
                 }
                 err_DernierMsgErreur = ex.Message;
