@@ -377,11 +377,11 @@ namespace BRIDATO.SQL
 					// error is raised.
 					if (rub.Length == 0 && shema.tabTables != null)
 					{
-						foreach (BRIDATOAttributTableBdd schalTable in shema.tabTables)
+						foreach (BRIDATOAttributTableBdd schemaSub in shema.tabTables)
 						{
-							if (schalTable.rubriqueClePrimaire.sNomRubrique == "ADR_ID")
+							if (schemaSub.rubriqueClePrimaire.sNomRubrique == "ADR_ID")
 							{
-								cle.idAdr = (long)schalTable.rubriqueClePrimaire.property.GetValue(schalTable.conditionJointure.property.GetValue(enregistrement));
+								cle.idAdr = (long)schemaSub.rubriqueClePrimaire.property.GetValue(schemaSub.conditionJointure.property.GetValue(enregistrement));
 								break;
 							}
 						}
@@ -403,11 +403,11 @@ namespace BRIDATO.SQL
 					BRIDATOAttributRubriqueBdd[] rub = tabRubrique.Where(T => T.sNomRubrique == "EXO_CODE").ToArray();
 					if (rub.Length == 0 && shema.tabTables != null)
 					{ 
-						foreach (BRIDATOAttributTableBdd schalTable in shema.tabTables)
+						foreach (BRIDATOAttributTableBdd schemaSub in shema.tabTables)
 						{
-							if (schalTable.rubriqueClePrimaire.sNomRubrique == "EXO_CODE")
+							if (schemaSub.rubriqueClePrimaire.sNomRubrique == "EXO_CODE")
 							{
-								cle.sExoCode = (string)schalTable.rubriqueClePrimaire.property.GetValue(schalTable.conditionJointure.property.GetValue(enregistrement));
+								cle.sExoCode = (string)schemaSub.rubriqueClePrimaire.property.GetValue(schemaSub.conditionJointure.property.GetValue(enregistrement));
 								break;
 							}
 						}
@@ -429,11 +429,11 @@ namespace BRIDATO.SQL
 					BRIDATOAttributRubriqueBdd[] rub = tabRubrique.Where(T => T.sNomRubrique == "COL_CODE").ToArray();
 					if (rub.Length == 0 && shema.tabTables != null)
 					{
-						foreach (BRIDATOAttributTableBdd schalTable in shema.tabTables)
+						foreach (BRIDATOAttributTableBdd schemaSub in shema.tabTables)
 						{
-							if (schalTable.rubriqueClePrimaire.sNomRubrique == "COL_CODE")
+							if (schemaSub.rubriqueClePrimaire.sNomRubrique == "COL_CODE")
 							{
-								cle.sColCode = (string)schalTable.rubriqueClePrimaire.property.GetValue(schalTable.conditionJointure.property.GetValue(enregistrement));
+								cle.sColCode = (string)schemaSub.rubriqueClePrimaire.property.GetValue(schemaSub.conditionJointure.property.GetValue(enregistrement));
 								break;
 							}
 						}
