@@ -281,15 +281,15 @@ namespace BRIDATO.Util
         private static InfoDossier RecupAdresseFromVAT(string VAT)
         {
             // 1. Découper le numéro de tva en 2 partie (2 premiers chiffres + le reste)
-            string VAT2 = VAT.Replace(" ", "");
-            if (VAT2.Length<3)
+            string numeroTVA = VAT.Replace(" ", "");
+            if (numeroTVA.Length<3)
             {
                 return null;
             }
             // The first two characters are the country code and the rest is the national number
             // sent to VIES.
-            string countryCode = VAT2.Substring(0, 2);
-            VAT2 = VAT2.Substring(2);
+            string countryCode = numeroTVA.Substring(0, 2);
+            numeroTVA = numeroTVA.Substring(2);
 
             string name;
             string address;
@@ -299,7 +299,7 @@ namespace BRIDATO.Util
             System.ServiceModel.EndpointAddress eptaddr = new System.ServiceModel.EndpointAddress(Environment.GetEnvironmentVariable("BRIDATO_URL_VIES") ?? "http://ec.europa.eu/taxation_customs/vies/services/checkVatService");
             BRIDATO.SQL.checkVat.checkVatPortTypeClient client = new BRIDATO.SQL.checkVat.checkVatPortTypeClient(oHttpBinding, eptaddr);
 
-            client.checkVat(ref countryCode, ref VAT2, out valid, out name, out address);
+            client.checkVat(ref countryCode, ref numeroTVA, out valid, out name, out address);
             if (valid == true)
             {
                 // 2. Mettre les éléments dans l'objet 
@@ -311,7 +311,7 @@ namespace BRIDATO.Util
                 {
                     // For French numbers, the two key digits are dropped so that the remainder is
                     // the SIREN, for example "51404833048" gives "404833048".
-                    oDossier.SIREN = VAT2.Substring(2).Replace(" ", "");
+                    oDossier.SIREN = numeroTVA.Substring(2).Replace(" ", "");
                 }
                 // The address is recognised only with 2 to 4 lines; any other count leaves the
                 // address and the company name empty. The last line must start with a 5-character
