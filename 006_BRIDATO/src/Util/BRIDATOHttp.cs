@@ -234,9 +234,9 @@ namespace BRIDATO.Util
 					//Réception du résultat serveur
 					using (var resp = (HttpWebResponse)request.GetResponseAsync().Result)
 					{
-						using (StreamReader sma = new StreamReader(resp.GetResponseStream(), Encoding.UTF8))
+						using (StreamReader lecteur = new StreamReader(resp.GetResponseStream(), Encoding.UTF8))
 						{
-							resultat = sma.ReadToEnd();
+							resultat = lecteur.ReadToEnd();
 						}
 					}
 					// Cancel is only checked after the server reply has been read, so a cancelled
@@ -388,17 +388,17 @@ namespace BRIDATO.Util
 					return false;
 				}
 				byte[] boundarybytes;
-				foreach (var data in _postData.Keys)
+				foreach (var nom in _postData.Keys)
 				{
-					if (_postData[data] is string)
+					if (_postData[nom] is string)
 					{
-						var enteteTexte = string.Format(EnteteModeleTexteFormData, _mimeBoundary, data, _postData[data]);
+						var enteteTexte = string.Format(EnteteModeleTexteFormData, _mimeBoundary, nom, _postData[nom]);
 						boundarybytes = Encoding.UTF8.GetBytes(enteteTexte);
 						stream.Write(boundarybytes, 0, boundarybytes.Length);
 					}
 					else
 					{
-						var filePart = _postData[data] as FichierMultipart;
+						var filePart = _postData[nom] as FichierMultipart;
 						if (filePart == null)
 						{
 							throw new ArgumentException("Type inconnu");
@@ -406,7 +406,7 @@ namespace BRIDATO.Util
 
 						if (filePart.Fichier is Stream)
 						{
-							EcrireFichierStream(data, filePart.NomFichier, (Stream)filePart.Fichier, stream);
+							EcrireFichierStream(nom, filePart.NomFichier, (Stream)filePart.Fichier, stream);
 						}
 						else
 						{
@@ -415,7 +415,7 @@ namespace BRIDATO.Util
 							{
 								using (var fileStream = new FileStream(f.FullName, FileMode.Open, FileAccess.Read))
 								{
-									EcrireFichierStream(data, filePart.NomFichier, fileStream, stream);
+									EcrireFichierStream(nom, filePart.NomFichier, fileStream, stream);
 								}
 							}
 						}
