@@ -76,25 +76,25 @@ namespace BRIDATO.Util
             try
             {
                 string sRetour = string.Empty;
-                int ii = 0;
-                // ii counts failed attempts. The do-while always sends at least once, even when
+                int nbEchecs = 0;
+                // nbEchecs counts failed attempts. The do-while always sends at least once, even when
                 // the maximum is zero or less.
                 do
                 {
                     if (AcdsendMail(message, out sRetour))
                         break;
-                    ii++;
-                } while (ii < this._NbEssaiEnvoiSMTP_MAX);
+                    nbEchecs++;
+                } while (nbEchecs < this._NbEssaiEnvoiSMTP_MAX);
 
-                // After a success ii is the number of failures, so the increment below gives the
-                // attempts used. For example, one failure then a success gives ii = 1 and a stored
+                // After a success nbEchecs is the number of failures, so the increment below gives the
+                // attempts used. For example, one failure then a success gives nbEchecs = 1 and a stored
                 // value of 2.
-                _NbEssaiEnvoiSMTP = ii;
+                _NbEssaiEnvoiSMTP = nbEchecs;
 
                 // Reached only when every attempt failed. With the default maximum of 3 the
                 // message ends with "Tentative 3 sur 3".
-                if (ii >= this._NbEssaiEnvoiSMTP_MAX)
-                    throw new Exception(sRetour + " Tentative " + ii.ToString() + " sur " + this._NbEssaiEnvoiSMTP_MAX.ToString());
+                if (nbEchecs >= this._NbEssaiEnvoiSMTP_MAX)
+                    throw new Exception(sRetour + " Tentative " + nbEchecs.ToString() + " sur " + this._NbEssaiEnvoiSMTP_MAX.ToString());
 
                 _NbEssaiEnvoiSMTP++;
 
@@ -163,18 +163,18 @@ namespace BRIDATO.Util
             try
             {
                 string sRetour = string.Empty;
-                int ii = 0;
+                int nbEchecs = 0;
                 do
                 {
                     if (AcdsendMail(message, out sRetour))
                         break;
-                    ii++;
-                } while (ii < this._NbEssaiEnvoiSMTP_MAX);
+                    nbEchecs++;
+                } while (nbEchecs < this._NbEssaiEnvoiSMTP_MAX);
 
-                _NbEssaiEnvoiSMTP = ii;
+                _NbEssaiEnvoiSMTP = nbEchecs;
 
-                if (ii >= this._NbEssaiEnvoiSMTP_MAX)
-                    throw new Exception(sRetour + " Tentative " + ii.ToString() + " sur " + this._NbEssaiEnvoiSMTP_MAX.ToString());
+                if (nbEchecs >= this._NbEssaiEnvoiSMTP_MAX)
+                    throw new Exception(sRetour + " Tentative " + nbEchecs.ToString() + " sur " + this._NbEssaiEnvoiSMTP_MAX.ToString());
 
                 _NbEssaiEnvoiSMTP++;
 
@@ -211,18 +211,18 @@ namespace BRIDATO.Util
                 }
 
                 string sRetour = string.Empty;
-                int ii = 0;
+                int nbEchecs = 0;
                 do
                 {
                     if (AcdsendMail(message, out sRetour))
                         break;
-                    ii++;
-                } while (ii < this._NbEssaiEnvoiSMTP_MAX);
+                    nbEchecs++;
+                } while (nbEchecs < this._NbEssaiEnvoiSMTP_MAX);
 
-                _NbEssaiEnvoiSMTP = ii;
+                _NbEssaiEnvoiSMTP = nbEchecs;
 
-                if (ii >= this._NbEssaiEnvoiSMTP_MAX)
-                    throw new Exception(sRetour + " Tentative " + ii.ToString() + " sur " + this._NbEssaiEnvoiSMTP_MAX.ToString());
+                if (nbEchecs >= this._NbEssaiEnvoiSMTP_MAX)
+                    throw new Exception(sRetour + " Tentative " + nbEchecs.ToString() + " sur " + this._NbEssaiEnvoiSMTP_MAX.ToString());
 
                 _NbEssaiEnvoiSMTP++;
 
@@ -365,12 +365,12 @@ namespace BRIDATO.Util
 
             if (!string.IsNullOrEmpty(sCalendrier))
             {
-                BRIDATOFichierIni.BRIDATOMemoryStream aa = new BRIDATOFichierIni.BRIDATOMemoryStream(sCalendrier);
-                string sLigne = aa.ReadLine();
+                BRIDATOFichierIni.BRIDATOMemoryStream flux = new BRIDATOFichierIni.BRIDATOMemoryStream(sCalendrier);
+                string sLigne = flux.ReadLine();
                 // Reading stops at the first empty line as well as at the end of the text.
                 while (!string.IsNullOrEmpty(sLigne))
                 {
-                    sLigne = aa.ReadLine();
+                    sLigne = flux.ReadLine();
                 }
             }
         }
