@@ -318,7 +318,7 @@ namespace BRIDATO.Util
                         break;
 
                     case Format.AAAAMMJJ:
-                        if (sDate.Length != 8)
+                        if (sDate.Length != c_iMaxLenAAAAMMJJ)
                             return false;
                         break;
 
