@@ -22,7 +22,7 @@ namespace BRIDATO.SQL
         /// <param name="cnxMySQL">BRIDATOCnxMySQL</param>
         public BRINOREL(BRIDATOBddMySQLCnx cnxMySQL)
         {
-            bdd = new BRIDATOBddMySQL(cnxMySQL as BRIDATOBddMySQLCnx);
+            bdd = new BRIDATOBddMySQL(cnxMySQL);
             bdd.cnx.Reconnect();
         }
 
@@ -32,7 +32,7 @@ namespace BRIDATO.SQL
         /// <param name="cnxJet">BRIDATOCnxJet</param>
         public BRINOREL(BRIDATOBddJetCnx cnxJet)
         {
-            bdd = new BRIDATOBddJet(cnxJet as BRIDATOBddJetCnx);
+            bdd = new BRIDATOBddJet(cnxJet);
             bdd.cnx.Reconnect();
         }
 
@@ -279,14 +279,12 @@ namespace BRIDATO.SQL
         /// <returns>Index de la colonne</returns>
         public int getIndexColonne(string sNomColonne)
         {
-            int retour;
             // Names are compared case-sensitively and the first match wins. The method returns -1
             // when no column matches.
             for (int iNumCol = 0, iNumMax = bdd.getNbColonnes(); iNumCol < iNumMax; iNumCol++)
                 if (bdd.getNomColonne(iNumCol) == sNomColonne)
                     return iNumCol;
-            retour = -1;
-            return retour;
+            return -1;
         }
 
         /// <summary>
