@@ -689,8 +689,8 @@ namespace BRIDATO.DiaClient.Metier
                             email = ((BRIDATOEnrWebuser_isuite)entite).sEmail;
                         }
                         var tableWebIdentityVar = new BRIDATOTableWeb_identity_vars(cnx);
-                        var enrWebIdentityVart = new BRIDATOEnrWeb_identity_vars { sNom = "EMAIL", sValeur = email };
-                        tableWebIdentityVar.SQLSelectEnregistrements(new[] { enrWebIdentityVart }, "", "");
+                        var enrWebIdentityVar = new BRIDATOEnrWeb_identity_vars { sNom = "EMAIL", sValeur = email };
+                        tableWebIdentityVar.SQLSelectEnregistrements(new[] { enrWebIdentityVar }, "", "");
                         var variables = tableWebIdentityVar.RecupererVariables(tableWebIdentityVar.enregistrements.FirstOrDefault().idW);
                         tag.valeur = variables[tag.rubrique];
                         break;
@@ -720,20 +720,20 @@ namespace BRIDATO.DiaClient.Metier
                     {
                         // The one-time code is keyed on the code for staff and dossiers, and on
                         // the e-mail address for web users.
-                        var typedestinataire = string.Empty;
+                        var identifiantDestinataire = string.Empty;
                         if (entite.GetType() == typeof(BRIDATOEnrCollab))
                         {
-                            typedestinataire = ((BRIDATOEnrCollab)entite).sCode;
+                            identifiantDestinataire = ((BRIDATOEnrCollab)entite).sCode;
                         }
                         if (entite.GetType() == typeof(BRIDATOEnrAdresse))
                         {
-                            typedestinataire = ((BRIDATOEnrAdresse)entite).sCode;
+                            identifiantDestinataire = ((BRIDATOEnrAdresse)entite).sCode;
                         }
                         if (entite.GetType() == typeof(BRIDATOEnrWebuser_isuite))
                         {
-                            typedestinataire = ((BRIDATOEnrWebuser_isuite)entite).sEmail;
+                            identifiantDestinataire = ((BRIDATOEnrWebuser_isuite)entite).sEmail;
                         }
-                        tag.valeur = new BRIDATOMetieriIxviNex(cnxDia).GenererTOTP(typedestinataire, BRIDATOEnumTypeTOTP.CONNEXION);
+                        tag.valeur = new BRIDATOMetieriIxviNex(cnxDia).GenererTOTP(identifiantDestinataire, BRIDATOEnumTypeTOTP.CONNEXION);
                         break;
                     }
                 case "MAIL_IDEPOT":
@@ -799,17 +799,17 @@ namespace BRIDATO.DiaClient.Metier
                     // until the format is known.
                     FileInfo monFichier = new FileInfo(String.Format(@"{0}\{1}", BRIDATOFile.getRepertoireTemporaire().FullName, Guid.NewGuid()));
 
-                    dynamic blob = inst;
-                    blob.getBlob(enregistrement, rubrique, monFichier, true);
+                    dynamic tableAvecBlob = inst;
+                    tableAvecBlob.getBlob(enregistrement, rubrique, monFichier, true);
 
 
                     if (monFichier.Exists)
                     {
-                        var extAtendues = new String[] { ".bmp", ".jpg", ".jpeg", ".png", ".gif", ".tif", ".tiff" };
+                        var extAttendues = new String[] { ".bmp", ".jpg", ".jpeg", ".png", ".gif", ".tif", ".tiff" };
 
                         var ext = getFormatFromFileInfo(monFichier);
 
-                        if (extAtendues.Contains(ext))
+                        if (extAttendues.Contains(ext))
                         {
                             // The move must happen after getFormatFromFileInfo has disposed the
                             // image, since Image.FromFile keeps the file locked while the image is
@@ -832,12 +832,12 @@ namespace BRIDATO.DiaClient.Metier
         /// Returns the detected format as a lower-case extension, such as ".png" or ".jpeg". It
         /// returns "" when the file is not a readable image.
         /// </summary>
-        private string getFormatFromFileInfo(FileInfo File)
+        private string getFormatFromFileInfo(FileInfo fichier)
         {
             try
             {
                 // The using block releases the file lock before the caller renames the file.
-                using (var img = Image.FromFile(File.FullName))
+                using (var img = Image.FromFile(fichier.FullName))
                 {
                     return "." + new ImageFormatConverter().ConvertToString(img.RawFormat).ToLower();
                 }
@@ -870,18 +870,18 @@ namespace BRIDATO.DiaClient.Metier
             if (tablesPositiones.TryGetValue(tables, out ret) == false)
             {
                 var liste = tables.Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
-                String generate = "";
+                String prefixe = "";
                 for (int i = 0; i < liste.Length; i++)
                 {
                     String table = liste[i];
-                    generate += string.IsNullOrEmpty(generate) ? table : "\t" + table;
+                    prefixe += string.IsNullOrEmpty(prefixe) ? table : "\t" + table;
                     BRIDATOEnr enregistrementSuivant = null;
-                    if (tablesPositiones.TryGetValue(generate, out enregistrementSuivant) == false)
+                    if (tablesPositiones.TryGetValue(prefixe, out enregistrementSuivant) == false)
                     {
                         // The first link gets a null parent, so it only resolves if it was
                         // registered with setTable or is a chpParam table.
                         enregistrementSuivant = getEnregistrementSuivant(table, ret);
-                        tablesPositiones.Add(generate, enregistrementSuivant);
+                        tablesPositiones.Add(prefixe, enregistrementSuivant);
                     }
                     if (enregistrementSuivant == null)
                     {
