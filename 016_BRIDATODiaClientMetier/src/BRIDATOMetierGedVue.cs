@@ -13,14 +13,14 @@ namespace BRIDATO.DiaClient.Metier
     {
         private readonly BRIDATOTableVueiged tableVueiGed;
         private readonly BRIDATOTableArboiged tableArboiGed;
-        private readonly BRIDATOTableArboiged_arboged tableArbogediGed;
+        private readonly BRIDATOTableArboiged_arboged tableArboigedArboged;
 
 
         public BRIDATOMetierGedVue(BRIDATOBddDiaClientCnx cnx): base(cnx)
         {
             tableVueiGed = new BRIDATOTableVueiged(cnx);
             tableArboiGed = new BRIDATOTableArboiged(cnx);
-            tableArbogediGed = new BRIDATOTableArboiged_arboged(cnx);
+            tableArboigedArboged = new BRIDATOTableArboiged_arboged(cnx);
         }
 
         /// <summary>
@@ -32,13 +32,13 @@ namespace BRIDATO.DiaClient.Metier
             if(string.IsNullOrEmpty(nom))
                 throw new BRIDATOException("Le nom de la vue est obligatoire.");
                 
-            BRIDATOEnrArboiged enrDossier = new BRIDATOEnrArboiged { idParent = 0, sLibelle = "Racine" };
-            tableArboiGed.SauvegardeEnregistrement(enrDossier);
+            BRIDATOEnrArboiged enrRacine = new BRIDATOEnrArboiged { idParent = 0, sLibelle = "Racine" };
+            tableArboiGed.SauvegardeEnregistrement(enrRacine);
 
             var enr = new BRIDATOEnrVueiged
             {
                 sNom = nom,
-                idArboigedRoot = enrDossier.idId
+                idArboigedRoot = enrRacine.idId
             };
             return tableVueiGed.SauvegardeEnregistrement(enr).idId; 
         }
@@ -212,10 +212,10 @@ namespace BRIDATO.DiaClient.Metier
                     tableArboiGed.DeleteEnregistrements(enrpdc);
                 }
 
-                BRIDATOEnrArboiged_arboged[] enraia = tableArbogediGed.recupAiaFromArboigedid(enrpdc.Select(T => T.idId).ToArray());
+                BRIDATOEnrArboiged_arboged[] enraia = tableArboigedArboged.recupAiaFromArboigedid(enrpdc.Select(T => T.idId).ToArray());
                 if(enraia.Length > 0)
                 {
-                    tableArbogediGed.DeleteEnregistrements(enraia);
+                    tableArboigedArboged.DeleteEnregistrements(enraia);
                 }
 
                 return true;
@@ -252,15 +252,15 @@ namespace BRIDATO.DiaClient.Metier
         /// </summary>
         public bool affectePlanDeClassementiGed(long idvue, long arboigedid, long arbogedid, bool avecfils)
         {
-            BRIDATOEnrArboiged_arboged affectation = tableArbogediGed.recupAia(arbogedid, arboigedid);
+            BRIDATOEnrArboiged_arboged affectation = tableArboigedArboged.recupAia(arbogedid, arboigedid);
             if(affectation == null)
                 affectation = new BRIDATOEnrArboiged_arboged();
             
-            long idvueiged = getIdRootVue(idvue);
-            if(idvueiged > 0)
+            long idRacineVue = getIdRootVue(idvue);
+            if(idRacineVue > 0)
             {
                 tableArboiGed.recupAll();
-                BRIDATOEnrArboiged[] enrpdc = BRIDATOTableArboiged.recuperePlanDeClassementAplat(tableArboiGed.recupPlanDeClassementArborescent(idvueiged));
+                BRIDATOEnrArboiged[] enrpdc = BRIDATOTableArboiged.recuperePlanDeClassementAplat(tableArboiGed.recupPlanDeClassementArborescent(idRacineVue));
                 
                 int i = new BRIDATOTableArboiged_arboged(cnx).recupAiaFromArboigedid(enrpdc.Select(T => T.idId).ToArray()).ToList().Where(T => T.idArboged == arbogedid).Count();
             }
@@ -268,7 +268,7 @@ namespace BRIDATO.DiaClient.Metier
             affectation.idArboged = arbogedid;
             affectation.idArboiged = arboigedid;
             affectation.bFils = avecfils;
-            tableArbogediGed.SauvegardeEnregistrement(affectation);
+            tableArboigedArboged.SauvegardeEnregistrement(affectation);
             return affectation.idId > 0;
         }
 
@@ -327,11 +327,11 @@ namespace BRIDATO.DiaClient.Metier
         public ACDiGedRacine recuperePlanDeClassementiGed(long idvue)
         {
             ACDiGedRacine racineiGed = null;
-            long idvueiged = getIdRootVue(idvue);
-            if(idvueiged > 0)
+            long idRacineVue = getIdRootVue(idvue);
+            if(idRacineVue > 0)
             {
                 tableArboiGed.recupAll();
-                BRIDATOArboiGed enrpdc = tableArboiGed.recupPlanDeClassementArborescent(idvueiged);
+                BRIDATOArboiGed enrpdc = tableArboiGed.recupPlanDeClassementArborescent(idRacineVue);
                 if(enrpdc != null)
                 {
                     racineiGed = new ACDiGedRacine(enrpdc)
@@ -350,10 +350,10 @@ namespace BRIDATO.DiaClient.Metier
         /// </summary>
         public bool supprimerAffectationPlanDeClassementiGed(long arboigedid, long arbogedid)
         {
-            BRIDATOEnrArboiged_arboged affectation = tableArbogediGed.recupAia(arbogedid, arboigedid);
+            BRIDATOEnrArboiged_arboged affectation = tableArboigedArboged.recupAia(arbogedid, arboigedid);
             if(affectation != null)
             {
-                return tableArbogediGed.DeleteEnregistrement(affectation);
+                return tableArboigedArboged.DeleteEnregistrement(affectation);
             }
 
             return false;
