@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using BRIDATOMetierFermeture = BRIDATO.DiaClient.Metier.iCompte.ACDiCompteMetier;
 using DonneeCompta = BRIDATO.DiaClient.Metier.Comptabilite.Modeles.Donnee.Compta;
 using GestionCompta = BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta;
 using BRIDATO.SQL;
