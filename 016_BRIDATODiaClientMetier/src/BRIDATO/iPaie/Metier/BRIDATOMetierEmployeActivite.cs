@@ -53,11 +53,11 @@ public class BRIDATOMetierEmployeActivite:BRIDATOMetierPaie
             }
             // This is the last day of the period: 2024-03-01 plus one month minus one day gives
             // 2024-03-31.
-            DateTime dDateMoisSuivant=dDateMois.AddMonths(1).AddDays(-1);
+            DateTime dDateFinMois=dDateMois.AddMonths(1).AddDays(-1);
             // Lines are only created when the activity overlaps the period: it starts on or before
             // the last day and ends on or after the first day. Otherwise nothing is written and an
             // empty string is returned.
-            if (dDateEntree<=dDateMoisSuivant & dDateSortie>=dDateMois){
+            if (dDateEntree<=dDateFinMois & dDateSortie>=dDateMois){
                 BRIDATOFiltreActivite filtreActivite = new BRIDATOFiltreActivite();
                 // Exited employees are included so that the establishment's lines for the period
                 // are found even if some of its activities have already ended.
