@@ -25,20 +25,20 @@ namespace BRIDATO.DiaClient.Metier.BridatoPaie.GED
         {
             BRIDATOTableDonnees_superviseur_dsn table = new BRIDATOTableDonnees_superviseur_dsn(cnxDia.GetConnexionPaieAdresseEnCours());
             table.SQLSelectEnregistrements(new BRIDATOEnrDonnees_superviseur_dsn[] { new BRIDATOEnrDonnees_superviseur_dsn() { idDsn = idDsn } }, "", "");
-            BRIDATOEnrDonnees_superviseur_dsn enrDataGed = table.enregistrements.FirstOrDefault();
-            if (enrDataGed == null)
+            BRIDATOEnrDonnees_superviseur_dsn enrSuperviseurDsn = table.enregistrements.FirstOrDefault();
+            if (enrSuperviseurDsn == null)
             {
                 return false;
             }
 
-            if (enrDataGed.iEtat != (int)etatDSD)
+            if (enrSuperviseurDsn.iEtat != (int)etatDSD)
             {
                 // Only a declaration waiting for signature or already rejected may move, so an
                 // accepted certificate is never overwritten by a later result.
-                if (enrDataGed.iEtat == (int)BRIDATOEnrDonnees_superviseur_dsn.EtatDsn.SignWait || enrDataGed.iEtat == (int)BRIDATOEnrDonnees_superviseur_dsn.EtatDsn.CertifKO)
+                if (enrSuperviseurDsn.iEtat == (int)BRIDATOEnrDonnees_superviseur_dsn.EtatDsn.SignWait || enrSuperviseurDsn.iEtat == (int)BRIDATOEnrDonnees_superviseur_dsn.EtatDsn.CertifKO)
                 {
-                    enrDataGed.iEtat = (int)etatDSD;
-                    table.SauvegardeEnregistrement(enrDataGed);
+                    enrSuperviseurDsn.iEtat = (int)etatDSD;
+                    table.SauvegardeEnregistrement(enrSuperviseurDsn);
                 }
             }
             return true;
@@ -59,12 +59,12 @@ namespace BRIDATO.DiaClient.Metier.BridatoPaie.GED
             // nature or status just returns false.
             if ((criteres.ContainsKey("NATURE") ? criteres["NATURE"] : "") == NATURE_CERTIF_CONFORMITE)
             {
-                string str = criteres.ContainsKey("STATUT") ? criteres["STATUT"] : "";
-                if (str == STATUT_OK)
+                string statut = criteres.ContainsKey("STATUT") ? criteres["STATUT"] : "";
+                if (statut == STATUT_OK)
                 {
                     return MAJEtatDsn(BRIDATOEnrDonnees_superviseur_dsn.EtatDsn.CertifOK, idDsn);
                 }
-                if (str == STATUT_KO)
+                if (statut == STATUT_KO)
                 {
                     return MAJEtatDsn(BRIDATOEnrDonnees_superviseur_dsn.EtatDsn.CertifKO, idDsn);
                 }

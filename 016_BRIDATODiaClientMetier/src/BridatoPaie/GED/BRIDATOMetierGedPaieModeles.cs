@@ -76,13 +76,13 @@ public sealed class BRIDATOMetierGedPaieModeles : BRIDATOMetierGedPaie
         ChargerLesPlansDeClassement();
 
         // Calcul du filtre de recherche de document dans le GED
-        var criterePopulation = new BRIDATOGedFiltreCritere.BRIDATOGedConditionCritere(CritereModele, new[] { IdentifiantModele });
+        var conditionModele = new BRIDATOGedFiltreCritere.BRIDATOGedConditionCritere(CritereModele, new[] { IdentifiantModele });
         // The contract is stored and filtered as text, so the same int-to-string conversion is
         // required on save and lookup.
-        var criteresalarie = new BRIDATOGedFiltreCritere.BRIDATOGedConditionCritere(CritereContrat, new[] { idContrat.ToString() });
-        var formModele = new BRIDATOGedFiltreCritere.BRIDATOGedConditionCritere(PaieModele, new[] { ModelePaie });
+        var conditionContrat = new BRIDATOGedFiltreCritere.BRIDATOGedConditionCritere(CritereContrat, new[] { idContrat.ToString() });
+        var conditionPaieModele = new BRIDATOGedFiltreCritere.BRIDATOGedConditionCritere(PaieModele, new[] { ModelePaie });
 
-        var documents = metierGed.recupereListeDocument(adrId, pcBRIDATOPaieModeles!, ObtenirFiltreParCriteres(criterePopulation, criteresalarie, formModele), false);
+        var documents = metierGed.recupereListeDocument(adrId, pcBRIDATOPaieModeles!, ObtenirFiltreParCriteres(conditionModele, conditionContrat, conditionPaieModele), false);
         // Only the first match is returned when several documents share the same criteria; null
         // when none exists.
         return documents.FirstOrDefault();
