@@ -590,15 +590,15 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Constructeurs
 
                 // Only N-1 accounts with a displayable movement are added. The test goes by
                 // display rounding, so sub-cent amounts do not create a row.
-                bool hasMvtN = EditionMontantsFormatteur.EstNonZeroAffichage(n1.Debit) ||
+                bool hasMvtN1 = EditionMontantsFormatteur.EstNonZeroAffichage(n1.Debit) ||
                                EditionMontantsFormatteur.EstNonZeroAffichage(n1.Credit);
 
-                if (!hasMvtN)
+                if (!hasMvtN1)
                     continue;
 
-                // Although named soldeN, this is the N-1 balance, rounded to 2 decimals, stored in
-                // SoldeN1. The earlier loop recomputes SoldeN1 from the index without rounding.
-                decimal soldeN = EditionMontantsFormatteur.Arr2(n1.Debit - n1.Credit);
+                // The N-1 balance, rounded to 2 decimals, is stored in SoldeN1. The earlier loop
+                // recomputes SoldeN1 from the index without rounding.
+                decimal soldeN1 = EditionMontantsFormatteur.Arr2(n1.Debit - n1.Credit);
 
                 var nouvelleLigne = new BalanceLigneDto
                 {
@@ -606,7 +606,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Constructeurs
                     LibelleCompte = n1.LibelleCompte ?? string.Empty,
                     Debit = 0m,
                     Credit = 0m,
-                    SoldeN1 = soldeN,
+                    SoldeN1 = soldeN1,
                     Classe = n1.Classe
                 };
 
