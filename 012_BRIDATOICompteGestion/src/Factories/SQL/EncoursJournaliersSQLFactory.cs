@@ -83,12 +83,10 @@ namespace BRIDATO.ICompte.Gestion.Factories.SQL
             if (iCompteModePhoto)
                 requeteWhereInnerJoinEncoursJournaliersRAN.AppendLine(ClauseWhereSQLFactory.ConstruireClauseWhereEgaliteDateLignesEcritures(dateValeuriCompte)).AppendLine("and");
 
-            string strRequetteRAN = new StringBuilder(requeteSelectEncoursJournaliersRAN.ToString()).Append(requeteWhereInnerJoinEncoursJournaliersRAN)
+            return new StringBuilder(requeteSelectEncoursJournaliersRAN.ToString()).Append(requeteWhereInnerJoinEncoursJournaliersRAN)
                 .AppendLine(ClauseWhereSQLFactory.ConstruireClauseWhereCompte(racineCompte, "compte"))
                 .AppendLine("and")
                 .AppendLine(ClauseWhereSQLFactory.ConstruireClauseWhereEgaliteDateLignesEcritures(dateDebutExerciceN)).ToString();
-
-            return strRequetteRAN;
         }
     }
 }

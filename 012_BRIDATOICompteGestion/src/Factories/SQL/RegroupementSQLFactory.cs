@@ -26,7 +26,7 @@ namespace BRIDATO.ICompte.Gestion.Factories.SQL
 
         public static string ConstruireRequeteRecuperationCategories(string racineRegroupementCompte, string typeDossier)
         {
-            string strRequete = new StringBuilder()
+            return new StringBuilder()
                 .AppendLine("SELECT CAT_CODE, CAT_LIB, CAT_RACINES")
                 .AppendLine("FROM categorie")
                 .Append("WHERE PR_CODE = '").Append(ClauseWhereSQLFactory.EchapperValeurSQL(typeDossier)).AppendLine("'")
@@ -34,8 +34,6 @@ namespace BRIDATO.ICompte.Gestion.Factories.SQL
                 .Append(" OR CAT_RACINES LIKE '%,").Append(ClauseWhereSQLFactory.EchapperValeurSQL(racineRegroupementCompte)).AppendLine("%'")
                 .AppendLine(")").ToString()
             ;
-
-            return strRequete;
         }
     }
 }
