@@ -24,25 +24,25 @@ namespace BRIDATO.ICompte.Gestion.Factories.SQL
                 .Append("WHERE ").Append(Constantes.WHERE_NOT_SIMU + ' ')
             ;
 
-            StringBuilder banSupWhereClause = new StringBuilder();
+            StringBuilder clauseWhereSupplementaire = new StringBuilder();
 
             if (possedeExercicePrecedent)
-                banSupWhereClause.Append("and ").Append(Constantes.WHERE_NOT_RAN);
+                clauseWhereSupplementaire.Append("and ").Append(Constantes.WHERE_NOT_RAN);
 
             string strClauseWhereRacineCompte = ClauseWhereSQLFactory.ConstruireClauseWhereCompte(racineCompte, "compte");
 
-            banSupWhereClause.Append(" and ").AppendLine(strClauseWhereRacineCompte);
+            clauseWhereSupplementaire.Append(" and ").AppendLine(strClauseWhereRacineCompte);
 
             if (iCompteModePhoto)
             {
                 string strEqualDateLignesEcritures = ClauseWhereSQLFactory.ConstruireClauseWhereEgaliteDateLignesEcritures(dateValeuriCompte);
-                banSupWhereClause.Append(" and ").AppendLine(strEqualDateLignesEcritures);
+                clauseWhereSupplementaire.Append(" and ").AppendLine(strEqualDateLignesEcritures);
             }
 
             if ((!string.IsNullOrEmpty(strClauseWhereRacineCompte) | iCompteModePhoto))
-                banSupWhereClause.Append(" and ");
+                clauseWhereSupplementaire.Append(" and ");
 
-            strBaseRequeteSoldesMensuelsCompte.Append(' ').AppendLine(banSupWhereClause.ToString());
+            strBaseRequeteSoldesMensuelsCompte.Append(' ').AppendLine(clauseWhereSupplementaire.ToString());
 
             return strBaseRequeteSoldesMensuelsCompte.ToString();
         }
