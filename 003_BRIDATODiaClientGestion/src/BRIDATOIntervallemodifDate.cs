@@ -25,9 +25,9 @@ namespace BRIDATO.DiaClient.Gestion
             /// Replaces the list with the firms linked to the collaborator code, upper-cased in the
             /// query.
             /// </summary>
-            public void initialiseSecurite(BRIDATOEnrCollab sColCode)
+            public void initialiseSecurite(BRIDATOEnrCollab collab)
             {
-                SQLSelectEnregistrements("COL_CODE=" + outilSQL.Quote(sColCode.sCode.ToUpper()), "", "");
+                SQLSelectEnregistrements("COL_CODE=" + outilSQL.Quote(collab.sCode.ToUpper()), "", "");
                 societe = enregistrements.Select(T => T.sSoc).ToList();
 
             }
@@ -217,10 +217,10 @@ namespace BRIDATO.DiaClient.Gestion
                 {
                     DateTime dtvaliderCompteTiers = BRIDATODate.DateChaineVersDateTime(cabinet.dDateValidcomptaaux, BRIDATODate.Format.yyyyMMdd);
 
-                    TimeSpan alpha2 = Date - dtvaliderCompteTiers;
+                    TimeSpan ecart = Date - dtvaliderCompteTiers;
                     // Ticks of zero fail too, so the date must be strictly after the validation
                     // date. Any time of day later than midnight on that date passes.
-                    if (alpha2.Ticks <= 0)
+                    if (ecart.Ticks <= 0)
                     {
                         throw new BRIDATOCabinetIntervalleDateNonValideException("La gestion interne a été validée pour cette date " + dtvaliderCompteTiers.ToShortDateString() + ", du cabinet : " + cabinet.sNom + ".", BRIDATOEnumCabinetTypeErreurIntervalleDate._Type_4);
                     }
@@ -248,8 +248,8 @@ namespace BRIDATO.DiaClient.Gestion
                     // 01/01/2024 with nbMois 3 gives 01/10/2023. A date equal to that bound is
                     // accepted because only negative ticks fail.
                     dtDebutExo = dtDebutExo.AddMonths(-nbMois);
-                    TimeSpan alpha2 = Date - dtDebutExo;
-                    if (alpha2.Ticks < 0)
+                    TimeSpan ecart = Date - dtDebutExo;
+                    if (ecart.Ticks < 0)
                     {
                         throw new BRIDATOCabinetIntervalleDateNonValideException("La date saisie est inférieure à l'intervalle autorisé par rapport à la date de début de l'exercice " + dtDebutExo.ToShortDateString() + ", du cabinet : " + cabinet.sNom + ".", BRIDATOEnumCabinetTypeErreurIntervalleDate._Type_2);
                     }
@@ -280,8 +280,8 @@ namespace BRIDATO.DiaClient.Gestion
                         dtFinExo = dtFinExo.AddMonths(nbMois);
                         dtFinExo = dtFinExo.AddDays(-1);
                     }
-                    TimeSpan alpha2 = Date - dtFinExo;
-                    if ((alpha2).Ticks > 0)
+                    TimeSpan ecart = Date - dtFinExo;
+                    if ((ecart).Ticks > 0)
                     {
                         throw new BRIDATOCabinetIntervalleDateNonValideException("La date saisie est supérieure à l'intervalle autorisé par rapport à la date de fin de l'exercice " + dtFinExo.ToShortDateString() + ", du cabinet : " + cabinet.sNom + ".", BRIDATOEnumCabinetTypeErreurIntervalleDate._Type_3);
                     }
