@@ -93,7 +93,7 @@ namespace BRIDATO.ICompte.Gestion.Commun.C_Compta
 				
 			// The key is text, so there is no "new" marker value: any code not found produces a
 			// fresh record.
-			BRIDATOEnrPlan_echeancier enr = SelectUnEnregistrement((object)entite.Id);
+			BRIDATOEnrPlan_echeancier enr = SelectUnEnregistrement(entite.Id);
 			if (enr == null) 
 			{
 				enr = new BRIDATOEnrPlan_echeancier();

@@ -92,7 +92,7 @@ namespace BRIDATO.ICompte.Gestion.Commun.C_Compta
 				return null;
 				
 			// Any code not found yields a new record, so saving an unknown code inserts it.
-			BRIDATOEnrPlan_reference enr = SelectUnEnregistrement((object)entite.Id);
+			BRIDATOEnrPlan_reference enr = SelectUnEnregistrement(entite.Id);
 			if (enr == null) 
 			{
 				enr = new BRIDATOEnrPlan_reference();
