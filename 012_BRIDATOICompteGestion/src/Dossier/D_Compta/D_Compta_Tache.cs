@@ -321,7 +321,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
                 if (value != private_sNote)
                 {
                     // A string's Length cannot exceed int.MaxValue, so the note is never cut.
-                    if (!string.IsNullOrEmpty(value) && value.Length > 2147483647) value = value.Substring(0, 2147483647 - 1);
+                    if (!string.IsNullOrEmpty(value) && value.Length > int.MaxValue) value = value.Substring(0, int.MaxValue - 1);
                     private_sNote = value; AjouteHistoriqueModification(nameof(private_sNote));
                 }
             }
