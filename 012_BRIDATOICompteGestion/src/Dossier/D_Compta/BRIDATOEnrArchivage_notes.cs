@@ -111,8 +111,8 @@ public string sC1 {
 		if (value!=private_sC1) {
 			// A string's Length can never exceed int.MaxValue, so this branch never runs and the
 			// value is stored whole.
-			if (!String.IsNullOrEmpty(value) && value.Length>2147483647) {
-				value = value.Substring(0, 2147483647-1);
+			if (!String.IsNullOrEmpty(value) && value.Length>int.MaxValue) {
+				value = value.Substring(0, int.MaxValue-1);
 			}
 			private_sC1 = value;
 			AjouteHistoriqueModification("private_sC1");
@@ -128,8 +128,8 @@ public string sN1 {
 			value = "";
 		}
 		if (value!=private_sN1) {
-			if (!String.IsNullOrEmpty(value) && value.Length>2147483647) {
-				value = value.Substring(0, 2147483647-1);
+			if (!String.IsNullOrEmpty(value) && value.Length>int.MaxValue) {
+				value = value.Substring(0, int.MaxValue-1);
 			}
 			private_sN1 = value;
 			AjouteHistoriqueModification("private_sN1");
@@ -145,8 +145,8 @@ public string sC2 {
 			value = "";
 		}
 		if (value!=private_sC2) {
-			if (!String.IsNullOrEmpty(value) && value.Length>2147483647) {
-				value = value.Substring(0, 2147483647-1);
+			if (!String.IsNullOrEmpty(value) && value.Length>int.MaxValue) {
+				value = value.Substring(0, int.MaxValue-1);
 			}
 			private_sC2 = value;
 			AjouteHistoriqueModification("private_sC2");
@@ -162,8 +162,8 @@ public string sN2 {
 			value = "";
 		}
 		if (value!=private_sN2) {
-			if (!String.IsNullOrEmpty(value) && value.Length>2147483647) {
-				value = value.Substring(0, 2147483647-1);
+			if (!String.IsNullOrEmpty(value) && value.Length>int.MaxValue) {
+				value = value.Substring(0, int.MaxValue-1);
 			}
 			private_sN2 = value;
 			AjouteHistoriqueModification("private_sN2");
@@ -179,8 +179,8 @@ public string sC3 {
 			value = "";
 		}
 		if (value!=private_sC3) {
-			if (!String.IsNullOrEmpty(value) && value.Length>2147483647) {
-				value = value.Substring(0, 2147483647-1);
+			if (!String.IsNullOrEmpty(value) && value.Length>int.MaxValue) {
+				value = value.Substring(0, int.MaxValue-1);
 			}
 			private_sC3 = value;
 			AjouteHistoriqueModification("private_sC3");
@@ -196,8 +196,8 @@ public string sN3 {
 			value = "";
 		}
 		if (value!=private_sN3) {
-			if (!String.IsNullOrEmpty(value) && value.Length>2147483647) {
-				value = value.Substring(0, 2147483647-1);
+			if (!String.IsNullOrEmpty(value) && value.Length>int.MaxValue) {
+				value = value.Substring(0, int.MaxValue-1);
 			}
 			private_sN3 = value;
 			AjouteHistoriqueModification("private_sN3");
@@ -213,8 +213,8 @@ public string sC4 {
 			value = "";
 		}
 		if (value!=private_sC4) {
-			if (!String.IsNullOrEmpty(value) && value.Length>2147483647) {
-				value = value.Substring(0, 2147483647-1);
+			if (!String.IsNullOrEmpty(value) && value.Length>int.MaxValue) {
+				value = value.Substring(0, int.MaxValue-1);
 			}
 			private_sC4 = value;
 			AjouteHistoriqueModification("private_sC4");
@@ -230,8 +230,8 @@ public string sN4 {
 			value = "";
 		}
 		if (value!=private_sN4) {
-			if (!String.IsNullOrEmpty(value) && value.Length>2147483647) {
-				value = value.Substring(0, 2147483647-1);
+			if (!String.IsNullOrEmpty(value) && value.Length>int.MaxValue) {
+				value = value.Substring(0, int.MaxValue-1);
 			}
 			private_sN4 = value;
 			AjouteHistoriqueModification("private_sN4");
@@ -247,8 +247,8 @@ public string sC5 {
 			value = "";
 		}
 		if (value!=private_sC5) {
-			if (!String.IsNullOrEmpty(value) && value.Length>2147483647) {
-				value = value.Substring(0, 2147483647-1);
+			if (!String.IsNullOrEmpty(value) && value.Length>int.MaxValue) {
+				value = value.Substring(0, int.MaxValue-1);
 			}
 			private_sC5 = value;
 			AjouteHistoriqueModification("private_sC5");
@@ -264,8 +264,8 @@ public string sN5 {
 			value = "";
 		}
 		if (value!=private_sN5) {
-			if (!String.IsNullOrEmpty(value) && value.Length>2147483647) {
-				value = value.Substring(0, 2147483647-1);
+			if (!String.IsNullOrEmpty(value) && value.Length>int.MaxValue) {
+				value = value.Substring(0, int.MaxValue-1);
 			}
 			private_sN5 = value;
 			AjouteHistoriqueModification("private_sN5");
@@ -281,8 +281,8 @@ public string sC6 {
 			value = "";
 		}
 		if (value!=private_sC6) {
-			if (!String.IsNullOrEmpty(value) && value.Length>2147483647) {
-				value = value.Substring(0, 2147483647-1);
+			if (!String.IsNullOrEmpty(value) && value.Length>int.MaxValue) {
+				value = value.Substring(0, int.MaxValue-1);
 			}
 			private_sC6 = value;
 			AjouteHistoriqueModification("private_sC6");
@@ -298,8 +298,8 @@ public string sN6 {
 			value = "";
 		}
 		if (value!=private_sN6) {
-			if (!String.IsNullOrEmpty(value) && value.Length>2147483647) {
-				value = value.Substring(0, 2147483647-1);
+			if (!String.IsNullOrEmpty(value) && value.Length>int.MaxValue) {
+				value = value.Substring(0, int.MaxValue-1);
 			}
 			private_sN6 = value;
 			AjouteHistoriqueModification("private_sN6");
@@ -315,8 +315,8 @@ public string sC7 {
 			value = "";
 		}
 		if (value!=private_sC7) {
-			if (!String.IsNullOrEmpty(value) && value.Length>2147483647) {
-				value = value.Substring(0, 2147483647-1);
+			if (!String.IsNullOrEmpty(value) && value.Length>int.MaxValue) {
+				value = value.Substring(0, int.MaxValue-1);
 			}
 			private_sC7 = value;
 			AjouteHistoriqueModification("private_sC7");
@@ -332,8 +332,8 @@ public string sN7 {
 			value = "";
 		}
 		if (value!=private_sN7) {
-			if (!String.IsNullOrEmpty(value) && value.Length>2147483647) {
-				value = value.Substring(0, 2147483647-1);
+			if (!String.IsNullOrEmpty(value) && value.Length>int.MaxValue) {
+				value = value.Substring(0, int.MaxValue-1);
 			}
 			private_sN7 = value;
 			AjouteHistoriqueModification("private_sN7");
@@ -349,8 +349,8 @@ public string sC8 {
 			value = "";
 		}
 		if (value!=private_sC8) {
-			if (!String.IsNullOrEmpty(value) && value.Length>2147483647) {
-				value = value.Substring(0, 2147483647-1);
+			if (!String.IsNullOrEmpty(value) && value.Length>int.MaxValue) {
+				value = value.Substring(0, int.MaxValue-1);
 			}
 			private_sC8 = value;
 			AjouteHistoriqueModification("private_sC8");
@@ -366,8 +366,8 @@ public string sN8 {
 			value = "";
 		}
 		if (value!=private_sN8) {
-			if (!String.IsNullOrEmpty(value) && value.Length>2147483647) {
-				value = value.Substring(0, 2147483647-1);
+			if (!String.IsNullOrEmpty(value) && value.Length>int.MaxValue) {
+				value = value.Substring(0, int.MaxValue-1);
 			}
 			private_sN8 = value;
 			AjouteHistoriqueModification("private_sN8");
@@ -383,8 +383,8 @@ public string sC9 {
 			value = "";
 		}
 		if (value!=private_sC9) {
-			if (!String.IsNullOrEmpty(value) && value.Length>2147483647) {
-				value = value.Substring(0, 2147483647-1);
+			if (!String.IsNullOrEmpty(value) && value.Length>int.MaxValue) {
+				value = value.Substring(0, int.MaxValue-1);
 			}
 			private_sC9 = value;
 			AjouteHistoriqueModification("private_sC9");
@@ -400,8 +400,8 @@ public string sN9 {
 			value = "";
 		}
 		if (value!=private_sN9) {
-			if (!String.IsNullOrEmpty(value) && value.Length>2147483647) {
-				value = value.Substring(0, 2147483647-1);
+			if (!String.IsNullOrEmpty(value) && value.Length>int.MaxValue) {
+				value = value.Substring(0, int.MaxValue-1);
 			}
 			private_sN9 = value;
 			AjouteHistoriqueModification("private_sN9");

@@ -427,7 +427,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
                     value = "";
                 if (value != this.private_sNote )
                 {
-                    if (!(String.IsNullOrEmpty(value)) && value.Length > 2147483647)
+                    if (!(String.IsNullOrEmpty(value)) && value.Length > int.MaxValue)
                         value = value.Substring(0, 2147483646);
                     this.private_sNote = value;
                     this.AjouteHistoriqueModification("private_sNote");

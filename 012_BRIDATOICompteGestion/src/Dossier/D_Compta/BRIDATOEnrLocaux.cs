@@ -228,7 +228,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
 				{
    					// The column attribute gives length 0 for this field, and the setter uses the
    					// Int32 maximum in place of a column limit.
-   					if(!string.IsNullOrEmpty(value) && value.Length>2147483647)
+   					if(!string.IsNullOrEmpty(value) && value.Length>int.MaxValue)
 					{
 					    value=value.Substring(0,2147483646); 
 					}

@@ -283,7 +283,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
                 {
                     // A string's Length cannot exceed int.MaxValue, so this branch never runs and
                     // the value is kept whole.
-                    if (!string.IsNullOrEmpty(value) && value.Length > 2147483647) value = value.Substring(0, 2147483647 - 1);
+                    if (!string.IsNullOrEmpty(value) && value.Length > int.MaxValue) value = value.Substring(0, int.MaxValue - 1);
                     private_sRequete = value; AjouteHistoriqueModification(nameof(private_sRequete));
                 }
             }
@@ -301,7 +301,7 @@ namespace BRIDATO.ICompte.Gestion.Dossier.D_Compta
                 if (string.IsNullOrEmpty(value)) value = "";
                 if (value != private_sCommentaire)
                 {
-                    if (!string.IsNullOrEmpty(value) && value.Length > 2147483647) value = value.Substring(0, 2147483647 - 1);
+                    if (!string.IsNullOrEmpty(value) && value.Length > int.MaxValue) value = value.Substring(0, int.MaxValue - 1);
                     private_sCommentaire = value; AjouteHistoriqueModification(nameof(private_sCommentaire));
                 }
             }
