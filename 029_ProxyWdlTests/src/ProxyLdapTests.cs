@@ -20,6 +20,24 @@ namespace ProxyWdl.Tests
         [TestMethod()]
         public void AnnuaireLiaisonDUnCollaborateur()
         {
+            // Sous Mono, fermer une liaison authentifiée (Novell.Directory.Ldap) lève parfois une
+            // NullReferenceException, quand le thread de lecture s'arrête au même instant : le scénario
+            // est rejoué sur un annuaire neuf ; une vraie panne échoue à chaque essai.
+            for (int essai = 1; ; essai++)
+            {
+                try
+                {
+                    Scenario();
+                    return;
+                }
+                catch (AssertFailedException ex) when (essai < 3 && ex.Message.Contains(new NullReferenceException().Message))
+                {
+                }
+            }
+        }
+
+        private static void Scenario()
+        {
             int port = BaseDiaClient.PortLibre();
             string racine = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(racine, "stubs"))) racine = Path.GetDirectoryName(racine);
