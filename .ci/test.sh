@@ -14,6 +14,7 @@ export DISPLAY=:$n
 for i in $(seq 1 100); do [ -S /tmp/.X11-unix/X$n ] && break; sleep 0.1; done
 out=$(mktemp)
 rc=0
-dotnet test BRIDATO.slnx --no-build -nologo 2>&1 | tee "$out" || rc=$?
+# One test project at a time: under load, Mono's LDAP client (Novell.Directory.Ldap) races on disconnect.
+dotnet test BRIDATO.slnx --no-build -nologo -m:1 2>&1 | tee "$out" || rc=$?
 grep -oE "Failed: +[0-9]+, Passed: +[0-9]+" "$out" | awk -F'[:,]' '{f+=$2; p+=$4} END {print p " passed, " f " failed"}'
 exit $rc
