@@ -530,7 +530,7 @@ namespace BRIDATO.DiaClient.Gestion
                     }
                     break;
                 case ActionPlanning._ACTION_DEL:
-                    if (cnxDia.Securite.isSecuriseTable(BRIDATOEnumSecuriteTable.PLANNING, BRIDATOEnumSecuriteTableType.Modification))
+                    if (cnxDia.Securite.isSecuriseTable(BRIDATOEnumSecuriteTable.PLANNING, BRIDATOEnumSecuriteTableType.Suppression))
                     {
                         throw new BRIDATOExceptionActionNonValide("Il est interdit de supprimer une tâche.");
                     }

@@ -120,6 +120,21 @@ namespace BRIDATODiaClientGestionTests
         }
 
         [TestMethod]
+        public void Planning_SuppressionDeTache_SuitLeDroitDeSuppression()
+        {
+            Execute("INSERT INTO PROFILFCT_ARBO (PROFILFCT_CODE, PROFILFCT_LIBELLE, PROFILFCT_CODE_PARENT) VALUES ('P5', 'Sans suppression', ''), ('P6', 'Sans modification', '')");
+            Execute("INSERT INTO PROFILFCT_COLLAB (PROFILFCT_CODE, COL_CODE) VALUES ('P5', 'C5'), ('P6', 'C6')");
+            Execute("INSERT INTO DROIT_FONCTIONNEL (DROITFCT_CODE, DROITFCT_I_TYPE) VALUES ('PLANNING', 5)");
+            Execute("INSERT INTO PROFILFCT_DROIT (PROFILFCT_CODE, DROITFCT_CODE, PFCD_I_TYPE) VALUES ('P5', 'PLANNING', " + (int)BRIDATOEnumSecuriteTableType.Suppression + "), ('P6', 'PLANNING', " + (int)BRIDATOEnumSecuriteTableType.Modification + ")");
+
+            var tache = new BRIDATOEnrPlanning { dDateDeb = "20990105", hHeureDeb = "0900", dDateFin = "20990105", hHeureFin = "1000" };
+            var sansSuppression = new BRIDATOTablePlanning(Connexion(BRIDATOEnumTypeConnexion.Collaborateur, new BRIDATOEnrCollab { sCode = "C5" }));
+            Assert.ThrowsException<BRIDATOTablePlanning.BRIDATOExceptionActionNonValide>(() => sansSuppression.TestValiditeTache(tache, BRIDATOTablePlanning.ActionPlanning._ACTION_DEL));
+            // Sans droit de modification, la suppression reste permise.
+            new BRIDATOTablePlanning(Connexion(BRIDATOEnumTypeConnexion.Collaborateur, new BRIDATOEnrCollab { sCode = "C6" })).TestValiditeTache(tache, BRIDATOTablePlanning.ActionPlanning._ACTION_DEL);
+        }
+
+        [TestMethod]
         public void Securite_ChangementDeCollaborateur_RubriquesDuNouveauCollaborateur()
         {
             Execute("INSERT INTO PROFILFCT_ARBO (PROFILFCT_CODE, PROFILFCT_LIBELLE, PROFILFCT_CODE_PARENT) VALUES ('P3', 'Stagiaires', '')");
