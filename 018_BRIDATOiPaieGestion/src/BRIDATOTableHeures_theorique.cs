@@ -157,14 +157,11 @@ namespace BRIDATO.iPaie.Gestion
             return this.enregistrements;
         }
         /// <summary>
-        /// The existing rows are deleted before the activity is checked, so an unknown activity or
-        /// one without a site loses its rows and then throws.
+        /// The activity is checked before its existing rows are deleted, so an unknown activity or
+        /// one without a site throws and keeps its rows.
         /// </summary>
         public BRIDATOEnrHeures_theorique[] creeHorairesTheoriqueActivite(long actId)
         {
-            // On efface si celà existe
-            this.ExecuteCommandSQL("DELETE FROM HEURES_THEORIQUE WHERE ACT_ID=" + actId.ToString());
-
             BRIDATOTableActivite tableActivite = new BRIDATOTableActivite(cnx);
             BRIDATOEnrActivite enrAct = tableActivite.recupActivite(actId);
 
@@ -176,6 +173,9 @@ namespace BRIDATO.iPaie.Gestion
             {
                 throw new BRIDATOException("Activite " + actId + " sans code établissement.");
             }
+
+            // On efface si celà existe
+            this.ExecuteCommandSQL("DELETE FROM HEURES_THEORIQUE WHERE ACT_ID=" + actId.ToString());
 
             // Uses the site set if one exists, and otherwise the default week, which is created if
             // it is missing.

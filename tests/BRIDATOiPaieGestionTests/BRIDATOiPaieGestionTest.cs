@@ -121,6 +121,34 @@ namespace BRIDATOiPaieGestionTests
         }
 
         [TestMethod]
+        public void HorairesActivite_RecreesSansEtablissement_GardentLesHeuresExistantes()
+        {
+            var cnx = Connexion();
+            var titre = new BRIDATOTableTitre(cnx).SauvegardeEnregistrement(new BRIDATOEnrTitre { sCode = "MLE", sLibelle = "Mademoiselle" });
+            var entree = new BRIDATOTableMotif_es(cnx).SauvegardeEnregistrement(new BRIDATOEnrMotif_es { sCode = "E3", sLibelle = "Entree" });
+            var typeContrat = new BRIDATOTableType_contrat(cnx).SauvegardeEnregistrement(new BRIDATOEnrType_contrat { sCode = "CTT", sLibelle = "Interim" });
+            var nature = new BRIDATOTableNature_emploi(cnx).SauvegardeEnregistrement(new BRIDATOEnrNature_emploi { sCode = "TPI", sLibelle = "Interim" });
+            var employe = new BRIDATOTableEmploye(cnx).SauvegardeEnregistrement(new BRIDATOEnrEmploye { oTitre = titre, sNom = "Durand", sPrenom = "Lea", sDeptNaiss = "69", sDateNaiss = "19950301", sAdr1 = "3 place Verte" });
+            var activite = new BRIDATOTableActivite(cnx).SQLSauvegardeEnregistrement(new BRIDATOEnrActivite
+            {
+                oEmploye = employe, oEtablissement = new BRIDATOTableEtablissement(cnx).SauvegardeEnregistrement(new BRIDATOEnrEtablissement { sCode = "OUEST", sLibelle = "Ouest" }),
+                oMotif_esENTREE = entree, oType_contrat = typeContrat, oNature_emploi = nature, dDateEntree = "20240301"
+            });
+            // L'activite n'est vue qu'a la connexion suivante ; ses horaires sont crees, puis elle perd son etablissement.
+            Assert.AreEqual(7, new BRIDATOTableHeures_theorique(Connexion()).creeHorairesTheoriqueActivite(activite.idId).Length);
+            using (var c = new MySqlConnection($"server={Serveur};user={User};password={Pass};database={sBase}"))
+            {
+                c.Open();
+                new MySqlCommand("UPDATE ACTIVITE SET ETAB_CODE='' WHERE ACT_ID=" + activite.idId, c).ExecuteNonQuery();
+            }
+
+            var table = new BRIDATOTableHeures_theorique(Connexion());
+            var erreur = Assert.ThrowsException<BRIDATOException>(() => table.creeHorairesTheoriqueActivite(activite.idId));
+            StringAssert.Contains(erreur.Message, "sans code établissement");
+            Assert.AreEqual(7, new BRIDATOTableHeures_theorique(Connexion()).recupHorairesTheoriqueActivite(activite.idId).Length);
+        }
+
+        [TestMethod]
         public void Parametre_EcritPuisRelu()
         {
             new BRIDATOParametres(Connexion()).setParamBool("PAIE", "BULLETIN_AUTO", true);
