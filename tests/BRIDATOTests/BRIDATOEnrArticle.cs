@@ -4,7 +4,7 @@ using BRIDATO.SQL;
 namespace BRIDATOTests
 {
     /// <summary>
-    /// Entité de test : table ARTICLE (clé auto-incrémentée, code, libellé, prix, document en blob)
+    /// Entité de test : table ARTICLE (clé auto-incrémentée, code, libellé, prix, stock depuis la version 2 de la base, document en blob)
     /// </summary>
     [BRIDATOAttributTableBdd("ARTICLE", false)]
     public class BRIDATOEnrArticle : BRIDATOEnr
@@ -17,6 +17,8 @@ namespace BRIDATOTests
         private string private_sLibelle = "";
         [BRIDATOAttributRubriqueBdd("ART_PRIX", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.Aucune, true, false, 1, 0)]
         private decimal private_dPrix;
+        [BRIDATOAttributRubriqueBdd("ART_STOCK", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.Aucune, true, false, 2, 0)]
+        private int private_iStock;
         [BRIDATOAttributRubriqueBdd("ART_MAJ", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.Maintenant, true, false, 1, 0)]
         private string private_dhMaj = "";
 
@@ -42,6 +44,12 @@ namespace BRIDATOTests
         {
             get { return private_dPrix; }
             set { if (value != private_dPrix) { private_dPrix = value; AjouteHistoriqueModification("private_dPrix"); } }
+        }
+
+        public int iStock
+        {
+            get { return private_iStock; }
+            set { if (value != private_iStock) { private_iStock = value; AjouteHistoriqueModification("private_iStock"); } }
         }
 
         public string dhMaj

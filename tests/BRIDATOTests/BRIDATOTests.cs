@@ -98,6 +98,20 @@ namespace BRIDATOTests
         }
 
         [TestMethod]
+        public void Enregistrements_SauvegardeGroupeeSurUneBaseDeVersionAnterieure()
+        {
+            // Base en version 1 : la rubrique ART_STOCK (version 2) n'est ni listée ni valorisée.
+            new BRIDATODescriptionModele(cnx).creerBDD(Description("article_v1.ini"));
+            BRIDATOTableArticle table = new BRIDATOTableArticle(cnx);
+
+            table.SauvegardeEnregistrements(new[] { new BRIDATOEnrArticle { sCode = "A1", sLibelle = "Crayon", dPrix = 1.5m }, new BRIDATOEnrArticle { sCode = "A2", sLibelle = "Gomme", dPrix = 2.25m } });
+            Assert.AreEqual(2, table.Compte());
+            Assert.AreEqual(1, table.Selection("ART_CODE = 'A2'"));
+            Assert.AreEqual("Gomme", table.enregistrements[0].sLibelle);
+            Assert.AreEqual(2.25m, table.enregistrements[0].dPrix);
+        }
+
+        [TestMethod]
         public void Blob_AjoutLectureModification()
         {
             new BRIDATODescriptionModele(cnx).creerBDD(Description("article_v1.ini"));

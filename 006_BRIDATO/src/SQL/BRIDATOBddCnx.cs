@@ -321,8 +321,8 @@ namespace BRIDATO.SQL
             //liste des colonnes
             foreach (BRIDATOAttributRubriqueBdd rub in shemaAUtiliser.tabRubrique)
             {
-                // The column list here is filtered by version, but the value loop below is not.
-                // The two only line up when iVersionBase is 0 or every column passes the filter.
+                // The column list here and the value loop below use the same version filter, so
+                // each tuple holds one value per listed column.
                 if (shemaAUtiliser.iVersionBase==0 || rub.iVersionBase<=shemaAUtiliser.iVersionBase)
                 {
                     strListeRubriques += rub.sNomRubrique + ",";
@@ -352,6 +352,7 @@ namespace BRIDATO.SQL
                 strListeValeurs = "";
                 foreach (BRIDATOAttributRubriqueBdd rub in shemaAUtiliser.tabRubrique)
                 {
+                    if (shemaAUtiliser.iVersionBase!=0 && rub.iVersionBase>shemaAUtiliser.iVersionBase) continue;
                     object valeurprop = rub.property.GetValue(enr);
                     //Si la rubrique contient une valeur par defaut et n'a pas été modifié, alors on lui met sa valeur par défaut 
                     if (rub.haveDefaultValue && !enr.gestionEnr.isRubriqueModifiee(rub.sNomRubrique))
@@ -386,6 +387,7 @@ namespace BRIDATO.SQL
                     // the shared foreign-key attribute. The attribute is overwritten for every
                     // record, so it only holds the value for the record currently being built.
                     BRIDATOAttributCleExterneBdd maCleExt = shem.conditionJointure;               
+                    if (shemaAUtiliser.iVersionBase!=0 && maCleExt.iVersionBase>shemaAUtiliser.iVersionBase) continue;
                     object sValeur = null;
                     BRIDATOEnr enrLie = (BRIDATOEnr)shem.conditionJointure.property.GetValue(enr);
                     if (enrLie != null)
