@@ -1,8 +1,11 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using BRIDATO.SQL;
 using BRIDATO.Util;
+using BRIDATOTests.Commun;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using MySqlConnector;
 
@@ -124,6 +127,23 @@ namespace BRIDATOTests
             byte[] autre = new byte[] { 0, 39, 92, 34, 255 };
             Assert.IsTrue(table.ModifieDocument(10, autre));
             CollectionAssert.AreEqual(autre, table.Document(10));
+        }
+
+        [TestMethod]
+        public void EmailHTML_ImageDistanteGardeSonAdresse()
+        {
+            var ecoute = new TcpListener(IPAddress.Loopback, 0);
+            ecoute.Start();
+            var recu = PuitsSmtp.Puits(ecoute);
+
+            new BRIDATOEnvoiEmail("127.0.0.1", ((IPEndPoint)ecoute.LocalEndpoint).Port).SendEmailHTML(new BRIDATOEnvoiEmail.BRIDATOParamEmail
+            {
+                sujet = "Logo", expediteur = "cabinet@exemple.fr", destinataires = new[] { "client@exemple.fr" },
+                bodyHTML = "<p><img src=\"https://www.exemple.fr/logo.png\" /></p>"
+            });
+            Assert.IsTrue(recu.Wait(10000));
+            ecoute.Stop();
+            StringAssert.Contains(string.Join("\n", recu.Result), "<img src=\"https://www.exemple.fr/logo.png\" />");
         }
 
         [TestMethod]

@@ -138,17 +138,17 @@ namespace BRIDATO.Util
                         {
                             Disposition = "inline"
                         };
-                        imgIDs.Add(capture, image.ContentId);
+                        imgIDs.Add(capture, "cid:" + image.ContentId);
                     }
                     else
                     {
-                        // A path that is not an existing file maps to itself, so its src becomes
-                        // "cid:" followed by the original text.
+                        // A path that is not an existing file, such as a web address, maps to
+                        // itself, so its src is kept unchanged.
                         imgIDs.Add(capture, capture);
                     }
                 }
 
-                return string.Format("{0}cid:{1}{2}", m.Groups[1], imgIDs[capture], m.Groups[3]);
+                return string.Format("{0}{1}{2}", m.Groups[1], imgIDs[capture], m.Groups[3]);
             });
 
             builder.HtmlBody = paramEmail.bodyHTML;
