@@ -24,12 +24,13 @@ namespace BRIDATO.WCF
         }
 
         /// <summary>
-        /// Constructeur
+        /// Constructeur : le compte MySQL est lu dans les variables d'environnement
+        /// BRIDATO_WCF_UTILISATEUR et BRIDATO_WCF_MOTDEPASSE (absentes : root sans mot de passe).
         /// </summary>
         public BRIDATOWcf()
         {
             cnx = new BRIDATOBddMySQLCnx();
-            if (!cnx.Connect("root", "", "192.168.0.7", "modele_acdpaie", true))
+            if (!cnx.Connect(Environment.GetEnvironmentVariable("BRIDATO_WCF_UTILISATEUR") ?? "root", Environment.GetEnvironmentVariable("BRIDATO_WCF_MOTDEPASSE") ?? "", "192.168.0.7", "modele_acdpaie", true))
             {
                 throw new BRIDATOException(this.cnx.err_DernierMsgErreur);
             }
