@@ -130,20 +130,31 @@ namespace BRIDATOTests
         }
 
         [TestMethod]
-        public void EmailHTML_ImageDistanteGardeSonAdresse()
+        public void EmailHTML_ImageDistanteGardeSonAdresseImageLocaleJointe()
         {
             var ecoute = new TcpListener(IPAddress.Loopback, 0);
             ecoute.Start();
             var recu = PuitsSmtp.Puits(ecoute);
+            string sImage = Path.GetTempFileName();
 
-            new BRIDATOEnvoiEmail("127.0.0.1", ((IPEndPoint)ecoute.LocalEndpoint).Port).SendEmailHTML(new BRIDATOEnvoiEmail.BRIDATOParamEmail
+            try
             {
-                sujet = "Logo", expediteur = "cabinet@exemple.fr", destinataires = new[] { "client@exemple.fr" },
-                bodyHTML = "<p><img src=\"https://www.exemple.fr/logo.png\" /></p>"
-            });
+                new BRIDATOEnvoiEmail("127.0.0.1", ((IPEndPoint)ecoute.LocalEndpoint).Port).SendEmailHTML(new BRIDATOEnvoiEmail.BRIDATOParamEmail
+                {
+                    sujet = "Logo", expediteur = "cabinet@exemple.fr", destinataires = new[] { "client@exemple.fr" },
+                    bodyHTML = "<p><img src=\"https://www.exemple.fr/logo.png\" /></p>\r\n<img src=\"" + sImage + "\">"
+                });
+            }
+            finally
+            {
+                File.Delete(sImage);
+            }
             Assert.IsTrue(recu.Wait(10000));
             ecoute.Stop();
-            StringAssert.Contains(string.Join("\n", recu.Result), "<img src=\"https://www.exemple.fr/logo.png\" />");
+            string texte = string.Join("\n", recu.Result);
+            StringAssert.Contains(texte, "<img src=\"https://www.exemple.fr/logo.png\" />");
+            StringAssert.Contains(texte, "<img src=\"cid:");
+            Assert.IsFalse(texte.Contains(sImage));
         }
 
         [TestMethod]

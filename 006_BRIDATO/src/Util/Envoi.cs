@@ -119,7 +119,7 @@ namespace BRIDATO.Util
             Dictionary<string, string> imgIDs = new Dictionary<string, string>();
             // Captures the src value of each img tag in group 2; groups 1 and 3 keep the rest of
             // the tag so the replacement rebuilds it unchanged around the new src.
-            var regex = new Regex(@"(<img.+?src=\"")(.+?)(\"".+?\/?>)", RegexOptions.IgnoreCase);
+            var regex = new Regex(@"(<img.+?src=\"")(.+?)(\"".*?\/?>)", RegexOptions.IgnoreCase);
             // The rewritten HTML is stored back into paramEmail.bodyHTML, so the caller's object
             // is changed.
             paramEmail.bodyHTML = regex.Replace(paramEmail.bodyHTML, delegate (Match m)
