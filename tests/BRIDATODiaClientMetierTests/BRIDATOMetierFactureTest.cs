@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
+using System.Text.Json;
 using System.Threading.Tasks;
 using System.Xml;
 using BRIDATO.DiaClient.Gestion;
@@ -17,6 +18,7 @@ using BRIDATO.DiaClient.Metier.PlateformeAgreee.Exceptions;
 using BRIDATO.DiaClient.Metier.PlateformeAgreee.Modeles.Facture;
 using BRIDATO.DiaClient.Metier.Qonto;
 using BRIDATO.DiaClient.Metier.Qonto.Enums.API.Onboarding;
+using BRIDATO.DiaClient.Metier.Qonto.Modeles.API.Business;
 using BRIDATO.DiaClient.Metier.Qonto.Modeles.API.Onboarding;
 using BRIDATO.Util;
 using BRIDATOTests.Commun;
@@ -238,6 +240,15 @@ namespace BRIDATODiaClientMetierTests
                 Environment.SetEnvironmentVariable("BRIDATO_URL_QONTO", null);
                 lancees.ForEach(p => p.Kill());
             }
+        }
+
+        [TestMethod]
+        public void Qonto_SoldeAutoriseEnCentimesLuAuCentimePres()
+        {
+            // Solde autorisé de 167 772,17 € (au-delà de 2^24 centimes) dans la réponse organisation de Qonto.
+            var organisation = JsonSerializer.Deserialize<OrganisationResultat>(
+                "{\"organization\":{\"bank_accounts\":[{\"iban\":\"FR7616958000010123456789012\",\"balance_cents\":16777217,\"authorized_balance\":167772.17,\"authorized_balance_cents\":16777217}]}}");
+            Assert.AreEqual(16777217m, (decimal)organisation.Organisation.ComptesBancaires[0].BalanceAutoriseeCents);
         }
     }
 }

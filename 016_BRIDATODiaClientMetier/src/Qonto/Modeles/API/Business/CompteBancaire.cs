@@ -37,7 +37,7 @@ namespace BRIDATO.DiaClient.Metier.Qonto.Modeles.API.Business
 		public float BalanceAutorisee { get; set; }
 
 		[JsonPropertyName("authorized_balance_cents")]
-		public float BalanceAutoriseeCents { get; set; }
+		public long BalanceAutoriseeCents { get; set; }
 
 		[JsonPropertyName("name")]
 		public string Nom { get; set; }

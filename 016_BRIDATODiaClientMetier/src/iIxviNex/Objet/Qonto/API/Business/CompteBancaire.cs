@@ -61,7 +61,7 @@ namespace BRIDATO.DiaClient.Metier.iIxviNex.Objet.Qonto.API.Business
         /// Gets ou sets la balance autorisée en centimes (euro)
         /// </summary>
         [JsonPropertyName("authorized_balance_cents")]
-        public float BalanceAutoriseeCents { get; set; }
+        public long BalanceAutoriseeCents { get; set; }
 
         /// <summary>
         /// Gets ou sets le nom
