@@ -137,9 +137,9 @@ namespace BRIDATO.ICompte.Gestion.Logic {
         }
 
         /// <summary>
-        /// Returns 12 slots indexed by calendar month (January is 0), keeping only lines inside the
-        /// period. Trailing zero months are trimmed: for example, balances in months 1 and 3 give
-        /// [a, 0, c].
+        /// Returns one slot per month of the period, counted from its first month (0), keeping only
+        /// lines inside the period. Trailing zero months are trimmed: for example, balances in the
+        /// first and third months give [a, 0, c].
         /// </summary>
         private static decimal[] ConstruireSoldesMensuels(List<Entites.Comptes.EncoursJournalier> encours, Entites.Periode periode) {
             if (encours == null || encours.Count == 0) {
@@ -153,14 +153,14 @@ namespace BRIDATO.ICompte.Gestion.Logic {
                 return Array.Empty<decimal>();
             }
 
-            var soldesMensuels = new decimal[12];
+            var soldesMensuels = new decimal[(periode.Fin.Year - periode.Debut.Year) * 12 + periode.Fin.Month - periode.Debut.Month + 1];
             // Grouping by calendar month alone would merge same-numbered months of a period that
             // spans more than 12 months.
-            var groupesParMois = encoursSurPeriode.GroupBy(e => e.DateLigneEcriture.Month);
+            var groupesParMois = encoursSurPeriode.GroupBy(e => (e.DateLigneEcriture.Year - periode.Debut.Year) * 12 + e.DateLigneEcriture.Month - periode.Debut.Month);
             foreach (var groupe in groupesParMois) {
                 // Each month is rounded to 2 decimals with midpoints rounded away from zero, so
                 // 10.005 becomes 10.01.
-                soldesMensuels[groupe.Key - 1] = Math.Round(
+                soldesMensuels[groupe.Key] = Math.Round(
                     groupe.Sum(x => x.Solde),
                     2,
                     MidpointRounding.AwayFromZero);

@@ -30,7 +30,7 @@ namespace BRIDATO.ICompte.Gestion.Logic
                     {
                         // First month of the fiscal year: N at DebEx0, N+1 the day after FinEx0, N-1 at DebEx1.
                         var debutExercice = groupeExercice.Key == 1 ? parametresDossier.FinEx0.AddDays(1) : groupeExercice.Key == 2 ? parametresDossier.DebEx1 : parametresDossier.DebEx0;
-                        var soldesParMois = ConstruireTableauSoldeMensuel(groupeExercice, debutExercice.Month);
+                        var soldesParMois = ConstruireTableauSoldeMensuel(groupeExercice, debutExercice);
 
                         // Fiscal year keys: 0 is N, 1 is N+1, 2 is N-1; other keys are ignored.
                         switch (groupeExercice.Key)
@@ -55,12 +55,14 @@ namespace BRIDATO.ICompte.Gestion.Logic
         /// <summary>
         /// Index i holds month i+1 of the fiscal year summed over rows; missing months are 0, and the
         /// length is the highest such month, e.g. months 1 and 3 of a January year give [a, 0, c],
-        /// months 7 and 1 of a July year give [g, 0, 0, 0, 0, 0, a].
+        /// months 7 and 1 of a July year give [g, 0, 0, 0, 0, 0, a]. Months are counted on from the
+        /// first one, so a year longer than 12 months keeps the same calendar month of two years
+        /// apart.
         /// </summary>
-        private static decimal[] ConstruireTableauSoldeMensuel(IEnumerable<SoldeCompteMensuel> soldesMensuels, int premierMois)
+        private static decimal[] ConstruireTableauSoldeMensuel(IEnumerable<SoldeCompteMensuel> soldesMensuels, DateTime debutExercice)
         {
             var soldeParMois = soldesMensuels
-                .GroupBy(s => (s.Mois + 12 - premierMois) % 12 + 1)
+                .GroupBy(s => (s.Annee - debutExercice.Year) * 12 + s.Mois - debutExercice.Month + 1)
                 .ToDictionary(g => g.Key, g => g.Sum(x => x.Solde));
 
             if (soldeParMois.Count == 0)
