@@ -140,5 +140,36 @@ namespace BRIDATODiaClientMetierTests
             }
             finally { baseCompta.Supprime(); }
         }
+
+        [TestMethod]
+        public void ExtraitCompte_CsvModeEncours_GardeLesDatesDeLaDemande()
+        {
+            var baseCompta = new BaseDiaClientTemporaire("zz016_edencours", "D_Compta.sql");
+            baseCompta.Execute("INSERT INTO journal (jnl_code, jnl_lib, jnl_nature) VALUES ('AC', 'Achats', 1);"
+                + "INSERT INTO compte (cpt_code, cpt_lib) VALUES ('512000', 'Banque'), ('607000', 'Achats');"
+                + "INSERT INTO ecriture (ecr_code, ecr_annee, ecr_mois, ecr_ref, jnl_code) VALUES (1, 2024, 1, '', 'AC');"
+                + "INSERT INTO ligne_ecriture (le_code, ecr_code, le_jour, cpt_code, le_deb_piv, le_cre_piv) VALUES (1, 1, 15, '607000', 123.45, 0), (2, 1, 15, '512000', 0, 123.45)");
+            try
+            {
+                var cnx = new BRIDATOBddMySQLCnx();
+                Assert.IsTrue(cnx.Connect(BaseDiaClientTemporaire.User, BaseDiaClientTemporaire.Pass, BaseDiaClientTemporaire.Serveur, baseCompta.sBase, false));
+                var requete = new EditionRequest<ExtraitCompteParams>(EditionDocument.ExtraitCompte, new ExtraitCompteParams
+                {
+                    CodeCompte = "512000",
+                    Lettrage = true,
+                    ModeCsvMetier = BRIDATOEnumExtraitCompteModeCsvMetier.Encours,
+                    DateDebut = new DateTime(2024, 1, 1),
+                    DateFin = new DateTime(2024, 1, 31)
+                })
+                { GenerateCsv = true, Contexte = new ContexteEditionICompte("DOS1", cnx) };
+
+                EditionResult res = Editions.RenderAsync(requete, CancellationToken.None).GetAwaiter().GetResult();
+                cnx.Deconnect();
+
+                // Le mode Encours édite la période demandée, comme une date libre
+                StringAssert.Contains(Encoding.GetEncoding(1252).GetString(res.CsvBytes), "512000;Banque;AC;");
+            }
+            finally { baseCompta.Supprime(); }
+        }
     }
 }

@@ -227,7 +227,8 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Constructeurs
 		    var ex = SqlUtils.LireBornesExercices01(request.Contexte, ct);
 		    ExtraitCompteParams pTravail;
 
-		    if (p.ModeCsvMetier != BRIDATOEnumExtraitCompteModeCsvMetier.DateLibre)
+		    if (p.ModeCsvMetier != BRIDATOEnumExtraitCompteModeCsvMetier.DateLibre
+		        && p.ModeCsvMetier != BRIDATOEnumExtraitCompteModeCsvMetier.Encours)
 		    {
 		        pTravail = CreerParamsTravailDepuisModeCsvMetier(p, ex);
 		    }
@@ -350,7 +351,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Constructeurs
 		        }
 
 		        // This mode must be handled before this method is reached; it throws if it reaches
-		        // here. The caller only comes here for modes other than DateLibre.
+		        // here. The caller only comes here for modes other than DateLibre and Encours.
 		        case BRIDATOEnumExtraitCompteModeCsvMetier.Encours:
 		            throw new NotImplementedException(
 		                "Le mode Encours ne passe pas par cette fonction pour coller au code historique.");
