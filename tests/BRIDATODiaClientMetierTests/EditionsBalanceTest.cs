@@ -171,5 +171,47 @@ namespace BRIDATODiaClientMetierTests
             }
             finally { baseCompta.Supprime(); }
         }
+
+        [TestMethod]
+        public void BalanceAgee_VentilationProgressive_CumuleDepuisLaTrancheLaPlusAncienne()
+        {
+            var baseCompta = new BaseDiaClientTemporaire("zz016_edbalag", "D_Compta.sql");
+            baseCompta.Execute("INSERT INTO journal (jnl_code, jnl_lib, jnl_nature) VALUES ('VT', 'Ventes', 1);"
+                + "INSERT INTO compte (cpt_code, cpt_lib) VALUES ('CDUPONT', 'Dupont');"
+                + "INSERT INTO ecriture (ecr_code, ecr_annee, ecr_mois, ecr_ref, jnl_code) VALUES (1, 2024, 1, '', 'VT'), (2, 2024, 3, '', 'VT');"
+                + "INSERT INTO ligne_ecriture (le_code, ecr_code, le_jour, cpt_code, le_deb_piv, le_cre_piv, le_let) VALUES"
+                + " (1, 1, 15, 'CDUPONT', 100, 0, ''), (2, 2, 10, 'CDUPONT', 50, 0, ''), (3, 2, 20, 'CDUPONT', 0, 80, '')");
+            try
+            {
+                var cnx = new BRIDATOBddMySQLCnx();
+                Assert.IsTrue(cnx.Connect(BaseDiaClientTemporaire.User, BaseDiaClientTemporaire.Pass, BaseDiaClientTemporaire.Serveur, baseCompta.sBase, false));
+                var requete = new EditionRequest<BalanceAgeeParams>(EditionDocument.BalanceAgee, new BalanceAgeeParams
+                {
+                    TypeComptes = EditionComptesType.Client,
+                    CompteDebutClients = "C",
+                    CompteFinClients = "CZZZZZZZZZZZZ",
+                    TypeEdition = BRIDATOEnumEditionBalanceAgee.BalanceAgeeTypeEdition.Centralisee,
+                    VentilationReglements = true,
+                    TypeVentilation = BRIDATOEnumEditionBalanceAgee.BalanceAgeeTypeVentilation.Progressive,
+                    DateDebut = new DateTime(2024, 1, 1),
+                    DateFin = new DateTime(2024, 3, 31)
+                })
+                { GeneratePdf = true, Contexte = new ContexteEditionICompte("DOS1", cnx) };
+
+                EditionResult res = Editions.RenderAsync(requete, CancellationToken.None).GetAwaiter().GetResult();
+                cnx.Deconnect();
+
+                // Règlement de 80 imputé sur la facture la plus ancienne (100 en tranche 3, reste 20),
+                // tranches cumulées : 70, 20, 20 ; le total reste le solde du compte, 70.
+                string pdf = Path.GetTempFileName();
+                File.WriteAllBytes(pdf, res.PdfBytes);
+                var pdftotext = Process.Start(new ProcessStartInfo("pdftotext", "-layout " + pdf + " -") { UseShellExecute = false, RedirectStandardOutput = true });
+                string texte = pdftotext.StandardOutput.ReadToEnd();
+                pdftotext.WaitForExit();
+                File.Delete(pdf);
+                StringAssert.Matches(texte, new Regex(@"CDUPONT\s+Dupont\s+70,00\s+70,00\s+20,00\s+20,00"));
+            }
+            finally { baseCompta.Supprime(); }
+        }
     }
 }

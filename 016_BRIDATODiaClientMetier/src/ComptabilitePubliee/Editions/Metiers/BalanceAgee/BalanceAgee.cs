@@ -37,6 +37,9 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Metiers.BalanceA
 
             bool useRegroup = p.ChoixEdition == BRIDATOEnumEditionBalanceAgee.BalanceAgeeChoixEdition.Regroupement;
             bool centralisee = p.TypeEdition == BRIDATOEnumEditionBalanceAgee.BalanceAgeeTypeEdition.Centralisee;
+            // Progressive spreading cumulates the brackets from the oldest, so the first bracket
+            // already holds the total, as on the progressive balance row.
+            bool ventilationProgressive = p.VentilationReglements && p.TypeVentilation == BRIDATOEnumEditionBalanceAgee.BalanceAgeeTypeVentilation.Progressive;
 
             string currentCateg = null;
             string currentReg = null;
@@ -243,11 +246,10 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Metiers.BalanceA
 
                 Array.Copy(cptBuckets, brut, 5);
 
-                // Progressive spreading is never applied here. Any other spreading type is run as
-                // non-progressive, on a copy so the raw buckets stay intact.
-                if (p.VentilationReglements && p.TypeVentilation != BRIDATOEnumEditionBalanceAgee.BalanceAgeeTypeVentilation.Progressive)
+                // The chosen spreading type is run on a copy so the raw buckets stay intact.
+                if (p.VentilationReglements)
                 {
-                    AppliquerVentilation(brut, cptRegl, BRIDATOEnumEditionBalanceAgee.BalanceAgeeTypeVentilation.NonProgressive);
+                    AppliquerVentilation(brut, cptRegl, p.TypeVentilation);
                 }
 
                 var synthese = new BalanceAgeeLigneDto
@@ -263,7 +265,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Metiers.BalanceA
                     Age3 = brut[2],
                     Age4 = brut[3],
                     Age5 = brut[4],
-                    Total = Somme(brut)
+                    Total = ventilationProgressive ? brut[0] : Somme(brut)
                 };
 
                 output.Add(synthese);
@@ -329,7 +331,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Metiers.BalanceA
                     Age3 = regroupTotals[2],
                     Age4 = regroupTotals[3],
                     Age5 = regroupTotals[4],
-                    Total = Somme(regroupTotals)
+                    Total = ventilationProgressive ? regroupTotals[0] : Somme(regroupTotals)
                 });
 
                 output.Add(new BalanceAgeeLigneDto
@@ -367,7 +369,7 @@ namespace BRIDATO.DiaClient.Metier.ComptabilitePubliee.Editions.Metiers.BalanceA
                     Age3 = categTotals[2],
                     Age4 = categTotals[3],
                     Age5 = categTotals[4],
-                    Total = Somme(categTotals)
+                    Total = ventilationProgressive ? categTotals[0] : Somme(categTotals)
                 });
 
                 output.Add(new BalanceAgeeLigneDto
