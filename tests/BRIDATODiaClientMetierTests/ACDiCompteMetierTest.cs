@@ -164,6 +164,23 @@ namespace BRIDATODiaClientMetierTests
         }
 
         [TestMethod]
+        public void VisualiserIN_ChaqueLotPorteSesEcritures()
+        {
+            // Comptes absents du plan du dossier (poste et catégorie restent vides).
+            string fichier = Path.Combine(destination, "apercu.in");
+            File.WriteAllLines(fichier, new[]
+            {
+                LigneIN("240310", "F9", "Facture F9", "CMARTIN", 0, 120), LigneIN("240310", "F9", "Facture F9", "701000", 1, 120), "3",
+                LigneIN("240415", "A5", "Achat A5", "601000", 0, 50), "3"
+            });
+
+            var lots = metier.VisualiserIN(fichier);
+
+            CollectionAssert.AreEqual(new[] { "CMARTIN", "701000" }, lots[0].EcrIN.Select(e => e.Compte).ToArray());
+            Assert.AreEqual(50d, lots[1].EcrIN.Single().Debit);
+        }
+
+        [TestMethod]
         public void ToRecoTiers_ZoneAppriseGardeSesCoordonnees()
         {
             var reco = new TALRAVEX.BRIDATOTalravex.Tiers.positionApprentissage(10, 20, 30, 40).ToRecoTiers(1, "TTC");
@@ -173,6 +190,10 @@ namespace BRIDATODiaClientMetierTests
         }
 
         private static decimal Dec(JToken valeur) => decimal.Parse((string)valeur, CultureInfo.InvariantCulture);
+
+        /// <summary>Ligne d'écriture '2' d'un fichier IN, en colonnes fixes (sens 0 débit, 1 crédit).</summary>
+        private static string LigneIN(string date, string piece, string libelle, string compte, int sens, int montant)
+            => string.Format("2  {0}{1,-5}{2,-32}{3,-13}{4}{5:D12}", date, piece, libelle, compte, sens, montant);
 
         private static string TextePdf(string pdf)
         {

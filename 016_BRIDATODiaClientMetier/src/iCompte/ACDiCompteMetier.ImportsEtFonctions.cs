@@ -322,8 +322,10 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                     {
                         leLot = 0;
                         // Only batches closed by a '3' line are returned. Entries after the last
-                        // '3' are dropped. Entries are collected in listeEcriture, which is never
-                        // attached to VisualisationIN, so each VisuIN carries only its Id.
+                        // '3' are dropped. Each VisuIN carries the entries read since the previous
+                        // '3' line.
+                        VisualisationIN.EcrIN = listeEcriture.ToArray();
+                        listeEcriture.Clear();
                         listeVisu.Add(VisualisationIN);
                         VisualisationIN = new VisuIN();
                         idVisu++;
