@@ -16,12 +16,14 @@ namespace BRIDATODiaClientMetierTests
     /// iCompte (ACDiCompteMetier) d'un collaborateur sur le dossier ALPHA : la DLL native du
     /// composant n'est pas ici, MetierICompteCOM passe par son implémentation gérée. La base
     /// comptable d_CODE est créée vide, ses tables par MajBaseD_Compta, puis l'essai y passe ses
-    /// écritures de 2024 (exercice N ; N-1 2023 sans écriture) :
+    /// écritures de 2024 (exercice N ; N-1 2023 dans les tables historiques, plus bas) :
     ///   mars  VT  CDUPONT 1200 au débit, 706000 1000 et 445710 200 au crédit (facture F7) ;
     ///   avril AC  607000 300 au débit, 512000 300 au crédit ;
     ///   mai   BQ  512000 700 au débit, CDUPONT 700 au crédit (règlement partiel de F7) ;
     ///   juin  VT  CDUPONT 360 au débit, 706000 300 et 445710 60 au crédit (facture F8) ;
     ///   juil. BQ  512000 360 au débit, CDUPONT 360 au crédit, lettré AA avec F8.
+    /// En 2023 : mars VT CDUPONT 500 au débit, 706000 500 au crédit (F1) ; novembre BQ 512000 200
+    /// au débit, CDUPONT 200 au crédit.
     /// </summary>
     [TestClass]
     public class ACDiCompteMetierTest
@@ -66,7 +68,11 @@ namespace BRIDATODiaClientMetierTests
                 + " (4, 2, 5, '607000', 300, 0, 'Achat A9', 'A9', ''), (5, 2, 5, '512000', 0, 300, 'Achat A9', 'A9', ''),"
                 + " (6, 3, 20, '512000', 700, 0, 'Reglement F7', '', ''), (7, 3, 20, 'CDUPONT', 0, 700, 'Reglement F7', '', ''),"
                 + " (8, 4, 12, 'CDUPONT', 360, 0, 'Facture F8', 'F8', 'AA'), (9, 4, 12, '706000', 0, 300, 'Facture F8', 'F8', ''), (10, 4, 12, '445710', 0, 60, 'Facture F8', 'F8', ''),"
-                + " (11, 5, 3, '512000', 360, 0, 'Reglement F8', '', ''), (12, 5, 3, 'CDUPONT', 0, 360, 'Reglement F8', '', 'AA')");
+                + " (11, 5, 3, '512000', 360, 0, 'Reglement F8', '', ''), (12, 5, 3, 'CDUPONT', 0, 360, 'Reglement F8', '', 'AA');"
+                + "INSERT INTO histo_ecriture (he_code, he_annee, he_mois, jnl_code) VALUES (1, 2023, 3, 'VT'), (2, 2023, 11, 'BQ');"
+                + "INSERT INTO histo_ligne_ecriture (hle_code, he_code, hle_jour, cpt_code, hle_deb_piv, hle_cre_piv, hle_lib, hle_piece, hle_let) VALUES"
+                + " (1, 1, 15, 'CDUPONT', 500, 0, 'Facture F1', 'F1', ''), (2, 1, 15, '706000', 0, 500, 'Facture F1', 'F1', ''),"
+                + " (3, 2, 8, '512000', 200, 0, 'Reglement F1', '', ''), (4, 2, 8, 'CDUPONT', 0, 200, 'Reglement F1', '', '')");
             destination = Path.Combine(Path.GetTempPath(), baseCompta);
             Directory.CreateDirectory(destination);
         }
@@ -178,6 +184,19 @@ namespace BRIDATODiaClientMetierTests
 
             CollectionAssert.AreEqual(new[] { "CMARTIN", "701000" }, lots[0].EcrIN.Select(e => e.Compte).ToArray());
             Assert.AreEqual(50d, lots[1].EcrIN.Single().Debit);
+        }
+
+        /// <summary>Les lectures d'un même ACDiCompteMetier partagent son contexte : RazContextes l'oublie.</summary>
+        [TestMethod]
+        public void APIEditionJournal_BorneeParDateFinEtJournalFin()
+        {
+            metier.RazContextes();
+
+            // 2023, tables historiques : jusqu'au 30 juin, la facture F1 seule ; jusqu'au journal BQ,
+            // le règlement seul. 2024 : janvier à avril, F7 (VT) et A9 (AC).
+            CollectionAssert.AreEqual(new[] { "2023-03-15", "2023-03-15" }, metier.APIEditionJournal(new DateTime(2023, 1, 1), new DateTime(2023, 6, 30), "", "").Select(l => l.DteEcr).ToArray());
+            CollectionAssert.AreEqual(new[] { "BQ", "BQ" }, metier.APIEditionJournal(new DateTime(2023, 1, 1), new DateTime(2023, 12, 31), "", "BQ").Select(l => l.Jnl).ToArray());
+            CollectionAssert.AreEqual(new[] { "AC", "AC", "VT", "VT", "VT" }, metier.APIEditionJournal(new DateTime(2024, 1, 1), new DateTime(2024, 4, 30), "", "").Select(l => l.Jnl).ToArray());
         }
 
         [TestMethod]

@@ -34,15 +34,16 @@ namespace BRIDATO.DiaClient.Metier.iCompte
             if (EcrAFaire)
             {
                 // Each entry line is joined to its entry, the entry's journal and the line's
-                // account, so a line missing any of these is left out. Rows keep entries of
-                // DateDebut's year from DateDebut's month onward whose journal code sorts at or
-                // after JnlDebut under the culture-sensitive string.CompareTo. Sorting ends on the
-                // line ID, so lines that tie on every other key still come out in a stable order.
+                // account, so a line missing any of these is left out. Rows keep lines dated from
+                // DateDebut to DateFin whose journal code sorts from JnlDebut to JnlFin (no upper
+                // bound when JnlFin is empty) under the culture-sensitive string.CompareTo. Sorting
+                // ends on the line ID, so lines that tie on every other key still come out in a
+                // stable order.
                 foreach (var row in ContexteD_Compta.TableHistoLigneEcriture.Entites
                     .Join(ContexteD_Compta.TableHistoEcriture.Entites, lei => lei.HeCode, eh => eh.Id, (lei, eh) => new { lei, eh })
                     .Join(ContexteD_Compta.TableJournal.Entites, u => u.eh.JnlCode, j => j.Id, (u, j) => new { u.lei, u.eh, j })
                     .Join(ContexteD_Compta.TableCompte.Entites, u => u.lei.CptCode, c => c.Id, (u, c) => new { u.lei, u.eh, u.j, c })
-                    .Where(u => u.eh.Annee == DateDebut.Year && u.eh.Mois >= DateDebut.Month && u.j.Id.CompareTo(JnlDebut) >= 0)
+                    .Where(u => new DateTime(u.eh.Annee, u.eh.Mois, u.lei.Jour) >= DateDebut && new DateTime(u.eh.Annee, u.eh.Mois, u.lei.Jour) <= DateFin && u.j.Id.CompareTo(JnlDebut) >= 0 && (string.IsNullOrEmpty(JnlFin) || u.j.Id.CompareTo(JnlFin) <= 0))
                     .OrderBy(u => u.j.Id).ThenBy(u => new DateTime(u.eh.Annee, u.eh.Mois, u.lei.Jour)).ThenBy(u => u.lei.Ordre).ThenBy(u => u.c.Id).ThenBy(u => u.lei.Id)
                     .Select(u => new
                     {
@@ -85,7 +86,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                     .Join(ContexteD_Compta.TableEcriture.Entites, lei => lei.EcrCode, eh => eh.Id, (lei, eh) => new { lei, eh })
                     .Join(ContexteD_Compta.TableJournal.Entites, u => u.eh.JnlCode, j => j.Id, (u, j) => new { u.lei, u.eh, j })
                     .Join(ContexteD_Compta.TableCompte.Entites, u => u.lei.CptCode, c => c.Id, (u, c) => new { u.lei, u.eh, u.j, c })
-                    .Where(u => u.eh.Annee == DateDebut.Year && u.eh.Mois >= DateDebut.Month && u.j.Id.CompareTo(JnlDebut) >= 0)
+                    .Where(u => new DateTime(u.eh.Annee, u.eh.Mois, u.lei.Jour) >= DateDebut && new DateTime(u.eh.Annee, u.eh.Mois, u.lei.Jour) <= DateFin && u.j.Id.CompareTo(JnlDebut) >= 0 && (string.IsNullOrEmpty(JnlFin) || u.j.Id.CompareTo(JnlFin) <= 0))
                         .OrderBy(u => u.j.Id).ThenBy(u => new DateTime(u.eh.Annee, u.eh.Mois, u.lei.Jour)).ThenBy(u => u.lei.Ordre).ThenBy(u => u.c.Id).ThenBy(u => u.lei.Id)
                         .Select(u => new
                         {
