@@ -23,7 +23,7 @@ namespace BRIDATODiaClientMetierTests
     ///   juin  VT  CDUPONT 360 au débit, 706000 300 et 445710 60 au crédit (facture F8) ;
     ///   juil. BQ  512000 360 au débit, CDUPONT 360 au crédit, lettré AA avec F8.
     /// En 2023 : mars VT CDUPONT 500 au débit, 706000 500 au crédit (F1) ; novembre BQ 512000 200
-    /// au débit, CDUPONT 200 au crédit.
+    /// au débit, CDUPONT 200 au crédit. CDUPONT a pour collectif 411000.
     /// </summary>
     [TestClass]
     public class ACDiCompteMetierTest
@@ -59,7 +59,8 @@ namespace BRIDATODiaClientMetierTests
                 + " VALUES (1, '2024-01-01', '2024-12-31', '2023-01-01', '2023-12-31', 0, 'O', 0);"
                 + "INSERT INTO journal (jnl_code, jnl_lib, jnl_nature, jnl_type) VALUES ('VT', 'Ventes', 1, 'V'), ('AC', 'Achats', 1, 'A'), ('BQ', 'Banque', 1, 'B');"
                 + "INSERT INTO compte (cpt_code, cpt_categ, cpt_lib, cpt_lettrable) VALUES ('445710', 'G', 'TVA collectee', 'N'), ('512000', 'G', 'Banque', 'N'),"
-                + " ('607000', 'G', 'Achats marchandises', 'N'), ('706000', 'G', 'Prestations', 'N'), ('CDUPONT', 'C', 'DUPONT SARL', 'O');"
+                + " ('607000', 'G', 'Achats marchandises', 'N'), ('706000', 'G', 'Prestations', 'N'), ('CDUPONT', 'C', 'DUPONT SARL', 'O'), ('411000', 'G', 'Clients', 'N');"
+                + "UPDATE compte SET cpt_cpt_col = '411000' WHERE cpt_code = 'CDUPONT';"
                 + "INSERT INTO tiers (tier_code, tier_rs, cpt_code) VALUES (1, 'DUPONT SARL', 'CDUPONT');"
                 + "INSERT INTO ecriture (ecr_code, ecr_annee, ecr_mois, ecr_ref, jnl_code, ecr_ged) VALUES"
                 + " (1, 2024, 3, '', 'VT', ''), (2, 2024, 4, '', 'AC', ''), (3, 2024, 5, '', 'BQ', ''), (4, 2024, 6, '', 'VT', ''), (5, 2024, 7, '', 'BQ', '');"
@@ -197,6 +198,18 @@ namespace BRIDATODiaClientMetierTests
             CollectionAssert.AreEqual(new[] { "2023-03-15", "2023-03-15" }, metier.APIEditionJournal(new DateTime(2023, 1, 1), new DateTime(2023, 6, 30), "", "").Select(l => l.DteEcr).ToArray());
             CollectionAssert.AreEqual(new[] { "BQ", "BQ" }, metier.APIEditionJournal(new DateTime(2023, 1, 1), new DateTime(2023, 12, 31), "", "BQ").Select(l => l.Jnl).ToArray());
             CollectionAssert.AreEqual(new[] { "AC", "AC", "VT", "VT", "VT" }, metier.APIEditionJournal(new DateTime(2024, 1, 1), new DateTime(2024, 4, 30), "", "").Select(l => l.Jnl).ToArray());
+        }
+
+        [TestMethod]
+        public void APIBalanceGeneraux_HistoriqueCollectifEtCompteDeMemeSigne()
+        {
+            metier.RazContextes();
+
+            // 2023 : CDUPONT 500 au débit, 200 au crédit ; son collectif 411000 aussi, soit 300 au débit.
+            var balance = metier.APIBalanceGeneraux("CDUPONT", "CDUPONT", new DateTime(2023, 1, 1), new DateTime(2023, 12, 31), false);
+
+            CollectionAssert.AreEqual(new[] { "411000", "CDUPONT" }, balance.Select(b => b.Code).ToArray());
+            CollectionAssert.AreEqual(new[] { 300d, 300d }, balance.Select(b => b.Solde).ToArray());
         }
 
         [TestMethod]

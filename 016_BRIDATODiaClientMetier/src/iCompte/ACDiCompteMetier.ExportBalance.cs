@@ -68,7 +68,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                             {
                                 Debit = g.Sum(t => t.DebPiv),
                                 Credit = g.Sum(t => t.CrePiv),
-                                Solde = g.Sum(t => t.CrePiv) - g.Sum(t => t.DebPiv),
+                                Solde = g.Sum(t => t.DebPiv) - g.Sum(t => t.CrePiv),
                                 CptCateg = g.Key.Categorie,
                                 CptCptCol = g.Key.CptCol
                             });
@@ -98,7 +98,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                         balance.ANouveau = 0;
                         balance.Deb = Math.Round(e.Debit, 2);
                         balance.Cre = Math.Round(e.Credit, 2);
-                        // This Solde is credit minus debit, taken from the unrounded sums before
+                        // This Solde is debit minus credit, taken from the unrounded sums before
                         // rounding.
                         balance.Solde = Math.Round(e.Solde, 2);
                         balance.RegEc = ContexteD_Compta.TableCompte.Entites.Where(c => c.Id == balance.Code).First().RegroupEc;
