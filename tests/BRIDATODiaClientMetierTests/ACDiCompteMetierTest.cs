@@ -213,6 +213,16 @@ namespace BRIDATODiaClientMetierTests
         }
 
         [TestMethod]
+        public void APIBalanceGeneraux_ComptesGenerauxSansLigneDeCollectif()
+        {
+            metier.RazContextes();
+
+            // Comptes 1 à 7, sans tiers : une ligne par compte mouvementé, en 2023 (historique) comme en 2024.
+            CollectionAssert.AreEqual(new[] { "512000", "706000" }, metier.APIBalanceGeneraux("1", "799999", new DateTime(2023, 1, 1), new DateTime(2023, 12, 31), false).Select(b => b.Code).ToArray());
+            CollectionAssert.AreEqual(new[] { "445710", "512000", "607000", "706000" }, metier.APIBalanceGeneraux("1", "799999", new DateTime(2024, 1, 1), new DateTime(2024, 12, 31), false).Select(b => b.Code).ToArray());
+        }
+
+        [TestMethod]
         public void ToRecoTiers_ZoneAppriseGardeSesCoordonnees()
         {
             var reco = new TALRAVEX.BRIDATOTalravex.Tiers.positionApprentissage(10, 20, 30, 40).ToRecoTiers(1, "TTC");

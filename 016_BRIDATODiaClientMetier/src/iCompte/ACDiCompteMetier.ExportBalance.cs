@@ -77,7 +77,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                     {
                         APIBalanceEntite balance = new APIBalanceEntite();
                         // An account with no control account falls back to 41 for category C and
-                        // 40 for category F.
+                        // 40 for category F; any other account has no control-account row.
                         if (e.CptCptCol != "")
                         {
                             balance.Code = e.CptCptCol;
@@ -89,6 +89,10 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                         else if (e.CptCateg == "F" && e.CptCptCol == "")
                         {
                             balance.Code = "40";
+                        }
+                        else
+                        {
+                            continue;
                         }
                         // The label and RegroupEc come from the account whose Numero equals the
                         // chosen code.
@@ -197,6 +201,10 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                         else if (me.CptCateg == "F" && me.CptCptCol == "")
                         {
                             balance.Code = "40";
+                        }
+                        else
+                        {
+                            continue;
                         }
                         balance.Lib = ContexteD_Compta.TableCompte.Entites.Where(c => c.Id == balance.Code).First().Lib;
                         balance.ANouveau = Math.Round(me.MontantAN, 2);
