@@ -23,7 +23,8 @@ namespace BRIDATODiaClientMetierTests
     ///   juin  VT  CDUPONT 360 au débit, 706000 300 et 445710 60 au crédit (facture F8) ;
     ///   juil. BQ  512000 360 au débit, CDUPONT 360 au crédit, lettré AA avec F8.
     /// En 2023 : mars VT CDUPONT 500 au débit, 706000 500 au crédit (F1) ; novembre BQ 512000 200
-    /// au débit, CDUPONT 200 au crédit. CDUPONT a pour collectif 411000.
+    /// au débit, CDUPONT 200 au crédit. En 2025 (N+1), journal AN : client CMARTIN 500 au débit,
+    /// 101000 500 au crédit. CDUPONT et CMARTIN ont pour collectif 411000.
     /// </summary>
     [TestClass]
     public class ACDiCompteMetierTest
@@ -57,10 +58,11 @@ namespace BRIDATODiaClientMetierTests
             BaseDiaClientTemporaire.ExecuteServeur($"USE {baseCompta};"
                 + "INSERT INTO parametre (par_code, par_deb_ex0, par_fin_ex0, par_deb_ex1, par_fin_ex1, par_mode_publication_icompte, par_ech, par_regroup_web)"
                 + " VALUES (1, '2024-01-01', '2024-12-31', '2023-01-01', '2023-12-31', 0, 'O', 0);"
-                + "INSERT INTO journal (jnl_code, jnl_lib, jnl_nature, jnl_type) VALUES ('VT', 'Ventes', 1, 'V'), ('AC', 'Achats', 1, 'A'), ('BQ', 'Banque', 1, 'B');"
+                + "INSERT INTO journal (jnl_code, jnl_lib, jnl_nature, jnl_type) VALUES ('VT', 'Ventes', 1, 'V'), ('AC', 'Achats', 1, 'A'), ('BQ', 'Banque', 1, 'B'), ('AN', 'A nouveaux', 0, 'N');"
                 + "INSERT INTO compte (cpt_code, cpt_categ, cpt_lib, cpt_lettrable) VALUES ('445710', 'G', 'TVA collectee', 'N'), ('512000', 'G', 'Banque', 'N'),"
-                + " ('607000', 'G', 'Achats marchandises', 'N'), ('706000', 'G', 'Prestations', 'N'), ('CDUPONT', 'C', 'DUPONT SARL', 'O'), ('411000', 'G', 'Clients', 'N');"
-                + "UPDATE compte SET cpt_cpt_col = '411000' WHERE cpt_code = 'CDUPONT';"
+                + " ('607000', 'G', 'Achats marchandises', 'N'), ('706000', 'G', 'Prestations', 'N'), ('CDUPONT', 'C', 'DUPONT SARL', 'O'), ('411000', 'G', 'Clients', 'N'),"
+                + " ('CMARTIN', 'C', 'MARTIN', 'O'), ('101000', 'G', 'Capital', 'N');"
+                + "UPDATE compte SET cpt_cpt_col = '411000' WHERE cpt_code IN ('CDUPONT', 'CMARTIN');"
                 + "INSERT INTO tiers (tier_code, tier_rs, cpt_code) VALUES (1, 'DUPONT SARL', 'CDUPONT');"
                 + "INSERT INTO ecriture (ecr_code, ecr_annee, ecr_mois, ecr_ref, jnl_code, ecr_ged) VALUES"
                 + " (1, 2024, 3, '', 'VT', ''), (2, 2024, 4, '', 'AC', ''), (3, 2024, 5, '', 'BQ', ''), (4, 2024, 6, '', 'VT', ''), (5, 2024, 7, '', 'BQ', '');"
@@ -70,6 +72,9 @@ namespace BRIDATODiaClientMetierTests
                 + " (6, 3, 20, '512000', 700, 0, 'Reglement F7', '', ''), (7, 3, 20, 'CDUPONT', 0, 700, 'Reglement F7', '', ''),"
                 + " (8, 4, 12, 'CDUPONT', 360, 0, 'Facture F8', 'F8', 'AA'), (9, 4, 12, '706000', 0, 300, 'Facture F8', 'F8', ''), (10, 4, 12, '445710', 0, 60, 'Facture F8', 'F8', ''),"
                 + " (11, 5, 3, '512000', 360, 0, 'Reglement F8', '', ''), (12, 5, 3, 'CDUPONT', 0, 360, 'Reglement F8', '', 'AA');"
+                + "INSERT INTO ecriture (ecr_code, ecr_annee, ecr_mois, ecr_ref, jnl_code, ecr_ged) VALUES (6, 2025, 1, '', 'AN', '');"
+                + "INSERT INTO ligne_ecriture (le_code, ecr_code, le_jour, cpt_code, le_deb_piv, le_cre_piv, le_lib, le_piece, le_let) VALUES"
+                + " (13, 6, 1, 'CMARTIN', 500, 0, 'A nouveau', '', ''), (14, 6, 1, '101000', 0, 500, 'A nouveau', '', '');"
                 + "INSERT INTO histo_ecriture (he_code, he_annee, he_mois, jnl_code) VALUES (1, 2023, 3, 'VT'), (2, 2023, 11, 'BQ');"
                 + "INSERT INTO histo_ligne_ecriture (hle_code, he_code, hle_jour, cpt_code, hle_deb_piv, hle_cre_piv, hle_lib, hle_piece, hle_let) VALUES"
                 + " (1, 1, 15, 'CDUPONT', 500, 0, 'Facture F1', 'F1', ''), (2, 1, 15, '706000', 0, 500, 'Facture F1', 'F1', ''),"
@@ -177,13 +182,13 @@ namespace BRIDATODiaClientMetierTests
             string fichier = Path.Combine(destination, "apercu.in");
             File.WriteAllLines(fichier, new[]
             {
-                LigneIN("240310", "F9", "Facture F9", "CMARTIN", 0, 120), LigneIN("240310", "F9", "Facture F9", "701000", 1, 120), "3",
+                LigneIN("240310", "F9", "Facture F9", "CLEROY", 0, 120), LigneIN("240310", "F9", "Facture F9", "701000", 1, 120), "3",
                 LigneIN("240415", "A5", "Achat A5", "601000", 0, 50), "3"
             });
 
             var lots = metier.VisualiserIN(fichier);
 
-            CollectionAssert.AreEqual(new[] { "CMARTIN", "701000" }, lots[0].EcrIN.Select(e => e.Compte).ToArray());
+            CollectionAssert.AreEqual(new[] { "CLEROY", "701000" }, lots[0].EcrIN.Select(e => e.Compte).ToArray());
             Assert.AreEqual(50d, lots[1].EcrIN.Single().Debit);
         }
 
@@ -210,6 +215,19 @@ namespace BRIDATODiaClientMetierTests
 
             CollectionAssert.AreEqual(new[] { "411000", "CDUPONT" }, balance.Select(b => b.Code).ToArray());
             CollectionAssert.AreEqual(new[] { 300d, 300d }, balance.Select(b => b.Solde).ToArray());
+        }
+
+        [TestMethod]
+        public void APIBalanceGeneraux_ANouveauAuDebitDansLeSolde()
+        {
+            metier.RazContextes();
+
+            // 2025 : l'à-nouveau de CMARTIN, 500 au débit, sur le collectif 411000 comme sur le compte.
+            var balance = metier.APIBalanceGeneraux("CMARTIN", "CMARTIN", new DateTime(2025, 1, 1), new DateTime(2025, 12, 31), true);
+
+            CollectionAssert.AreEqual(new[] { "411000", "CMARTIN" }, balance.Select(b => b.Code).ToArray());
+            CollectionAssert.AreEqual(new[] { 500d, 500d }, balance.Select(b => b.ANouveau).ToArray());
+            CollectionAssert.AreEqual(new[] { 500d, 500d }, balance.Select(b => b.Solde).ToArray());
         }
 
         [TestMethod]

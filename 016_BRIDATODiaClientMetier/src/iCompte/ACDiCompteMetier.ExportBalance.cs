@@ -178,9 +178,9 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                         .GroupBy(c => new { Categorie = c.Comptes.Categ, CptCol = c.Comptes.Cptcol }, c => new { c.Lignes, c.Journaux })
                         .Select(g => new
                         {
-                            DebitMouv = g.Sum(t => t.Lignes.DebPiv),
-                            CreditMouv = g.Sum(t => t.Lignes.CrePiv),
-                            MontantAN = g.Sum(t => (t.Journaux.Id == "AN" ? t.Lignes.CrePiv - t.Lignes.DebPiv : 0)),
+                            DebitMouv = g.Sum(t => (t.Journaux.Id == "AN" ? 0 : t.Lignes.DebPiv)),
+                            CreditMouv = g.Sum(t => (t.Journaux.Id == "AN" ? 0 : t.Lignes.CrePiv)),
+                            MontantAN = g.Sum(t => (t.Journaux.Id == "AN" ? t.Lignes.DebPiv - t.Lignes.CrePiv : 0)),
                             CptCateg = g.Key.Categorie,
                             CptCptCol = g.Key.CptCol
                         });
@@ -243,7 +243,7 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                         CptLib = g.Key.Lib,
                         DebitMouv = g.Sum(t => (t.Journaux.Id == "AN" ? 0 : t.Lignes.DebPiv)),
                         CreditMouv = g.Sum(t => (t.Journaux.Id == "AN" ? 0 : t.Lignes.CrePiv)),
-                        MontantAN = g.Sum(t => (t.Journaux.Id == "AN" ? t.Lignes.CrePiv - t.Lignes.DebPiv : 0)),
+                        MontantAN = g.Sum(t => (t.Journaux.Id == "AN" ? t.Lignes.DebPiv - t.Lignes.CrePiv : 0)),
                         CptRegEc = g.Key.RegroupEc,
                         CptCptCol = g.Key.CptCol
                     });
