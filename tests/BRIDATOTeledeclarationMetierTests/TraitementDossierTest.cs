@@ -47,7 +47,7 @@ namespace BRIDATOTeledeclarationMetierTests
             Executer(sBasePaie, File.ReadAllText(Chemin("Schema", "paie.sql")));
             Executer(sBase, "INSERT INTO GENRE (GENRE_CODE, GENRE_LIBELLE) VALUES ('CLI', 'Client'); INSERT INTO COLLAB (COL_CODE, COL_NOM) VALUES ('ADMIN', 'Administrateur');" +
                 $"INSERT INTO ADRESSE (ADR_ID, ADR_CODE, ADR_NOM, GENRE_CODE, ADR_SIRET) VALUES (1, '{sCode}', 'Dupont', 'CLI', '12345678200010')," +
-                $" (2, '{sCode}B', 'Durand', 'CLI', '12345678200010'), (3, '{sCode}C', 'Martin', 'CLI', '12345678200010')");
+                $" (2, '{sCode}B', 'Durand', 'CLI', '12345678200010'), (3, '{sCode}C', 'Martin', 'CLI', '12345678200010'), (4, '{sCode}D', 'Petit', 'CLI', '12345678200010')");
 
             var ecoute = new TcpListener(IPAddress.Loopback, 0);
             ecoute.Start();
@@ -130,6 +130,11 @@ namespace BRIDATOTeledeclarationMetierTests
             StringAssert.Contains(File.ReadAllText(ged.RecupererFichierDocument(rapport).FullName), $"idflux=\"{idFlux}\"");
             // Certificat conforme : la DSN en attente passe à CertifOK.
             Assert.AreEqual((int)BRIDATOEnrDonnees_superviseur_dsn.EtatDsn.CertifOK, Convert.ToInt32(Executer(sBasePaie, "SELECT DSN_I_ETAT FROM DONNEES_SUPERVISEUR_DSN WHERE DSN_ID=7")));
+
+            // Un autre dossier du même compte : le retour, qui n'est pas le sien, reste en cache
+            // pendant que ses fiches de paramétrage sont demandées.
+            new TraitementDossier(Dossier(4, (metier, adresse) => metier.AjouterCompteNetEntreprise(adresse, CompteNE("Dsn-Test-01"))), () => false, reponses).Executer();
+            Assert.AreEqual(idFlux, reponses.Single().Value.Retours.Items.Single().id);
 
             // Passage suivant du service : le retour, toujours listé, est déjà à jour en GED.
             new TraitementDossier(cnx, () => false, reponses).Executer();

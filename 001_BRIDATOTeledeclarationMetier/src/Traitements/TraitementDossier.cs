@@ -133,9 +133,9 @@ namespace BRIDATO.Teledeclaration.Metier.Traitements {
 
         // Retour : true si appel effectué avec succès
         private bool ChargerReponsesCompteNE(WebServiceNE webSvc, CompteNE compte, TypeDoc typeDoc) {
-            // A cached list is reused without calling the service again, whatever document type is
-            // asked for.
-            if(reponsesNE.ContainsKey(compte))
+            // A cached list of the document type asked for is reused without calling the service
+            // again; the other type's list is fetched into the same cache entry.
+            if(reponsesNE.TryGetValue(compte, out ReponseListeNE enCache) && (typeDoc == TypeDoc.FicheParam ? (object)enCache.Fiches : enCache.Retours) != null)
                 return true;
             BridatoTrace.TraceInformation($"Dossier {CnxDia.adresseEnCours.sCode}: Montée en cache des retours du compte {compte.Identifiant}");
             var retourFluxNE = RecupererReponsesCompteNE(webSvc, compte, out string nomFichierXml, typeDoc);
@@ -151,7 +151,12 @@ namespace BRIDATO.Teledeclaration.Metier.Traitements {
                 return false;
             }
 
-            reponsesNE.Add(compte, retourFluxNE);
+            if(enCache == null)
+                reponsesNE.Add(compte, retourFluxNE);
+            else if(typeDoc == TypeDoc.FicheParam)
+                enCache.Fiches = retourFluxNE.Fiches;
+            else
+                enCache.Retours = retourFluxNE.Retours;
             return true;
         }
 
@@ -283,9 +288,13 @@ namespace BRIDATO.Teledeclaration.Metier.Traitements {
                     reponsesNE[compte].Retours.Items.RemoveAt(i);
                 }
             }
-            // The cache entry is dropped only once every return has been handled.
-            if(reponsesNE[compte].Retours.Items.Length == 0)
-                reponsesNE.Remove(compte);
+            // The returns are dropped only once every one has been handled, and the cache entry
+            // with them when it holds no parameter sheet.
+            if(reponsesNE[compte].Retours.Items.Length == 0) {
+                reponsesNE[compte].Retours = null;
+                if(reponsesNE[compte].Fiches == null)
+                    reponsesNE.Remove(compte);
+            }
         }
 
 
@@ -298,8 +307,11 @@ namespace BRIDATO.Teledeclaration.Metier.Traitements {
                 TraiterRetoursFluxNE(webSvc, compte, metierGed, fichesDeclarant[i]);
                 reponsesNE[compte].Fiches.Items.RemoveAt(i);
             }
-            if(reponsesNE[compte].Fiches.Items.Length == 0)
-                reponsesNE.Remove(compte);
+            if(reponsesNE[compte].Fiches.Items.Length == 0) {
+                reponsesNE[compte].Fiches = null;
+                if(reponsesNE[compte].Retours == null)
+                    reponsesNE.Remove(compte);
+            }
         }
 
         private void TraiterRetoursFluxNE(WebServiceNE webSvc, CompteNE compte, BRIDATOMetierGedTeledeclarationDsn metierGed, int idDsn, retoursFlux retoursFlux) {
