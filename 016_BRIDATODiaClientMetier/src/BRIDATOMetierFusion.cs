@@ -120,7 +120,7 @@ namespace BRIDATO.DiaClient.Metier
         {
             if (corresp == null) return;
             this.corresp = corresp;
-            setTable("CORRESP_N1", corresp);
+            setTable("CORRESP", corresp);
         }
 
         public void setCollaborateur(String colcode)

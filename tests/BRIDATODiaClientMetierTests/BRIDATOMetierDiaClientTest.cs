@@ -72,6 +72,19 @@ namespace BRIDATODiaClientMetierTests
         }
 
         [TestMethod]
+        public void Fusion_CorrespondantDestinataireSansEcraserLeCorrespondantDuDossier()
+        {
+            Execute("INSERT INTO CORRESP (COR_NOM) VALUES ('Martin')");
+            Execute("INSERT INTO ADR_COR (ADR_ID, COR_ID, AC_I_TYPE) SELECT " + idDossier + ", COR_ID, " + (int)BRIDATOEnumTypeCorrespondant.Responsable + " FROM CORRESP WHERE COR_NOM='Martin'");
+            var fusion = new BRIDATOMetierFusion(Connexion());
+            fusion.setAdresse(idDossier);
+
+            fusion.setDestinataire(new BRIDATOEnrCorresp { sNom = "Leroy" });
+
+            Assert.AreEqual("Leroy / Martin", fusion.fusionne("@CORRESP.COR_NOM@ / @CORRESP_N1.COR_NOM@"));
+        }
+
+        [TestMethod]
         public void Email_ModeleDuCabinetSauveRemplaceLePredefiniJusquaLaReinitialisation()
         {
             var type = BRIDATOEnumModeleEmail._USER_NEW_ACCOUNT;
