@@ -22,6 +22,7 @@ namespace BRIDATO.DiaClient.Metier.Entite
         /// <summary>Constructeur sans paramètres</summary>
         public BRIDATOEntiteMission()
         {
+            _mission = new BRIDATOEnrMission();
         }
 
         /// <summary>Constructeur avec connexion et enregistrement</summary>
