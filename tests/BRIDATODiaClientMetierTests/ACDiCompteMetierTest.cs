@@ -206,34 +206,20 @@ namespace BRIDATODiaClientMetierTests
         }
 
         [TestMethod]
-        public void APIBalanceGeneraux_HistoriqueCollectifEtCompteDeMemeSigne()
+        public void APIBalanceGeneraux_CollectifsEtComptesGeneraux()
         {
             metier.RazContextes();
 
             // 2023 : CDUPONT 500 au débit, 200 au crédit ; son collectif 411000 aussi, soit 300 au débit.
             var balance = metier.APIBalanceGeneraux("CDUPONT", "CDUPONT", new DateTime(2023, 1, 1), new DateTime(2023, 12, 31), false);
-
             CollectionAssert.AreEqual(new[] { "411000", "CDUPONT" }, balance.Select(b => b.Code).ToArray());
             CollectionAssert.AreEqual(new[] { 300d, 300d }, balance.Select(b => b.Solde).ToArray());
-        }
-
-        [TestMethod]
-        public void APIBalanceGeneraux_ANouveauAuDebitDansLeSolde()
-        {
-            metier.RazContextes();
 
             // 2025 : l'à-nouveau de CMARTIN, 500 au débit, sur le collectif 411000 comme sur le compte.
-            var balance = metier.APIBalanceGeneraux("CMARTIN", "CMARTIN", new DateTime(2025, 1, 1), new DateTime(2025, 12, 31), true);
-
+            balance = metier.APIBalanceGeneraux("CMARTIN", "CMARTIN", new DateTime(2025, 1, 1), new DateTime(2025, 12, 31), true);
             CollectionAssert.AreEqual(new[] { "411000", "CMARTIN" }, balance.Select(b => b.Code).ToArray());
             CollectionAssert.AreEqual(new[] { 500d, 500d }, balance.Select(b => b.ANouveau).ToArray());
             CollectionAssert.AreEqual(new[] { 500d, 500d }, balance.Select(b => b.Solde).ToArray());
-        }
-
-        [TestMethod]
-        public void APIBalanceGeneraux_ComptesGenerauxSansLigneDeCollectif()
-        {
-            metier.RazContextes();
 
             // Comptes 1 à 7, sans tiers : une ligne par compte mouvementé, en 2023 (historique) comme en 2024.
             CollectionAssert.AreEqual(new[] { "512000", "706000" }, metier.APIBalanceGeneraux("1", "799999", new DateTime(2023, 1, 1), new DateTime(2023, 12, 31), false).Select(b => b.Code).ToArray());
