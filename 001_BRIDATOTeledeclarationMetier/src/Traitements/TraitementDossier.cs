@@ -135,7 +135,7 @@ namespace BRIDATO.Teledeclaration.Metier.Traitements {
         private bool ChargerReponsesCompteNE(WebServiceNE webSvc, CompteNE compte, TypeDoc typeDoc) {
             // A cached list of the document type asked for is reused without calling the service
             // again; the other type's list is fetched into the same cache entry.
-            if(reponsesNE.TryGetValue(compte, out ReponseListeNE enCache) && (typeDoc == TypeDoc.FicheParam ? (object)enCache.Fiches : enCache.Retours) != null)
+            if(reponsesNE.TryGetValue(compte, out ReponseListeNE enCache) && (typeDoc == TypeDoc.FicheParam ? enCache.Fiches != null : enCache.Retours != null))
                 return true;
             BridatoTrace.TraceInformation($"Dossier {CnxDia.adresseEnCours.sCode}: Montée en cache des retours du compte {compte.Identifiant}");
             var retourFluxNE = RecupererReponsesCompteNE(webSvc, compte, out string nomFichierXml, typeDoc);
