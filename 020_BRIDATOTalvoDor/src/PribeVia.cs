@@ -396,7 +396,7 @@ namespace BRIDATO.TalvoDor {
 			if( !inFile.Extension.Equals( ".pdf", StringComparison.InvariantCultureIgnoreCase ) )
 				throw new BRIDATOException( "Le fichier " + inFile.FullName + " n'est pas un pdf" );
 
-			if( alreadySigned( inFile ) )
+			if( alreadySigned( inFile, password ) )
 				throw new PDFisSigned( "Traitement impossible, le fichier est signé" );
 
 			List<FileInfo> outFiles = null;
@@ -554,7 +554,7 @@ namespace BRIDATO.TalvoDor {
 				return info.ToArray();
 			}
 
-			if( alreadySigned( file ) ) {
+			if( alreadySigned( file, password ) ) {
 				var err = new PDFinfoErreurAnalyse();
 				err.codeInfo = "0";
 				err.msgInfo = "Traitement impossible, le fichier est signé";
@@ -613,7 +613,7 @@ namespace BRIDATO.TalvoDor {
 				return info.ToArray();
 			}
 
-			if( alreadySigned( file ) ) {
+			if( alreadySigned( file, password ) ) {
 				var err = new PDFinfoErreurAnalyse();
 				err.codeInfo = "0";
 				err.msgInfo = "Traitement impossible, le fichier est signé";
@@ -666,7 +666,7 @@ namespace BRIDATO.TalvoDor {
 			if( !inFile.Extension.Equals( ".pdf", StringComparison.InvariantCultureIgnoreCase ) )
 				throw new BRIDATOException( "Le fichier " + inFile.FullName + " n'est pas un pdf" );
 
-			if( alreadySigned( inFile ) )
+			if( alreadySigned( inFile, password ) )
 				throw new PDFisSigned( "Traitement impossible, le fichier est signé" );
 
 			if( isSecure( inFile, password ) )
@@ -697,7 +697,7 @@ namespace BRIDATO.TalvoDor {
 			if( !inFile.Extension.Equals( ".pdf", StringComparison.InvariantCultureIgnoreCase ) )
 				throw new BRIDATOException( "Le fichier " + inFile.FullName + " n'est pas un pdf" );
 
-			if( alreadySigned( inFile ) )
+			if( alreadySigned( inFile, password ) )
 				throw new PDFisSigned( "Traitement impossible, le fichier est signé" );
 
 			if( isSecure( inFile, password ) )
@@ -751,7 +751,7 @@ namespace BRIDATO.TalvoDor {
 			if( !inFile.Extension.Equals( ".pdf", StringComparison.InvariantCultureIgnoreCase ) )
 				throw new BRIDATOException( "Le fichier " + inFile.FullName + " n'est pas un pdf" );
 
-			if( alreadySigned( inFile ) )
+			if( alreadySigned( inFile, password ) )
 				throw new PDFisSigned( "Traitement impossible, le fichier est signé" );
 
 			if( isSecure( inFile, password ) )
@@ -789,7 +789,7 @@ namespace BRIDATO.TalvoDor {
 
 			PribeVia.PDFinfoAnalyse info = new PribeVia.PDFinfoAnalyse();
 
-			if( alreadySigned( inFile ) ) {
+			if( alreadySigned( inFile, password ) ) {
 				info.type = System.Enum.GetName( typeof( BRIDATOEnumAnalyze ), BRIDATOEnumAnalyze.ERRORS );
 				info.codeInfo = default( PDFErrorCode ).ToString();
 				info.msgInfo = "Analyse impossible, le fichier est signé";
@@ -872,10 +872,10 @@ namespace BRIDATO.TalvoDor {
 			if( !inFile.Extension.Equals( ".pdf", StringComparison.InvariantCultureIgnoreCase ) )
 				throw new BRIDATOException( "Le fichier " + inFile.FullName + " n'est pas un pdf" );
 
-			if( alreadySigned( inFile ) )
+			if( alreadySigned( inFile, password ) )
 				throw new PDFisSigned( "Traitement impossible, le fichier est signé" );
 
-			if( isSecure( inFile ) )
+			if( isSecure( inFile, password ) )
 				throw new PDFisSecure( "Traitement impossible, le fichier est protégé" );
 
 			if( param == null )
@@ -950,7 +950,7 @@ namespace BRIDATO.TalvoDor {
 			if( inFile.Extension.ToUpper() != ".PDF" )
 				throw new BRIDATOException( "Le fichier " + inFile.FullName + " n'est pas un pdf" );
 
-			if( alreadySigned( inFile ) ) {
+			if( alreadySigned( inFile, password ) ) {
 				throw new PDFisSigned( "Optimisation impossible, le fichier est signé." );
 			}
 
@@ -1041,7 +1041,7 @@ namespace BRIDATO.TalvoDor {
 			if( file.Extension.ToUpper() != ".PDF" )
 				throw new BRIDATOException( "Le fichier " + file.FullName + " n'est pas un pdf" );
 
-			if( alreadySigned( file ) ) {
+			if( alreadySigned( file, password ) ) {
 				throw new PDFisSigned( "Optimisation impossible, le fichier est signé." );
 			}
 
@@ -1211,7 +1211,7 @@ namespace BRIDATO.TalvoDor {
 			if( !force && !inFile.Extension.Equals( ".pdf", StringComparison.InvariantCultureIgnoreCase ) )
 				throw new BRIDATOException( "Le fichier " + inFile.FullName + " n'est pas un pdf" );
 
-			if( !force && alreadySigned( inFile ) ) {
+			if( !force && alreadySigned( inFile, password ) ) {
 				throw new PDFisSigned( "Conversion impossible, le fichier est signé" );
 			}
 

@@ -94,6 +94,18 @@ namespace BRIDATOTalvoDorTests
             return Fichier(nom);
         }
 
+        /// <summary>Copie chiffrée, ouverte seulement avec le mot de passe <paramref name="motDePasse" />.</summary>
+        public FileInfo Protege(FileInfo source, string nom, string motDePasse)
+        {
+            using (var doc = PdfSharp.Pdf.IO.PdfReader.Open(source.FullName, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Modify))
+            {
+                doc.SecuritySettings.UserPassword = motDePasse;
+                doc.SecuritySettings.OwnerPassword = motDePasse + "-proprietaire";
+                doc.Save(Fichier(nom).FullName);
+            }
+            return Fichier(nom);
+        }
+
         /// <summary>Pages d'un PDF, comptées par PDFsharp (indépendamment des API testées).</summary>
         public static int Pages(FileInfo fichier)
         {

@@ -46,6 +46,11 @@ namespace BRIDATOTalvoDorTests
             Assert.IsTrue(pribeVia.traiteDocument(pribeVia.getParamOptimize(BRIDATOEnumProfileOptimize.MOYENNE_QUALITE), endommage, sortie));
             Assert.AreEqual(2, DocumentsDeTest.Pages(sortie));
             StringAssert.Contains(DocumentsDeTest.Xmp(sortie), "pdfaid:part");
+
+            // Protégé par un mot de passe, donné : traité de même
+            var protege = docs.Protege(deuxPages, "protege.pdf", "secret");
+            Assert.IsTrue(pribeVia.traiteDocument(pribeVia.getParamOptimize(BRIDATOEnumProfileOptimize.MOYENNE_QUALITE), protege, sortie, "secret"));
+            Assert.AreEqual(2, DocumentsDeTest.Pages(sortie));
         }
 
         [TestMethod]
