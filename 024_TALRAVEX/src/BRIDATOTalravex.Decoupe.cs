@@ -163,6 +163,16 @@ namespace TALRAVEX
             {
                 TALRAVEX.BRIDATOTalravex.Jointer jointer = new TALRAVEX.BRIDATOTalravex.Jointer();
                 jointer.idDeDecoupage = page.numeroPage;
+                // Every page keeps its page-number word: a suspect is matched against the first
+                // page of each supplier group by it.
+                TALRAVEX.BRIDATOTalravex.positionMot motPage = getInfoNumPage(page.caracteres, jointer.idDeDecoupage)[0];
+                // The "null" text marks that the first search found nothing; the second search
+                // is then tried.
+                if (motPage.text == "null")
+                {
+                    motPage = getInfoNumPageRattrapage(page.caracteres, jointer.idDeDecoupage)[0];
+                }
+                jointer.leMot = motPage;
                 // Confidence above 90 makes the identifier "sure"; only sure identifiers let later
                 // pages with confidence 50 to 90 join the same class, so a low-confidence
                 // identifier never starts a class on its own.
@@ -186,15 +196,7 @@ namespace TALRAVEX
                 else
                 {
                     jointer.classe = "null";
-                    TALRAVEX.BRIDATOTalravex.positionMot motPage = getInfoNumPage(page.caracteres, jointer.idDeDecoupage)[0];
-                    // The "null" text marks that the first search found nothing; the second search
-                    // is then tried.
-                    if (motPage.text == "null")
-                    {
-                        motPage = getInfoNumPageRattrapage(page.caracteres, jointer.idDeDecoupage)[0];
-                    }
                     jointer.leNumDePage = getNumeroPage(motPage.text);
-                    jointer.leMot = motPage;
                     lesSuspicieux.Add(page.numeroPage);
                     classesParPage.Add(page.numeroPage, "null");
                 }
@@ -233,12 +235,12 @@ namespace TALRAVEX
                     int pageNumber = Convert.ToInt32(groupePages.First());
                     reference = jointers.Find((TALRAVEX.BRIDATOTalravex.Jointer x) => x.idDeDecoupage == pageNumber);
                     // A suspect matching several groups is added to each, and i is stepped back
-                    // once per match.
+                    // once, when it leaves the list.
                     if (reference.leMot != null && TALRAVEX.BRIDATOTalravex.isSameTexteSameRegionIdRegex(suspect.leMot, reference.leMot))
                     {
                         groupePages.Add(suspect.idDeDecoupage.ToString());
-                        lesSuspicieux.Remove(suspect.idDeDecoupage);
-                        i--;
+                        if (lesSuspicieux.Remove(suspect.idDeDecoupage))
+                            i--;
                     }
                 }
             }

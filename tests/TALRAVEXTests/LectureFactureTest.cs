@@ -203,6 +203,17 @@ namespace TALRAVEXTests
             var factures = BRIDATOTalravex.Decoupe(new OCRDocument(pages.ToArray(), "scan.pdf", false));
             Assert.AreEqual(1, factures.Length);
             Assert.AreEqual(3, factures[0].pages.Length);
+
+            // The first page has a sure identifier: the others join its group by their page number.
+            pages[0].informationsFacture = new Classfication(Siren, 1, 95);
+            factures = BRIDATOTalravex.Decoupe(new OCRDocument(pages.ToArray(), "scan.pdf", false));
+            Assert.AreEqual(1, factures.Length);
+            Assert.AreEqual(3, factures[0].pages.Length);
+
+            // The third page matches the first pages of two suppliers' groups.
+            pages[1].informationsFacture = new Classfication("552100554", 2, 95);
+            factures = BRIDATOTalravex.Decoupe(new OCRDocument(pages.ToArray(), "scan.pdf", false));
+            CollectionAssert.AreEquivalent(new[] { 1, 2, 3 }, factures.SelectMany(f => f.pages.Select(p => p.numeroPage)).Distinct().ToArray());
         }
 
         [TestMethod]
