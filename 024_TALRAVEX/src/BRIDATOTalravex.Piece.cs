@@ -35,12 +35,12 @@ namespace TALRAVEX
                         strtemp.Clear();
                         int tailleFenetre = 10;
                         int nbdash = 0;
-                        // The window starts two characters before the separator and ends ten after
-                        // it; each space met widens it by one, so "12 / 03 / 2021" is still read
-                        // in full.
+                        // The window starts two characters before the separator, or at the word's
+                        // start, and ends ten after it; each space met widens it by one, so
+                        // "12 / 03 / 2021" is still read in full.
                         for (int iBoucleBase = caracteres.IndexOf(separateur) - 2; iBoucleBase < caracteres.IndexOf(separateur) + tailleFenetre; iBoucleBase++)
                         {
-                            if (iBoucleBase < caracteres.Count)
+                            if (iBoucleBase >= 0 && iBoucleBase < caracteres.Count)
                             {
                                 // Only digits, this separator and spaces are kept; any other
                                 // character in the window is skipped without ending the scan.

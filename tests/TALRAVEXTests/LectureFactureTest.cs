@@ -217,6 +217,17 @@ namespace TALRAVEXTests
         }
 
         [TestMethod]
+        public void DateChoisieAuJourDUnChiffreEstLue()
+        {
+            var lignes = Facture(null, DateFacture.AddDays(30));
+            lignes.Add(Tuple.Create(150, 1920, "3-MARS-2019"));
+            var t = Moteur(TauxDossier);
+            t.AnalyseMir(EcrireMir(lignes));
+            t.DefiniDate(150, 1920, 150 + 25 * 11, 1960);
+            Assert.AreEqual(new DateTime(2019, 3, 3), t.getInfoFacture(false).date.value);
+        }
+
+        [TestMethod]
         public void TTCSaisiAbsentDeLaPageNeLevePasDErreur()
         {
             var t = Moteur(TauxDossier);
