@@ -423,8 +423,9 @@ namespace TALRAVEX
             telephones = telephones.Distinct().ToList();
         }
 
-        private void RecoTauxTVA()
+        private List<positionMot> RecoTauxTVA()
         {
+            List<positionMot> taux = new List<positionMot>();
             Regex regreplace = new Regex(@"[, .]");
             // Rates such as " 20,00% ": two groups of two digits with an optional separator, with
             // spaces around it.
@@ -437,7 +438,7 @@ namespace TALRAVEX
                 mot.nbocrfin = caracts[match.Index + match.Length - 1].nbocr;
                 completePosition(mot, pageEnCours.caracteres);
                 mot.text = regreplace.Replace(match.Value, "");
-                telephones.Add(mot);
+                taux.Add(mot);
             }
 
             for (int i = 6; i < caracts.Count; i++)
@@ -469,12 +470,12 @@ namespace TALRAVEX
                             mot.nbocrfin = caracts[i + j - 1].nbocr;
                             completePosition(mot, pageEnCours.caracteres);
                             mot.text = regreplace.Replace(mot.text, "");
-                            telephones.Add(mot);
+                            taux.Add(mot);
                         }
                     }
                 }
             }
-            telephones = telephones.Distinct().ToList();
+            return taux.Distinct().ToList();
         }
 
 
