@@ -43,10 +43,10 @@ namespace ProxyWdl
             return nb;
         }
         /// <summary>
-        /// Hides the base Quit, so a call through a ProxyBase reference or Dispose disconnects the
-        /// base connection, not this one.
+        /// Overrides the base Quit, so a call through a ProxyBase reference or Dispose disconnects
+        /// this proxy's own connection.
         /// </summary>
-        public void Quit()
+        public override void Quit()
         {
             if (mycnx != null)
             {

@@ -1,4 +1,5 @@
 using Microsoft.VisualStudio.TestTools.UnitTesting;
+using MySqlConnector;
 
 namespace ProxyWdl.Tests
 {
@@ -22,9 +23,11 @@ namespace ProxyWdl.Tests
                 b.Execute(alarme, ("@d", "29991231"), ("@c", BaseDiaClient.Collab), ("@e", 0));
                 b.Execute(alarme, ("@d", "20240101"), ("@c", "AUTRE"), ("@e", 0));
 
-                var proxy = new ProxyAlarme(BaseDiaClient.User, BaseDiaClient.Pass, BaseDiaClient.Serveur, b.Nom);
-                Assert.AreEqual(2, proxy.getNbAlarme());
-                proxy.Quit();
+                using (var proxy = new ProxyAlarme(BaseDiaClient.User, BaseDiaClient.Pass, BaseDiaClient.Serveur, b.Nom))
+                    Assert.AreEqual(2, proxy.getNbAlarme());
+                // Dispose ferme la connexion du proxy : réserve vidée, plus rien d'ouvert sur la base
+                MySqlConnection.ClearAllPools();
+                Assert.AreEqual(0L, b.Valeur("SELECT COUNT(*) FROM information_schema.PROCESSLIST WHERE DB = DATABASE() AND ID <> CONNECTION_ID()"));
             }
             finally
             {
