@@ -45,6 +45,13 @@ namespace ProxyWdl
             catch (Exception ex) { _errmsgcomplet = ex.ToString(); this._errmsg = "Erreur au constructeur : ProxyBaseSysteme "; }
         }
 
+        public override void Quit()
+        {
+            if (oCnxBridatoSysteme != null)
+                oCnxBridatoSysteme.Deconnect();
+            base.Quit();
+        }
+
         public bool SetDelaisRetentionLog_SQL(int iDelais)
         {
             try
