@@ -47,6 +47,7 @@ namespace ProxyWdl
 
         public override void Quit()
         {
+            BRIDATOLog.callbackLog -= ecritLog;
             if (oCnxBridatoSysteme != null)
                 oCnxBridatoSysteme.Deconnect();
             base.Quit();

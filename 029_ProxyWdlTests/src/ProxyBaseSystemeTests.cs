@@ -1,4 +1,5 @@
 using System;
+using BRIDATO.Log;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using MySqlConnector;
 
@@ -51,6 +52,8 @@ namespace ProxyWdl.Tests
                 Assert.IsTrue(proxy.DelLogSqlByIds(new[] { 3 }));
                 Assert.AreEqual(2L, Convert.ToInt64(Sql("SELECT GROUP_CONCAT(LGS_ID) FROM bridato_systeme.LOG_SQL")));
                 proxy.Quit();
+                BRIDATOLog.Log(BRIDATOEnumLogMetier.BaseSysteme, BRIDATOEnumLogClasse.Erreur, "après Quit");
+                Assert.AreEqual("", proxy.errmsg);
                 // Quit ferme la connexion système : réserve vidée, plus rien d'ouvert sur bridato_systeme
                 MySqlConnection.ClearAllPools();
                 Assert.AreEqual(0L, Sql("SELECT COUNT(*) FROM information_schema.PROCESSLIST WHERE USER = @u AND DB = 'bridato_systeme'", ("@u", Admin)));
