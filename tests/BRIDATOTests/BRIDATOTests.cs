@@ -98,6 +98,10 @@ namespace BRIDATOTests
             table.DeleteEnregistrement(lu.idId);
             Assert.AreEqual(1, table.Compte());
             Assert.IsNull(table.SelectUnEnregistrement(lu.idId));
+
+            // Une condition vide supprime tous les enregistrements, comme elle les compte tous.
+            table.DeleteEnregistrements("");
+            Assert.AreEqual(0, table.Compte());
         }
 
         [TestMethod]

@@ -617,10 +617,11 @@ namespace BRIDATO.SQL
                         sConditionSecurite += " AND " + secu.getWhereSecurite(this, shemaAUtiliser);
                 }
             }
-            // Unlike construitRequeteUpdate, an empty condition is not replaced with "1". A
-            // security part therefore yields "WHERE  AND ...", and with no condition and no
-            // security part the query ends in "WHERE ".
+            // As in construitRequeteUpdate, an empty condition becomes "1", which is always
+            // true, so a security condition can still be appended with AND.
             string scondition = condition;
+            if (string.IsNullOrEmpty(scondition))
+                scondition = "1";
             if (!string.IsNullOrEmpty(sConditionSecurite))
             {
                 scondition += " AND " + sConditionSecurite;
