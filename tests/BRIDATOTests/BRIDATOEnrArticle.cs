@@ -86,5 +86,7 @@ namespace BRIDATOTests
         public void AjouteDocument(long id, byte[] document) { addBlob(id, "ART_DOC", document); }
         public bool ModifieDocument(long id, byte[] document) { return setBlob(id, "ART_DOC", document); }
         public byte[] Document(long id) { return getBlob(id, "ART_DOC"); }
+        public object[][] Fonction(string f, params object[] p) { return ExecuteFunctionSQL(f, p); }
+        public object[][] Procedure(string f, params object[] p) { return ExecuteProcedureSQL(f, p); }
     }
 }

@@ -102,6 +102,11 @@ namespace BRIDATOTests
             // Une condition vide supprime tous les enregistrements, comme elle les compte tous.
             table.DeleteEnregistrements("");
             Assert.AreEqual(0, table.Compte());
+
+            // Fonction et procédure sans paramètre.
+            Assert.AreEqual(sBase, table.Fonction("DATABASE")[0][0]);
+            ExecuteServeur("CREATE PROCEDURE " + sBase + ".NB_ARTICLES() SELECT COUNT(*) FROM " + sBase + ".ARTICLE");
+            Assert.AreEqual(0L, Convert.ToInt64(table.Procedure("NB_ARTICLES")[0][0]));
         }
 
         [TestMethod]

@@ -733,13 +733,13 @@ namespace BRIDATO.SQL
         internal virtual string construitRequeteFonction(string snomfonction, object[] parametre)
         {
             string requete = "SELECT " + snomfonction + " (";
-            foreach (object param in parametre)
+            foreach (object param in parametre ?? new object[0])
             {
                 requete += getValeurPourRq(param) + ",";
             }
-            // Substring removes the trailing comma. With no parameters it removes the "(" instead,
-            // which gives "SELECT f ;".
-            return requete.Substring(0, requete.Length - 1) + ");";
+            // Substring removes the trailing comma. With no parameters (an empty or null array)
+            // there is none, which gives "SELECT f ();".
+            return (requete.EndsWith(",") ? requete.Substring(0, requete.Length - 1) : requete) + ");";
         }
 
         /// <summary>
@@ -751,13 +751,13 @@ namespace BRIDATO.SQL
         internal virtual string construitRequeteProcedure(string snomfonction, object[] parametre)
         {
             string requete = "CALL " + snomfonction + " (";
-            foreach (object param in parametre)
+            foreach (object param in parametre ?? new object[0])
             {
                 requete += getValeurPourRq(param) + ",";
             }
             // This has the same trailing-comma handling as construitRequeteFonction, including the
             // case with no parameters.
-            return requete.Substring(0, requete.Length - 1) + ");";
+            return (requete.EndsWith(",") ? requete.Substring(0, requete.Length - 1) : requete) + ");";
         }
 
         #region fonctions de calcul internes
