@@ -196,6 +196,12 @@ namespace BRIDATOTests
 
             Assert.IsFalse(modele.isMajNecessaire(Description("article_v1.ini")));
             Assert.IsTrue(modele.isMajNecessaire(Description("article_v2.ini")));
+            // Une instruction du script en échec fait échouer la mise à jour : la version reste 1.
+            string sScript = Path.GetTempFileName();
+            File.WriteAllText(sScript, "UPDATE ARTICLE SET ART_QTE = 0;\r\n");
+            Assert.ThrowsException<BRIDATOException>(() => modele.majBDD(Description("article_v2.ini"), sScript));
+            File.Delete(sScript);
+            Assert.AreEqual(1, cnx.getVersionBase(true));
             modele.majBDD(Description("article_v2.ini"));
 
             Assert.AreEqual(2, cnx.getVersionBase(true));

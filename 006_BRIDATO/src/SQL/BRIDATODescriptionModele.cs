@@ -615,15 +615,15 @@ namespace BRIDATO.SQL
                                 {
                                     using (BRINOREL reqsql = new BRINOREL(cnx))
                                     {
-                                        // A failing statement is ignored and the script continues
-                                        // with the next one.
+                                        // A failing statement stops the script, so the caller
+                                        // records no new version.
                                         reqsql.ExecClose(requete);
                                     }
                                 }
                             }
                             catch (Exception)
                             {
-                                //ignore erreur
+                                throw;
                             }
 						   	requete = "";
 						}
