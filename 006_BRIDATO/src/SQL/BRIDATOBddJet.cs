@@ -161,6 +161,7 @@ namespace BRIDATO.SQL
             }
             catch
             {
+                throw;
             }
             return iret;
         }
