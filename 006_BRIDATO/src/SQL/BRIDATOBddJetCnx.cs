@@ -248,7 +248,8 @@ namespace BRIDATO.SQL
 
         /// <summary>
         /// An empty table drops every recorded constraint; otherwise only those declared on that
-        /// table. Failures on each key are ignored, so keys already gone do not stop the loop.
+        /// table or referencing it. Failures on each key are ignored, so keys already gone do not
+        /// stop the loop.
         /// </summary>
         private void deleteFK(string table="")
         {
@@ -258,7 +259,7 @@ namespace BRIDATO.SQL
             {
                 try
                 {
-                    if (string.IsNullOrEmpty(table) || table == f.ForeignTable)
+                    if (string.IsNullOrEmpty(table) || table == f.ForeignTable || table == f.PrimaryTable)
                     {
                         Pbdd.ExecClose("ALTER TABLE [" + f.ForeignTable + "] DROP CONSTRAINT " + f.Name);
                     }
@@ -314,7 +315,8 @@ namespace BRIDATO.SQL
 
         /// <summary>
         /// Copies with SELECT INTO and then drops the source. The copy keeps no indexes or keys,
-        /// and the source table's foreign keys are dropped first so DROP can succeed.
+        /// and the foreign keys declared on or referencing the source table are dropped first so
+        /// DROP can succeed.
         /// </summary>
         internal override bool renameTable(string tablesource,string tabledestination)
         {
