@@ -47,7 +47,7 @@ namespace BRIDATOTeledeclarationMetierTests
             Executer(sBasePaie, File.ReadAllText(Chemin("Schema", "paie.sql")));
             Executer(sBase, "INSERT INTO GENRE (GENRE_CODE, GENRE_LIBELLE) VALUES ('CLI', 'Client'); INSERT INTO COLLAB (COL_CODE, COL_NOM) VALUES ('ADMIN', 'Administrateur');" +
                 $"INSERT INTO ADRESSE (ADR_ID, ADR_CODE, ADR_NOM, GENRE_CODE, ADR_SIRET) VALUES (1, '{sCode}', 'Dupont', 'CLI', '12345678200010')," +
-                $" (2, '{sCode}B', 'Durand', 'CLI', '12345678200010'), (3, '{sCode}C', 'Martin', 'CLI', '12345678200010'), (4, '{sCode}D', 'Petit', 'CLI', '12345678200010')");
+                $" (2, '{sCode}B', 'Durand', 'CLI', '12345678200010'), (3, '{sCode}C', 'Martin', 'CLI', '12345678200010'), (4, '{sCode}D', 'Petit', 'CLI', '12345678200010'), (5, '{sCode}E', 'Leroy', 'CLI', '12345678200010')");
 
             var ecoute = new TcpListener(IPAddress.Loopback, 0);
             ecoute.Start();
@@ -163,6 +163,9 @@ namespace BRIDATOTeledeclarationMetierTests
             // Un compte JeDéclare l'emporte sur le compte Net-Entreprises.
             new BRIDATOMetierTeledeclaration(cnx).AjouterCompteJeDeclare(cnx.adresseEnCours, new BRIDATOEntiteCompteJeDeclare { Identifiant = "JD", MotDePasse = "x" });
             Assert.ThrowsException<NotImplementedException>(() => new TraitementDossier(cnx, () => false, new Dictionary<CompteNE, ReponseListeNE>()).Executer());
+
+            // Un dossier sans compte ni société : rien n'est configuré, rien n'échoue.
+            new TraitementDossier(Dossier(5, (metier, adresse) => { }), () => false, new Dictionary<CompteNE, ReponseListeNE>()).Executer();
         }
     }
 }

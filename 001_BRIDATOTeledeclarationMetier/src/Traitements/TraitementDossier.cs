@@ -110,12 +110,12 @@ namespace BRIDATO.Teledeclaration.Metier.Traitements {
 
         /// <summary>
         /// The account of the address is tried first, then the company's account when the address
-        /// has none.
+        /// has none and belongs to a company.
         /// </summary>
         private BRIDATOEntiteCompteTeledeclaration ObtenirCompteTeledecla() {
             BRIDATOMetierTeledeclaration metier = new BRIDATOMetierTeledeclaration(CnxDia);
             BRIDATOEntiteCompteTeledeclaration compteTeledecla = metier.RecupererCompte(CnxDia.adresseEnCours);
-            if(!CompteDeclarationContientDonnees(compteTeledecla)) {
+            if(!CompteDeclarationContientDonnees(compteTeledecla) && CnxDia.adresseEnCours.oSociete != null) {
                 compteTeledecla = metier.RecupererCompte(CnxDia.adresseEnCours.oSociete);
             }
             return compteTeledecla;
