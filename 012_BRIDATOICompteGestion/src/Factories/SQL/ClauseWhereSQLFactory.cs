@@ -137,5 +137,18 @@ namespace BRIDATO.ICompte.Gestion.Factories.SQL
 
             return strClauseWhere.ToString();
         }
+
+        public static string ConstruireClauseWhereEgaliteDateHistoLignesEcritures(DateTime dateCible)
+        {
+            var strClauseWhere = new StringBuilder();
+
+            strClauseWhere.AppendLine("(");
+            strClauseWhere.Append("    he_annee = ").AppendLine(dateCible.Year.ToString());
+            strClauseWhere.Append("AND he_mois  = ").AppendLine(dateCible.Month.ToString());
+            strClauseWhere.Append("AND hle_jour = ").AppendLine(dateCible.Day.ToString());
+            strClauseWhere.AppendLine(")");
+
+            return strClauseWhere.ToString();
+        }
     }
 }

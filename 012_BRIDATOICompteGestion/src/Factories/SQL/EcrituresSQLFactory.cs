@@ -184,7 +184,7 @@ namespace BRIDATO.ICompte.Gestion.Factories.SQL
 
             if (parametresDossier.ICompteModePhoto())
             {
-                var strClauseWhere = ClauseWhereSQLFactory.ConstruireClauseWhereEgaliteDateLignesEcritures(parametresDossier.DateValeurIcompte);
+                var strClauseWhere = ClauseWhereSQLFactory.ConstruireClauseWhereEgaliteDateHistoLignesEcritures(parametresDossier.DateValeurIcompte);
                 strRequete.Append(" and ").AppendLine(strClauseWhere);
             }
 
