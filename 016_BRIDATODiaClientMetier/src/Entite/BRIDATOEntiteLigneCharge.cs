@@ -94,15 +94,10 @@ namespace BRIDATO.DiaClient.Metier.Entite
             }
             set
             {
-                // Any failure is swallowed, including a null value, so assigning null leaves the
-                // stored date unchanged instead of clearing it.
-                try
-                {
-                    string val = BRIDATODate.DateTimeVersDateChaine(value.Value, BRIDATODate.Format.yyyyMMdd);
-                    if (val != _ligneCharge.dDateDeb)
-                        _ligneCharge.dDateDeb = val;
-                }
-                catch { }
+                // Null clears the stored date; a date the record refuses throws.
+                string val = value.HasValue ? BRIDATODate.DateTimeVersDateChaine(value.Value, BRIDATODate.Format.yyyyMMdd) : "";
+                if (val != _ligneCharge.dDateDeb)
+                    _ligneCharge.dDateDeb = val;
             }
         }
 
@@ -115,13 +110,9 @@ namespace BRIDATO.DiaClient.Metier.Entite
             }
             set
             {
-                try
-                {
-                    string val = BRIDATODate.DateTimeVersDateChaine(value.Value, BRIDATODate.Format.yyyyMMdd);
-                    if (val != _ligneCharge.dDateFin)
-                        _ligneCharge.dDateFin = val;
-                }
-                catch { }
+                string val = value.HasValue ? BRIDATODate.DateTimeVersDateChaine(value.Value, BRIDATODate.Format.yyyyMMdd) : "";
+                if (val != _ligneCharge.dDateFin)
+                    _ligneCharge.dDateFin = val;
             }
         }
 
@@ -134,13 +125,9 @@ namespace BRIDATO.DiaClient.Metier.Entite
             }
             set
             {
-                try
-                {
-                    string val = BRIDATODate.DateTimeVersDateChaine(value.Value, BRIDATODate.Format.yyyyMMdd);
-                    if (val != _ligneCharge.dDateTerminee)
-                        _ligneCharge.dDateTerminee = val;
-                }
-                catch { }
+                string val = value.HasValue ? BRIDATODate.DateTimeVersDateChaine(value.Value, BRIDATODate.Format.yyyyMMdd) : "";
+                if (val != _ligneCharge.dDateTerminee)
+                    _ligneCharge.dDateTerminee = val;
             }
         }
 
