@@ -188,11 +188,11 @@ namespace BRIDATO.DiaClient.Gestion
 
 	            if (value != private_dDateDeb)
 	            {
-	                // An empty start date is accepted; a non-empty one must be in JJMMSAAAA
+	                // An empty start date is accepted; a non-empty one must be in yyyyMMdd
 	                // format, or the setter throws and keeps the old value.
 	                if (!String.IsNullOrEmpty(value))
 	                {
-	                    if (!BRIDATODate.DateValide(value, BRIDATODate.Format.JJMMSAAAA))
+	                    if (!BRIDATODate.DateValide(value, BRIDATODate.Format.yyyyMMdd))
 	                    {
 	                        throw new BRIDATOEnrExceptionDateInvalide("Date invalide (Plage de début de la charge) " );
 	                    }
@@ -227,7 +227,7 @@ namespace BRIDATO.DiaClient.Gestion
 	                {
 	                    // The end date is validated alone; nothing here checks that it falls after
 	                    // the start date.
-	                    if (!BRIDATODate.DateValide(value, BRIDATODate.Format.JJMMSAAAA))
+	                    if (!BRIDATODate.DateValide(value, BRIDATODate.Format.yyyyMMdd))
 	                    {
 	                        throw new BRIDATOEnrExceptionDateInvalide("Date invalide (Plage de fin de la charge) " );
 	                    }
@@ -282,7 +282,7 @@ namespace BRIDATO.DiaClient.Gestion
 	                {
 	                    // The completion date follows the same rule: empty is allowed, and an
 	                    // invalid format throws before any assignment.
-	                    if (!BRIDATODate.DateValide(value, BRIDATODate.Format.JJMMSAAAA))
+	                    if (!BRIDATODate.DateValide(value, BRIDATODate.Format.yyyyMMdd))
 	                    {
 	                        throw new BRIDATOEnrExceptionDateInvalide("Date invalide (Date de fin de la charge) " );
 	                    }
