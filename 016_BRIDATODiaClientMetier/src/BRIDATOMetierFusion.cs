@@ -273,8 +273,8 @@ namespace BRIDATO.DiaClient.Metier
                     tag.libelle = "@" + leTag + "@";
                     var prefix = "";
                     // The ET_, PP_ and CDR_ prefixes mark header, footer and frame tags. Only the
-                    // text between the first and second underscore is kept, so
-                    // "ET_ADRESSE.ADR_NOM" becomes "ADRESSE.ADR".
+                    // prefix and its underscore are removed, so "ET_ADRESSE.ADR_NOM" becomes
+                    // "ADRESSE.ADR_NOM".
                     if (leTag.IndexOf('_') >= 0)
                     {
                         prefix = leTag.Split('_')[0];
@@ -283,19 +283,19 @@ namespace BRIDATO.DiaClient.Metier
                             case _ENTETE:
                                 {
                                     tag.enTete = true;
-                                    leTag = leTag.Split('_')[1];
+                                    leTag = leTag.Substring(prefix.Length + 1);
                                     break;
                                 }
                             case _PIEDPAGE:
                                 {
                                     tag.piedPage = true;
-                                    leTag = leTag.Split('_')[1];
+                                    leTag = leTag.Substring(prefix.Length + 1);
                                     break;
                                 }
                             case _CADRE:
                                 {
                                     tag.cadre = true;
-                                    leTag = leTag.Split('_')[1];
+                                    leTag = leTag.Substring(prefix.Length + 1);
                                     break;
                                 }
                             default:

@@ -82,6 +82,8 @@ namespace BRIDATODiaClientMetierTests
             fusion.setDestinataire(new BRIDATOEnrCorresp { sNom = "Leroy" });
 
             Assert.AreEqual("Leroy / Martin", fusion.fusionne("@CORRESP.COR_NOM@ / @CORRESP_N1.COR_NOM@"));
+            // Balises d'en-tête et de pied de page : seul le préfixe est ôté.
+            Assert.AreEqual("Dupont SARL / Martin", fusion.fusionne("@ET_ADRESSE.ADR_NOM@ / @PP_CORRESP_N1.COR_NOM@"));
         }
 
         [TestMethod]
