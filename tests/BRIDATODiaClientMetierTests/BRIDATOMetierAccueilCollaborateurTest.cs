@@ -35,6 +35,10 @@ namespace BRIDATODiaClientMetierTests
                 Assert.AreEqual("01/01/2023 - 31/12/2023", affiches["A001"].Exercice);
                 Assert.AreEqual("BETA", affiches["A002"].Libelle);
                 Assert.IsNull(affiches["A002"].Exercice);
+
+                // Un filtre qui ne trouve rien vide aussi la liste affichée.
+                Assert.IsNull(accueil.FiltrerPortefeuille(new BRIDATODossierFiltre { sEtabCode = "NUL" }));
+                Assert.AreEqual(0, accueil.ConvertirBRIDATOEnrAdresseEnBRIDATOObjetAdresse().Count);
             }
             finally { baseDia.Supprime(); }
         }

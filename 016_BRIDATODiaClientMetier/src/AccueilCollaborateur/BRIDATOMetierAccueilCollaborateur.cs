@@ -114,14 +114,17 @@ namespace BRIDATO.DiaClient.Metier.AccueilCollaborateur
         }
 
         /// <summary>
-        /// Replaces the cached address set; on an empty result the previous set is kept, and the
-        /// caller gets an empty list.
+        /// Replaces the cached address set; an empty result empties it, and the caller gets an
+        /// empty list.
         /// </summary>
         public List<BRIDATOEnrAdresse> FiltrerPortefeuille(BRIDATODossierFiltre filtre)
         {
             var mEnrAdresses = MetierDossier.getDossiers(filtre).ToList();
             if (mEnrAdresses == null || mEnrAdresses.Any() == false)
+            {
+                this._Adresses = new Dictionary<long, BRIDATOEnrAdresse>();
                 return new List<BRIDATOEnrAdresse>();
+            }
 
             // ToDictionary throws if two records share the same idId.
             this._Adresses = mEnrAdresses.ToDictionary(T => T.idId, T => T);
@@ -131,15 +134,18 @@ namespace BRIDATO.DiaClient.Metier.AccueilCollaborateur
         }
 
         /// <summary>
-        /// Same rule as FiltrerPortefeuille, but the source is a saved list; the previous set is
-        /// kept when the list is empty.
+        /// Same rule as FiltrerPortefeuille, but the source is a saved list; the set is emptied
+        /// when the list is empty.
         /// </summary>
         public List<BRIDATOEnrAdresse> FiltrerPortefeuilleSurListe(long idListe)
         {
             var metierDossier = new BRIDATOMetierDossier(this.cnxDia);
             var mEnrAdresses = metierDossier.RecupererDossiersDepuisListe(idListe);
             if (mEnrAdresses == null || mEnrAdresses.Any() == false)
+            {
+                this._Adresses = new Dictionary<long, BRIDATOEnrAdresse>();
                 return new List<BRIDATOEnrAdresse>() ;
+            }
 
             this._Adresses = mEnrAdresses.ToDictionary(T => T.idId, T => T);
             this._adresseIdExercices = null;

@@ -68,9 +68,10 @@ namespace BRIDATO.DiaClient.Metier.AccueilCollaborateur.Metier
             // ToList never returns null, so the null check below only matters for the empty case.
             var dossiers = metierDossier.getDossiers(filtre).ToList();
 
-            // An empty result returns null and leaves the previous _Adresses in place.
+            // An empty result returns null and empties _Adresses.
             if (dossiers == null || !dossiers.Any())
             {
+                _Adresses = new Dictionary<long, BRIDATOEnrAdresse>();
                 return null;
             }
 
@@ -88,6 +89,7 @@ namespace BRIDATO.DiaClient.Metier.AccueilCollaborateur.Metier
 
             if (dossiers == null || !dossiers.Any())
             {
+                _Adresses = new Dictionary<long, BRIDATOEnrAdresse>();
                 return null;
             }
 
@@ -98,8 +100,7 @@ namespace BRIDATO.DiaClient.Metier.AccueilCollaborateur.Metier
         }
 
         /// <summary>
-        /// Must follow a filter call that found clients; otherwise _Adresses is null and the loop
-        /// throws.
+        /// Must follow a filter call; otherwise _Adresses is null and the loop throws.
         /// </summary>
         public List<BRIDATOObjetAdresse> ConvertirBRIDATOEnrAdresseEnBRIDATOObjetAdresse()
         {
