@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
@@ -6,6 +7,7 @@ using System.Linq;
 using System.Text;
 using BRIDATO.DiaClient.Metier;
 using BRIDATO.DiaClient.Metier.iCompte;
+using BRIDATO.ICompte.Gestion.Entites.Enums;
 using BRIDATOTests.Commun;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Newtonsoft.Json.Linq;
@@ -224,6 +226,24 @@ namespace BRIDATODiaClientMetierTests
             // Comptes 1 à 7, sans tiers : une ligne par compte mouvementé, en 2023 (historique) comme en 2024.
             CollectionAssert.AreEqual(new[] { "512000", "706000" }, metier.APIBalanceGeneraux("1", "799999", new DateTime(2023, 1, 1), new DateTime(2023, 12, 31), false).Select(b => b.Code).ToArray());
             CollectionAssert.AreEqual(new[] { "445710", "512000", "607000", "706000" }, metier.APIBalanceGeneraux("1", "799999", new DateTime(2024, 1, 1), new DateTime(2024, 12, 31), false).Select(b => b.Code).ToArray());
+        }
+
+        [TestMethod]
+        public void SupprimerFonctionApplicationUtilisateur_SeulementPourCetUtilisateurEtCetteApplication()
+        {
+            metier.RazContextes();
+            foreach (var (app, user) in new[] { (ListeApplication.Nom.IComptes, 1L), (ListeApplication.Nom.IComptes, 2L), (ListeApplication.Nom.IFacture, 1L) })
+                metier.EnregistrerFonctionApplicationUtilisateur(app, user, new List<string> { "A1", "B1" }, true);
+
+            metier.SupprimerFonctionApplicationUtilisateur(ListeApplication.Nom.IComptes, 1, new List<string> { "A1" });
+
+            // Types 1 (IComptes) et 3 (IFacture).
+            var droits = metier.ContexteD_Compta.TableWuserDroit;
+            foreach (var (type, user, codes) in new[] { (1, 1L, new[] { "B1" }), (1, 2L, new[] { "A1", "B1" }), (3, 1L, new[] { "A1", "B1" }) })
+            {
+                droits.SelectWuserDroitParTypeId(type, user);
+                CollectionAssert.AreEquivalent(codes, droits.ListeCodeFct());
+            }
         }
 
         [TestMethod]

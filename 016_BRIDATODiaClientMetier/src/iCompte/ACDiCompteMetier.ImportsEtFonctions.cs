@@ -592,8 +592,8 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                     }
                     var sFonction = sb.ToString().TrimEnd(',');
 
-                    // The delete filters only on the code, not on WuserId or type.
-                    string sWhere = string.Format("wuserdrt_code in ({0})", sFonction);
+                    // The delete is narrowed to this user and this application's type, both numbers.
+                    string sWhere = string.Format("wuserdrt_code in ({0}) AND WUSERDRT_I_TYPE = {1} AND WUSER_ID = {2}", sFonction, TypeFonction(App), WuserId);
 
                     if (!this.ContexteD_Compta.TableWuserDroit.DeleteEnregistrements(sWhere))
                     {
