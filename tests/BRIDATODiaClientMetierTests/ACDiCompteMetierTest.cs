@@ -7,6 +7,7 @@ using System.Linq;
 using System.Text;
 using BRIDATO.DiaClient.Metier;
 using BRIDATO.DiaClient.Metier.iCompte;
+using BRIDATO.ICompte.Gestion.Entites.Dossier.D_Compta;
 using BRIDATO.ICompte.Gestion.Entites.Enums;
 using BRIDATOTests.Commun;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
@@ -226,6 +227,19 @@ namespace BRIDATODiaClientMetierTests
             // Comptes 1 à 7, sans tiers : une ligne par compte mouvementé, en 2023 (historique) comme en 2024.
             CollectionAssert.AreEqual(new[] { "512000", "706000" }, metier.APIBalanceGeneraux("1", "799999", new DateTime(2023, 1, 1), new DateTime(2023, 12, 31), false).Select(b => b.Code).ToArray());
             CollectionAssert.AreEqual(new[] { "445710", "512000", "607000", "706000" }, metier.APIBalanceGeneraux("1", "799999", new DateTime(2024, 1, 1), new DateTime(2024, 12, 31), false).Select(b => b.Code).ToArray());
+        }
+
+        [TestMethod]
+        public void SauverTiersClients_CodeGenereDejaPrisParUnAutreNom()
+        {
+            metier.RazContextes();
+
+            // Les deux noms donnent CDUPONTETFILS sur 13 caractères : le second prend un autre code.
+            var bordeaux = metier.SauverTiersClients(new Tiers { Rs = "Dupont et Fils Bordeaux" });
+            var nantes = metier.SauverTiersClients(new Tiers { Rs = "Dupont et Fils Nantes" });
+
+            Assert.AreEqual("CDUPONTETFIL1", nantes.CptCode);
+            Assert.AreEqual("Dupont et Fils Bordeaux", metier.RecupTiers(bordeaux.Id).Rs);
         }
 
         [TestMethod]

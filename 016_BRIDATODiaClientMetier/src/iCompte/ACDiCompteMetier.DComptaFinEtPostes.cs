@@ -650,11 +650,17 @@ namespace BRIDATO.DiaClient.Metier.iCompte
                 id = $"{(typeTier == Tiers.Type.Client ? "C" : "F")}{tiers.Rs}";
 
                 id = id.ToChaineCode();
-                // Generated codes are cut to at most 13 characters. Two names that share the same
-                // first 13 characters after normalisation therefore get the same account.
+                // Generated codes are cut to at most 13 characters. When two names share the same
+                // first 13 characters after normalisation, the code already held by a third party
+                // of another name ends with a number instead ("CDUPONTETFIL1", then 2...).
                 if (!string.IsNullOrEmpty(id) && id.Length > 13)
                 {
                     id = id.Substring(0, 13);
+                }
+                string racine = id;
+                for (int n = 1; RecupTierssParCptCode(id).Any(t => t.Rs.ToChaineCode() != tiers.Rs.ToChaineCode()); n++)
+                {
+                    id = racine.Substring(0, Math.Min(racine.Length, 13 - n.ToString().Length)) + n;
                 }
 
                 tiers.CptCode = id;
