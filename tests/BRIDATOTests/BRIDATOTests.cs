@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -98,6 +99,19 @@ namespace BRIDATOTests
             table.DeleteEnregistrement(lu.idId);
             Assert.AreEqual(1, table.Compte());
             Assert.IsNull(table.SelectUnEnregistrement(lu.idId));
+
+            // Sous une culture à virgule décimale, le prix garde ses décimales.
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
+            try
+            {
+                table.SauvegardeEnregistrement(new BRIDATOEnrArticle { sCode = "A3", sLibelle = "Règle", dPrix = 3.5m });
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+            Assert.AreEqual(5.75m, table.Somme("ART_PRIX"));
 
             // Une condition vide supprime tous les enregistrements, comme elle les compte tous.
             table.DeleteEnregistrements("");

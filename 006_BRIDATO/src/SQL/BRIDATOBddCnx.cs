@@ -1015,11 +1015,10 @@ namespace BRIDATO.SQL
                         throw new BRIDATOException("Constante BRINOREL non définit.");
                 }
             }
-            else if (oValeur is double)
+            else if (oValeur is double || oValeur is decimal || oValeur is float)
             {
-                // A double is forced to use a dot as decimal separator so that French-culture
-                // strings are valid SQL, for example 1,5 becomes 1.5. Types not listed, such as
-                // decimal or float, fall through to a quoted string.
+                // A double, decimal or float is forced to use a dot as decimal separator so that
+                // French-culture strings are valid SQL, for example 1,5 becomes 1.5.
                 sRes = oValeur.ToString().Replace(",", ".");
             }
             else if (oValeur is bool)
