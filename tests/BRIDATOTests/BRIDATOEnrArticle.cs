@@ -21,6 +21,8 @@ namespace BRIDATOTests
         private int private_iStock;
         [BRIDATOAttributRubriqueBdd("ART_MAJ", false, BRIDATOAttributRubriqueBdd.ACDSQLConst.Maintenant, true, false, 1, 0)]
         private string private_dhMaj = "";
+        [BRIDATOAttributRubriqueBdd("ART_CREATION", false, "2024-01-01", true, true, 1, 0)]
+        private DateTime? private_dCreation;
 
         public long idId
         {
@@ -55,6 +57,11 @@ namespace BRIDATOTests
         public string dhMaj
         {
             get { return private_dhMaj; }
+        }
+
+        public DateTime? dCreation
+        {
+            get { return private_dCreation; }
         }
 
         public override Type getTypeBRIDATOTable()

@@ -135,6 +135,8 @@ namespace BRIDATOTests
             Assert.AreEqual(1, table.Selection("ART_CODE = 'A2'"));
             Assert.AreEqual("Gomme", table.enregistrements[0].sLibelle);
             Assert.AreEqual(2.25m, table.enregistrements[0].dPrix);
+            // La date de création non modifiée prend sa valeur par défaut, comme à l'insertion d'un seul enregistrement.
+            Assert.AreEqual(new DateTime(2024, 1, 1), table.enregistrements[0].dCreation);
         }
 
         [TestMethod]

@@ -358,9 +358,9 @@ namespace BRIDATO.SQL
                     if (rub.haveDefaultValue && !enr.gestionEnr.isRubriqueModifiee(rub.sNomRubrique))
                     {
                         valeurprop = rub.ValeurSQL;
-                        // Unlike the single-row insert, a DateTime default that is not a constant
-                        // is passed to Convert.ChangeType here.
-                        if (!(rub.ValeurSQL is BRIDATOAttributRubriqueBdd.ACDSQLConst))
+                        // As in the single-row insert, constants and DateTime fields are not
+                        // converted here.
+                        if (!(rub.ValeurSQL is BRIDATOAttributRubriqueBdd.ACDSQLConst) && rub.property.FieldType != typeof(DateTime) && rub.property.FieldType != typeof(DateTime?))
                             valeurprop = Convert.ChangeType(valeurprop, rub.property.FieldType);
                     }
 
