@@ -23,6 +23,8 @@ namespace BRIDATOTests
         private string private_dhMaj = "";
         [BRIDATOAttributRubriqueBdd("ART_CREATION", false, "2024-01-01", true, true, 1, 0)]
         private DateTime? private_dCreation;
+        [BRIDATOAttributRubriqueBdd("ART_REMISE", false, "0", true, true, 1, 0)]
+        private int? private_iRemise;
 
         public long idId
         {
@@ -62,6 +64,11 @@ namespace BRIDATOTests
         public DateTime? dCreation
         {
             get { return private_dCreation; }
+        }
+
+        public int? iRemise
+        {
+            get { return private_iRemise; }
         }
 
         public override Type getTypeBRIDATOTable()

@@ -88,6 +88,8 @@ namespace BRIDATOTests
             BRIDATOEnrArticle lu = table.enregistrements[0];
             Assert.AreEqual("Crayon", lu.sLibelle);
             Assert.AreEqual(1.5m, lu.dPrix);
+            // Une rubrique nullable non modifiée prend sa valeur par défaut.
+            Assert.AreEqual(0, lu.iRemise);
             // La valeur par défaut "maintenant" (ACDSQLConst) est posée par le serveur à l'insertion.
             Assert.AreEqual(DateTime.Today, BRIDATODate.DateChaineVersDateTime(lu.dhMaj, BRIDATODate.Format.AAAAMMJJHHMM).Date);
 
@@ -137,6 +139,7 @@ namespace BRIDATOTests
             Assert.AreEqual(2.25m, table.enregistrements[0].dPrix);
             // La date de création non modifiée prend sa valeur par défaut, comme à l'insertion d'un seul enregistrement.
             Assert.AreEqual(new DateTime(2024, 1, 1), table.enregistrements[0].dCreation);
+            Assert.AreEqual(0, table.enregistrements[0].iRemise);
         }
 
         [TestMethod]

@@ -245,7 +245,7 @@ namespace BRIDATO.SQL
                         // converted here either.
                         if (!(rub.ValeurSQL is BRIDATOAttributRubriqueBdd.ACDSQLConst) && rub.property.FieldType != typeof(DateTime) && rub.property.FieldType != typeof(DateTime?))
                         {
-                            valeurprop = Convert.ChangeType(valeurprop, rub.property.FieldType);
+                            valeurprop = Convert.ChangeType(valeurprop, Nullable.GetUnderlyingType(rub.property.FieldType) ?? rub.property.FieldType);
                         }
                     }
 
@@ -361,7 +361,7 @@ namespace BRIDATO.SQL
                         // As in the single-row insert, constants and DateTime fields are not
                         // converted here.
                         if (!(rub.ValeurSQL is BRIDATOAttributRubriqueBdd.ACDSQLConst) && rub.property.FieldType != typeof(DateTime) && rub.property.FieldType != typeof(DateTime?))
-                            valeurprop = Convert.ChangeType(valeurprop, rub.property.FieldType);
+                            valeurprop = Convert.ChangeType(valeurprop, Nullable.GetUnderlyingType(rub.property.FieldType) ?? rub.property.FieldType);
                     }
 
                     if (valeurprop != null)
