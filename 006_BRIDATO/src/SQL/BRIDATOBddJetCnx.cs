@@ -275,13 +275,14 @@ namespace BRIDATO.SQL
             BRIDATOBddJet Pbdd = new BRIDATOBddJet(this);
 
             // Grouping by name rebuilds a composite key as one constraint; column order follows
-            // the order the schema rows were read in.
+            // the order the schema rows were read in. Each key keeps its recorded name, so
+            // deleteFK can drop it again and a key that still exists fails and is skipped.
             foreach (var g in myFKs.GroupBy<ForeignKey,string>(T => T.Name))
             {
                 try
                 {
                     ForeignKey[] ff = g.ToArray();
-                    string sql = "ALTER TABLE [" + ff[0].ForeignTable + "] ADD  FOREIGN KEY (";
+                    string sql = "ALTER TABLE [" + ff[0].ForeignTable + "] ADD CONSTRAINT " + ff[0].Name + " FOREIGN KEY (";
                     foreach (var f in ff)
                     {
                         sql += f.ForeignField + ",";
@@ -345,6 +346,7 @@ namespace BRIDATO.SQL
             }
             catch (Exception)
             {
+                createFK();
                 return false;
             }
         }
@@ -477,6 +479,8 @@ namespace BRIDATO.SQL
 
                 BRIDATOBddJet Pbdd = new BRIDATOBddJet(this);
                 Pbdd.ExecClose(sql);
+                // The foreign keys dropped by renameTable are created again once the data is back.
+                createFK();
                 return true;
             }
             catch (Exception e)
