@@ -5,6 +5,8 @@ using System.IO;
 using System.Linq;
 using BRIDATO.DiaClient.Metier;
 using BRIDATO.DiaClient.Metier.Comptabilite;
+using BRIDATO.DiaClient.Metier.Comptabilite.Enums.Compta;
+using BRIDATO.DiaClient.Metier.Comptabilite.Modeles.Donnee.Compta;
 using BRIDATO.DiaClient.Metier.SuiviFactures;
 using BRIDATO.DiaClient.Metier.SuiviFactures.Enums;
 using BRIDATO.DiaClient.Metier.SuiviFactures.Modeles;
@@ -136,6 +138,30 @@ namespace BRIDATODiaClientMetierTests
             Assert.AreEqual(240, f2.Echeances.Single().MontantTTC);
             Assert.IsNull(f2.Echeances.Single().DateReglement);
             Assert.AreEqual(BRIDATOEnumEtat.AEncaisser, f2.Etat);
+        }
+
+        [TestMethod]
+        public void GrandLivre_ANouveauxAvecCompteDebutSansCompteFin()
+        {
+            // À-nouveau du 01/01 (journal AN, nature 0) et OD du 05/03 sur 101000 et 512100.
+            baseCompta.Execute("INSERT INTO JOURNAL (JNL_CODE, JNL_LIB, JNL_NATURE) VALUES ('AN', 'A nouveaux', 0), ('OD', 'Operations diverses', 1); "
+                + "INSERT INTO COMPTE (CPT_CODE, CPT_LIB) VALUES ('101000', 'Capital'), ('512100', 'Banque 2'); "
+                + "INSERT INTO ECRITURE (ECR_CODE, ECR_ANNEE, ECR_MOIS, JNL_CODE) VALUES (11, 2025, 1, 'AN'), (12, 2025, 3, 'OD'); "
+                + "INSERT INTO LIGNE_ECRITURE (LE_CODE, ECR_CODE, LE_JOUR, CPT_CODE, LE_DEB_ORG, LE_CRE_ORG) VALUES "
+                + "(21, 11, 1, '101000', 0, 1000), (22, 11, 1, '512100', 1000, 0), (23, 12, 5, '101000', 0, 50), (24, 12, 5, '512100', 50, 0)");
+
+            // Sans compte de fin (absent ou blanc), la plage de comptes ne s'applique pas, à-nouveaux compris.
+            foreach (var cptFin in new[] { null, " " })
+            {
+                var lignes = new BRIDATOMetierComptabilite(Connexion(), false).RecupererGrandLivre(new FiltreGrandsLivresAvecCompte
+                {
+                    TypeGrandLivre = TypeGrandLivre.Generaux, DateDebut = new DateTime(2025, 1, 1), DateFin = new DateTime(2025, 12, 31),
+                    RecupererANouveau = true, CptDebut = "101000", CptFin = cptFin, CodeJournaux = new List<string> { "AN", "OD" }
+                }, null);
+
+                CollectionAssert.AreEqual(new[] { "101000 AN 2025-01-01", "101000 OD 2025-03-05", "512100 AN 2025-01-01", "512100 OD 2025-03-05" },
+                    lignes.Select(l => l.Cpt + " " + l.Jnl + " " + l.DteEcr).ToArray(), "CptFin '" + cptFin + "'");
+            }
         }
     }
 }

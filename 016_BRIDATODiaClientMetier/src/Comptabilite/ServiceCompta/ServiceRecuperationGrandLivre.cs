@@ -426,13 +426,13 @@ namespace BRIDATO.DiaClient.Metier.Comptabilite.ServiceCompta
                         aCptDebut = "0";
                         aCptFin = "9ZZZZZZZZZ";
                     }
-                    // Without a filter account range, the opening-entry range defaults to "F" to
+                    // Without a filter account range (both bounds non-blank, as in
+                    // GetWhereReqGLPourMois), the opening-entry range defaults to "F" to
                     // "FZZZZZZZZZ", or "0" to "9ZZZZZZZZZ" for general ledgers.
-                    if (_filtre is FiltreGrandsLivresAvecCompte fcF && !string.IsNullOrWhiteSpace(fcF.CptDebut))
+                    if (_filtre is FiltreGrandsLivresAvecCompte fcF && !string.IsNullOrWhiteSpace(fcF.CptDebut)
+                        && !string.IsNullOrWhiteSpace(fcF.CptFin))
                     {
                         aCptDebut = fcF.CptDebut.Trim().ToUpper();
-                        // CptFin is trimmed without a null test, so it must be set whenever
-                        // CptDebut is.
                         aCptFin = fcF.CptFin.Trim().ToUpper();
                     }
                     if (_filtre.TypeGrandLivre == TypeGrandLivre.Fournisseurs)
