@@ -440,11 +440,12 @@ namespace TALRAVEX
                 // The score is 100 when the keyword sits on the same line as the reference keyword
                 // and 50 when the candidate matches the supplier pattern, so a candidate meeting
                 // both scores 150. The score replaces the occurrence count.
-                piece.nboccur = (piece.motClef.bottom == mostLikelyGoodWord.bottom ? 100 : 0) + (piece.isSameAsUsual ? 50 : 0);
+                piece.nboccur = (piece.motClef != null && piece.motClef.bottom == mostLikelyGoodWord.bottom ? 100 : 0) + (piece.isSameAsUsual ? 50 : 0);
                 return piece;
             }).ToList();
-            // Ties are broken by the vertical gap between the keyword and the value.
-            Pieces = Pieces.OrderByDescending(x => x.nboccur).ThenBy(x => Math.Abs(x.motClef.bottom - x.bottom)).ToList();
+            // Ties are broken by the vertical gap between the keyword and the value; a value
+            // without a keyword comes after those with one.
+            Pieces = Pieces.OrderByDescending(x => x.nboccur).ThenBy(x => x.motClef == null ? int.MaxValue : Math.Abs(x.motClef.bottom - x.bottom)).ToList();
         }
 
         /// <summary>

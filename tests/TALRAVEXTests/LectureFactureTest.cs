@@ -135,6 +135,14 @@ namespace TALRAVEXTests
             var f = t.getInfoFacture(false);
             Assert.AreEqual("FBUREAU", f.tiers.compte);
             AssertMemeFacture(f);
+
+            // The supplier's number pattern also matches an order number printed higher up, with no keyword.
+            t.RazTiers();
+            t.AjouteTiers(new BRIDATOTalravex.Tiers { compte = "FBUREAU", libelle = "BUREAUTIQUE DU LITTORAL", siren = Siren, intelligence = { regexNumeroFacture = @"FA-\d+" } });
+            var lignes = Facture(DateFacture, DateFacture.AddDays(30));
+            lignes.Insert(6, Tuple.Create(150, 560, "Commande FA-20931"));
+            t.AnalyseMir(EcrireMir(lignes));
+            Assert.AreEqual(Numero, t.getInfoFacture(false).Piece.text);
         }
 
         [TestMethod]
