@@ -614,7 +614,7 @@ namespace BRIDATO.Sign
                             try
                             {
 
-                                if (!secure.SaveAs(file.Fileout.FullName, "", "", unchecked((PDFPermission)(-1)), 0x80, "", ""))
+                                if (!secure.SaveAs(file.Fileout.FullName, "", param.owner, unchecked((PDFPermission)(-1)), 0x80, "", ""))
                                 {
                                     if ((int)secure.ErrorCode == -1978466046)
                                     {

@@ -78,11 +78,16 @@ namespace BRIDATOSignTests
             param.setParamPin("1234", DateTime.MaxValue);
             param.setStamp(Image(), BRIDATOEnumPagination.FIRST, BRIDATOEnumRelativePosition.BAS_DROITE, 100, 40);
             param.setTimeSign(new DateTime(2024, 1, 31, 15, 30, 0));
+            param.setOwnerPass("proprietaire");
             BRIDATOFileSign[] files = { FileSign("a"), FileSign("b") };
             sign.signeDocuments(files, param);
 
             foreach (BRIDATOFileSign f in files)
+            {
                 StringAssert.Contains(File.ReadAllText(f.Fileout.FullName), "/adbe.pkcs7.detached");
+                // le mot de passe owner protège chaque document signé
+                StringAssert.Contains(File.ReadAllText(f.Fileout.FullName), "/Encrypt");
+            }
         }
 
         [TestMethod]
