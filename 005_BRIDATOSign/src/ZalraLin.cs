@@ -311,28 +311,28 @@ namespace BRIDATO.Sign
         {
             List<Certificate> publicCertList = new List<Certificate>();
 
-            ISession session = slot.OpenSession(Net.Pkcs11Interop.Common.SessionType.ReadOnly);
+            using (ISession session = slot.OpenSession(Net.Pkcs11Interop.Common.SessionType.ReadOnly))
+            {
+                if (session != null)
+                { 
+                    // Find matching certificates
+                    foreach (IObjectHandle objectHandle in session.FindAllObjects(certSearchTemplate))
+                    {
+                        // Read attributes of found objects
+                        List<IObjectAttribute> certAttrs = session.GetAttributeValue(objectHandle, certAttributes);
+                        // Convert binary ID to more user friendly hex string
+                        string certId = Net.Pkcs11Interop.Common.ConvertUtils.BytesToHexString(certAttrs[0].GetValueAsByteArray());
 
+                        // Convert binary label to UTF-8 encoded string
+                        string certLabel = certAttrs[1].GetValueAsString();
 
-            if (session != null)
-            { 
-                // Find matching certificates
-                foreach (IObjectHandle objectHandle in session.FindAllObjects(certSearchTemplate))
-                {
-                    // Read attributes of found objects
-                    List<IObjectAttribute> certAttrs = session.GetAttributeValue(objectHandle, certAttributes);
-                    // Convert binary ID to more user friendly hex string
-                    string certId = Net.Pkcs11Interop.Common.ConvertUtils.BytesToHexString(certAttrs[0].GetValueAsByteArray());
+                        // Get binary certificate value
+                        byte[] certValue = certAttrs[2].GetValueAsByteArray();
 
-                    // Convert binary label to UTF-8 encoded string
-                    string certLabel = certAttrs[1].GetValueAsString();
-
-                    // Get binary certificate value
-                    byte[] certValue = certAttrs[2].GetValueAsByteArray();
-
-                    // Create .NET certificate object and add it the list of public certificates on token
-                    Certificate publicCert = new Certificate(certId, certLabel, certValue);
-                    publicCertList.Add(publicCert);
+                        // Create .NET certificate object and add it the list of public certificates on token
+                        Certificate publicCert = new Certificate(certId, certLabel, certValue);
+                        publicCertList.Add(publicCert);
+                    }
                 }
             }
 

@@ -1,11 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Security.Cryptography.X509Certificates;
 using BRIDATO.Sign;
 using BRIDATO.Sign.Enum;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
+using Net.Pkcs11Interop.Common;
+using Net.Pkcs11Interop.HighLevelAPI;
 using Org.BouncyCastle.Crypto.Parameters;
 using Org.BouncyCastle.OpenSsl;
 
@@ -87,6 +92,31 @@ namespace BRIDATOSignTests
                 StringAssert.Contains(File.ReadAllText(f.Fileout.FullName), "/adbe.pkcs7.detached");
                 // le mot de passe owner protège chaque document signé
                 StringAssert.Contains(File.ReadAllText(f.Fileout.FullName), "/Encrypt");
+            }
+
+            // Lire les certificats du jeton referme la session ouverte : la connexion SO, refusée tant
+            // qu'une session en lecture seule reste ouverte, passe ensuite
+            var fabriques = new Pkcs11InteropFactories();
+            using (IPkcs11Library bibliotheque = fabriques.Pkcs11LibraryFactory.LoadPkcs11Library(fabriques, module, AppType.MultiThreaded))
+            {
+                ISlot slot = bibliotheque.GetSlotList(SlotsType.WithTokenPresent).Single(s => s.GetTokenInfo().Label == "BRIDATOTest");
+                List<IObjectAttribute> modele = new List<IObjectAttribute> { fabriques.ObjectAttributeFactory.Create(CKA.CKA_CLASS, CKO.CKO_CERTIFICATE) };
+                List<CKA> attributs = new List<CKA> { CKA.CKA_ID, CKA.CKA_LABEL, CKA.CKA_VALUE };
+                Certificate jeton = (Certificate)FormatterServices.GetUninitializedObject(typeof(Certificate));
+                Assert.AreEqual(certJeton.Thumbprint, jeton.getPublicCertificatesToken(slot, modele, attributs).Single().thumbPrint);
+                ConnexionSO(slot);
+                var dongle = (List<Certificate>)typeof(ZalraLin).GetMethod("getPublicCertificatesDongle", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(sign, new object[] { slot, modele, attributs });
+                Assert.AreEqual(certJeton.Thumbprint, dongle.Single().thumbPrint);
+                ConnexionSO(slot);
+            }
+        }
+
+        static void ConnexionSO(ISlot slot)
+        {
+            using (ISession session = slot.OpenSession(SessionType.ReadWrite))
+            {
+                session.Login(CKU.CKU_SO, "123456");
+                session.Logout();
             }
         }
 
