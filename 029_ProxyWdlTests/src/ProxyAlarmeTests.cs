@@ -26,8 +26,12 @@ namespace ProxyWdl.Tests
                 using (var proxy = new ProxyAlarme(BaseDiaClient.User, BaseDiaClient.Pass, BaseDiaClient.Serveur, b.Nom))
                     Assert.AreEqual(2, proxy.getNbAlarme());
                 // Dispose ferme la connexion du proxy : réserve vidée, plus rien d'ouvert sur la base
+                // (le serveur retire une connexion fermée de sa liste avec un léger retard)
                 MySqlConnection.ClearAllPools();
-                Assert.AreEqual(0L, b.Valeur("SELECT COUNT(*) FROM information_schema.PROCESSLIST WHERE DB = DATABASE() AND ID <> CONNECTION_ID()"));
+                long ouvertes = 1;
+                for (int i = 0; i < 50 && ouvertes > 0; i++, System.Threading.Thread.Sleep(100))
+                    ouvertes = (long)b.Valeur("SELECT COUNT(*) FROM information_schema.PROCESSLIST WHERE DB = DATABASE() AND ID <> CONNECTION_ID()");
+                Assert.AreEqual(0L, ouvertes);
             }
             finally
             {

@@ -55,8 +55,12 @@ namespace ProxyWdl.Tests
                 BRIDATOLog.Log(BRIDATOEnumLogMetier.BaseSysteme, BRIDATOEnumLogClasse.Erreur, "après Quit");
                 Assert.AreEqual("", proxy.errmsg);
                 // Quit ferme la connexion système : réserve vidée, plus rien d'ouvert sur bridato_systeme
+                // (le serveur retire une connexion fermée de sa liste avec un léger retard)
                 MySqlConnection.ClearAllPools();
-                Assert.AreEqual(0L, Sql("SELECT COUNT(*) FROM information_schema.PROCESSLIST WHERE USER = @u AND DB = 'bridato_systeme'", ("@u", Admin)));
+                long ouvertes = 1;
+                for (int i = 0; i < 50 && ouvertes > 0; i++, System.Threading.Thread.Sleep(100))
+                    ouvertes = Convert.ToInt64(Sql("SELECT COUNT(*) FROM information_schema.PROCESSLIST WHERE USER = @u AND DB = 'bridato_systeme'", ("@u", Admin)));
+                Assert.AreEqual(0L, ouvertes);
             }
             finally
             {
